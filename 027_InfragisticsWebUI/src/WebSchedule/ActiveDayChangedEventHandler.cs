@@ -1,0 +1,9 @@
+using System;
+
+namespace Infragistics.WebUI.WebSchedule
+{
+	/// <summary>
+	/// Delegate ActiveDayChangedEventHandler.
+	/// </summary>
+	public delegate void ActiveDayChangedEventHandler(object sender, ActiveDayChangedEventArgs e);
+}

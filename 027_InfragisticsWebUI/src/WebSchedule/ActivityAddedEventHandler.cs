@@ -1,0 +1,9 @@
+using System;
+
+namespace Infragistics.WebUI.WebSchedule
+{
+	/// <summary>
+	/// Delegate ActivityAddedEventHandler
+	/// </summary>
+	public delegate void ActivityAddedEventHandler(object sender, ActivityEventArgs e);
+}
