@@ -93,6 +93,7 @@ namespace UpgradeToolBase
 		}
 
 		public bool bSuccess = true;
+		private System.Collections.ArrayList backedUpConfigs = new System.Collections.ArrayList();
 
 		public AspxFile()
 		{
@@ -152,9 +153,13 @@ namespace UpgradeToolBase
 						}
 					}
 
-					// Note that the config is saved before Backup is called.
+					// The config is backed up once, before its first save, so the backup holds the original.
+					if (!backedUpConfigs.Contains( finfo.FullName ))
+					{
+						Utility.Backup( finfo.FullName, backup, _logger );
+						backedUpConfigs.Add( finfo.FullName );
+					}
 					wc.SaveWebConfig( finfo.FullName );
-					Utility.Backup( finfo.FullName, backup, _logger );
 				}
 			}
 
@@ -252,7 +257,7 @@ namespace UpgradeToolBase
 		/// </summary>
 		private void Load()
 		{			
-			string regtagsearch = _rb.Document;
+			System.Xml.XmlDocument regtagsearch = _rb.Document;
 			try
 			{
 				fileEncoding = System.Text.Encoding.GetEncoding( System.Globalization.CultureInfo.CurrentCulture.TextInfo.ANSICodePage );
@@ -285,7 +290,7 @@ namespace UpgradeToolBase
 				if (Utility.IsFileReadOnly(FileName))
 				{
 					FileAttributes att = System.IO.File.GetAttributes(FileName);
-					if (Utility.OverwriteReadOnly == OverwriteReadOnly.Prompt)
+					if (Utility.OverwriteReadOnly == OverwriteReadOnly.NotSet)
 					{
 						ReadOnly dlg = new ReadOnly(FileName);
 						DialogResult res = dlg.ShowDialog();
@@ -313,7 +318,7 @@ namespace UpgradeToolBase
                         }
 						
 					}
-					else
+					else if (Utility.OverwriteReadOnly == OverwriteReadOnly.YesToAll)
 					{
 						System.IO.File.SetAttributes(FileName, att & (~FileAttributes.ReadOnly));
 					}

@@ -212,7 +212,7 @@ namespace UpgradeToolBase
 				{
 					if (shouldCatchExceptions)
 					{
-						System.Console.WriteLine(e.Message + ": " + proj.FileName, "ERROR");
+						System.Console.WriteLine("ERROR: " + e.Message + ": " + proj.FileName);
 					}
 					else
 					{

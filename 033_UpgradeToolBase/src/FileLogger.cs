@@ -35,7 +35,7 @@ namespace UpgradeToolBase
 		public void Open()
 		{
 			// Appending keeps earlier runs. Each Open adds a timestamped separator header.
-			if (File.Exists(filename))
+			if (System.IO.File.Exists(filename))
 			{
 				loggerFile = new FileStream(filename, FileMode.Append, FileAccess.Write);
 			}
@@ -49,8 +49,12 @@ namespace UpgradeToolBase
 
 		public void Close()
 		{
+			// A logger that is not open has nothing to close; GetLogger closes the old one either way.
+			if (loggerFile == null)
+				return;
 			loggerFile.Flush();
 			loggerFile.Close();
+			loggerFile = null;
 		}
 
 		public void Write(string str)

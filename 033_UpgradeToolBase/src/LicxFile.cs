@@ -36,7 +36,7 @@ namespace UpgradeToolBase
 		{
 			ReportGenerator.QAReport obj = Utility.GetReportObject();
 
-			if(!File.Exists(FileName))
+			if(!System.IO.File.Exists(FileName))
 			{
 				obj.AddReportData(ProjID, FileName, "File does not exists", false,ReportDataType.Aspx);
 				return;
@@ -63,8 +63,8 @@ namespace UpgradeToolBase
 				bool canProceed = false;
 				if(Utility.IsFileReadOnly(FileName))
 				{
-					FileAttributes originalAtts = File.GetAttributes(FileName);
-					if( Utility.OverwriteReadOnly == OverwriteReadOnly.None)
+					FileAttributes originalAtts = System.IO.File.GetAttributes(FileName);
+					if( Utility.OverwriteReadOnly == OverwriteReadOnly.NotSet)
 					{
 						ReadOnly ro = new ReadOnly(FileName);
 						DialogResult result = ro.ShowDialog();
@@ -75,11 +75,11 @@ namespace UpgradeToolBase
 						{
 							case DialogResult.OK:
 								canProceed = true;
-								File.SetAttributes(FileName, originalAtts & ~FileAttributes.ReadOnly);
+								System.IO.File.SetAttributes(FileName, originalAtts & ~FileAttributes.ReadOnly);
 								break;
 							case DialogResult.Yes:
 								canProceed = true;
-								File.SetAttributes(FileName, originalAtts & ~FileAttributes.ReadOnly);
+								System.IO.File.SetAttributes(FileName, originalAtts & ~FileAttributes.ReadOnly);
 								Utility.OverwriteReadOnly = OverwriteReadOnly.YesToAll;										
 								break;
 							case DialogResult.No:
@@ -92,9 +92,9 @@ namespace UpgradeToolBase
 								break;
 						}
 					}
-					else
+					else if (Utility.OverwriteReadOnly == OverwriteReadOnly.YesToAll)
 					{
-						File.SetAttributes(FileName, originalAtts & ~FileAttributes.ReadOnly);
+						System.IO.File.SetAttributes(FileName, originalAtts & ~FileAttributes.ReadOnly);
 					}					
 				}
 				else

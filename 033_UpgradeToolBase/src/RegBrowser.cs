@@ -310,7 +310,7 @@ namespace UpgradeToolBase
 		/// </summary>
 		public void FindInDirectory(string targetDirectory, string searchPattern, bool pre20042)
 		{
-			if(!Directory.Exists(targetDirectory))
+			if(!System.IO.Directory.Exists(targetDirectory))
 			{
 				MessageBox.Show(null, "Directory does not exist: \n" + targetDirectory , "Error", MessageBoxButtons.OK);
 				return;
@@ -322,27 +322,27 @@ namespace UpgradeToolBase
 
 				if(pre20042)
 				{
-					string[] fileNames = Directory.GetFiles(targetDirectory, searchPattern);
+					string[] fileNames = System.IO.Directory.GetFiles(targetDirectory, searchPattern);
 					foreach(string fileName in fileNames)
 						AddAssemblyNode(fileName, UpgradeVersion.WinHklm, latestVersion);
 				}
 				else
 				{
-					if(Directory.Exists(UpgradeVersion.WinDir))
+					if(System.IO.Directory.Exists(UpgradeVersion.WinDir))
 					{
-						string[] fileNames = Directory.GetFiles(UpgradeVersion.WinDir, searchPattern);
+						string[] fileNames = System.IO.Directory.GetFiles(UpgradeVersion.WinDir, searchPattern);
 						foreach(string fileName in fileNames)
 							AddAssemblyNode(fileName, UpgradeVersion.WinHklm, latestVersion);
 					}
-					if(Directory.Exists(UpgradeVersion.WebDir))
+					if(System.IO.Directory.Exists(UpgradeVersion.WebDir))
 					{
-						string[] fileNames = Directory.GetFiles(UpgradeVersion.WebDir, searchPattern);
+						string[] fileNames = System.IO.Directory.GetFiles(UpgradeVersion.WebDir, searchPattern);
 						foreach(string fileName in fileNames)
 							AddAssemblyNode(fileName, UpgradeVersion.WebHklm, latestVersion);
 					}
-					if(Directory.Exists(UpgradeVersion.DesignDir))
+					if(System.IO.Directory.Exists(UpgradeVersion.DesignDir))
 					{
-						string[] fileNames = Directory.GetFiles(UpgradeVersion.DesignDir, searchPattern);
+						string[] fileNames = System.IO.Directory.GetFiles(UpgradeVersion.DesignDir, searchPattern);
 						foreach(string fileName in fileNames)
 							AddAssemblyNode(fileName, UpgradeVersion.WebDesignHklm, latestVersion);
 					}
@@ -360,21 +360,21 @@ namespace UpgradeToolBase
 			{
 				string latestVersion	= GetLatestVersion();
 
-				if(Directory.Exists(UpgradeVersion.WinDir))
+				if(System.IO.Directory.Exists(UpgradeVersion.WinDir))
 				{
-					string[] fileNames = Directory.GetFiles(UpgradeVersion.WinDir, searchPattern);
+					string[] fileNames = System.IO.Directory.GetFiles(UpgradeVersion.WinDir, searchPattern);
 					foreach(string fileName in fileNames)
 						AddAssemblyNode(fileName, UpgradeVersion.WinHklm, latestVersion);
 				}
-				if(Directory.Exists(UpgradeVersion.WebDir))
+				if(System.IO.Directory.Exists(UpgradeVersion.WebDir))
 				{
-					string[] fileNames = Directory.GetFiles(UpgradeVersion.WebDir, searchPattern);
+					string[] fileNames = System.IO.Directory.GetFiles(UpgradeVersion.WebDir, searchPattern);
 					foreach(string fileName in fileNames)
 						AddAssemblyNode(fileName, UpgradeVersion.WebHklm, latestVersion);
 				}
-				if(Directory.Exists(UpgradeVersion.DesignDir))
+				if(System.IO.Directory.Exists(UpgradeVersion.DesignDir))
 				{
-					string[] fileNames = Directory.GetFiles(UpgradeVersion.DesignDir, searchPattern);
+					string[] fileNames = System.IO.Directory.GetFiles(UpgradeVersion.DesignDir, searchPattern);
 					foreach(string fileName in fileNames)
 						AddAssemblyNode(fileName, UpgradeVersion.WebDesignHklm, latestVersion);
 				}

@@ -124,7 +124,7 @@ namespace UpgradeToolBase
         {
             // A null path or a missing file gives null rather than an exception; callers treat
             // null as "nothing to match".
-            if ((filePath == null) || !File.Exists(filePath))
+            if ((filePath == null) || !System.IO.File.Exists(filePath))
                 return null;
 
             // Open the file with user's default Encoding. 
@@ -219,9 +219,9 @@ namespace UpgradeToolBase
         public static bool IsFileUpgradable(string filePath)
         {
             // If the file specified DOES NOT exist
-            if (!File.Exists(filePath))
+            if (!System.IO.File.Exists(filePath))
             {
-                // File.Exists returns false for null or empty paths, so those inputs already leave
+                // System.IO.File.Exists returns false for null or empty paths, so those inputs already leave
                 // here.
                 return false;
             }
@@ -248,7 +248,7 @@ namespace UpgradeToolBase
         {
             
 			// A missing file makes GetAttributes throw rather than return false.
-			FileAttributes fileAttributes = File.GetAttributes(filePath);
+			FileAttributes fileAttributes = System.IO.File.GetAttributes(filePath);
             // ReadOnly is the lowest attribute bit, so an odd value means it is set; for example,
             // ReadOnly|Archive is 33, which is odd.
             if (((int)fileAttributes % 2) == 1)
@@ -292,14 +292,14 @@ namespace UpgradeToolBase
 				try
 				{
 					// An earlier back-up file is read-only; clear the attribute so it can be replaced.
-					if (File.Exists(backupFilePath))
-						File.SetAttributes(backupFilePath, FileAttributes.Normal);
+					if (System.IO.File.Exists(backupFilePath))
+						System.IO.File.SetAttributes(backupFilePath, FileAttributes.Normal);
 
 					// Override the existing file
-					File.Copy(filename, backupFilePath, true);
+					System.IO.File.Copy(filename, backupFilePath, true);
 				
 					// Set the Read-Only attribute on the back-up file to true so that this file is not upgradable later.
-					File.SetAttributes(backupFilePath, FileAttributes.ReadOnly);
+					System.IO.File.SetAttributes(backupFilePath, FileAttributes.ReadOnly);
 				}
 				catch(Exception ex)
 				{

@@ -381,6 +381,11 @@ namespace UpgradeToolBase
 		{
 			string infraasm = n.Attributes["assembly"].InnerText;
 			XmlNode fixasm = _rb.FindAssemblyNode( infraasm.ToLower() );
+			if( fixasm == null )
+			{
+				report.AddReportData( _ProjID, _filename, infraasm + " No Infragistics Assemblies where found", false, ReportDataType.Assembly );
+				return;
+			}
 			FileVersionInfo fv = FileVersionInfo.GetVersionInfo( fixasm.ChildNodes[2].InnerText);
 			XmlElement regElement = null;
 

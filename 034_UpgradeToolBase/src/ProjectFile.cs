@@ -125,10 +125,11 @@ namespace UpgradeToolBase
 		public void Upgrade(bool backup, bool AddToConfig, bool AddAsmToConfig, bool AddWebUIShared, bool dontUpdateHintPath)
 		{
 			//*******Checking if valid filename has been entered
-			if(!File.Exists(FileName)) 
+			if(!System.IO.File.Exists(FileName)) 
 			{
 				return;
 			}
+			bSuccess = true;
 			//*******Backup the file
 			Utility.Backup(this._FileName,backup,_logger);
 			//*******Create a report data and log
@@ -921,9 +922,8 @@ namespace UpgradeToolBase
 			{
 				report.UpdateData(ID,FileName,x.Message,false);
 				System.Windows.Forms.MessageBox.Show(x.Message + ": " + FileName,"ERROR!",MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				bSuccess = false;
 			}
-			// This runs after the try/catch, so it is reached whether or not the write succeeded.
-			bSuccess = true;
 		}
 
 		#endregion
