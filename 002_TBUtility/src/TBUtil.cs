@@ -9,6 +9,8 @@ using System.Security.Permissions;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using Process = System.Diagnostics.Process;
+using Thread = System.Threading.Thread;
 
 
 namespace TBUtility
@@ -194,7 +196,7 @@ namespace TBUtility
 					Type type = Type.GetTypeFromProgID("VisualStudio.DTE." + target);
 					if (target == "7" && type != null)
 					{
-						dte = new DTEClass();
+						dte = (DTE)new DTEClass();
 					}
 					else if (target == "7.1" && type != null)
 					{
@@ -327,7 +329,7 @@ namespace TBUtility
 								visualStudioDirectory += @"\Visual Studio 2005";
 								if( ! Directory.Exists( visualStudioDirectory ) )
 									visualStudioDI = Directory.CreateDirectory( visualStudioDirectory );
-								visualStudioDirectory += @" \Controls";
+								visualStudioDirectory += @"\Controls";
 								if( ! Directory.Exists( visualStudioDirectory ) )
 									visualStudioDI = Directory.CreateDirectory( visualStudioDirectory );
 
@@ -403,7 +405,7 @@ namespace TBUtility
 										}
 										catch(System.Security.SecurityException e)
 										{
-											LogMessage(string.Format("Could not delete temporary files. Details - {1}", e.Message));
+											LogMessage(string.Format("Could not delete temporary files. Details - {0}", e.Message));
 											LogMessage(string.Format("There was a problem removing the following folder - '{0}'.  It is recommended that you manually remove this folder and all of its contents.", webDestinationDI.FullName));
 										}
 										catch(Exception e)
@@ -435,12 +437,12 @@ namespace TBUtility
 										}
 										catch(System.Security.SecurityException e)
 										{
-											LogMessage(string.Format("Could not delete temporary files. Details - {1}", e.Message));
+											LogMessage(string.Format("Could not delete temporary files. Details - {0}", e.Message));
 											LogMessage(string.Format("There was a problem removing the following folder - '{0}'.  It is recommended that you manually remove this folder and all of its contents.", winDestinationDI.FullName));
 										}
 										catch(UnauthorizedAccessException e)
 										{
-											LogMessage(string.Format("Could not delete temporary files. Details - {1}", e.Message));
+											LogMessage(string.Format("Could not delete temporary files. Details - {0}", e.Message));
 											LogMessage(string.Format("There was a problem removing the following folder - '{0}'.  It is recommended that you manually remove this folder and all of its contents.", winDestinationDI.FullName));
 										}
 									}	
