@@ -12,6 +12,9 @@ using System.Reflection;
 using System.Resources;
 using Utilities;
 using UpgradeToolBase;
+using Project = EnvDTE.Project;
+using File = System.IO.File;
+using Directory = System.IO.Directory;
 
 namespace UpgradeUtility_PlugIn2
 {
@@ -426,9 +429,9 @@ namespace UpgradeUtility_PlugIn2
 		{
 			switch(type)
 			{
-				case NADirectoryType.ASPDLLs:
+				case NADirectoryType.Web:
 					return this.solutionContainsWebProjects;
-				case NADirectoryType.WinFormDLLs:
+				case NADirectoryType.Win:
 					return this.solutionContainsWinProjects;
 				default:
 					return false;
@@ -1409,7 +1412,7 @@ namespace UpgradeUtility_PlugIn2
 			}
 
 			string message;
-			if(e.DirectoryType == NADirectoryType.ASPDLLs)
+			if(e.DirectoryType == NADirectoryType.Web)
 			{
 				message = m_ResourceManager.GetString("errorNoASPDlls");
 			}

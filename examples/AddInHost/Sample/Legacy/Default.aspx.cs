@@ -1,0 +1,6 @@
+namespace Legacy
+{
+	public class Default : System.Web.UI.Page
+	{
+	}
+}
