@@ -172,6 +172,7 @@ namespace UpgradeUtility_PlugIn2
 						XmlDocument doc = new XmlDocument();
 						doc.XmlResolver = null;
 						doc.Load(reader);
+						reader.Close();
 						XmlNodeList nodeList = doc.SelectNodes("//assemblies/*");
 						foreach (XmlNode node in nodeList)
 						{

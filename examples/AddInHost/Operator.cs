@@ -39,6 +39,8 @@ namespace AddInHost
 
 		public void Start() => timer.Start();
 
+		public void Stop() => timer.Stop();
+
 		private void OnTick(object sender, EventArgs e)
 		{
 			foreach (Form form in new List<Form>(GetForms()))
