@@ -30,7 +30,6 @@ namespace VisualStudio
 			commands = new CommandTable();
 		}
 
-		public string Name => "Visual Studio";
 		public Window MainWindow => mainWindow;
 		public Solution Solution => solution;
 		public SourceControl SourceControl => sourceControl;
@@ -92,9 +91,8 @@ namespace VisualStudio
 	/// <summary>The add-in as the host knows it: ProgID is the full name of its Connect class.</summary>
 	public partial class HostAddIn : AddIn
 	{
-		public HostAddIn(string progId) { ProgID = progId; Name = progId; }
+		public HostAddIn(string progId) { ProgID = progId; }
 		public string ProgID { get; }
-		public string Name { get; set; }
 	}
 
 	/// <summary>Named commands; an add-in's command is called ProgID.Name.</summary>

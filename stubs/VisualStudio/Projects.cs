@@ -129,7 +129,7 @@ namespace VisualStudio
 		{
 			Name = name;
 			Children = folder ? new ItemList() : null;
-			Properties = new PropertyList(("FullPath", () => fullPath), ("FileName", () => name));
+			Properties = new PropertyList(("FullPath", () => fullPath));
 		}
 
 		public string Name { get; set; }
@@ -164,11 +164,9 @@ namespace VisualStudio
 			if (name.Version == null && hintPath != null && File.Exists(hintPath))
 				name = AssemblyName.GetAssemblyName(hintPath);
 			this.name = name;
-			Path = hintPath ?? string.Empty;
 		}
 
 		public string Name => name.Name;
-		public string Path { get; }
 		public string Version => (name.Version ?? new System.Version(0, 0, 0, 0)).ToString();
 		public bool StrongName => PublicKeyToken.Length > 0;
 

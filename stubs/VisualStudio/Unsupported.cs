@@ -5,6 +5,7 @@ namespace VisualStudio
 {
 	partial class Dte
 	{
+		string EnvDTE80.DTE2.Name { get { throw new NotSupportedException(); } }
 		string EnvDTE80.DTE2.FileName { get { throw new NotSupportedException(); } }
 		string EnvDTE80.DTE2.Version { get { throw new NotSupportedException(); } }
 		EnvDTE.Windows EnvDTE80.DTE2.Windows { get { throw new NotSupportedException(); } }
@@ -46,6 +47,7 @@ namespace VisualStudio
 		EnvDTE.wizardResult EnvDTE80.DTE2.LaunchWizard(string VSZFile, ref object[] ContextParams) { throw new NotSupportedException(); }
 		string EnvDTE80.DTE2.SatelliteDllPath(string Path, string Name) { throw new NotSupportedException(); }
 		uint EnvDTE80.DTE2.GetThemeColor(EnvDTE80.vsThemeColors Element) { throw new NotSupportedException(); }
+		string EnvDTE.DTE.Name { get { throw new NotSupportedException(); } }
 		string EnvDTE.DTE.FileName { get { throw new NotSupportedException(); } }
 		string EnvDTE.DTE.Version { get { throw new NotSupportedException(); } }
 		EnvDTE.Windows EnvDTE.DTE.Windows { get { throw new NotSupportedException(); } }
@@ -136,6 +138,7 @@ namespace VisualStudio
 		bool EnvDTE.AddIn.Connected { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }
 		object EnvDTE.AddIn.Object { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }
 		EnvDTE.DTE EnvDTE.AddIn.DTE { get { throw new NotSupportedException(); } }
+		string EnvDTE.AddIn.Name { get { throw new NotSupportedException(); } }
 		string EnvDTE.AddIn.SatelliteDllPath { get { throw new NotSupportedException(); } }
 		void EnvDTE.AddIn.Remove() { throw new NotSupportedException(); }
 	}
@@ -717,6 +720,7 @@ namespace VisualStudio
 		EnvDTE.Project VSLangProj.Reference.ContainingProject { get { throw new NotSupportedException(); } }
 		VSLangProj.prjReferenceType VSLangProj.Reference.Type { get { throw new NotSupportedException(); } }
 		string VSLangProj.Reference.Identity { get { throw new NotSupportedException(); } }
+		string VSLangProj.Reference.Path { get { throw new NotSupportedException(); } }
 		string VSLangProj.Reference.Description { get { throw new NotSupportedException(); } }
 		string VSLangProj.Reference.Culture { get { throw new NotSupportedException(); } }
 		int VSLangProj.Reference.MajorVersion { get { throw new NotSupportedException(); } }
