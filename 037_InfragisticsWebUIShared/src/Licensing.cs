@@ -1,0 +1,219 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+using Microsoft.Win32;
+
+namespace Infragistics.WebUI.Shared
+{
+	/// <summary>
+	/// The kind of licence a product entry stands for.
+	/// </summary>
+	public enum ProductType
+	{
+		/// <summary>A runtime licence of the suite.</summary>
+		RuntimeLicense,
+		/// <summary>An ASP.NET product licence.</summary>
+		AspNet,
+	}
+
+	/// <summary>
+	/// Describes one product whose installed key licenses a component.
+	/// </summary>
+	public abstract class UltraProductInfoBase
+	{
+		private readonly string title;
+		private readonly string registryPath;
+		private readonly string productCode;
+		private readonly Guid productGuid;
+		private readonly bool isSuite;
+		private readonly ProductType productType;
+		private readonly byte majorVersion;
+		private readonly byte minorVersion;
+
+		/// <summary>
+		/// Creates the description of a product.
+		/// </summary>
+		protected UltraProductInfoBase(string title, string registryPath, string productCode, Guid productGuid,
+			bool isSuite, ProductType productType, byte majorVersion, byte minorVersion)
+		{
+			this.title = title;
+			this.registryPath = registryPath;
+			this.productCode = productCode;
+			this.productGuid = productGuid;
+			this.isSuite = isSuite;
+			this.productType = productType;
+			this.majorVersion = majorVersion;
+			this.minorVersion = minorVersion;
+		}
+
+		/// <summary>The product's title.</summary>
+		public string Title { get { return this.title; } }
+		/// <summary>The path under HKEY_LOCAL_MACHINE\SOFTWARE where the product's key is installed.</summary>
+		public string RegistryPath { get { return this.registryPath; } }
+		/// <summary>The code every key of this product starts with.</summary>
+		public string ProductCode { get { return this.productCode; } }
+		/// <summary>The product's id.</summary>
+		public Guid ProductGuid { get { return this.productGuid; } }
+		/// <summary>True when the product is a suite of components.</summary>
+		public bool IsSuite { get { return this.isSuite; } }
+		/// <summary>The kind of licence.</summary>
+		public ProductType ProductType { get { return this.productType; } }
+		/// <summary>Major version the key must be installed for.</summary>
+		public byte MajorVersion { get { return this.majorVersion; } }
+		/// <summary>Minor version the key must be installed for.</summary>
+		public byte MinorVersion { get { return this.minorVersion; } }
+
+		/// <summary>
+		/// The registry key, relative to HKEY_LOCAL_MACHINE, that holds this product's key for its version.
+		/// </summary>
+		public string VersionKeyPath
+		{
+			get { return "SOFTWARE\\" + this.registryPath + "\\" + this.majorVersion.ToString(CultureInfo.InvariantCulture) + "." + this.minorVersion.ToString(CultureInfo.InvariantCulture); }
+		}
+
+		/// <summary>
+		/// Returns the product key installed for this product, or null when none is installed or the
+		/// installed value is not a key of this product ("&lt;ProductCode&gt;-...").
+		/// </summary>
+		public string GetInstalledKey()
+		{
+			try
+			{
+				using (RegistryKey key = Registry.LocalMachine.OpenSubKey(this.VersionKeyPath))
+				{
+					string value = key == null ? null : key.GetValue("ProductKey") as string;
+					if (value == null)
+						return null;
+					value = value.Trim();
+					if (value.Length <= this.productCode.Length + 1 || !value.StartsWith(this.productCode + "-", StringComparison.Ordinal))
+						return null;
+					return value;
+				}
+			}
+			catch (System.Security.SecurityException)
+			{
+				return null;
+			}
+			catch (UnauthorizedAccessException)
+			{
+				return null;
+			}
+		}
+	}
+
+	/// <summary>
+	/// A product entry of an <see cref="UltraLicenseAttributeBase"/>.
+	/// </summary>
+	public class UltraProductInfo : UltraProductInfoBase
+	{
+		/// <summary>
+		/// Creates the description of a product.
+		/// </summary>
+		public UltraProductInfo(string title, string registryPath, string productCode, Guid productGuid,
+			bool isSuite, ProductType productType, byte majorVersion, byte minorVersion)
+			: base(title, registryPath, productCode, productGuid, isSuite, productType, majorVersion, minorVersion)
+		{
+		}
+	}
+
+	/// <summary>
+	/// Names a licensed component and the products whose keys license it. Each assembly derives its
+	/// own internal UltraLicenseAttribute from it.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Class)]
+	public abstract class UltraLicenseAttributeBase : Attribute
+	{
+		private readonly string componentName;
+
+		/// <summary>
+		/// Creates the attribute for the named component.
+		/// </summary>
+		protected UltraLicenseAttributeBase(string componentName)
+		{
+			this.componentName = componentName;
+		}
+
+		/// <summary>The component's name.</summary>
+		public string ComponentName { get { return this.componentName; } }
+
+		/// <summary>The products whose installed key licenses the component.</summary>
+		public abstract UltraProductInfoBase[] LicensedWithProducts { get; }
+	}
+
+	/// <summary>
+	/// A licence granted for a component from an installed product key.
+	/// </summary>
+	public class UltraLicense : License
+	{
+		private string key;
+		private readonly UltraProductInfoBase product;
+		private readonly string componentName;
+
+		/// <summary>
+		/// Creates the licence of a component from the product whose key was found.
+		/// </summary>
+		public UltraLicense(string componentName, UltraProductInfoBase product, string key)
+		{
+			this.componentName = componentName;
+			this.product = product;
+			this.key = key;
+		}
+
+		/// <summary>The installed product key.</summary>
+		public override string LicenseKey { get { return this.key; } }
+
+		/// <summary>The product that licenses the component.</summary>
+		public UltraProductInfoBase ProductInfo { get { return this.product; } }
+
+		/// <summary>The licensed component's name.</summary>
+		public string ComponentName { get { return this.componentName; } }
+
+		/// <summary>Releases the licence.</summary>
+		public override void Dispose()
+		{
+			this.key = null;
+		}
+	}
+
+	/// <summary>
+	/// Grants a licence only for a product key installed under one of the registry paths that the
+	/// component's <see cref="UltraLicenseAttributeBase"/> lists.
+	/// </summary>
+	public class UltraLicenseProvider : LicenseProvider
+	{
+		/// <summary>
+		/// Returns the licence of the type, or null (or throws <see cref="LicenseException"/> when
+		/// <paramref name="allowExceptions"/> is set) when no listed product has a key installed.
+		/// </summary>
+		public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
+		{
+			object[] attributes = type.GetCustomAttributes(typeof(UltraLicenseAttributeBase), true);
+			foreach (UltraLicenseAttributeBase attribute in attributes)
+			{
+				UltraProductInfoBase[] products = attribute.LicensedWithProducts;
+				if (products == null)
+					continue;
+				foreach (UltraProductInfoBase product in products)
+				{
+					string key = product == null ? null : product.GetInstalledKey();
+					if (key != null)
+						return new UltraLicense(attribute.ComponentName, product, key);
+				}
+			}
+
+			if (allowExceptions)
+				throw new LicenseException(type, instance, string.Format(CultureInfo.CurrentCulture,
+					"No product key that licenses {0} is installed.", attributes.Length > 0 ? ((UltraLicenseAttributeBase)attributes[0]).ComponentName : type.Name));
+			return null;
+		}
+	}
+
+	/// <summary>
+	/// A component that holds the licence granted to it.
+	/// </summary>
+	public interface IUltraLicensedComponent
+	{
+		/// <summary>The component's licence; null when none was granted.</summary>
+		UltraLicense License { get; }
+	}
+}
