@@ -3,6 +3,7 @@ using System.Web;
 using System.Web.UI;
 
 [assembly: WebResource(Infragistics.WebUI.Shared.Util.ClientScript.CommonScriptResource, "text/javascript")]
+[assembly: WebResource(Infragistics.WebUI.Shared.ImageUrls.ProgressIndicatorResource, "image/gif")]
 
 namespace Infragistics.WebUI.Shared.Util
 {
