@@ -143,5 +143,7 @@ namespace Infragistics.WebUI.Shared
 		string StyleSheetFileName { get; set; }
 		/// <summary>The style sheet's directory.</summary>
 		string StyleSheetDirectory { get; set; }
+		/// <summary>The class rules read from the style sheet; null for none.</summary>
+		ParsedStyleCollection ParsedStyles { get; set; }
 	}
 }
