@@ -658,7 +658,7 @@ namespace Infragistics.WebUI.Misc
 			// Background image attribute.
 			tmp = this.BackImageUrl.Trim();
 			if(tmp.Length > 1)
-				writer.Write("background-image:url({0});", Util.ClientScript.ResolveUrl(tmp.Replace(" ", "%20"), this));
+				writer.Write("background-image:url({0});", Shared.Util.ClientScript.ResolveUrl(tmp.Replace(" ", "%20"), this));
 
 
 			// Overflow attribute.
@@ -717,7 +717,7 @@ namespace Infragistics.WebUI.Misc
 			
 			// Write JavaScript that will initialize AJAX Panel.
 			Page page = this.Page;
-			bool isScript = page != null && !Util.ClientScript.IsInsideOfCallBack(this);
+			bool isScript = page != null && !Shared.Util.ClientScript.IsInsideOfCallBack(this);
 
 			StringBuilder	sb = new StringBuilder("<script type='text/javascript'>");
 			if(isScript)
@@ -880,7 +880,7 @@ namespace Infragistics.WebUI.Misc
 			}
 
 			// Mark that page has to provide client AJAX script.
-			Util.ClientScript.RegisterCommonScriptResource(page, scriptDir);
+			Shared.Util.ClientScript.RegisterCommonScriptResource(page, scriptDir);
 
 			// Idintify postback functions for AJAX.
 			page.ClientScript.GetPostBackEventReference(this, this.UniqueID);

@@ -1264,7 +1264,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 			return strImageItem;
 		}
 
-		internal protected override string getRelativePath(string imageUrl) 
+		protected override string getRelativePath(string imageUrl) 
 		{
 			if (imageUrl == null)
 			{

@@ -714,7 +714,7 @@ namespace Infragistics.WebUI.WebSpellChecker
                   cssDirSplit = cssUrl.Split('\\');
                string cssName = cssDirSplit[cssDirSplit.Length - 1];
                string cssPath = cssUrl.Replace(cssName, "");
-					cssUrl = Util.ClientScript.ResolveCSSDirectory(cssPath, this) + cssName;
+					cssUrl = Shared.Util.ClientScript.ResolveCSSDirectory(cssPath, this) + cssName;
  			}
 
             if (cssUrl != null && cssUrl.Length > 0)
@@ -763,12 +763,12 @@ namespace Infragistics.WebUI.WebSpellChecker
 			strm.Append(@"<script src='");
 			string fileName = "";
 			if(this.JavaScriptDirectory != null && JavaScriptDirectory.Length > 0) fileName = JavaScriptDirectory + JS_CommonFileName;
-			strm.Append(Util.ClientScript.RegisterCommonScriptResource(this.Page, fileName));
+			strm.Append(Shared.Util.ClientScript.RegisterCommonScriptResource(this.Page, fileName));
 			strm.Append(@"' type='text/javascript'></script> <script src='");
 
 			fileName = "";
 			if(this.JavaScriptDirectory != null && JavaScriptDirectory.Length > 0) fileName = JavaScriptDirectory + JS_FileName;
-			string scriptUrl = Util.ClientScript.ResolveAndRegisterClientScriptInclude("",includeUrl, fileName,JS_FileName, this, GetType().Name, typeof(WebSpellCheckerDialog) );
+			string scriptUrl = Shared.Util.ClientScript.ResolveAndRegisterClientScriptInclude("",includeUrl, fileName,JS_FileName, this, GetType().Name, typeof(WebSpellCheckerDialog) );
 
 			strm.Append(scriptUrl);
 			strm.Append(@"' type='text/javascript'></script>");

@@ -121,7 +121,7 @@ namespace Infragistics.WebUI.WebSchedule
 
 					// Inside a callback the schedule info must emit its own client creation markup
 					// as well.
-					if (Util.ClientScript.IsInsideOfCallBack(this))
+					if (Shared.Util.ClientScript.IsInsideOfCallBack(this))
 						this.WebScheduleInfo.EnsureRenderControlCreate(writer);
 
 					// Under Atlas the creation script is handed to the schedule info instead of
