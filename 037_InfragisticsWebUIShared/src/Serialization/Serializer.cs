@@ -183,20 +183,10 @@ namespace Infragistics.WebUI.Util.Serialization
 				return;
 			foreach (PropertyDescriptor property in SerializableProperties(value))
 			{
-				XmlElement maskEntry = null;
-				string entryType = inheritedType;
-				if (mask != null)
-				{
-					maskEntry = FindMaskEntry(mask, property.Name);
-					if (maskEntry == null)
-						continue;
-					if (maskEntry.HasAttribute("PresetType"))
-						entryType = maskEntry.GetAttribute("PresetType");
-				}
-				bool selected = presetType == PresetType.All || entryType == null || ParsePresetType(entryType) == presetType;
-				// A mask entry with children selects by its children's types.
-				bool restricted = maskEntry != null && HasMaskChildren(maskEntry);
-				if (!selected && !restricted)
+				XmlElement maskEntry;
+				string entryType;
+				bool restricted;
+				if (!Select(property, mask, presetType, inheritedType, out maskEntry, out entryType, out restricted))
 					continue;
 
 				if (property.SerializationVisibility == DesignerSerializationVisibility.Content)
@@ -320,19 +310,10 @@ namespace Infragistics.WebUI.Util.Serialization
 				return;
 			foreach (PropertyDescriptor property in SerializableProperties(value))
 			{
-				XmlElement maskEntry = null;
-				string entryType = inheritedType;
-				if (mask != null)
-				{
-					maskEntry = FindMaskEntry(mask, property.Name);
-					if (maskEntry == null)
-						continue;
-					if (maskEntry.HasAttribute("PresetType"))
-						entryType = maskEntry.GetAttribute("PresetType");
-				}
-				bool selected = presetType == PresetType.All || entryType == null || ParsePresetType(entryType) == presetType;
-				bool restricted = maskEntry != null && HasMaskChildren(maskEntry);
-				if (!selected && !restricted)
+				XmlElement maskEntry;
+				string entryType;
+				bool restricted;
+				if (!Select(property, mask, presetType, inheritedType, out maskEntry, out entryType, out restricted))
 					continue;
 
 				if (property.SerializationVisibility == DesignerSerializationVisibility.Content)
@@ -353,6 +334,27 @@ namespace Infragistics.WebUI.Util.Serialization
 		#endregion
 
 		#region Helpers
+
+		// Whether the mask selects the property for the preset type. An entry's type is its own
+		// PresetType or its parent's; an entry with child entries selects by its children's types
+		// (restricted), so it is followed whatever its own type.
+		private static bool Select(PropertyDescriptor property, XmlElement mask, PresetType presetType, string inheritedType,
+			out XmlElement maskEntry, out string entryType, out bool restricted)
+		{
+			maskEntry = null;
+			entryType = inheritedType;
+			restricted = false;
+			if (mask != null)
+			{
+				maskEntry = FindMaskEntry(mask, property.Name);
+				if (maskEntry == null)
+					return false;
+				if (maskEntry.HasAttribute("PresetType"))
+					entryType = maskEntry.GetAttribute("PresetType");
+				restricted = HasMaskChildren(maskEntry);
+			}
+			return restricted || presetType == PresetType.All || entryType == null || ParsePresetType(entryType) == presetType;
+		}
 
 		// The properties the designer persists, in name order so the output is stable.
 		private static PropertyDescriptorCollection SerializableProperties(object value)

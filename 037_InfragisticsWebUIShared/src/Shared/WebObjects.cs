@@ -9,12 +9,9 @@ namespace Infragistics.WebUI.Shared
 	/// An object of a control that keeps its values and its sub-objects in view state. Values equal
 	/// to nothing set read back as the default the caller gives.
 	/// </summary>
-	[TypeConverter(typeof(ExpandableObjectConverter))]
-	public class WebObjectBase : IStateManager
+	public class WebObjectBase : WebComponentBase
 	{
-		private StateBag values;
 		private Hashtable subObjects;
-		private bool isTracking;
 		private bool enableViewState = true;
 		private object owner;
 
@@ -39,24 +36,10 @@ namespace Infragistics.WebUI.Shared
 			set { this.enableViewState = value; }
 		}
 
-		private StateBag Values
-		{
-			get
-			{
-				if (this.values == null)
-				{
-					this.values = new StateBag(false);
-					if (this.isTracking)
-						((IStateManager)this.values).TrackViewState();
-				}
-				return this.values;
-			}
-		}
-
 		/// <summary>The value set under the id, or <paramref name="defaultValue"/>.</summary>
 		public T GetValue<T>(string id, T defaultValue)
 		{
-			object o = this.values == null ? null : this.values[id];
+			object o = this.ViewState[id];
 			return o == null ? defaultValue : (T)o;
 		}
 
@@ -64,9 +47,9 @@ namespace Infragistics.WebUI.Shared
 		public void SetValue(string id, object value)
 		{
 			if (value == null)
-				this.Values.Remove(id);
+				this.ViewState.Remove(id);
 			else
-				this.Values[id] = value;
+				this.ViewState[id] = value;
 		}
 
 		/// <summary>The sub-object set under the id, or null.</summary>
@@ -86,7 +69,7 @@ namespace Infragistics.WebUI.Shared
 				return;
 			}
 			this.subObjects[id] = subObject;
-			if (this.isTracking && !subObject.IsTrackingViewState)
+			if (this.IsTrackingViewState && !subObject.IsTrackingViewState)
 				subObject.TrackViewState();
 		}
 
@@ -102,32 +85,26 @@ namespace Infragistics.WebUI.Shared
 		/// <summary>Clears every value and sub-object.</summary>
 		public virtual void Reset()
 		{
-			if (this.values != null)
-				this.values.Clear();
+			this.ViewState.Clear();
 			if (this.subObjects != null)
 				this.subObjects.Clear();
 		}
 
-		/// <summary>True once the object tracks changes.</summary>
-		protected bool IsTrackingViewState { get { return this.isTracking; } }
-
 		/// <summary>Starts tracking changes of the object and its sub-objects.</summary>
-		protected virtual void TrackViewState()
+		protected override void TrackViewState()
 		{
-			this.isTracking = true;
-			if (this.values != null)
-				((IStateManager)this.values).TrackViewState();
+			base.TrackViewState();
 			if (this.subObjects != null)
 				foreach (IStateManager sub in this.subObjects.Values)
 					sub.TrackViewState();
 		}
 
 		/// <summary>The values and sub-object states changed since tracking began, or null.</summary>
-		protected virtual object SaveViewState()
+		protected override object SaveViewState()
 		{
 			if (!this.enableViewState)
 				return null;
-			object own = this.values == null ? null : ((IStateManager)this.values).SaveViewState();
+			object own = base.SaveViewState();
 			ArrayList subs = null;
 			if (this.subObjects != null)
 			{
@@ -145,13 +122,12 @@ namespace Infragistics.WebUI.Shared
 		}
 
 		/// <summary>Restores state saved by <see cref="SaveViewState"/>, creating missing sub-objects.</summary>
-		protected virtual void LoadViewState(object savedState)
+		protected override void LoadViewState(object savedState)
 		{
 			Pair state = savedState as Pair;
 			if (state == null)
 				return;
-			if (state.First != null)
-				((IStateManager)this.Values).LoadViewState(state.First);
+			base.LoadViewState(state.First);
 			object[] subs = state.Second as object[];
 			if (subs == null)
 				return;
@@ -169,11 +145,6 @@ namespace Infragistics.WebUI.Shared
 				subObject.LoadViewState(sub.Second);
 			}
 		}
-
-		bool IStateManager.IsTrackingViewState { get { return this.isTracking; } }
-		void IStateManager.TrackViewState() { this.TrackViewState(); }
-		object IStateManager.SaveViewState() { return this.SaveViewState(); }
-		void IStateManager.LoadViewState(object state) { this.LoadViewState(state); }
 	}
 
 	/// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using Infragistics.WebUI.Shared;
 
 namespace Infragistics.WebUI.WebControls
 {
@@ -24,12 +25,9 @@ namespace Infragistics.WebUI.WebControls
 	/// An image URL and alternate text kept in view state, with defaults that are not persisted,
 	/// written as an img tag.
 	/// </summary>
-	[TypeConverter(typeof(ExpandableObjectConverter))]
-	public class SimpleImage : IStateManager
+	public class SimpleImage : WebComponentBase
 	{
 		private readonly IProvideImageDirectoryResolution resolver;
-		private StateBag viewState;
-		private bool isTracking;
 		private string defaultUrl = string.Empty;
 		private string defaultAlternateText = string.Empty;
 
@@ -48,22 +46,7 @@ namespace Infragistics.WebUI.WebControls
 		{
 			this.resolver = resolver;
 			if (isTrackingViewState)
-				((IStateManager)this).TrackViewState();
-		}
-
-		/// <summary>The image's values.</summary>
-		protected StateBag ViewState
-		{
-			get
-			{
-				if (this.viewState == null)
-				{
-					this.viewState = new StateBag(false);
-					if (this.isTracking)
-						((IStateManager)this.viewState).TrackViewState();
-				}
-				return this.viewState;
-			}
+				this.TrackViewState();
 		}
 
 		/// <summary>The image URL; <see cref="DefaultUrl"/> when unset.</summary>
@@ -167,31 +150,6 @@ namespace Infragistics.WebUI.WebControls
 		{
 		}
 
-		/// <summary>Empty, so the designer shows no text for the image.</summary>
-		public override string ToString()
-		{
-			return string.Empty;
-		}
-
-		bool IStateManager.IsTrackingViewState { get { return this.isTracking; } }
-
-		void IStateManager.TrackViewState()
-		{
-			this.isTracking = true;
-			if (this.viewState != null)
-				((IStateManager)this.viewState).TrackViewState();
-		}
-
-		object IStateManager.SaveViewState()
-		{
-			return this.viewState == null ? null : ((IStateManager)this.viewState).SaveViewState();
-		}
-
-		void IStateManager.LoadViewState(object state)
-		{
-			if (state != null)
-				((IStateManager)this.ViewState).LoadViewState(state);
-		}
 	}
 
 	/// <summary>
