@@ -52,11 +52,3 @@ namespace Infragistics.WebUI.WebControls
 		DownLevel,
 	}
 }
-
-namespace Infragistics.WebUI.Shared.ExceptionCapture
-{
-}
-
-namespace Infragistics.Shared.Serialization
-{
-}
