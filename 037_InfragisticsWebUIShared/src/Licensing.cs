@@ -66,7 +66,7 @@ namespace Infragistics.WebUI.Shared
 		/// <summary>
 		/// The registry key, relative to HKEY_LOCAL_MACHINE, that holds this product's key for its version.
 		/// </summary>
-		public string VersionKeyPath
+		internal string VersionKeyPath
 		{
 			get { return "SOFTWARE\\" + this.registryPath + "\\" + this.majorVersion.ToString(CultureInfo.InvariantCulture) + "." + this.minorVersion.ToString(CultureInfo.InvariantCulture); }
 		}
@@ -75,7 +75,7 @@ namespace Infragistics.WebUI.Shared
 		/// Returns the product key installed for this product, or null when none is installed or the
 		/// installed value is not a key of this product ("&lt;ProductCode&gt;-...").
 		/// </summary>
-		public string GetInstalledKey()
+		internal string GetInstalledKey()
 		{
 			try
 			{
@@ -152,7 +152,7 @@ namespace Infragistics.WebUI.Shared
 		/// <summary>
 		/// Creates the licence of a component from the product whose key was found.
 		/// </summary>
-		public UltraLicense(string componentName, UltraProductInfoBase product, string key)
+		internal UltraLicense(string componentName, UltraProductInfoBase product, string key)
 		{
 			this.componentName = componentName;
 			this.product = product;

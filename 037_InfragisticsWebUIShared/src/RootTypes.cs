@@ -1,3 +1,5 @@
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Pelvalio.Tests")]
+
 namespace Infragistics.WebUI
 {
 	/// <summary>

@@ -392,20 +392,10 @@ namespace Infragistics.WebUI.Shared
 			}
 		}
 
-		/// <summary>
-		/// The CSS name of a cursor ("pointer" for <see cref="Cursors.Hand"/>).
-		/// </summary>
-		public static string CursorName(Cursors cursor)
+		// The CSS name of a cursor ("pointer" for Hand).
+		private static string CursorName(Cursors cursor)
 		{
 			return cursor == Cursors.Hand ? "pointer" : cursor.ToString().ToLowerInvariant();
-		}
-
-		/// <summary>
-		/// The CSS text of the style ("name:value;" pairs), as a style attribute or a class body.
-		/// </summary>
-		public string ToCss(IUrlResolutionService urlResolver)
-		{
-			return this.GetStyleAttributes(urlResolver).Value ?? string.Empty;
 		}
 
 		/// <summary>

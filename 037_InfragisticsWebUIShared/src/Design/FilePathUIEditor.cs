@@ -21,7 +21,7 @@ namespace Infragistics.WebUI.Design
 		}
 
 		/// <summary>The filter of the file dialog for the property's kind of file.</summary>
-		public static string GetFilter(ITypeDescriptorContext context)
+		private static string GetFilter(ITypeDescriptorContext context)
 		{
 			FileEditorTypeAttribute attribute = context == null || context.PropertyDescriptor == null ? null
 				: context.PropertyDescriptor.Attributes[typeof(FileEditorTypeAttribute)] as FileEditorTypeAttribute;
@@ -54,7 +54,7 @@ namespace Infragistics.WebUI.Design
 		/// "~/" plus the path below <paramref name="root"/> with forward slashes, or the path itself
 		/// when it is not below the root.
 		/// </summary>
-		public static string ToAppRelative(string path, string root)
+		private static string ToAppRelative(string path, string root)
 		{
 			if (root == null || root.Length == 0)
 				return path;

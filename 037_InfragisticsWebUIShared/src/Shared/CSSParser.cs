@@ -18,7 +18,7 @@ namespace Infragistics.WebUI.Shared
 		private readonly string value;
 
 		/// <summary>Creates the rule.</summary>
-		public ParsedStyle(string name, string value)
+		internal ParsedStyle(string name, string value)
 		{
 			this.name = name;
 			this.value = value;
@@ -101,7 +101,7 @@ namespace Infragistics.WebUI.Shared
 		}
 
 		/// <summary>The class rules of the CSS text; comments are skipped.</summary>
-		public static ParsedStyleCollection Parse(string css)
+		internal static ParsedStyleCollection Parse(string css)
 		{
 			css = Regex.Replace(css, @"/\*.*?\*/", string.Empty, RegexOptions.Singleline);
 			ParsedStyleCollection styles = new ParsedStyleCollection();

@@ -79,9 +79,6 @@ namespace Infragistics.WebUI.Shared
 			return context == null ? null : context.Items[ItemKey] as CallBackManager;
 		}
 
-		/// <summary>The control the callback is for.</summary>
-		public Control Owner { get { return this.owner; } }
-
 		/// <summary>
 		/// True when the control is written into this callback's response: the owner, a control
 		/// inside it, or any control while the fragments are being written.
@@ -110,10 +107,8 @@ namespace Infragistics.WebUI.Shared
 			page.SetRenderMethodDelegate(delegate(HtmlTextWriter writer, Control container) { RenderResponse(writer); });
 		}
 
-		/// <summary>
-		/// Writes every fragment of the owner's response.
-		/// </summary>
-		public void RenderResponse(TextWriter output)
+		// Writes every fragment of the owner's response.
+		private void RenderResponse(TextWriter output)
 		{
 			ICallBackResponseRenderer renderer = this.owner as ICallBackResponseRenderer;
 			if (renderer == null)

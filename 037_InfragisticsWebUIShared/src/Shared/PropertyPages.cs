@@ -15,9 +15,6 @@ namespace Infragistics.Shared
 	{
 		private object component;
 
-		/// <summary>The component being designed; null before <see cref="Initialize"/>.</summary>
-		public object Component { get { return this.component; } }
-
 		/// <summary>Names the component being designed.</summary>
 		public void Initialize(object component)
 		{

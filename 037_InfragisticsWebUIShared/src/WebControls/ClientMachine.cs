@@ -51,7 +51,7 @@ namespace Infragistics.WebUI.WebControls
 		}
 
 		/// <summary>Reads a user agent string.</summary>
-		public void FillValues(string userAgent)
+		internal void FillValues(string userAgent)
 		{
 			string agent = userAgent ?? string.Empty;
 			this.isFirefox = agent.IndexOf("Firefox", StringComparison.OrdinalIgnoreCase) >= 0;

@@ -121,8 +121,7 @@ namespace Infragistics.WebUI.WebControls
 		}
 
 		/// <summary>The client URL of the image.</summary>
-		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public string ResolvedUrl
+		internal string ResolvedUrl
 		{
 			get
 			{
@@ -214,13 +213,14 @@ namespace Infragistics.WebUI.WebControls
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public class SimpleBackgroundImage : IStateManager
 	{
-		private readonly IProvideImageDirectoryResolution resolver;
 		private readonly Infragistics.WebUI.Shared.Style style;
 
-		/// <summary>Creates the background image of the style.</summary>
+		/// <summary>
+		/// Creates the background image of the style; the style writes the URL, so the resolver is
+		/// not needed here.
+		/// </summary>
 		public SimpleBackgroundImage(IProvideImageDirectoryResolution resolver, Infragistics.WebUI.Shared.Style style)
 		{
-			this.resolver = resolver;
 			this.style = style;
 		}
 
@@ -230,13 +230,6 @@ namespace Infragistics.WebUI.WebControls
 		{
 			get { return this.style.BackgroundImage; }
 			set { this.style.BackgroundImage = value; }
-		}
-
-		/// <summary>The client URL of the image.</summary>
-		[Browsable(false)]
-		public string ResolvedUrl
-		{
-			get { string url = this.Url; return url.Length == 0 || this.resolver == null ? url : this.resolver.ResolveImageUrl(url); }
 		}
 
 		/// <summary>True when the style has a background image.</summary>
@@ -273,7 +266,7 @@ namespace Infragistics.WebUI.Shared
 	public static class ImageUrls
 	{
 		/// <summary>The embedded progress indicator image.</summary>
-		public const string ProgressIndicatorResource = "Infragistics.WebUI.Shared.Images.ig_progressIndicator.gif";
+		internal const string ProgressIndicatorResource = "Infragistics.WebUI.Shared.Images.ig_progressIndicator.gif";
 
 		/// <summary>The URL of the progress indicator image on the page.</summary>
 		public static string getProgressIndicatorImage(Page page)

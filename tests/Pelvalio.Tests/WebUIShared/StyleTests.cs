@@ -63,7 +63,7 @@ namespace Pelvalio.Tests.WebUIShared
 		[Fact]
 		public void The_css_holds_base_and_added_properties()
 		{
-			string css = Sample().ToCss(null);
+			string css = Sample().GetStyleAttributes(null).Value;
 			Assert.Contains("background-color:Red", css);
 			Assert.Contains("padding-top:5px", css);
 			Assert.Contains("border-left-color:Blue", css);

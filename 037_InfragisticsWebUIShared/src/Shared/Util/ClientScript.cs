@@ -14,7 +14,7 @@ namespace Infragistics.WebUI.Shared.Util
 	public static class ClientScript
 	{
 		/// <summary>The web resource of the script every control shares.</summary>
-		public const string CommonScriptResource = "Infragistics.WebUI.Shared.Scripts.ig_shared.js";
+		internal const string CommonScriptResource = "Infragistics.WebUI.Shared.Scripts.ig_shared.js";
 
 		private const string CommonScriptKey = "ig_shared";
 
