@@ -18,6 +18,8 @@ namespace Pelvalio.Tests.WebUIShared
 			string common = ClientScript.RegisterCommonScriptResource(page, "/scripts/ig_shared.js");
 			Assert.Equal("/scripts/ig_shared.js", common);
 			Assert.True(page.ClientScript.IsClientScriptIncludeRegistered(typeof(ClientScript), "ig_shared"));
+			// Without a user file, the embedded resource is served.
+			Assert.StartsWith("WebResource.axd?d=", ClientScript.RegisterCommonScriptResource(new Page(), null));
 
 			Panel control = new Panel();
 			page.Controls.Add(control);
