@@ -255,13 +255,13 @@ namespace UpgradeTool
 		private void Save_Click(object sender, System.EventArgs e)
 		{
 			UpdateAllSettings();
-			if (over.OverrideBy == Override.OverrideType.Manually) 
+			if (over.OverrideBy == Override.OverrideType.Version) 
 			{
 				over.Save(Application.StartupPath + Path.DirectorySeparatorChar + "OverrideSettings.xml");
 				upform.UpgradeFormReload();
 				MessageBox.Show("Settings successfully saved", "Settings Saved", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
-			else if (over.OverrideBy == Override.OverrideType.Paths && over.ValidatePathInput())
+			else if (over.OverrideBy == Override.OverrideType.Path && over.ValidatePathInput())
 			{
 				over.Save(Application.StartupPath + Path.DirectorySeparatorChar + "OverrideSettings.xml");
 				upform.UpgradeFormReload();
@@ -316,17 +316,17 @@ namespace UpgradeTool
 					}
 					// Manual overrides need no folders, so the path boxes and browse buttons are
 					// locked.
-					if (over.OverrideBy == Override.OverrideType.Manually)
+					if (over.OverrideBy == Override.OverrideType.Version)
 					{
 						WinPath.Enabled = false;
 						WebPath.Enabled = false;
 						WebAsmBut.Enabled = false;
 						WinAsmBut.Enabled = false;
 					}
-					else if (over.OverrideBy == Override.OverrideType.Paths)
+					else if (over.OverrideBy == Override.OverrideType.Path)
 					{
-						WebPath.Text = over.AssemblyPaths.WinAssemblyPath;
-						WinPath.Text = over.AssemblyPaths.WebAssemblyPath;
+						WebPath.Text = over.AssemblyPaths.WebAssemblyPath;
+						WinPath.Text = over.AssemblyPaths.WinAssemblyPath;
 						WinPath.Enabled = true;
 						WebPath.Enabled = true;
 						WebAsmBut.Enabled = true;
@@ -390,9 +390,9 @@ namespace UpgradeTool
 		/// </summary>
 		private void UpdateAllSettings()
 		{
-			over.OverrideBy = Override.OverrideType.Paths;
-			over.AssemblyPaths.WinAssemblyPath = WebPath.Text;
-			over.AssemblyPaths.WebAssemblyPath = WinPath.Text;
+			over.OverrideBy = Override.OverrideType.Path;
+			over.AssemblyPaths.WinAssemblyPath = WinPath.Text;
+			over.AssemblyPaths.WebAssemblyPath = WebPath.Text;
 			over.UpdateAssemblyInConfig = asmToConfig.Checked;
 			over.UpdateRegTagInConfig = regToConfig.Checked;
 			over.AddWebUIShared = WebUIShared.Checked;

@@ -334,7 +334,7 @@ namespace UpgradeTool
       }
       private void ConvertProjects(system::Int32 totalProjs)
       {
-         EnableGUI(false);
+         Invoke((system::Action<system::Boolean>)EnableGUI, false);
          system_threading::Thread csharpcie= system_threading::Thread.CurrentThread;
          var showProgressArgs = new ShowProgressArgs(totalProjs, 0, false);
          ShowProgress(csharpcie, showProgressArgs);
@@ -347,16 +347,16 @@ namespace UpgradeTool
             {
                _report.ID = i;
                _report.Name = rows[i].Cells["FileName"].Value.ToString();
-               _report.Type = upgrade_tool_base::ReportType.Project;
+               _report.Type = upgrade_tool_base::ReportType.XML;
                var projFile = new ProjectFile();
-               projFile.ID = (int)rows[i].Cells["ID"].Value;
+               projFile.ID = i+1;
                projFile.FileName = rows[i].Cells["FilePath"].Value.ToString();
                // A path that is an existing directory is treated as a web site folder. Such a row
                // counts as upgraded unless an exception is thrown.
                if (system_io::Directory.Exists(projFile.FileName))
                {
                   var aspxFile = new AspxFile();
-                  aspxFile.ProjID = (int)rows[i].Cells["ID"].Value;
+                  aspxFile.ProjID = i+1;
                   aspxFile.FileName = rows[i].Cells["FilePath"].Value.ToString();
                   aspxFile.UpgradeCLR2(backup.Checked, properties.UpdateRegTagInConfig, properties.UpdateAssemblyInConfig, properties.AddWebUIShared);
                   showProgressArgs.ProjectUpgraded = true;
@@ -364,7 +364,7 @@ namespace UpgradeTool
                else
                {
                   projFile.Upgrade(backup.Checked, properties.UpdateRegTagInConfig, 
-                     properties.UpdateRegTagInConfig, properties.AddWebUIShared, properties.DontUpdateHintPath);
+                     properties.UpdateAssemblyInConfig, properties.AddWebUIShared, properties.DontUpdateHintPath);
                   showProgressArgs.ProjectUpgraded = projFile.bSuccess;
                }
             
@@ -397,7 +397,7 @@ namespace UpgradeTool
             MessageBox.Show("One or more Projects were not upgraded successfully...", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
          }
          // Clearing upgrading lets the form close again.
-         projProgressBar.Value = 0;
+         Invoke((system::Action)(() => projProgressBar.Value = 0));
          upgrading = false;
       }
       /// <summary>
@@ -593,7 +593,7 @@ namespace UpgradeTool
                // readme.htm is expected in the executable's folder.
                system::String fname = fileInfo.DirectoryName+"\\readme.htm";
                fileInfo = null;
-               if (File.Exists(fname))
+               if (system_io::File.Exists(fname))
                {
                   Process.Start("IExplore.exe", fname);
                }
@@ -722,16 +722,16 @@ namespace UpgradeTool
    
       private void upgrade_Click(system::Object sender, system::EventArgs e)
       {
-         // Without a selected version, the upgrade continues only when an override web assembly
-         // path is set.
-         if (cmbVersion.SelectedIndex<0&&properties.AssemblyPaths.WebAssemblyPath.Equals("")&&properties.AssemblyPaths.WebAssemblyPath.Equals(""))
+         // Without a selected version, the upgrade continues only when an override assembly path
+         // is set.
+         if (cmbVersion.SelectedIndex<0&&properties.AssemblyPaths.WebAssemblyPath.Equals("")&&properties.AssemblyPaths.WinAssemblyPath.Equals(""))
          {
             MessageBox.Show("You must select an upgrade version.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Information);
             return;
          }
          setupUI();
          bSuccess = true;
-         logics.OverwriteReadOnly = upgrade_tool_base::OverwriteReadOnly.WhentReadOnly;
+         logics.OverwriteReadOnly = upgrade_tool_base::OverwriteReadOnly.NotSet;
          // Conversion starts only if the first row has a non-empty FilePath. An empty grid starts
          // nothing.
          if (ultraGrid1.Rows.Count>0&&system::Convert.ToString(ultraGrid1.Rows[0].Cells["FilePath"].Value).Length>0)
@@ -778,7 +778,7 @@ namespace UpgradeTool
             // missing, properties keeps the default built in the constructor and the combo is left
             // as it is.
             properties = Override.Load(Application.StartupPath+"\\OverrideSettings.xml");
-            if (properties.ValidatePathInput()&&!properties.AssemblyPaths.WebAssemblyPath.Equals("")&&!properties.AssemblyPaths.WebAssemblyPath.Equals(""))
+            if (properties.ValidatePathInput()&&!properties.AssemblyPaths.WebAssemblyPath.Equals("")&&!properties.AssemblyPaths.WinAssemblyPath.Equals(""))
             {
                v = RegBrowser.CreateOverrideVersion(properties.AssemblyPaths.WinAssemblyPath, properties.AssemblyPaths.WebAssemblyPath);
                _rb.UpgradeVersion = v;
@@ -801,7 +801,7 @@ namespace UpgradeTool
          
             else
             {
-               if (properties.OverrideBy!=Override.OverrideType.ByXml)
+               if (properties.OverrideBy!=Override.OverrideType.None)
                {
                   cmbVersion.SharedProps.Enabled = true;
                   IsOverriding = true;
