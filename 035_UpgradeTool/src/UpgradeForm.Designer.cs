@@ -139,7 +139,6 @@ namespace UpgradeTool
 			clr1Tool.SharedProps.Caption = "CLR1";
 			clr2Tool.SharedProps.Caption = "CLR 2.0";
 			registerDirectiveTool.SharedProps.Caption = "Register Directive";
-			this.ultraToolbarsManager1.DockWithinContainer = this;
 			this.ultraToolbarsManager1.Tools.AddRange(new ToolBase[] {
 				addTool, websiteTool, removeTool, versionTool, settingsTool, aboutTool, helpTool, closeTool,
 				clr1Tool, clr2Tool, registerDirectiveTool});

@@ -133,11 +133,6 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		public UltraGridLayout DisplayLayout
-		{
-			get { return layout; }
-		}
-
 		public RowsCollection Rows
 		{
 			get { return rows; }

@@ -88,11 +88,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		internal UltraToolbarsManager Manager { get; set; }
 
-		protected ToolStripItem Item
-		{
-			get { return item; }
-		}
-
 		internal ToolStripItem GetItem()
 		{
 			if (item == null)
@@ -145,11 +140,6 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		public StateButtonTool(string key) : base(key)
 		{
-		}
-
-		public bool Checked
-		{
-			get { return Item != null && ((ToolStripButton)Item).Checked; }
 		}
 
 		protected override ToolStripItem CreateItem()

@@ -84,8 +84,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public event ToolClickEventHandler ToolClick;
 
-		public Control DockWithinContainer { get; set; }
-
 		/// <summary>The root tools, one per key.</summary>
 		public ToolsCollection Tools
 		{
