@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Infragistics.WebUI.Shared;
-using FontNames=Infragistics.WebUI.Shared.FontNames;
 using Style=Infragistics.WebUI.Shared.Style;
 using System.Resources;
 using Infragistics.WebUI.Misc.RenderUtils;

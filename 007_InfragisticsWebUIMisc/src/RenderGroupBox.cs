@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Infragistics.WebUI.Misc.RenderUtils;
 using Infragistics.WebUI.Shared;
-using FontNames=Infragistics.WebUI.Shared.FontNames;
 using Style=Infragistics.WebUI.Shared.Style;
 using System.Resources;
 
@@ -184,7 +183,7 @@ namespace Infragistics.WebUI.Misc
 					colWidths = new string[] {"50%", string.Empty, "50%"};
 					break;
 				case TextAlignment.Right:
-					colWidths = new string[] {"100%", "*", padding};
+					colWidths = new string[] {"100%", string.Empty, padding};
 					break;
 				case TextAlignment.Left:
 				default:

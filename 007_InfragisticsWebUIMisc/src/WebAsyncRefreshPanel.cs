@@ -584,7 +584,7 @@ namespace Infragistics.WebUI.Misc
 			// CustomRules.
 			string tmp = this.CustomRules;
 			if(tmp.Length > 4)
-				writer.Write(tmp.Replace("'","").Replace("\"", ""));
+				writer.Write(tmp.Replace("'","").Replace("\"", "").TrimEnd(' ', ';') + ";");
 			{
 				CssStyleCollection	csc = this.Attributes.CssStyle;
 				if (csc != null && csc.Count > 0)
@@ -929,7 +929,7 @@ namespace Infragistics.WebUI.Misc
 			if(id == null || id.Length == 0)
 				return;
 			string	ids = TriggerControlIDs;
-			int		i = ids.ToLower(CultureInfo.InvariantCulture).IndexOf(id.ToLower(CultureInfo.InvariantCulture));
+			int		i = IndexOfTrigger(ids, id);
 			if(i >= 0)
 				return;
 			if(ids.Length == 0)
@@ -951,12 +951,32 @@ namespace Infragistics.WebUI.Misc
 				return;
 
 			string	ids = TriggerControlIDs;
-			int		offs = ids.ToLower(CultureInfo.InvariantCulture).IndexOf(id.ToLower(CultureInfo.InvariantCulture));
+			int		offs = IndexOfTrigger(ids, id);
 			if(offs < 0)
 				return;
 			if(offs + len + 1 < ids.Length)
 				len++;
+			else if(offs > 0)
+			{// The last entry takes the comma before it.
+				offs--;
+				len++;
+			}
 			TriggerControlIDs = ids.Remove(offs, len);
+		}
+
+		/// <summary>
+		/// Position of the whole entry id (any case) in a comma-separated list of IDs, or -1.
+		/// </summary>
+		private static int IndexOfTrigger(string ids, string id)
+		{
+			string	list = ids.ToLower(CultureInfo.InvariantCulture), item = id.ToLower(CultureInfo.InvariantCulture);
+			for(int i = list.IndexOf(item); i >= 0; i = list.IndexOf(item, i + 1))
+			{
+				int		end = i + item.Length;
+				if((i == 0 || list[i - 1] == ',' || list[i - 1] == ' ') && (end == list.Length || list[end] == ',' || list[end] == ' '))
+					return i;
+			}
+			return -1;
 		}
 
 		/// <summary>

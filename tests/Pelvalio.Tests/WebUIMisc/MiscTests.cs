@@ -1,0 +1,119 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Infragistics.WebUI.Misc;
+using Infragistics.WebUI.Misc.RenderUtils;
+using Infragistics.WebUI.Shared;
+using Infragistics.WebUI.WebControls;
+using Xunit;
+using Style = Infragistics.WebUI.Shared.Style;
+
+namespace Pelvalio.Tests.WebUIMisc
+{
+	/// <summary>The licensed misc controls' refusal and the panel, group box and CSS rules behind them.</summary>
+	public class MiscTests
+	{
+		[Fact]
+		public void The_licensed_controls_refuse_to_construct_without_an_installed_key()
+		{
+			Assert.Contains("WebGroupBox", Assert.Throws<LicenseException>(() => new WebGroupBox()).Message);
+			Assert.Contains("WebAsyncRefreshPanel", Assert.Throws<LicenseException>(() => new WebAsyncRefreshPanel()).Message);
+		}
+
+		[Fact]
+		public void The_controls_are_licensed_by_the_suite_keys_of_version_6_3()
+		{
+			UltraLicenseAttributeBase attribute = (UltraLicenseAttributeBase)typeof(WebGroupBox).GetCustomAttributes(typeof(UltraLicenseAttributeBase), false).Single();
+			UltraProductInfoBase[] products = attribute.LicensedWithProducts;
+			Assert.Equal(8, products.Length);
+			Assert.All(products, p => Assert.True(p.MajorVersion == 6 && p.MinorVersion == 3 && p.ProductCode.EndsWith("02") && p.Title.Length > 0));
+			Assert.Contains(products, p => p.RegistryPath == "Infragistics\\NetAdvantage\\Net\\Full\\ASP.NET\\CLR2x" && p.ProductCode == "9402");
+		}
+
+		private static string Render(Control control)
+		{
+			StringWriter text = new StringWriter();
+			control.RenderControl(new HtmlTextWriter(text));
+			return text.ToString();
+		}
+
+		[Fact]
+		public void A_panel_shows_its_header_and_its_content_only_while_expanded()
+		{
+			WebPanel panel = new WebPanel { ID = "p", Text = "Orders", ImageDirectory = "/img" };
+			panel.Controls.Add(new LiteralControl("content"));
+			string html = Render(panel);
+			Assert.Contains("id=\"p_header\"", html);
+			Assert.Contains("src=\"/img/ig_collapse.gif\"", html);
+			Assert.Contains("Orders", html);
+			Assert.Contains("content", html);
+
+			panel.Expanded = false;
+			html = Render(panel);
+			Assert.Contains("src=\"/img/ig_expand.gif\"", html);
+			Assert.DoesNotContain("content", html);
+		}
+
+		private sealed class StatefulPanel : WebPanel
+		{
+			public void Track() { this.TrackViewState(); }
+			public object Save() { return this.SaveViewState(); }
+			public void Load(object state) { this.LoadViewState(state); }
+			public void Click() { ((IPostBackEventHandler)this).RaisePostBackEvent("toggle"); }
+		}
+
+		[Fact]
+		public void The_panels_events_and_postback_settings_keep_their_values_across_postbacks()
+		{
+			StatefulPanel panel = new StatefulPanel();
+			Assert.Equal(string.Empty, panel.ClientSideEvents.ExpandedStateChanging);
+			Assert.True(panel.AutoPostBack.ExpandedStateChanged);
+			Assert.False(panel.ShouldSerializeClientSideEvents());
+			Assert.Equal(string.Empty, panel.ClientSideEvents.ToString());
+
+			panel.Track();
+			panel.ClientSideEvents.ExpandedStateChanged = "changed";
+			// A stored default still counts as set.
+			panel.AutoPostBack.ExpandedStateChanging = true;
+			panel.AutoPostBack.ExpandedStateChanged = false;
+			panel.Click();
+			Assert.True(panel.ShouldSerializeAutoPostBack());
+			Assert.Equal("(Has data)", panel.AutoPostBack.ToString());
+
+			StatefulPanel after = new StatefulPanel();
+			after.Track();
+			after.Load(panel.Save());
+			Assert.Equal("changed", after.ClientSideEvents.ExpandedStateChanged);
+			Assert.False(after.AutoPostBack.ExpandedStateChanged);
+			Assert.True(after.AutoPostBack.ExpandedStateChanging);
+			Assert.False(after.Expanded);
+		}
+
+		[Fact]
+		public void A_css_class_takes_only_the_set_style_properties_it_lists()
+		{
+			Style style = new Style();
+			style.BackColor = System.Drawing.Color.Red;
+			style.BorderStyle = BorderStyle.Solid;
+			style.Padding.Top = Unit.Pixel(3);
+			style.Font.Bold = true;
+			style.CssClass = "mine";
+
+			Style filtered = new CssStyleClass("ctl", false, style, new[] { "BackColor", "CssClass", "Font", "Padding", "Width" }).GetFilteredStyle();
+			Assert.Equal(System.Drawing.Color.Red, filtered.BackColor);
+			Assert.Equal(Unit.Pixel(3), filtered.Padding.Top);
+			Assert.True(filtered.Font.Bold);
+			Assert.Equal("mine", filtered.CssClass);
+			Assert.Equal(BorderStyle.NotSet, filtered.BorderStyle);
+			Assert.True(filtered.Width.IsEmpty);
+
+			CssStyleClass all = new CssStyleClass("brdr", false, style, new[] { "BorderStyle" });
+			all.AttributeList = null;
+			Assert.Equal(BorderStyle.Solid, all.GetFilteredStyle().BorderStyle);
+			Assert.Equal(System.Drawing.Color.Red, all.GetFilteredStyle().BackColor);
+		}
+	}
+}
