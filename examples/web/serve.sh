@@ -54,6 +54,8 @@ CONF
   nohup fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:"$host":"$fcgi" \
     > "$state/fastcgi.log" 2>&1 &
   echo $! > "$state/fastcgi.pid"
+  # Wait until the FastCGI server accepts connections.
+  for _ in $(seq 60); do (exec 3<>"/dev/tcp/$host/$fcgi") 2>/dev/null && break; sleep 0.5; done
   nginx -p "$state" -c "$state/nginx.conf"
   echo "http://$host:$port/"
 }
