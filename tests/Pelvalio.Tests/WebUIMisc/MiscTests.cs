@@ -115,5 +115,55 @@ namespace Pelvalio.Tests.WebUIMisc
 			Assert.Equal(BorderStyle.Solid, all.GetFilteredStyle().BorderStyle);
 			Assert.Equal(System.Drawing.Color.Red, all.GetFilteredStyle().BackColor);
 		}
+			private sealed class BoxRenderer : MiscRenderBase
+		{
+			public BoxRenderer(WebControl owner) : base(owner, false) { }
+			public override void VisitObjects(HtmlTextWriter writer) { }
+			public string Resolve(string key) { return this.GetResolvedClassNameString(key); }
+
+			protected override void CreateCssRegionMappings()
+			{
+				this.Classes.Add(new CssStyleClass("ctl", false, (Style)this.owner.ControlStyle, new[] { "BackColor", "CssClass" }));
+			}
+
+			protected override void CreateDefaultCssRegionMappings()
+			{
+				Style look = new Style();
+				look.BorderStyle = BorderStyle.Groove;
+				this.Classes.Add(new CssStyleClass("igbox", "default_ctl", true, look, null));
+			}
+		}
+
+		private sealed class StyledPanel : Panel
+		{
+			protected override System.Web.UI.WebControls.Style CreateControlStyle() { return new Style(); }
+		}
+
+		[Fact]
+		public void A_region_is_written_with_its_default_and_own_classes_registered_in_the_page_head()
+		{
+			Page page = new Page();
+			System.Web.UI.HtmlControls.HtmlHead head = new System.Web.UI.HtmlControls.HtmlHead();
+			page.Controls.Add(head);
+			// As the page's lifecycle does, its Init makes the head the page's Header.
+			typeof(Control).GetMethod("OnInit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(head, new object[] { EventArgs.Empty });
+			StyledPanel owner = new StyledPanel { ID = "box", CssClass = "user" };
+			page.Controls.Add(owner);
+			BoxRenderer renderer = new BoxRenderer(owner);
+			Assert.Null(renderer.Classes["brdr"]);
+			// With nothing of its own set, the region has only its default class and the user's.
+			Assert.Equal("igbox user", renderer.Resolve("ctl"));
+
+			owner.BackColor = System.Drawing.Color.Red;
+			Assert.Equal("igbox box_ctl user", renderer.Resolve("ctl"));
+			renderer.RegisterAllCssClasses();
+			string css = Render(head);
+			Assert.Contains(".igbox", css);
+			Assert.Contains(".box_ctl", css);
+			Assert.Contains("background-color:Red", css);
+
+			renderer.Classes.RemoveAt("ctl");
+			Assert.Equal("igbox", renderer.Resolve("ctl"));
+		}
 	}
 }
