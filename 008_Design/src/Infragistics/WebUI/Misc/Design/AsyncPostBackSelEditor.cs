@@ -56,9 +56,9 @@ namespace Infragistics.WebUI.Misc.Design
 			// a smart-tag action list, so the panel is resolved from each of those instance kinds
 			// in turn.
 			control = context.Instance as WebAsyncRefreshPanel;
-			if (control == null && context.Instance is ControlDesigner)
+			if (control == null && context.Instance is System.Web.UI.Design.ControlDesigner)
 			{
-				control = ((ControlDesigner) context.Instance).Component as WebAsyncRefreshPanel;
+				control = ((System.Web.UI.Design.ControlDesigner) context.Instance).Component as WebAsyncRefreshPanel;
 			}
 
 			if (control == null && context.Instance is System.ComponentModel.Design.DesignerActionList)
