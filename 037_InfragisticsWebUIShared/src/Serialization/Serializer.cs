@@ -71,6 +71,21 @@ namespace Infragistics.WebUI.Util.Serialization
 	/// </summary>
 	public static class Serializer
 	{
+		/// <summary>The preset mask embedded in the type's assembly under the path; null when there is none.</summary>
+		internal static XmlDocument LoadFilterDocument(Type type, string path)
+		{
+			Stream stream = path == null ? null : type.Assembly.GetManifestResourceStream(path);
+			if (stream == null)
+				return null;
+			using (stream)
+			{
+				XmlDocument doc = new XmlDocument();
+				doc.XmlResolver = null;
+				doc.Load(stream);
+				return doc;
+			}
+		}
+
 		private const int MaxDepth = 12;
 
 		#region Presets

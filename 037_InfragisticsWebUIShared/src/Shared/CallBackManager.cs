@@ -178,6 +178,13 @@ namespace Infragistics.WebUI.Shared
 	/// </summary>
 	public static class WebControlBase
 	{
+		/// <summary>True while the control is on a design surface.</summary>
+		internal static bool IsDesignMode(Control control)
+		{
+			return (control.Site != null && control.Site.DesignMode)
+				|| (control.Page != null && control.Page.Site != null && control.Page.Site.DesignMode);
+		}
+
 		/// <summary>
 		/// Finds the control with the id below <paramref name="root"/>, across naming containers:
 		/// by ID, UniqueID or ClientID.

@@ -108,7 +108,7 @@ namespace Infragistics.WebUI.Shared
 		public override bool Equals(object obj)
 		{
 			SmartDate other = obj as SmartDate;
-			return other != null && other.isEmpty == this.isEmpty && other.value == this.value;
+			return !ReferenceEquals(other, null) && other.isEmpty == this.isEmpty && other.value == this.value;
 		}
 
 		/// <summary>The value's hash.</summary>
@@ -121,7 +121,7 @@ namespace Infragistics.WebUI.Shared
 		public int CompareTo(object obj)
 		{
 			SmartDate other = obj as SmartDate;
-			return other == null ? 1 : this.value.CompareTo(other.value);
+			return ReferenceEquals(other, null) ? 1 : this.value.CompareTo(other.value);
 		}
 
 		/// <summary>The date plus the span.</summary>
@@ -130,6 +130,10 @@ namespace Infragistics.WebUI.Shared
 		public static SmartDate operator -(SmartDate date, TimeSpan span) { return date.Subtract(span); }
 		/// <summary>The time between two dates.</summary>
 		public static TimeSpan operator -(SmartDate a, SmartDate b) { return a.value - b.value; }
+		/// <summary>True for two nulls or two dates of the same value and emptiness.</summary>
+		public static bool operator ==(SmartDate a, SmartDate b) { return ReferenceEquals(a, b) || (!ReferenceEquals(a, null) && a.Equals(b)); }
+		/// <summary>False for two nulls or two dates of the same value and emptiness.</summary>
+		public static bool operator !=(SmartDate a, SmartDate b) { return !(a == b); }
 		/// <summary>Earlier than.</summary>
 		public static bool operator <(SmartDate a, SmartDate b) { return a.value < b.value; }
 		/// <summary>Earlier than or at.</summary>

@@ -11,7 +11,7 @@ namespace Infragistics.WebUI.Shared
 	/// </summary>
 	public class WebObjectBase : WebComponentBase
 	{
-		private Hashtable subObjects;
+		private readonly SubObjectTable subObjects = new SubObjectTable();
 		private bool enableViewState = true;
 		private object owner;
 
@@ -55,22 +55,13 @@ namespace Infragistics.WebUI.Shared
 		/// <summary>The sub-object set under the id, or null.</summary>
 		public IStateManager GetSubObject(string id)
 		{
-			return this.subObjects == null ? null : this.subObjects[id] as IStateManager;
+			return this.subObjects.Get(id);
 		}
 
 		/// <summary>Sets the sub-object under the id; null removes it. It tracks state along with this object.</summary>
 		public void SetSubObject(string id, IStateManager subObject)
 		{
-			if (this.subObjects == null)
-				this.subObjects = new Hashtable();
-			if (subObject == null)
-			{
-				this.subObjects.Remove(id);
-				return;
-			}
-			this.subObjects[id] = subObject;
-			if (this.IsTrackingViewState && !subObject.IsTrackingViewState)
-				subObject.TrackViewState();
+			this.subObjects.Set(id, subObject, this.IsTrackingViewState);
 		}
 
 		/// <summary>
@@ -86,17 +77,14 @@ namespace Infragistics.WebUI.Shared
 		public virtual void Reset()
 		{
 			this.ViewState.Clear();
-			if (this.subObjects != null)
-				this.subObjects.Clear();
+			this.subObjects.Clear();
 		}
 
 		/// <summary>Starts tracking changes of the object and its sub-objects.</summary>
 		protected override void TrackViewState()
 		{
 			base.TrackViewState();
-			if (this.subObjects != null)
-				foreach (IStateManager sub in this.subObjects.Values)
-					sub.TrackViewState();
+			this.subObjects.TrackViewState();
 		}
 
 		/// <summary>The values and sub-object states changed since tracking began, or null.</summary>
@@ -105,20 +93,8 @@ namespace Infragistics.WebUI.Shared
 			if (!this.enableViewState)
 				return null;
 			object own = base.SaveViewState();
-			ArrayList subs = null;
-			if (this.subObjects != null)
-			{
-				foreach (DictionaryEntry entry in this.subObjects)
-				{
-					object state = ((IStateManager)entry.Value).SaveViewState();
-					if (state == null)
-						continue;
-					if (subs == null)
-						subs = new ArrayList();
-					subs.Add(new Pair(entry.Key, state));
-				}
-			}
-			return own == null && subs == null ? null : new Pair(own, subs == null ? null : subs.ToArray());
+			object[] subs = this.subObjects.SaveViewState();
+			return own == null && subs == null ? null : new Pair(own, subs);
 		}
 
 		/// <summary>Restores state saved by <see cref="SaveViewState"/>, creating missing sub-objects.</summary>
@@ -128,22 +104,7 @@ namespace Infragistics.WebUI.Shared
 			if (state == null)
 				return;
 			base.LoadViewState(state.First);
-			object[] subs = state.Second as object[];
-			if (subs == null)
-				return;
-			foreach (Pair sub in subs)
-			{
-				string id = (string)sub.First;
-				IStateManager subObject = this.GetSubObject(id);
-				if (subObject == null)
-				{
-					subObject = this.CreateSubObject(id);
-					if (subObject == null)
-						continue;
-					this.SetSubObject(id, subObject);
-				}
-				subObject.LoadViewState(sub.Second);
-			}
+			this.subObjects.LoadViewState(state.Second, this.CreateSubObject, this.SetSubObject);
 		}
 	}
 

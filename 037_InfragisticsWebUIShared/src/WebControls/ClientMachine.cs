@@ -32,6 +32,16 @@ namespace Infragistics.WebUI.WebControls
 		/// <summary>A browser that runs the controls' client script (IE 5 and later, Mozilla 5 browsers, Opera 7 and later).</summary>
 		public bool IsUpLevel { get { return this.isUpLevel; } }
 
+		/// <summary>The control's browser description, made and filled on first use.</summary>
+		internal static ClientMachine Of(Control control, ref ClientMachine client)
+		{
+			if (client == null)
+				client = new ClientMachine();
+			if (!client.IsReady)
+				client.FillValues(control);
+			return client;
+		}
+
 		/// <summary>Reads the user agent of the request the control answers.</summary>
 		public void FillValues(Control control)
 		{

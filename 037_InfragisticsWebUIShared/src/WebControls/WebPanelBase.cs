@@ -4,6 +4,7 @@ using System.IO;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml;
+using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.Util.Serialization;
 
 namespace Infragistics.WebUI.WebControls
@@ -62,25 +63,14 @@ namespace Infragistics.WebUI.WebControls
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public bool IsDesignMode
 		{
-			get
-			{
-				return this.DesignMode || (this.Site != null && this.Site.DesignMode)
-					|| (this.Page != null && this.Page.Site != null && this.Page.Site.DesignMode);
-			}
+			get { return WebControlBase.IsDesignMode(this); }
 		}
 
 		/// <summary>The browser of the current request.</summary>
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public ClientMachine Client
 		{
-			get
-			{
-				if (this.client == null)
-					this.client = new ClientMachine();
-				if (!this.client.IsReady)
-					this.client.FillValues(this);
-				return this.client;
-			}
+			get { return ClientMachine.Of(this, ref this.client); }
 		}
 
 		/// <summary>The browsers the panel renders for.</summary>
@@ -109,20 +99,7 @@ namespace Infragistics.WebUI.WebControls
 		{
 			get
 			{
-				if (this.filterDocument != null)
-					return this.filterDocument;
-				string path = this.PresetMaskResourcePath;
-				Stream stream = path == null ? null : this.GetType().Assembly.GetManifestResourceStream(path);
-				if (stream == null)
-					return null;
-				using (stream)
-				{
-					XmlDocument doc = new XmlDocument();
-					doc.XmlResolver = null;
-					doc.Load(stream);
-					this.filterDocument = doc;
-				}
-				return this.filterDocument;
+				return this.filterDocument ?? (this.filterDocument = Serializer.LoadFilterDocument(this.GetType(), this.PresetMaskResourcePath));
 			}
 		}
 
