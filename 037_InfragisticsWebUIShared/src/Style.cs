@@ -226,6 +226,24 @@ namespace Infragistics.WebUI.Shared
 		internal string InternalDefaultClassName;
 
 		/// <summary>
+		/// The classes an element of the style is written with: its CssClass, the default class the
+		/// control gave it and the class of its rule in the page's style block, in that order.
+		/// </summary>
+		internal string ClassNames()
+		{
+			StringBuilder names = new StringBuilder(this.CssClass);
+			foreach (string name in new string[] { this.InternalDefaultClassName, this.InternalClassName })
+			{
+				if (string.IsNullOrEmpty(name))
+					continue;
+				if (names.Length > 0)
+					names.Append(' ');
+				names.Append(name);
+			}
+			return names.ToString();
+		}
+
+		/// <summary>
 		/// Creates an empty style.
 		/// </summary>
 		public Style() : base()
