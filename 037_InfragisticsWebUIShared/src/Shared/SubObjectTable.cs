@@ -5,11 +5,28 @@ using System.Web.UI;
 namespace Infragistics.WebUI.Shared
 {
 	/// <summary>
-	/// The sub-objects of an object or control, by id, saved and loaded with its view state.
+	/// The sub-objects of an object or control, by id, saved and loaded with its view state, and
+	/// its values by id.
 	/// </summary>
 	internal sealed class SubObjectTable
 	{
 		private Hashtable table;
+
+		/// <summary>The value set under the id in the state, or <paramref name="defaultValue"/>.</summary>
+		internal static T GetValue<T>(StateBag state, string id, T defaultValue)
+		{
+			object o = state[id];
+			return o == null ? defaultValue : (T)o;
+		}
+
+		/// <summary>Sets the value under the id in the state; null removes it.</summary>
+		internal static void SetValue(StateBag state, string id, object value)
+		{
+			if (value == null)
+				state.Remove(id);
+			else
+				state[id] = value;
+		}
 
 		/// <summary>The sub-objects, in no order.</summary>
 		internal ICollection Values { get { return this.table == null ? (ICollection)new object[0] : this.table.Values; } }

@@ -54,17 +54,13 @@ namespace Infragistics.WebUI.WebControls
 		/// <summary>The value set under the id, or <paramref name="defaultValue"/>.</summary>
 		protected T GetValue<T>(string id, T defaultValue)
 		{
-			object o = this.ViewState[id];
-			return o == null ? defaultValue : (T)o;
+			return SubObjectTable.GetValue(this.ViewState, id, defaultValue);
 		}
 
 		/// <summary>Sets the value under the id; null removes it.</summary>
 		protected void SetValue(string id, object value)
 		{
-			if (value == null)
-				this.ViewState.Remove(id);
-			else
-				this.ViewState[id] = value;
+			SubObjectTable.SetValue(this.ViewState, id, value);
 		}
 
 		/// <summary>The sub-object set under the id, or null.</summary>
