@@ -97,6 +97,8 @@ namespace Infragistics.WebUI.Shared
 		public SmartDate ToUniversalTime() { return new SmartDate(this.value.ToUniversalTime()); }
 		/// <summary>The short date text of the current culture.</summary>
 		public string ToShortDateString() { return this.value.ToShortDateString(); }
+		/// <summary>The short time text of the current culture.</summary>
+		public string ToShortTimeString() { return this.value.ToShortTimeString(); }
 
 		/// <summary>The date's text; "" when empty.</summary>
 		public override string ToString()

@@ -101,6 +101,14 @@ namespace Infragistics.WebUI.WebControls
 			writer.RenderEndTag();
 		}
 
+		/// <summary>Adds the style's classes to the next tag the writer begins; nothing for a style without any.</summary>
+		protected void RenderStyle(HtmlTextWriter writer, Style style)
+		{
+			string classes = style == null ? string.Empty : style.ClassNames();
+			if (classes.Length > 0)
+				writer.AddAttribute(HtmlTextWriterAttribute.Class, classes);
+		}
+
 		/// <summary>
 		/// Writes the control properties gathered by the overrides as the first array, followed by a
 		/// comma. Derived renderers add their properties, then call this.

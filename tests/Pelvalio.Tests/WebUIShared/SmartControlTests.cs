@@ -56,7 +56,10 @@ namespace Pelvalio.Tests.WebUIShared
 
 			public override void RenderContents(HtmlTextWriter writer)
 			{
-				writer.Write("<b>" + this.View.Caption + "</b>");
+				this.RenderStyle(writer, this.View.CaptionStyle);
+				writer.RenderBeginTag(HtmlTextWriterTag.B);
+				writer.Write(this.View.Caption);
+				writer.RenderEndTag();
 			}
 		}
 
@@ -185,12 +188,12 @@ namespace Pelvalio.Tests.WebUIShared
 
 			StringWriter output = new StringWriter();
 			view.RenderControl(new HtmlTextWriter(output));
-			Assert.Equal("<div id=\"view\">\n\t<input type=\"hidden\" id=\"view_Data\" name=\"view\" value=\"\" /><b>Day one</b>\n</div>", output.ToString().Replace("\r", ""));
+			Assert.Equal("<div id=\"view\">\n\t<input type=\"hidden\" id=\"view_Data\" name=\"view\" value=\"\" /><b class=\"igtv_Caption igsr0\">Day one</b>\n</div>", output.ToString().Replace("\r", ""));
 
 			// A smart callback renders the contents without the page's pre-render.
 			View other = new View { ID = "other", Caption = "Week" };
 			page.Controls.Add(other);
-			Assert.Equal("<b>Week</b>", other.Render(new Hashtable { { "operation", "Navigate" }, { "requestType", "html" } }).ToString());
+			Assert.Equal("<b class=\"igtv_Caption\">Week</b>", other.Render(new Hashtable { { "operation", "Navigate" }, { "requestType", "html" } }).ToString());
 			Assert.Equal(string.Empty, other.Render(new Hashtable { { "operation", "Navigate" }, { "requestType", "json" } }).ToString());
 		}
 
