@@ -17,7 +17,7 @@ namespace Infragistics.WebUI.WebControls
 	/// A server control whose properties live in view state, by id, and in sub-objects (styles,
 	/// images, client events) that are saved with it; its <see cref="SmartRenderer"/> writes its HTML
 	/// and the script creating its client object. The client posts its state back as XML in the
-	/// control's hidden field: <c>&lt;ControlState Name="value" .../&gt;</c> elements set the
+	/// control's hidden field, URL-encoded: <c>&lt;ControlState Name="value" .../&gt;</c> elements set the
 	/// control's properties, elements named by a sub-object's id set that object's, and
 	/// <c>&lt;Event name="..."/&gt;</c> elements are raised as postback events.
 	/// </summary>
@@ -328,7 +328,7 @@ namespace Infragistics.WebUI.WebControls
 		#region Post data and events
 
 		/// <summary>
-		/// Loads the XML state posted under the key: sets the properties each element names, lets
+		/// Loads the XML state posted under the key (URL-encoded or not): sets the properties each element names, lets
 		/// <see cref="OnLoadPostControlState"/> read the element, and keeps the posted events. True
 		/// when there are events to raise.
 		/// </summary>
@@ -337,6 +337,9 @@ namespace Infragistics.WebUI.WebControls
 			string xml = postCollection[postDataKey];
 			if (xml == null || xml.Length == 0)
 				return false;
+			// A browser posts the state URL-encoded, as request validation refuses markup.
+			if (xml[0] != '<')
+				xml = HttpUtility.UrlDecode(xml);
 			XmlDocument document = new XmlDocument();
 			document.XmlResolver = null;
 			try

@@ -224,8 +224,9 @@ namespace Pelvalio.Tests.WebUIShared
 			View view = new View { ID = "view" };
 			IPostBackDataHandler handler = view;
 			NameValueCollection post = new NameValueCollection();
-			post["view"] = "<view><ControlState Caption='Day%20two' ScrollPosition='top' Missing='1' CurrentMonth='2006%3a3%3a1'/>"
-				+ "<CaptionStyle CssClass='hot'/><Event name='Next'/></view>";
+			// A browser posts the state URL-encoded, its values encoded once more.
+			post["view"] = HttpUtility.UrlEncode("<view><ControlState Caption='Day%20two' ScrollPosition='top' Missing='1' CurrentMonth='2006%3a3%3a1'/>"
+				+ "<CaptionStyle CssClass='hot'/><Event name='Next'/></view>");
 			Assert.True(handler.LoadPostData("view", post));
 			Assert.Equal("Day two", view.Caption);
 			Assert.Equal(-1, view.ScrollPosition);
