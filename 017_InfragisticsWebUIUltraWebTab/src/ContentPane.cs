@@ -21,7 +21,7 @@ namespace Infragistics.WebUI.UltraWebTab
 
 		internal Tab owner;
 		BorderStyle borderStyle;
-		OverflowType scrollable;
+		OverflowType scrollable = DefOverflowType;
 		string targetUrl		= string.Empty;
 		string userControlUrl	= string.Empty;
 		Color borderColor		= Color.Empty;
