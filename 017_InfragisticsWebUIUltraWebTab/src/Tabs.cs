@@ -209,7 +209,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			{
 				if (value == null || value == this.contentPane)
 					return;
-				if (this.owner != null && this.owner.Controls.Contains(this.contentPane))
+				if (this.owner != null && this.contentPane.Parent == this.owner)
 					this.owner.Controls.Remove(this.contentPane);
 				this.contentPane.SetOwner(null, false);
 				this.contentPane = value;
@@ -346,7 +346,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		private void Detach(TabItem item)
 		{
 			Tab tab = item as Tab;
-			if (tab != null && this.owner != null && this.owner.Controls.Contains(tab.ContentPane))
+			if (tab != null && this.owner != null && tab.ContentPane.Parent == this.owner)
 				this.owner.Controls.Remove(tab.ContentPane);
 			item.owner = null;
 		}

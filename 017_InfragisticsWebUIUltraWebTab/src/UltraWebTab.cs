@@ -152,7 +152,7 @@ namespace Infragistics.WebUI.UltraWebTab
 					if (tab == null)
 						continue;
 					ContentPane pane = tab.ContentPane;
-					if (!this.Controls.Contains(pane))
+					if (pane.Parent != this)
 						this.Controls.Add(pane);
 					if (pane.Children.Count > 0)
 						continue;

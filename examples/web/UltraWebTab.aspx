@@ -25,6 +25,7 @@
             <asp:Label ID="NoteLabel" runat="server" Text="A label inside the pane." />
           </ContentPane>
         </igtab:Tab>
+        <igtab:Tab Text="Signature" Key="signature" UserControlUrl="Signature.ascx" />
       </Tabs>
     </igtab:UltraWebTab>
     <p id="clientNote"></p>
