@@ -12,7 +12,6 @@ using System.Windows.Forms.Design;
 using System.Resources;
 
 using Infragistics.WebUI.Design;
-using Infragistics.WebUI.Design.Win;
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.UltraWebTab;
 
@@ -166,7 +165,7 @@ namespace Infragistics.WebUI.UltraWebTab.Design
 				}
 			}
 
-			if (index >= 0)
+			if (index >= 0 && this.WebTab.Tabs.GetTab(index) != null)
 			{
 				this.UpdateDesignTimeHtml();
 				// SelectedTab takes an index here, unlike the Tab-typed selectedTab field.

@@ -745,7 +745,7 @@ namespace Infragistics.WebUI.UltraWebTab.Design
 
 			// Each node is relabelled from the tab at the same position, so the "[index]" part of
 			// the text follows the current order after a move or removal.
-			for ( int i = 0; i < this.treeViewCollectionEditor.Nodes.Count; i++ )
+			for ( int i = this.treeViewCollectionEditor.Nodes.Count - 1; i >= 0; i-- )
 			{
                 if ( i > this.Tabs.Count - 1 )
 				{
