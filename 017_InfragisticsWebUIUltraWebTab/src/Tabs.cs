@@ -11,27 +11,10 @@ namespace Infragistics.WebUI.UltraWebTab
 	/// An entry of an <see cref="UltraWebTab"/>'s <see cref="Tabs"/>: a <see cref="Tab"/> or a
 	/// <see cref="TabSeparator"/>. Its settings are kept in view state.
 	/// </summary>
-	[ParseChildren(true), PersistChildren(false), TypeConverter(typeof(ExpandableObjectConverter))]
-	public abstract class TabItem : IStateManager
+	[ParseChildren(true), PersistChildren(false)]
+	public abstract class TabItem : Infragistics.WebUI.Shared.WebComponentBase
 	{
 		internal UltraWebTab owner;
-		private StateBag viewState;
-		private bool isTracking;
-
-		/// <summary>The state bag of the item's settings.</summary>
-		protected StateBag ViewState
-		{
-			get
-			{
-				if (this.viewState == null)
-				{
-					this.viewState = new StateBag(false);
-					if (this.isTracking)
-						((IStateManager)this.viewState).TrackViewState();
-				}
-				return this.viewState;
-			}
-		}
 
 		/// <summary>A name the item can be found by in code.</summary>
 		[DefaultValue(""), LocalizedDescription("LD_TabItem_P_Key")]
@@ -39,47 +22,6 @@ namespace Infragistics.WebUI.UltraWebTab
 		{
 			get { return StyleHelper.GetProp(this.ViewState, "Key", string.Empty); }
 			set { StyleHelper.SetProp(this.ViewState, "Key", value, string.Empty); }
-		}
-
-		bool IStateManager.IsTrackingViewState
-		{
-			get { return this.isTracking; }
-		}
-
-		void IStateManager.TrackViewState()
-		{
-			this.TrackViewState();
-		}
-
-		object IStateManager.SaveViewState()
-		{
-			return this.SaveViewState();
-		}
-
-		void IStateManager.LoadViewState(object state)
-		{
-			this.LoadViewState(state);
-		}
-
-		/// <summary>Starts tracking changes of the item's settings.</summary>
-		protected virtual void TrackViewState()
-		{
-			this.isTracking = true;
-			if (this.viewState != null)
-				((IStateManager)this.viewState).TrackViewState();
-		}
-
-		/// <summary>The settings changed since tracking began, or null.</summary>
-		protected virtual object SaveViewState()
-		{
-			return this.viewState == null ? null : ((IStateManager)this.viewState).SaveViewState();
-		}
-
-		/// <summary>Restores settings saved by <see cref="SaveViewState"/>.</summary>
-		protected virtual void LoadViewState(object state)
-		{
-			if (state != null)
-				((IStateManager)this.ViewState).LoadViewState(state);
 		}
 	}
 
