@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Text;
 using System.Web;
 using System.Web.UI;
-using System.Web.UI.Design;
 using System.Web.UI.WebControls;
 
 namespace Infragistics.WebUI.UltraWebTab
@@ -53,6 +52,12 @@ namespace Infragistics.WebUI.UltraWebTab
 		/// control's children on first use of its Controls.
 		/// </summary>
 		internal bool allowAutoAdd;
+
+		/// <summary>
+		/// The attribute that marks a designer region on the design surface: the value of
+		/// System.Web.UI.Design.DesignerRegion.DesignerRegionAttributeName.
+		/// </summary>
+		private const string DesignerRegionAttribute = "_designerRegion";
 
 		private Tabs tabs;
 		private ClientSideEvents clientSideEvents;
@@ -121,7 +126,7 @@ namespace Infragistics.WebUI.UltraWebTab
 
 		internal bool IsDesign
 		{
-			get { return this.DesignMode; }
+			get { return this.DesignMode || (this.Site != null && this.Site.DesignMode); }
 		}
 
 		/// <summary>Makes sure the tabs' panes are among the children, with their content.</summary>
@@ -304,7 +309,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			writer.AddStyleAttribute("border", "1px solid gray");
 			writer.AddStyleAttribute(HtmlTextWriterStyle.BackgroundColor, selected ? "white" : "#e0e0e0");
 			if (this.IsDesign)
-				writer.AddAttribute(DesignerRegion.DesignerRegionAttributeName, n);
+				writer.AddAttribute(DesignerRegionAttribute, n);
 			else if (this.Page != null)
 			{
 				string select = "igtab_select('" + this.ClientID + "', " + n + ")";
@@ -340,7 +345,7 @@ namespace Infragistics.WebUI.UltraWebTab
 					continue;
 				writer.AddAttribute(HtmlTextWriterAttribute.Id, this.ClientID + "_cp" + number.ToString(CultureInfo.InvariantCulture));
 				if (this.IsDesign && tab.TargetUrl.Length <= 2 && tab.UserControlUrl.Length <= 4)
-					writer.AddAttribute(DesignerRegion.DesignerRegionAttributeName, count.ToString(CultureInfo.InvariantCulture));
+					writer.AddAttribute(DesignerRegionAttribute, count.ToString(CultureInfo.InvariantCulture));
 				if (!tab.BorderColor.IsEmpty)
 					writer.AddStyleAttribute(HtmlTextWriterStyle.BorderColor, System.Drawing.ColorTranslator.ToHtml(tab.BorderColor));
 				if (tab.BorderStyle != BorderStyle.NotSet)

@@ -108,6 +108,23 @@ namespace Pelvalio.Tests.WebUITab
 		}
 
 		[Fact]
+		public void At_design_time_each_tab_header_is_a_designer_region_and_the_selected_content_the_next_one()
+		{
+			StatefulTab strip = MakeStrip();
+			strip.Site = Infragistics.WebUI.Shared.SiteSurrogate.Instance;
+			strip.SelectedTab = 1;
+			string html = Render(strip);
+			// Separators get no region: the headers are 0..2, the content region is 3.
+			Assert.Contains("id=\"t_tab2\" class=\"igtab_Tab\" _designerRegion=\"2\"", html);
+			Assert.Contains("<div id=\"t_cp1\" _designerRegion=\"3\"", html);
+			Assert.DoesNotContain("t_cp0", html);
+			Assert.DoesNotContain("igtab_init", html);
+			// A tab that shows a url has no editable content.
+			strip.SelectedTab = 2;
+			Assert.Contains("<div id=\"t_cp2\" style=", Render(strip));
+		}
+
+		[Fact]
 		public void The_set_client_event_handlers_are_written_for_the_client_by_event_name()
 		{
 			Page page = new Page();
