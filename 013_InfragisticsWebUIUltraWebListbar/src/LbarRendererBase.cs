@@ -210,7 +210,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 			{
 				w("<a accesskey=\"");
 				w(item.AccessKey.ToUpper(CultureInfo.InvariantCulture));
-				w("");
+				w("\">");
 			}
 
 
@@ -280,9 +280,9 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 					if (imgAlignResolved != ImageTextAlign.NotSet)
 					{
-						w(" align=\"" + rp.serverListbar.ImageTextAlignToString(imgAlignResolved));
+						w(" align=\"" + rp.serverListbar.ImageTextAlignToString(imgAlignResolved) + "\"");
 					}
-					wl("\">");
+					wl(">");
 				}
 			}
 			
@@ -317,14 +317,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 			if ((bCustomSelection == false) && iStyleResolved == ItemIconStyle.Large)
 			{
-				w("<div ");
-
-				if (this.DesignMode && rp.ItemSelectionStyle != ItemSelectionStyle.IconOnlySelection)
-				{
-					w("EditableRegion");
-				}
-
-				w(">");
+				w("<div>");
 			}
 
 			w( FilterText(item.Text.Replace("\"", "&quot;"), item.AccessKey) );
@@ -358,6 +351,10 @@ namespace Infragistics.WebUI.UltraWebListbar
 			else if (bHasImage != false && iStyleResolved == ItemIconStyle.SmallWithInsetText)
 			{
 				iwl("</td></tr></table>");
+			}
+			if (IsIE == false && item.AccessKey.Length == 1)
+			{
+				w("</a>");
 			}
 			outdent();
 			
@@ -685,7 +682,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 					}
 					else 
 					{
-						if (rp.DefaultGroupHeaderAppearance.CollapsedAppearance.ExpansionIndicatorImage == null
+						if (rp.DefaultGroupHeaderAppearance.ExpandedAppearance.ExpansionIndicatorImage == null
 							|| rp.DefaultGroupHeaderAppearance.ExpandedAppearance.ExpansionIndicatorImage.Length == 0)
 						{
 							return GetWebResourceUrl("Infragistics.WebUI.UltraWebListbar.img.downarrows_white.gif");
@@ -1097,7 +1094,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 						if (HasCssClass(item.DefaultStyle))
 							return item.DefaultStyle.CssClass;
 						else
-							return p + grp.ToString() + itm.ToString() + "def";
+							return p + grp.ToString() + "_" + itm.ToString() + "def";
 					}
 					else if (g != null && g.HasDefaultItemStyle())
 					{
@@ -1119,7 +1116,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 						if (HasCssClass(item.HoverStyle))
 							return item.HoverStyle.CssClass;
 						else
-							return p + grp.ToString() + itm.ToString() + "hov";
+							return p + grp.ToString() + "_" + itm.ToString() + "hov";
 					}
 					else if (g != null && (g.HasDefaultItemHoverStyle() || (rp.MergeStyles && g.HasDefaultItemStyle())))
 					{
@@ -1142,7 +1139,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 						if (HasCssClass(item.SelectedStyle))
 							return item.SelectedStyle.CssClass;
 						else
-							return p + grp.ToString() + itm.ToString() + "sel";
+							return p + grp.ToString() + "_" + itm.ToString() + "sel";
 					}
 					else if (g != null && (g.HasDefaultItemSelectedStyle() || (rp.MergeStyles && g.HasDefaultItemStyle())))
 					{

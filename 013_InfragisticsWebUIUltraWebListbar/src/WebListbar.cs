@@ -1826,7 +1826,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 			{
                 if ( this.Page == null || ( this.Page != null && this.Page.Site != null && this.Page.Site.DesignMode ) )
 				{
-					return new RenderUpLevelListbar(rp);
+					return this.GetUpLevelRenderer();
 				}
 				
 				string browser = this.Page.Request.Browser.Browser;
