@@ -235,6 +235,20 @@ namespace Infragistics.WebUI.UltraWebListbar
 		/// <summary>True when <see cref="DefaultItemSelectedStyle"/> has a property set.</summary>
 		public bool HasDefaultItemSelectedStyle() { return !this.defaultItemSelectedStyle.IsEmpty; }
 
+		/// <summary>
+		/// Marks every value of the group and its parts as changed, so a group added while view
+		/// state is tracked is saved whole.
+		/// </summary>
+		internal void SetDirty()
+		{
+			this.ViewState.SetDirty(true);
+			this.headerAppearance.SetDirty();
+			ListbarState.SetDirty(this.groupStyle, this.buttonStyle, this.buttonHoverStyle, this.buttonSelectedStyle,
+				this.defaultItemStyle, this.defaultItemHoverStyle, this.defaultItemSelectedStyle);
+			foreach (Item item in this.items)
+				item.SetDirty();
+		}
+
 		/// <summary>The group's text, for the designers' lists.</summary>
 		public override string ToString()
 		{
@@ -297,6 +311,8 @@ namespace Infragistics.WebUI.UltraWebListbar
 		protected override void OnInsertComplete(int index, WebObjectBase webObject)
 		{
 			((Group)webObject).ownerGroups = this;
+			if (((IStateManager)this).IsTrackingViewState)
+				((Group)webObject).SetDirty();
 		}
 
 		/// <summary>Detaches the removed group.</summary>
@@ -311,6 +327,23 @@ namespace Infragistics.WebUI.UltraWebListbar
 			this.control = listbar;
 			foreach (Group group in this.InnerList)
 				group.ownerGroups = this;
+		}
+	}
+
+	internal static class ListbarState
+	{
+		/// <summary>Sets the set values of each style again, so they are saved as changed.</summary>
+		internal static void SetDirty(params Style[] styles)
+		{
+			foreach (Style style in styles)
+			{
+				if (style.IsEmpty)
+					continue;
+				Style copy = new Style();
+				copy.CopyFrom(style);
+				style.Reset();
+				style.CopyFrom(copy);
+			}
 		}
 	}
 

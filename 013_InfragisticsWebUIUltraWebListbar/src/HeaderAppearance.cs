@@ -35,6 +35,15 @@ namespace Infragistics.WebUI.UltraWebListbar
 		/// <summary>The header of a collapsed group; unset parts take the expanded look.</summary>
 		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), NotifyParentProperty(true)]
 		public HeaderStateAppearance CollapsedAppearance { get { return this.collapsed; } }
+
+		internal void SetDirty()
+		{
+			foreach (HeaderStateAppearance appearance in new HeaderStateAppearance[] { this.hover, this.expanded, this.collapsed })
+			{
+				appearance.ViewStateSetDirty();
+				ListbarState.SetDirty(appearance.Style);
+			}
+		}
 	}
 
 	/// <summary>
@@ -84,6 +93,11 @@ namespace Infragistics.WebUI.UltraWebListbar
 		{
 			get { return this.GetValue("ExpansionIndicatorImage", string.Empty); }
 			set { this.SetValue("ExpansionIndicatorImage", value); }
+		}
+
+		internal void ViewStateSetDirty()
+		{
+			this.ViewState.SetDirty(true);
 		}
 
 		/// <summary>True when the style has a property set.</summary>

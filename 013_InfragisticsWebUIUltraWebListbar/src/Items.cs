@@ -164,6 +164,15 @@ namespace Infragistics.WebUI.UltraWebListbar
 		/// <summary>True when <see cref="SelectedStyle"/> has a property set.</summary>
 		public bool HasSelectedStyle() { return !this.selectedStyle.IsEmpty; }
 
+		/// <summary>Marks every value of the item as changed, so an item added at run time is saved whole.</summary>
+		internal void SetDirty()
+		{
+			this.ViewState.SetDirty(true);
+			this.labels.SetDirty();
+			this.images.SetDirty();
+			ListbarState.SetDirty(this.defaultStyle, this.hoverStyle, this.selectedStyle);
+		}
+
 		/// <summary>The item's text, for the designers' lists.</summary>
 		public override string ToString()
 		{
@@ -219,6 +228,8 @@ namespace Infragistics.WebUI.UltraWebListbar
 		protected override void OnInsertComplete(int index, WebObjectBase webObject)
 		{
 			((Item)webObject).ownerItems = this;
+			if (((IStateManager)this).IsTrackingViewState)
+				((Item)webObject).SetDirty();
 		}
 
 		/// <summary>Detaches the removed item.</summary>
@@ -250,6 +261,13 @@ namespace Infragistics.WebUI.UltraWebListbar
 		/// <summary>The item's image while it is selected.</summary>
 		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), NotifyParentProperty(true)]
 		public SimpleImage SelectedImage { get { return this.selectedImage; } }
+
+		internal void SetDirty()
+		{
+			foreach (SimpleImage image in new SimpleImage[] { this.defaultImage, this.selectedImage })
+				if (image.AlternateText.Length > 0)
+					image.AlternateText = image.AlternateText;
+		}
 	}
 
 	/// <summary>
@@ -263,6 +281,11 @@ namespace Infragistics.WebUI.UltraWebListbar
 		{
 			get { return this.GetValue("Selected", string.Empty); }
 			set { this.SetValue("Selected", value ?? string.Empty); }
+		}
+
+		internal void SetDirty()
+		{
+			this.ViewState.SetDirty(true);
 		}
 	}
 }
