@@ -348,13 +348,13 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 					if (properties.Contains("DefaultGroupButtonStyle"))
 						properties.Remove("DefaultGroupButtonStyle");
 					break;
-				case ViewType.OutlookBar:
+				case ViewType.Listbar:
 					if (properties.Contains("GroupExpandEffect"))
 						properties.Remove("GroupExpandEffect");
 					if (properties.Contains("GroupSpacing"))
 						properties.Remove("GroupSpacing");
-					if (properties.Contains("AllowGroupSwapping"))
-						properties.Remove("AllowGroupSwapping");
+					if (properties.Contains("AllowGroupMoving"))
+						properties.Remove("AllowGroupMoving");
 					if (properties.Contains("HeaderClickAction"))
 						properties.Remove("HeaderClickAction");
 					if (properties.Contains("DefaultGroupHeaderAppearance"))
@@ -577,7 +577,7 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 			{
 				#region show group templates in groups
 
-				// Header regions come first. In OutlookBar view the selected group's header has no
+				// Header regions come first. In Listbar view the selected group's header has no
 				// marker, so its region is skipped to keep the indexes aligned.
 				if (wb.Groups.Count > 0)
 				{
@@ -585,7 +585,7 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 					foreach (Group group in wb.Groups)
 					{						
 						// don't draw group with the selected header in box view
-						if (wb.ViewType != ViewType.OutlookBar || group != wb.Groups[wb.SelectedGroup])
+						if (wb.ViewType != ViewType.Listbar || group != wb.Groups[wb.SelectedGroup])
 						{													
 							regions.Add(new DesignerRegion(this, group.ID));
 						}

@@ -98,7 +98,7 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 				return ;
 			}
 			// add to the groups
-			Item newItem = new Infragistics.WebUI.UltraWebListbar.Design.Item();
+			Item newItem = new Infragistics.WebUI.UltraWebListbar.Item();
 			this.CurrentGroup.Items.Add( newItem );
 
 			// add to the tree
@@ -118,7 +118,7 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 				return ;
 			}
 			// add to the groups
-			Group newGrp = new Infragistics.WebUI.UltraWebListbar.Design.Group();
+			Group newGrp = new Infragistics.WebUI.UltraWebListbar.Group();
 			this.Groups.Add( newGrp );
 
 			// add to the tree
