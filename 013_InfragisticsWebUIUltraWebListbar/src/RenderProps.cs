@@ -23,6 +23,8 @@ namespace Infragistics.WebUI.UltraWebListbar
 		private ClientSideEvents clientSideEvents;
 		private readonly Groups groups;
 		private Item selectedItem;
+		private string browser = string.Empty, name = string.Empty;
+		private int browserVersion;
 		private Style style;
 		private HeaderAppearance defaultGroupHeaderAppearance = new HeaderAppearance();
 		private Style defaultItemStyle = new Style(), defaultItemHoverStyle = new Style(), defaultItemSelectedStyle = new Style();
@@ -109,12 +111,12 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 		/// <summary>The index of the selected group.</summary>
 		public int SelectedGroup { get { return Get("SelectedGroup", 0); } set { Set("SelectedGroup", value); } }
-		/// <summary>The requesting browser ("IE", "Netscape"), as the renderer was chosen for.</summary>
-		public string Browser { get { return Get("Browser", string.Empty); } set { Set("Browser", value); } }
-		/// <summary>The major version of the requesting browser.</summary>
-		public int BrowserVersion { get { return Get("BrowserVersion", 0); } set { Set("BrowserVersion", value); } }
-		/// <summary>The listbar's UniqueID, the name of its post data.</summary>
-		public string Name { get { return Get("Name", string.Empty); } set { Set("Name", value); } }
+		/// <summary>The requesting browser ("IE", "Netscape"), as the renderer was chosen for; not kept in view state.</summary>
+		public string Browser { get { return this.browser; } set { this.browser = value ?? string.Empty; } }
+		/// <summary>The major version of the requesting browser; not kept in view state.</summary>
+		public int BrowserVersion { get { return this.browserVersion; } set { this.browserVersion = value; } }
+		/// <summary>The listbar's UniqueID, the name of its post data; not kept in view state.</summary>
+		public string Name { get { return this.name; } set { this.name = value ?? string.Empty; } }
 		/// <summary>Listbar or explorer bar.</summary>
 		public ViewType ViewType { get { return Get("ViewType", ViewType.Listbar); } set { Set("ViewType", value); } }
 		/// <summary>Whether the HTML is written for screen readers.</summary>

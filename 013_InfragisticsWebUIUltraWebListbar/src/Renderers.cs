@@ -1,9 +1,7 @@
 using System;
-using System.Collections;
 using System.Text;
 using System.Web;
 using System.Web.UI;
-using System.Web.UI.WebControls;
 
 namespace Infragistics.WebUI.UltraWebListbar
 {
@@ -158,8 +156,6 @@ namespace Infragistics.WebUI.UltraWebListbar
 		protected override void RenderGroups()
 		{
 			UltraWebListbar lbar = rp.UltraWebListbar;
-			Group selected = lbar.Groups[lbar.SelectedGroup];
-
 			iw("<table id=\"" + LBarID + "\" cellspacing=\"0\" cellpadding=\"0\" border=\"0\" igtype=\"listbar\"");
 			w(" style=\"" + writeStyles(lbar.ControlStyle, "") + "\"");
 			wl(">");
