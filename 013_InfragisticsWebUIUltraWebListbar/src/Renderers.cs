@@ -64,6 +64,21 @@ namespace Infragistics.WebUI.UltraWebListbar
 		}
 
 		/// <summary>
+		/// Writes the control's element (the tag, its attributes and the control's style with
+		/// <paramref name="extraStyle"/>), each group in the order shown, and the end tag.
+		/// </summary>
+		protected void RenderGroups(string tag, string attributes, string extraStyle)
+		{
+			iwl("<" + tag + " id=\"" + LBarID + "\"" + attributes + " style=\"" + writeStyles(rp.UltraWebListbar.ControlStyle, extraStyle) + "\">");
+			indent();
+			Group[] groups = OrderedGroups();
+			for (int pos = 0; pos < groups.Length; pos++)
+				RenderGroup(pos.ToString(), groups[pos]);
+			outdent();
+			iwl("</" + tag + ">");
+		}
+
+		/// <summary>
 		/// The groups in the order they are shown: by the <see cref="Group.VisibleIndex"/> the end
 		/// user moved them to, else by index.
 		/// </summary>
@@ -155,16 +170,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 		protected override void RenderGroups()
 		{
-			UltraWebListbar lbar = rp.UltraWebListbar;
-			iw("<table id=\"" + LBarID + "\" cellspacing=\"0\" cellpadding=\"0\" border=\"0\" igtype=\"listbar\"");
-			w(" style=\"" + writeStyles(lbar.ControlStyle, "") + "\"");
-			wl(">");
-			indent();
-			Group[] groups = OrderedGroups();
-			for (int pos = 0; pos < groups.Length; pos++)
-				RenderGroup(pos.ToString(), groups[pos]);
-			outdent();
-			iwl("</table>");
+			RenderGroups("table", " cellspacing=\"0\" cellpadding=\"0\" border=\"0\" igtype=\"listbar\"", "");
 		}
 
 		protected override void RenderGroup(string pos, Group group)
@@ -247,16 +253,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 		protected override void RenderGroups()
 		{
-			UltraWebListbar lbar = rp.UltraWebListbar;
-			iw("<div id=\"" + LBarID + "\" igtype=\"explorerbar\"");
-			w(" style=\"" + writeStyles(lbar.ControlStyle, "overflow:auto;") + "\"");
-			wl(">");
-			indent();
-			Group[] groups = OrderedGroups();
-			for (int pos = 0; pos < groups.Length; pos++)
-				RenderGroup(pos.ToString(), groups[pos]);
-			outdent();
-			iwl("</div>");
+			RenderGroups("div", " igtype=\"explorerbar\"", "overflow:auto;");
 		}
 
 		protected override void RenderGroup(string pos, Group group)
