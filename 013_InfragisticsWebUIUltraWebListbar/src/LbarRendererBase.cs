@@ -682,7 +682,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 					}
 					else 
 					{
-						if (rp.DefaultGroupHeaderAppearance.ExpandedAppearance.ExpansionIndicatorImage == null
+						if (rp.DefaultGroupHeaderAppearance.CollapsedAppearance.ExpansionIndicatorImage == null
 							|| rp.DefaultGroupHeaderAppearance.ExpandedAppearance.ExpansionIndicatorImage.Length == 0)
 						{
 							return GetWebResourceUrl("Infragistics.WebUI.UltraWebListbar.img.downarrows_white.gif");
