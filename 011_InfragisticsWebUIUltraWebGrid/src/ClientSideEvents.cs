@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Xml;
 
 using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.UltraWebGrid.Design; 
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.Design;
 using Infragistics;
@@ -1569,6 +1568,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 			AfterRowInsertHandler = passin.AfterRowInsertHandler; 
 			AfterRowSizeChangeHandler = passin.AfterRowSizeChangeHandler; 
 			AfterSelectChangeHandler = passin.AfterSelectChangeHandler; 
+			AfterSortColumnHandler = passin.AfterSortColumnHandler;
+			AfterRowUpdateHandler = passin.AfterRowUpdateHandler;
+			BeforeRowUpdateHandler = passin.BeforeRowUpdateHandler;
 			BeforeCellChangeHandler = passin.BeforeCellChangeHandler;
 			BeforeCellUpdateHandler = passin.BeforeCellUpdateHandler;
 			BeforeColumnMoveHandler = passin.BeforeColumnMoveHandler; 
