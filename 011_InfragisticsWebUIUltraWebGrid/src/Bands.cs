@@ -24,6 +24,19 @@ namespace Infragistics.WebUI.UltraWebGrid
 			return null;
 		}
 
+		/// <summary>
+		/// Adds the band and returns its index. The first band added (as the page adds the bands
+		/// written in markup) takes the place of the band the grid starts with while that one is
+		/// untouched: no columns, nothing set.
+		/// </summary>
+		public new int Add(UltraGridBand band)
+		{
+			UltraGridBand first = this[0];
+			if (this.Count == 1 && first.Untouched)
+				this.RemoveAt(0);
+			return base.Add(band);
+		}
+
 		/// <summary>Joins the band to the grid.</summary>
 		protected override void OnInsertComplete(int index, Infragistics.WebUI.Shared.WebObjectBase webObject)
 		{
@@ -40,6 +53,17 @@ namespace Infragistics.WebUI.UltraWebGrid
 	public class UltraGridBand : GridObject
 	{
 		internal BandsCollection bands;
+		internal bool placeholder;
+
+		// True for the grid's first band while nothing was set on it.
+		internal bool Untouched
+		{
+			get
+			{
+				ColumnsCollection columns = this.GetSubObject("Columns") as ColumnsCollection;
+				return this.placeholder && this.ViewState.Count == 0 && (columns == null || columns.Count == 0);
+			}
+		}
 
 		/// <summary>Creates a band with no columns.</summary>
 		public UltraGridBand()

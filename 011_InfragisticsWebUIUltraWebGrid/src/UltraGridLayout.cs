@@ -29,7 +29,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			this.grid = grid;
 			this.bands = new BandsCollection();
 			this.bands.grid = grid;
-			this.bands.Add(new UltraGridBand());
+			this.bands.Add(new UltraGridBand { placeholder = true });
 			this.rows = new RowsCollection();
 			this.rows.grid = grid;
 		}

@@ -64,7 +64,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				this.RenderPager(writer, columns.Count);
 
 			ShowMarginInfo headers = band != null && band.ColHeadersVisible != ShowMarginInfo.NotSet ? band.ColHeadersVisible : layout.ColHeadersVisibleDefault;
-			if (headers != ShowMarginInfo.No)
+			if (headers != ShowMarginInfo.No && columns.Count > 0)
 			{
 				writer.RenderBeginTag(HtmlTextWriterTag.Tr);
 				foreach (UltraGridColumn column in columns)
@@ -92,7 +92,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				this.RenderRow(writer, this.Rows[i], columns, i - first);
 
 			ShowMarginInfo footers = band != null && band.ColFootersVisible != ShowMarginInfo.NotSet ? band.ColFootersVisible : layout.ColFootersVisibleDefault;
-			if (footers == ShowMarginInfo.Yes)
+			if (footers == ShowMarginInfo.Yes && columns.Count > 0)
 			{
 				if (this.InitializeFooter != null)
 					this.InitializeFooter(this, new FooterEventArgs(this.Rows));

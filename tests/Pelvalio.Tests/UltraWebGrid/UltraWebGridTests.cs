@@ -94,6 +94,36 @@ namespace Pelvalio.Tests.UltraWebGrid
 			Assert.Equal("Products", other.Bands[0].BaseTableName);
 		}
 
+		private sealed class TableSource : DataSourceControl
+		{
+			protected override DataSourceView GetView(string viewName)
+			{
+				return new TableView(this);
+			}
+
+			private sealed class TableView : DataSourceView
+			{
+				public TableView(IDataSource owner) : base(owner, "") { }
+
+				protected override System.Collections.IEnumerable ExecuteSelect(DataSourceSelectArguments arguments)
+				{
+					return Products().DefaultView;
+				}
+			}
+		}
+
+		[Fact]
+		public void A_grid_named_to_a_data_source_control_binds_from_it()
+		{
+			Page page = new Page();
+			page.Controls.Add(new TableSource { ID = "Source" });
+			Infragistics.WebUI.UltraWebGrid.UltraWebGrid grid = NewGrid(page);
+			grid.DataSourceID = "Source";
+			grid.DataBind();
+			Assert.Equal(5, grid.Rows.Count);
+			Assert.Equal("Juice", grid.Rows[4].Cells.FromKey("Name").Value);
+		}
+
 		[Fact]
 		public void Indexers_and_FromKey_return_null_on_a_miss()
 		{
@@ -245,13 +275,21 @@ namespace Pelvalio.Tests.UltraWebGrid
 		[Fact]
 		public void Rows_are_walked_depth_first_inserted_and_deleted_as_the_nav_bar_asks()
 		{
+			// The first band added (as markup adds them) replaces the grid's untouched band.
 			Infragistics.WebUI.UltraWebGrid.UltraWebGrid grid = new Infragistics.WebUI.UltraWebGrid.UltraWebGrid("G");
+			UltraGridBand parsed = new UltraGridBand();
+			grid.Bands.Add(parsed);
+			Assert.Same(parsed, grid.Bands[0]);
+			Assert.Equal(1, grid.Bands.Count);
+			grid.Columns.Add(new UltraGridColumn("Name", "Name", ColumnType.NotSet, "new"));
 			grid.Bands.Add(new UltraGridBand());
+			Assert.Equal(2, grid.Bands.Count);
 			UltraGridRow a = grid.ApplyPendingInsertion(null, false, -1);
 			UltraGridRow b = grid.ApplyPendingInsertion(null, false, -1);
 			UltraGridRow top = grid.ApplyPendingInsertion(null, true, 0);
 			UltraGridRow child = grid.ApplyPendingInsertion(a, false, -1);
 			Assert.Same(top, grid.Rows[0]);
+			Assert.Equal("new", top.Cells.FromKey("Name").Value);
 			Assert.Same(grid.Bands[1], child.Band);
 			Assert.Equal(1, child.Level);
 			Assert.Same(a, child.ParentRow);
