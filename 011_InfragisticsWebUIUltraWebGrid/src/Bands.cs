@@ -8,7 +8,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	/// <summary>The bands of a grid: band 0 holds the top-level rows, band n+1 the children of band n's rows.</summary>
 	public class BandsCollection : GridCollection<UltraGridBand>
 	{
-		internal UltraWebGrid grid;
+		internal UltraWebGrid grid { get { return this.Owner as UltraWebGrid; } }
 
 		/// <summary>Creates an empty collection.</summary>
 		public BandsCollection()
@@ -37,12 +37,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 			return base.Add(band);
 		}
 
-		/// <summary>Joins the band to the grid.</summary>
-		protected override void OnInsertComplete(int index, Infragistics.WebUI.Shared.WebObjectBase webObject)
-		{
-			((UltraGridBand)webObject).bands = this;
-			base.OnInsertComplete(index, webObject);
-		}
 	}
 
 	/// <summary>
@@ -52,7 +46,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public class UltraGridBand : GridObject
 	{
-		internal BandsCollection bands;
+		internal BandsCollection bands { get { return this.Owner as BandsCollection; } }
 		internal bool placeholder;
 
 		// True for the grid's first band while nothing was set on it.
@@ -87,12 +81,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public ColumnsCollection Columns
 		{
-			get
-			{
-				ColumnsCollection columns = Sub<ColumnsCollection>();
-				columns.band = this;
-				return columns;
-			}
+			get { return Sub<ColumnsCollection>(); }
 		}
 
 		/// <summary>The band's key; "" when unset.</summary>

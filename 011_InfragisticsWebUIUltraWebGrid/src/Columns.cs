@@ -13,7 +13,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	[Editor(typeof(ColumnsEditor), typeof(UITypeEditor))]
 	public class ColumnsCollection : GridCollection<UltraGridColumn>
 	{
-		internal UltraGridBand band;
+		internal UltraGridBand band { get { return this.Owner as UltraGridBand; } }
 
 		/// <summary>Creates an empty collection.</summary>
 		public ColumnsCollection()
@@ -39,13 +39,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			return new Type[] { typeof(UltraGridColumn), typeof(TemplatedColumn) };
 		}
-
-		/// <summary>Sets the column's band.</summary>
-		protected override void OnInsertComplete(int index, Infragistics.WebUI.Shared.WebObjectBase webObject)
-		{
-			((UltraGridColumn)webObject).columns = this;
-			base.OnInsertComplete(index, webObject);
-		}
 	}
 
 	/// <summary>
@@ -54,7 +47,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public class UltraGridColumn : GridObject
 	{
-		internal ColumnsCollection columns;
+		internal ColumnsCollection columns { get { return this.Owner as ColumnsCollection; } }
 
 		/// <summary>Creates a column with nothing set.</summary>
 		public UltraGridColumn()

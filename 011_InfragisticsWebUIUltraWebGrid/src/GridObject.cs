@@ -41,10 +41,31 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if (o == null)
 			{
 				o = new T();
-				this.SetSubObject(name, o);
-				(this.subs ?? (this.subs = new List<IStateManager>())).Add(o);
+				this.SetSub(o, name);
 			}
 			return o;
+		}
+
+		/// <summary>Replaces the sub-object of the calling property; null drops it.</summary>
+		protected void SetSub(IStateManager value, [CallerMemberName] string name = null)
+		{
+			IStateManager old = this.GetSubObject(name);
+			if (old != null && this.subs != null)
+				this.subs.Remove(old);
+			this.SetSubObject(name, value);
+			if (value == null)
+				return;
+			(this.subs ?? (this.subs = new List<IStateManager>())).Add(value);
+			SetOwner(value, this);
+		}
+
+		// Tells an object or collection which object holds it.
+		internal static void SetOwner(object o, object owner)
+		{
+			if (o is WebObjectBase)
+				((WebObjectBase)o).Owner = owner;
+			else if (o is WebObjectsCollectionBase)
+				((WebObjectsCollectionBase)o).Owner = owner;
 		}
 
 		/// <summary>Makes a sub-object whose state is loaded before the object was asked for it.</summary>
@@ -151,11 +172,21 @@ namespace Infragistics.WebUI.UltraWebGrid
 			return new Type[] { typeof(T) };
 		}
 
-		/// <summary>An item added while the collection tracks view state saves all it holds.</summary>
+		/// <summary>
+		/// The collection becomes the item's owner; an item added while the collection tracks view
+		/// state saves all it holds.
+		/// </summary>
 		protected override void OnInsertComplete(int index, WebObjectBase webObject)
 		{
+			webObject.Owner = this;
 			if (((IStateManager)this).IsTrackingViewState)
 				GridObject.SetDirty(webObject);
+		}
+
+		/// <summary>A removed item has no owner.</summary>
+		protected override void OnRemoveComplete(int index, object webObject)
+		{
+			((WebObjectBase)webObject).Owner = null;
 		}
 
 		void IGridCollection.SetDirty()

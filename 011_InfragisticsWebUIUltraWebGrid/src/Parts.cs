@@ -14,7 +14,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	/// </summary>
 	public class Pager : GridObject
 	{
-		internal UltraWebGrid grid;
+		internal UltraWebGrid grid { get { UltraGridLayout layout = this.Owner as UltraGridLayout; return layout == null ? null : layout.grid; } }
 
 		/// <summary>Creates a pager with paging off.</summary>
 		public Pager()
@@ -84,8 +84,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if (source.AllowCustomPaging)
 				this.PageCount = source.PageCount;
 			this.Style.CopyFrom(source.Style);
-			if (this.grid == null)
-				this.grid = source.grid;
 		}
 	}
 
@@ -105,8 +103,25 @@ namespace Infragistics.WebUI.UltraWebGrid
 		public string Title { get { return Get(""); } set { Set(value); } }
 	}
 
+	/// <summary>A box beside the grid: its prompt, the lines joining its items and its style.</summary>
+	public abstract class GridBox : GridObject
+	{
+		/// <summary>The box's prompt.</summary>
+		[DefaultValue(""), NotifyParentProperty(true)]
+		public string Prompt { get { return Get(""); } set { Set(value); } }
+		/// <summary>Color of the lines joining the items.</summary>
+		[DefaultValue(typeof(Color), ""), NotifyParentProperty(true)]
+		public Color ButtonConnectorColor { get { return Get(Color.Empty); } set { Set(value); } }
+		/// <summary>Style of the lines joining the items.</summary>
+		[DefaultValue(BorderStyle.NotSet), NotifyParentProperty(true)]
+		public BorderStyle ButtonConnectorStyle { get { return Get(BorderStyle.NotSet); } set { Set(value); } }
+		/// <summary>The box's style.</summary>
+		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), NotifyParentProperty(true)]
+		public GridItemStyle Style { get { return Sub<GridItemStyle>(); } }
+	}
+
 	/// <summary>The box of buttons that add rows to each band.</summary>
-	public class AddNewBox : GridObject
+	public class AddNewBox : GridBox
 	{
 		/// <summary>Whether the box is hidden.</summary>
 		[DefaultValue(true), NotifyParentProperty(true)]
@@ -114,28 +129,16 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// <summary>Where the box sits.</summary>
 		[DefaultValue(BoxLocation.Bottom), NotifyParentProperty(true)]
 		public BoxLocation Location { get { return Get(BoxLocation.Bottom); } set { Set(value); } }
-		/// <summary>The box's prompt.</summary>
-		[DefaultValue(""), NotifyParentProperty(true)]
-		public string Prompt { get { return Get(""); } set { Set(value); } }
 		/// <summary>How the box shows.</summary>
 		[DefaultValue(AddNewBoxView.Full), NotifyParentProperty(true)]
 		public AddNewBoxView View { get { return Get(AddNewBoxView.Full); } set { Set(value); } }
-		/// <summary>Color of the lines joining the buttons.</summary>
-		[DefaultValue(typeof(Color), ""), NotifyParentProperty(true)]
-		public Color ButtonConnectorColor { get { return Get(Color.Empty); } set { Set(value); } }
-		/// <summary>Style of the lines joining the buttons.</summary>
-		[DefaultValue(BorderStyle.NotSet), NotifyParentProperty(true)]
-		public BorderStyle ButtonConnectorStyle { get { return Get(BorderStyle.NotSet); } set { Set(value); } }
-		/// <summary>The box's style.</summary>
-		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), NotifyParentProperty(true)]
-		public GridItemStyle Style { get { return Sub<GridItemStyle>(); } }
 		/// <summary>The buttons' style.</summary>
 		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), NotifyParentProperty(true)]
 		public GridItemStyle ButtonStyle { get { return Sub<GridItemStyle>(); } }
 	}
 
 	/// <summary>The box into which columns are dragged to group rows by them.</summary>
-	public class GroupByBox : GridObject
+	public class GroupByBox : GridBox
 	{
 		/// <summary>Whether the box is hidden.</summary>
 		[DefaultValue(false), NotifyParentProperty(true)]
@@ -143,18 +146,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// <summary>Where the box sits.</summary>
 		[DefaultValue(BoxLocation.Top), NotifyParentProperty(true)]
 		public BoxLocation Location { get { return Get(BoxLocation.Top); } set { Set(value); } }
-		/// <summary>The box's prompt.</summary>
-		[DefaultValue(""), NotifyParentProperty(true)]
-		public string Prompt { get { return Get(""); } set { Set(value); } }
-		/// <summary>Color of the lines joining the columns.</summary>
-		[DefaultValue(typeof(Color), ""), NotifyParentProperty(true)]
-		public Color ButtonConnectorColor { get { return Get(Color.Empty); } set { Set(value); } }
-		/// <summary>Style of the lines joining the columns.</summary>
-		[DefaultValue(BorderStyle.NotSet), NotifyParentProperty(true)]
-		public BorderStyle ButtonConnectorStyle { get { return Get(BorderStyle.NotSet); } set { Set(value); } }
-		/// <summary>The box's style.</summary>
-		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), NotifyParentProperty(true)]
-		public GridItemStyle Style { get { return Sub<GridItemStyle>(); } }
 		/// <summary>The style of the band labels.</summary>
 		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), NotifyParentProperty(true)]
 		public GridItemStyle BandLabelStyle { get { return Sub<GridItemStyle>(); } }

@@ -15,8 +15,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	[Editor(typeof(RowsEditor), typeof(UITypeEditor))]
 	public class RowsCollection : GridCollection<UltraGridRow>
 	{
-		internal UltraWebGrid grid;
-		internal UltraGridRow parentRow;
+		internal UltraGridRow parentRow { get { return this.Owner as UltraGridRow; } }
 		private UltraGridBand band;
 		private Hashtable footerTexts;
 
@@ -25,7 +24,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 		}
 
-		internal UltraWebGrid Grid { get { return this.parentRow != null ? this.parentRow.Grid : this.grid; } }
+		internal UltraWebGrid Grid { get { return this.parentRow != null ? this.parentRow.Grid : this.Owner as UltraWebGrid; } }
 
 		/// <summary>
 		/// The band of the rows: the one set, else band 0 for the top level and the band below the
@@ -117,13 +116,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 			return new Type[] { typeof(UltraGridRow), typeof(GroupByRow) };
 		}
 
-		/// <summary>Joins the row to these rows.</summary>
-		protected override void OnInsertComplete(int index, Infragistics.WebUI.Shared.WebObjectBase webObject)
-		{
-			((UltraGridRow)webObject).parentCollection = this;
-			base.OnInsertComplete(index, webObject);
-		}
-
 		/// <summary>Drops a removed row from the grid's selection.</summary>
 		protected override void OnRemoveComplete(int index, object webObject)
 		{
@@ -131,7 +123,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			UltraWebGrid grid = this.Grid;
 			if (grid != null)
 				grid.DisplayLayout.Forget(row);
-			row.parentCollection = null;
+			base.OnRemoveComplete(index, webObject);
 		}
 
 		/// <summary>Drops the removed rows from the grid's selection.</summary>
@@ -147,7 +139,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public class UltraGridRow : GridObject
 	{
-		internal RowsCollection parentCollection;
+		internal RowsCollection parentCollection { get { return this.Owner as RowsCollection; } }
 
 		/// <summary>Creates a row with no cells.</summary>
 		public UltraGridRow()
@@ -160,24 +152,14 @@ namespace Infragistics.WebUI.UltraWebGrid
 		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public CellsCollection Cells
 		{
-			get
-			{
-				CellsCollection cells = Sub<CellsCollection>();
-				cells.row = this;
-				return cells;
-			}
+			get { return Sub<CellsCollection>(); }
 		}
 
 		/// <summary>The child rows.</summary>
 		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public RowsCollection Rows
 		{
-			get
-			{
-				RowsCollection rows = Sub<RowsCollection>();
-				rows.parentRow = this;
-				return rows;
-			}
+			get { return Sub<RowsCollection>(); }
 		}
 
 		/// <summary>The rows that hold this one.</summary>
@@ -308,7 +290,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	/// <summary>The cells of a row, one per column of its band.</summary>
 	public class CellsCollection : GridCollection<UltraGridCell>
 	{
-		internal UltraGridRow row;
+		internal UltraGridRow row { get { return this.Owner as UltraGridRow; } }
 
 		/// <summary>Creates an empty collection.</summary>
 		public CellsCollection()
@@ -329,20 +311,13 @@ namespace Infragistics.WebUI.UltraWebGrid
 					return cell;
 			return null;
 		}
-
-		/// <summary>Joins the cell to the row.</summary>
-		protected override void OnInsertComplete(int index, Infragistics.WebUI.Shared.WebObjectBase webObject)
-		{
-			((UltraGridCell)webObject).cells = this;
-			base.OnInsertComplete(index, webObject);
-		}
 	}
 
 	/// <summary>A cell: a value and the text shown for it.</summary>
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public class UltraGridCell : GridObject
 	{
-		internal CellsCollection cells;
+		internal CellsCollection cells { get { return this.Owner as CellsCollection; } }
 
 		/// <summary>Creates an empty cell.</summary>
 		public UltraGridCell()

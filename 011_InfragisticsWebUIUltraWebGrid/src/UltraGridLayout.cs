@@ -28,10 +28,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			this.grid = grid;
 			this.bands = new BandsCollection();
-			this.bands.grid = grid;
+			this.bands.Owner = grid;
 			this.bands.Add(new UltraGridBand { placeholder = true });
 			this.rows = new RowsCollection();
-			this.rows.grid = grid;
+			this.rows.Owner = grid;
 		}
 
 		/// <summary>The bands; the same object as the grid's.</summary>
@@ -74,18 +74,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), NotifyParentProperty(true)]
 		public Pager Pager
 		{
-			get
-			{
-				Pager pager = Sub<Pager>();
-				pager.grid = this.grid;
-				return pager;
-			}
-			set
-			{
-				this.SetSubObject("Pager", value);
-				if (value != null)
-					value.grid = this.grid;
-			}
+			get { return Sub<Pager>(); }
+			set { this.SetSub(value); }
 		}
 
 		/// <summary>Any object the application keeps with the layout; not saved.</summary>
@@ -334,11 +324,11 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		/// <summary>The grid's image file names.</summary>
 		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), NotifyParentProperty(true)]
-		public ImageUrls ImageUrls { get { return Sub<ImageUrls>(); } }
+		public ImageUrls ImageUrls { get { return Sub<ImageUrls>(); } set { SetSub(value); } }
 
 		/// <summary>The grid's images.</summary>
 		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), NotifyParentProperty(true)]
-		public ImageUrlsEx Images { get { return Sub<ImageUrlsEx>(); } }
+		public ImageUrlsEx Images { get { return Sub<ImageUrlsEx>(); } set { SetSub(value); } }
 
 		/// <summary>The add-new box.</summary>
 		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), NotifyParentProperty(true)]

@@ -128,7 +128,7 @@ namespace Pelvalio.Tests.UltraWebGrid
 		public void Indexers_and_FromKey_return_null_on_a_miss()
 		{
 			Infragistics.WebUI.UltraWebGrid.UltraWebGrid grid = new Infragistics.WebUI.UltraWebGrid.UltraWebGrid("G");
-			Assert.Equal(1, grid.Bands.Count);
+			Assert.Single(grid.Bands);
 			Assert.Null(grid.Rows[-1]);
 			Assert.Null(grid.Rows[0]);
 			Assert.Null(grid.Bands[-1]);
@@ -279,8 +279,7 @@ namespace Pelvalio.Tests.UltraWebGrid
 			Infragistics.WebUI.UltraWebGrid.UltraWebGrid grid = new Infragistics.WebUI.UltraWebGrid.UltraWebGrid("G");
 			UltraGridBand parsed = new UltraGridBand();
 			grid.Bands.Add(parsed);
-			Assert.Same(parsed, grid.Bands[0]);
-			Assert.Equal(1, grid.Bands.Count);
+			Assert.Same(parsed, Assert.Single(grid.Bands));
 			grid.Columns.Add(new UltraGridColumn("Name", "Name", ColumnType.NotSet, "new"));
 			grid.Bands.Add(new UltraGridBand());
 			Assert.Equal(2, grid.Bands.Count);
