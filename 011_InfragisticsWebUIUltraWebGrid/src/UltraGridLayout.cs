@@ -34,8 +34,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 			this.rows.Owner = grid;
 		}
 
-		/// <summary>The bands; the same object as the grid's.</summary>
-		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		/// <summary>The bands; the same object as the grid's, which persists them.</summary>
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public BandsCollection Bands { get { return this.bands; } }
 		/// <summary>The top-level rows; the same object as the grid's.</summary>
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

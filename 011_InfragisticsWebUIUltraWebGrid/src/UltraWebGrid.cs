@@ -297,6 +297,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 			this.ViewState["_!ItemCount"] = this.Rows.Count;
 		}
 
+		/// <summary>A table style, as the base class's table properties read it.</summary>
+		protected override Style CreateControlStyle()
+		{
+			return new TableStyle(this.ViewState);
+		}
+
 		/// <summary>Nothing to prepare: the grid writes its table itself.</summary>
 		protected override void PrepareControlHierarchy()
 		{

@@ -324,6 +324,29 @@ namespace Pelvalio.Tests.UltraWebGrid
 		}
 
 		[Fact]
+		public void A_preset_saved_from_one_grid_loads_into_another()
+		{
+			Infragistics.WebUI.UltraWebGrid.UltraWebGrid grid = new Infragistics.WebUI.UltraWebGrid.UltraWebGrid("G");
+			grid.DisplayLayout.FrameStyle.BackColor = Color.Red;
+			grid.DisplayLayout.Pager.PageSize = 3;
+			grid.DisplayLayout.ClientSideEvents.MouseUpHandler = "up";
+			string path = Path.Combine(Path.GetTempPath(), "grid-preset-" + Guid.NewGuid().ToString("N") + ".xml");
+			try
+			{
+				Infragistics.WebUI.Util.Serialization.Serializer.SavePreset(grid, path, "Red", "", Infragistics.WebUI.PresetType.All);
+				Infragistics.WebUI.UltraWebGrid.UltraWebGrid other = new Infragistics.WebUI.UltraWebGrid.UltraWebGrid("H");
+				other.LoadPreset(path, false);
+				Assert.Equal(Color.Red, other.DisplayLayout.FrameStyle.BackColor);
+				Assert.Equal(3, other.DisplayLayout.Pager.PageSize);
+				Assert.Equal("up", other.DisplayLayout.ClientSideEvents.MouseUpHandler);
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+
+		[Fact]
 		public void Copying_client_side_events_takes_every_handler_but_the_listed_ones()
 		{
 			ClientSideEvents from = new ClientSideEvents { AfterSortColumnHandler = "sorted", AfterRowUpdateHandler = "updated", BeforeRowUpdateHandler = "updating", XmlVirtualScrollHandler = "scroll" };
