@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Web.UI;
 using Infragistics.WebUI.Shared;
@@ -84,7 +83,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		}
 
 		/// <summary>Marks every value held, its sub-objects' too, as changed, so all is saved.</summary>
-		internal virtual void SetDirty()
+		internal void SetDirty()
 		{
 			this.ViewState.SetDirty(true);
 			if (this.subs != null)
