@@ -13,7 +13,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 	{
 		/// <summary>
 		/// Writes the grid: a table with a header row of the visible columns' captions, one row per
-		/// row of the page shown, the footer and pager rows; the hidden field of the active and
+		/// row of the page shown (an expanded row followed by a table of its child rows), the footer
+		/// and pager rows; the hidden field of the active and
 		/// selected rows; and a script object naming the client-side event handlers.
 		/// </summary>
 		protected override void Render(HtmlTextWriter writer)
@@ -39,46 +40,19 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			UltraGridLayout layout = this.layout;
 			UltraGridBand band = this.Bands[0];
-			List<UltraGridColumn> columns = new List<UltraGridColumn>();
-			if (band != null)
-				foreach (UltraGridColumn column in band.Columns)
-					if (!column.Hidden)
-						columns.Add(column);
+			List<UltraGridColumn> columns = VisibleColumns(band);
 
 			GridItemStyle frame = new GridItemStyle();
 			frame.CopyFrom(this.ControlStyle);
 			frame.CopyFrom(layout.FrameStyle);
 			writer.AddAttribute(HtmlTextWriterAttribute.Id, this.ClientID);
-			writer.AddAttribute(HtmlTextWriterAttribute.Cellspacing, Pick(band == null ? -1 : band.CellSpacing, layout.CellSpacingDefault).ToString(CultureInfo.InvariantCulture));
-			writer.AddAttribute(HtmlTextWriterAttribute.Cellpadding, Pick(band == null ? -1 : band.CellPadding, layout.CellPaddingDefault).ToString(CultureInfo.InvariantCulture));
-			if (layout.BorderCollapseDefault == BorderCollapse.Collapse || (band != null && band.BorderCollapse == BorderCollapse.Collapse))
-				frame.CustomRules += "border-collapse:collapse;";
-			if (layout.TableLayout == TableLayout.Fixed)
-				frame.CustomRules += "table-layout:fixed;";
-			AddStyle(writer, frame);
-			writer.RenderBeginTag(HtmlTextWriterTag.Table);
+			this.RenderTableBegin(writer, band, frame);
 
 			Pager pager = layout.Pager;
 			bool paging = pager.AllowPaging && !pager.AllowCustomPaging;
 			if (pager.AllowPaging && pager.PagerAppearance != PagerAppearance.Bottom)
 				this.RenderPager(writer, columns.Count);
-
-			ShowMarginInfo headers = band != null && band.ColHeadersVisible != ShowMarginInfo.NotSet ? band.ColHeadersVisible : layout.ColHeadersVisibleDefault;
-			if (headers != ShowMarginInfo.No && columns.Count > 0)
-			{
-				writer.RenderBeginTag(HtmlTextWriterTag.Tr);
-				foreach (UltraGridColumn column in columns)
-				{
-					AddStyle(writer, Merge(column.HeaderStyle, band == null ? null : band.HeaderStyle, layout.HeaderStyleDefault));
-					if (!column.Width.IsEmpty)
-						writer.AddStyleAttribute(HtmlTextWriterStyle.Width, column.Width.ToString(CultureInfo.InvariantCulture));
-					writer.RenderBeginTag(HtmlTextWriterTag.Th);
-					string caption = column.Header.Caption.Length > 0 ? column.Header.Caption : column.Key;
-					writer.Write(caption.Length == 0 ? "&nbsp;" : HttpUtility.HtmlEncode(caption));
-					writer.RenderEndTag();
-				}
-				writer.RenderEndTag();
-			}
+			this.RenderHeader(writer, band, columns);
 
 			int first = 0, last = this.Rows.Count;
 			if (paging)
@@ -110,6 +84,70 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 			if (pager.AllowPaging && pager.PagerAppearance != PagerAppearance.Top)
 				this.RenderPager(writer, columns.Count);
+			writer.RenderEndTag();
+		}
+
+		private static List<UltraGridColumn> VisibleColumns(UltraGridBand band)
+		{
+			List<UltraGridColumn> columns = new List<UltraGridColumn>();
+			if (band != null)
+				foreach (UltraGridColumn column in band.Columns)
+					if (!column.Hidden)
+						columns.Add(column);
+			return columns;
+		}
+
+		// Opens a band's table with its spacing, padding, border collapse and layout.
+		private void RenderTableBegin(HtmlTextWriter writer, UltraGridBand band, GridItemStyle style)
+		{
+			UltraGridLayout layout = this.layout;
+			writer.AddAttribute(HtmlTextWriterAttribute.Cellspacing, Pick(band == null ? -1 : band.CellSpacing, layout.CellSpacingDefault).ToString(CultureInfo.InvariantCulture));
+			writer.AddAttribute(HtmlTextWriterAttribute.Cellpadding, Pick(band == null ? -1 : band.CellPadding, layout.CellPaddingDefault).ToString(CultureInfo.InvariantCulture));
+			if (layout.BorderCollapseDefault == BorderCollapse.Collapse || (band != null && band.BorderCollapse == BorderCollapse.Collapse))
+				style.CustomRules += "border-collapse:collapse;";
+			if (layout.TableLayout == TableLayout.Fixed)
+				style.CustomRules += "table-layout:fixed;";
+			AddStyle(writer, style);
+			writer.RenderBeginTag(HtmlTextWriterTag.Table);
+		}
+
+		// The row of the band's column captions, unless the band or the layout hides it.
+		private void RenderHeader(HtmlTextWriter writer, UltraGridBand band, List<UltraGridColumn> columns)
+		{
+			UltraGridLayout layout = this.layout;
+			ShowMarginInfo headers = band != null && band.ColHeadersVisible != ShowMarginInfo.NotSet ? band.ColHeadersVisible : layout.ColHeadersVisibleDefault;
+			if (headers == ShowMarginInfo.No || columns.Count == 0)
+				return;
+			writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+			foreach (UltraGridColumn column in columns)
+			{
+				AddStyle(writer, Merge(column.HeaderStyle, band == null ? null : band.HeaderStyle, layout.HeaderStyleDefault));
+				if (!column.Width.IsEmpty)
+					writer.AddStyleAttribute(HtmlTextWriterStyle.Width, column.Width.ToString(CultureInfo.InvariantCulture));
+				writer.RenderBeginTag(HtmlTextWriterTag.Th);
+				string caption = column.Header.Caption.Length > 0 ? column.Header.Caption : column.Key;
+				writer.Write(caption.Length == 0 ? "&nbsp;" : HttpUtility.HtmlEncode(caption));
+				writer.RenderEndTag();
+			}
+			writer.RenderEndTag();
+		}
+
+		// The child rows of an expanded row: a table of their band's columns in a cell spanning the parent's row.
+		private void RenderChildRows(HtmlTextWriter writer, UltraGridRow row, int span)
+		{
+			UltraGridBand band = row.Rows.Band;
+			List<UltraGridColumn> columns = VisibleColumns(band);
+			writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+			writer.AddAttribute(HtmlTextWriterAttribute.Colspan, Math.Max(1, span).ToString(CultureInfo.InvariantCulture));
+			if (band != null && band.Indentation >= 0)
+				writer.AddStyleAttribute(HtmlTextWriterStyle.PaddingLeft, band.Indentation.ToString(CultureInfo.InvariantCulture) + "px");
+			writer.RenderBeginTag(HtmlTextWriterTag.Td);
+			this.RenderTableBegin(writer, band, new GridItemStyle());
+			this.RenderHeader(writer, band, columns);
+			for (int i = 0; i < row.Rows.Count; i++)
+				this.RenderRow(writer, row.Rows[i], columns, i);
+			writer.RenderEndTag();
+			writer.RenderEndTag();
 			writer.RenderEndTag();
 		}
 
@@ -149,6 +187,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 				writer.RenderEndTag();
 			}
 			writer.RenderEndTag();
+			if (row.Expanded && row.HasChildRows)
+				this.RenderChildRows(writer, row, columns.Count);
 		}
 
 		// The pager row: numbered page links (or Prev/Next) posting "Page:n" back to the grid.

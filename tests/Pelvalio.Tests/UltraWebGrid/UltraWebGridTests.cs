@@ -218,6 +218,30 @@ namespace Pelvalio.Tests.UltraWebGrid
 			Assert.DoesNotContain("<th", Render(grid));
 		}
 
+		[Fact]
+		public void An_expanded_row_shows_its_child_rows_under_their_bands_captions()
+		{
+			Infragistics.WebUI.UltraWebGrid.UltraWebGrid grid = NewGrid(new Page());
+			grid.Columns.Add(new UltraGridColumn("Order", "Order", ColumnType.NotSet, "A-1"));
+			UltraGridBand lines = new UltraGridBand();
+			lines.Columns.Add(new UltraGridColumn("Item", "Item", ColumnType.NotSet, "Tea"));
+			grid.Bands.Add(lines);
+			UltraGridRow order = grid.ApplyPendingInsertion(null, false, -1);
+			grid.ApplyPendingInsertion(order, false, -1);
+			grid.ApplyPendingInsertion(null, false, -1);
+
+			Assert.DoesNotContain("Tea", Render(grid));
+			order.Expand(false);
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml("<page>" + Render(grid) + "</page>");
+			XmlNodeList rows = doc.SelectNodes("/page/table/tr");
+			Assert.Equal(4, rows.Count);
+			XmlNode child = rows[2].SelectSingleNode("td/table");
+			Assert.Equal("Item", child.SelectSingleNode("tr/th").InnerText);
+			Assert.Equal("Tea", child.SelectSingleNode("tr[@id='G1r_0_0']/td").InnerText);
+			Assert.Equal("G1r_1", ((XmlElement)rows[3]).GetAttribute("id"));
+		}
+
 		private static string[] Texts(XmlNodeList nodes)
 		{
 			string[] texts = new string[nodes.Count];
