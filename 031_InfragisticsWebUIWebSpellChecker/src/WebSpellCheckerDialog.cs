@@ -380,7 +380,7 @@ namespace Infragistics.WebUI.WebSpellChecker
       [EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
       public void ResetBadWordStyle() 
       {
-			Style style = ViewState[BadWordStyleId] as Style;
+			Style style = (subObjects == null ? null : subObjects[BadWordStyleId]) as Style;
 			if (style != null) {
 				style.Reset();
 				this.UpdateDesigner(BadWordStyleId);
@@ -390,9 +390,9 @@ namespace Infragistics.WebUI.WebSpellChecker
       [EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		protected bool ShouldSerializeBadWordStyle() 
       {
-			Style subObj = (Style)this.ViewState[BadWordStyleId];
+			Style subObj = (Style)(subObjects == null ? null : subObjects[BadWordStyleId]);
          if (subObj == null) return false;
-			return Style.HasData(subObj);
+			return Infragistics.WebUI.Shared.Style.HasData(subObj);
       }
 
       #endregion //CLR2

@@ -125,6 +125,15 @@ namespace Infragistics.WebUI.Shared
 	{
 		private readonly string componentName;
 
+		/// <summary>The id of NetAdvantage Enterprise.</summary>
+		protected static readonly Guid EntGuid = new Guid("{B61E6CFB-CDE6-4E42-9164-0FBCBAA8A7A9}");
+		/// <summary>The id of NetAdvantage for .NET.</summary>
+		protected static readonly Guid IndGuid = new Guid("{FCF31B8B-A325-4C88-9D25-889697B7902C}");
+		/// <summary>The id of NetAdvantage for .NET Full.</summary>
+		protected static readonly Guid StdGuid = new Guid("{65FF9BF3-D092-44AE-8DF9-7538186926DD}");
+		/// <summary>The id of NetAdvantage for ASP.NET.</summary>
+		protected static readonly Guid StdPlusGuid = new Guid("{97A06D93-5B3B-47F6-9574-8E468CD26A79}");
+
 		/// <summary>
 		/// Creates the attribute for the named component.
 		/// </summary>
