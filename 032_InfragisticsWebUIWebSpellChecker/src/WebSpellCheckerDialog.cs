@@ -146,13 +146,12 @@ namespace Infragistics.WebUI.WebSpellChecker.Design
 							if (index != -1)
 							{
 								text = text.Insert(index + 1, badWordTemplate); 
-							}
 
-							// This runs even when no ">" follows the panel name; then index is -1
-							// and Insert throws. When ">" is found, the attribute goes in before
-							// it, and the bad-word span inserted earlier at index + 1 shifts
-							// right, so the order of these two inserts matters.
-							text = text.Insert(index, @" contenteditable='false'");
+								// The attribute goes in before the ">", and the bad-word span
+								// inserted at index + 1 shifts right, so the order of these two
+								// inserts matters.
+								text = text.Insert(index, @" contenteditable='false'");
+							}
 						}
 
 						return text;
@@ -176,9 +175,8 @@ namespace Infragistics.WebUI.WebSpellChecker.Design
 				IDesignerHost host = (IDesignerHost)this.Component.Site.GetService(typeof(IDesignerHost));
 				if (host != null)
 				{
-					// Only the document panel's injected span is stripped here. The
-					// contenteditable attribute added for editing is not removed, so it passes
-					// through to the parsed template.
+					// The document panel's injected span and the contenteditable attribute
+					// added for editing are stripped here.
 					string edittedContent = content;
 					WebSpellCheckerDialog dialog = (WebSpellCheckerDialog)this.Component;
 					string s = dialog.GetStyleString(dialog.BadWordStyle);
@@ -191,13 +189,18 @@ namespace Infragistics.WebUI.WebSpellChecker.Design
 					{
 						int index = edittedContent.IndexOf(">", startIndex);
 
-						int tagClosingIndex = edittedContent.IndexOf("</div>", index);
+						int tagClosingIndex = index == -1 ? -1 : edittedContent.IndexOf("</div>", index);
 
 						// Everything between the panel's opening ">" and the next "</div>" is
 						// dropped, which removes the span that GetEditableDesignerRegionContent
-						// added. Any other content in that range is dropped too, and a missing ">"
-						// or "</div>" makes these indexes invalid.
-						edittedContent = edittedContent.Remove(index + 1, tagClosingIndex - index - 1);
+						// added. Any other content in that range is dropped too.
+						if (tagClosingIndex != -1)
+						{
+							edittedContent = edittedContent.Remove(index + 1, tagClosingIndex - index - 1);
+							const string editable = " contenteditable='false'";
+							if (index >= editable.Length && string.CompareOrdinal(edittedContent, index - editable.Length, editable, 0, editable.Length) == 0)
+								edittedContent = edittedContent.Remove(index - editable.Length, editable.Length);
+						}
 					}
 
 					ITemplate template = ControlParser.ParseTemplate(host, edittedContent);
@@ -339,58 +342,4 @@ namespace Infragistics.WebUI.WebSpellChecker.Design
 			}
 		} // WebSpellCheckerDialogActionList
 	}
-
-    #region Custom Editors
-
-    #region class WebSpellCheckerDialogEditor
-    /// <summary>
-    /// WebSpellChecker Dialog IDs editor
-    /// </summary>
-    public class WebSpellCheckerDialogEditor : UITypeEditorListBase
-    {
-        /// <summary>
-        /// Ctor.
-        /// </summary>
-        public WebSpellCheckerDialogEditor() { }
-
-        /// <summary>
-        /// Override for base method.
-        /// </summary>
-        /// <param name="context"></param>
-        /// <param name="provider"></param>
-        /// <param name="value"></param>
-        /// <param name="currentEntry"></param>
-        /// <returns></returns>
-        protected override object[] GetListItems(ITypeDescriptorContext context, IServiceProvider provider, object value, ref object currentEntry)
-        {
-            ArrayList dlgList = new ArrayList();
-            IDesignerHost currentHost = provider.GetService(typeof(IDesignerHost)) as IDesignerHost;
-            foreach (System.Web.UI.Control control in currentHost.Container.Components)
-            {
-                if (control.GetType() == typeof(WebSpellCheckerDialog))
-                {
-                    dlgList.Add(control.ID);
-                }
-            }
-
-            return dlgList.ToArray();
-        }
-
-        /// <summary>
-        /// Override for base method.
-        /// </summary>
-        /// <param name="context"></param>
-        /// <param name="provider"></param>
-        /// <param name="value"></param>
-        /// <param name="selectedEntry"></param>
-        /// <returns></returns>
-        protected override object ValidateEditItem(ITypeDescriptorContext context, IServiceProvider provider, object value, object selectedEntry)
-        {
-            return (selectedEntry);
-        }
-
-    }
-    #endregion // WebSpellCheckerDialogEditor
-
-    #endregion // Custom Editors
 }
