@@ -1,14 +1,7 @@
 using System;
-using System.IO;
-using System.Text;
-using System.ComponentModel;
-using System.Web.UI;
-using System.Web.UI.Design;
-using System.ComponentModel.Design;
-using System.Windows.Forms;
-using System.Windows.Forms.Design;
 using System.Collections;
-using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.Design;
 using Infragistics.WebUI.Shared;
 
 namespace Infragistics.WebUI.WebSpellChecker.Design
