@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Web.UI;
-using LayoutColors =  Infragistics.WebUI.Shared.LayoutColors;
 using Infragistics.WebUI.Shared;
 using System.Web.UI.Design;
 using System.Web;

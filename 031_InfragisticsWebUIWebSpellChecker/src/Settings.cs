@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Web.UI;
-using LayoutColors =  Infragistics.WebUI.Shared.LayoutColors;
 using System.ComponentModel.Design;
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.WebControls;

@@ -48,16 +48,6 @@ namespace Infragistics.WebUI.Shared
 	}
 
 	/// <summary>
-	/// The colours of a control's layout; the spell checker's option classes name it and read no member.
-	/// </summary>
-	public sealed class LayoutColors
-	{
-		private LayoutColors()
-		{
-		}
-	}
-
-	/// <summary>
 	/// Four sides of a box, kept in the view state of the style that owns them.
 	/// </summary>
 	[TypeConverter(typeof(ExpandableObjectConverter))]
