@@ -9,7 +9,6 @@ namespace Infragistics.WebUI.WebSchedule
 	using System.Web.UI;
 	using Infragistics.WebUI.WebSchedule;
 	using Infragistics.WebUI.Shared;
-	using Infragistics.Shared.Serialization;
 	using System.Diagnostics;
 
 	/// <summary>

@@ -9,7 +9,6 @@ namespace Infragistics.WebUI.WebSchedule
 	using System.Web.UI;
 	using Infragistics.WebUI.WebSchedule;
 	using Infragistics.WebUI.Shared;
-	using Infragistics.Shared.Serialization;
 	using System.Diagnostics;
 
 	
@@ -101,6 +100,16 @@ namespace Infragistics.WebUI.WebSchedule
                 throw new InvalidOperationException(SR.GetString("E_ActivityKind"));
 			}			
 		}
+		/// <summary>The version stamp of the stored record, written to the client as 16 hex digits.</summary>
+		[Browsable(false)]
+		public long Timestamp
+		{
+			get { return this.GetValue(TimestampId, 0L); }
+			set { this.SetValue(TimestampId, value); }
+		}
+
+		private const string TimestampId = "Timestamp";
+
 		#region Appointment API
 		[
 		 LocalizedDescription("LD_Appointment_P_Subject"),

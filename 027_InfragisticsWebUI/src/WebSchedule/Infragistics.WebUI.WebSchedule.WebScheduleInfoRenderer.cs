@@ -6,14 +6,10 @@ namespace Infragistics.WebUI.WebSchedule
 	using System.Web.UI.WebControls;
 	using System.Collections;
 	using Infragistics.WebUI.Shared;
-	using Infragistics.WebUI.UltraWebNavigator;
 	using System.Text;
 	using System.ComponentModel;
 	using Infragistics.WebUI.WebSchedule;
-	using Infragistics.WebUI.WebSchedule.Serialization;
-	using Infragistics.WebUI.WebSchedule.Persistence;
 	using Infragistics.WebUI.WebControls;
-	using Infragistics.WebUI.Shared.ExceptionCapture;
 
 	/// <summary>
 	/// Provides the rendering support for the <tt>WebScheduleInfo</tt> control.

@@ -400,7 +400,7 @@ using Infragistics.WebUI.WebControls;
 
 #region Infragistics Source Cleanup Region
 
-namespace Infragistics.WebUI.WebDialog
+namespace Infragistics.WebUI
 {
 	using System.Web.UI;
 	using System;

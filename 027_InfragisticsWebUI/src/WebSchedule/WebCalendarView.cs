@@ -6,6 +6,7 @@ namespace Infragistics.WebUI.WebSchedule
 	using System.Drawing.Design;
 	using System.Globalization;
 	using Infragistics.WebUI.Shared;
+	using Infragistics.WebUI.WebControls;
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.Design.WebControls;
@@ -878,7 +879,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			// Only a style that has already been created and holds data is persisted; reading
 			// DayHeaderStyle here would create an empty one.
-			return Style.HasData(GetSubObject(DayHeaderStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(GetSubObject(DayHeaderStyleId) as Style);
 		}
 
 		/// <summary>
@@ -931,7 +932,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeDayStyle()
 		{
-			return Style.HasData(GetSubObject(DayStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(GetSubObject(DayStyleId) as Style);
 		}
 
 		/// <summary>
@@ -983,7 +984,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeOtherMonthDayStyle()
 		{
-			return Style.HasData(GetSubObject(OtherMonthDayStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(GetSubObject(OtherMonthDayStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1035,7 +1036,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeActiveDayStyle()
 		{
-			return Style.HasData(GetSubObject(ActiveDayStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(GetSubObject(ActiveDayStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1087,7 +1088,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeCaptionHeaderStyle()
 		{
-			return Style.HasData(GetSubObject(CaptionHeaderStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(GetSubObject(CaptionHeaderStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1139,7 +1140,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeTodayDayStyle()
 		{
-			return Style.HasData(GetSubObject(TodayDayStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(GetSubObject(TodayDayStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1191,7 +1192,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeWeekendDayStyle()
 		{
-			return Style.HasData(GetSubObject(WeekendDayStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(GetSubObject(WeekendDayStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1243,7 +1244,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeFooterStyle()
 		{
-			return Style.HasData(GetSubObject(FooterStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(GetSubObject(FooterStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1295,7 +1296,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeDropDownStyle()
 		{
-			return Style.HasData(GetSubObject(DropDownStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(GetSubObject(DropDownStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1347,7 +1348,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeActivityDayStyle()
 		{
-			return Style.HasData(GetSubObject(ActivityDayStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(GetSubObject(ActivityDayStyleId) as Style);
 		}
 
 		/// <summary>

@@ -14,7 +14,6 @@ using System.Data;
 
 using Infragistics.WebUI.Shared;
 
-using Infragistics.WebUI.WebSchedule.ObjectModel;
 
 using Style = Infragistics.WebUI.Shared.Style;
 
@@ -845,7 +844,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{    				
 			// The style is persisted only when it has been created and holds data. The "as" cast
 			// lets a missing style pass through as null.
-			return Style.HasData(this.GetSubObject(CaptionHeaderStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(CaptionHeaderStyleId) as Style);
 		}
 
 		/// <summary>
@@ -901,7 +900,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeDayHeaderStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(DayHeaderStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(DayHeaderStyleId) as Style);
 		}
 
 		/// <summary>
@@ -954,7 +953,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeWorkingTimeSlotStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(WorkingTimeSlotStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(WorkingTimeSlotStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1007,7 +1006,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeNonWorkingTimeSlotStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(NonWorkingTimeSlotStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(NonWorkingTimeSlotStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1060,7 +1059,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeTodayHeaderStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(TodayHeaderStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(TodayHeaderStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1114,7 +1113,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeTimeSlotLabelStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(TimeSlotLabelStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(TimeSlotLabelStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1167,7 +1166,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeTimeSlotLabelMinutesStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(TimeSlotLabelMinutesStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(TimeSlotLabelMinutesStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1220,7 +1219,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeAllDayEventAreaStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(AllDayEventAreaStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(AllDayEventAreaStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1273,7 +1272,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeAllDayEventAreaSelectedStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(AllDayEventAreaSelectedStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(AllDayEventAreaSelectedStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1326,7 +1325,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeAllDayEventStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(AllDayEventStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(AllDayEventStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1379,7 +1378,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeAllDayEventSelectedStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(AllDayEventSelectedStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(AllDayEventSelectedStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1432,7 +1431,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeActivityEdgeStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(ActivityEdgeStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(ActivityEdgeStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1485,7 +1484,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeActivityEdgeLeftStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(ActivityEdgeLeftStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(ActivityEdgeLeftStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1538,7 +1537,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeActivityHoverStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(ActivityHoverStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(ActivityHoverStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1592,7 +1591,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeActivityEdgeBusyStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(ActivityEdgeBusyStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(ActivityEdgeBusyStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1646,7 +1645,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeActivityEdgeTentativeStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(ActivityEdgeTentativeStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(ActivityEdgeTentativeStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1700,7 +1699,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeActivityEdgeOutofOfficeStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(ActivityEdgeOutofOfficeStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(ActivityEdgeOutofOfficeStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1754,7 +1753,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeActivityEdgeFreeStyle()
 		{    				
-			return Style.HasData(this.GetSubObject(ActivityEdgeFreeStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(ActivityEdgeFreeStyleId) as Style);
 		}
 
 		/// <summary>

@@ -666,7 +666,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			// Only styles that were actually created and hold data are persisted. An unread style
 			// is null and is not saved.
-			return Style.HasData( this.GetSubObject( WebMonthView.MonthStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( WebMonthView.MonthStyleId ) as Style );
 		}
 
 		/// <summary>
@@ -714,7 +714,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeMonthDayOfWeekHeaderStyle()
 		{
-			return Style.HasData( this.GetSubObject( WebMonthView.MonthDayOfWeekHeaderStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( WebMonthView.MonthDayOfWeekHeaderStyleId ) as Style );
 		}
 
 		/// <summary>
@@ -842,7 +842,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeNavigationButtonNextStyle()
 		{
-			return Style.HasData( this.GetSubObject( WebMonthView.NavigationButtonNextStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( WebMonthView.NavigationButtonNextStyleId ) as Style );
 		}
 
 		/// <summary>
@@ -851,7 +851,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeNavigationButtonPrevStyle()
 		{
-			return Style.HasData( this.GetSubObject( WebMonthView.NavigationButtonPrevStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( WebMonthView.NavigationButtonPrevStyleId ) as Style );
 		}
 
 		/// <summary>
@@ -921,7 +921,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeOtherMonthDayStyle()
 		{
-			return Style.HasData( this.GetSubObject( WebMonthView.OtherMonthDayStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( WebMonthView.OtherMonthDayStyleId ) as Style );
 		}
 
 		/// <summary>
@@ -930,7 +930,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeOtherCompressedDayStyle()
 		{
-			return Style.HasData( this.GetSubObject( WebMonthView.OtherCompressedDayStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( WebMonthView.OtherCompressedDayStyleId ) as Style );
 		}
 
 		/// <summary>
@@ -939,7 +939,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeCompressedDayStyle()
 		{
-			return Style.HasData( this.GetSubObject( WebMonthView.CompressedDayStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( WebMonthView.CompressedDayStyleId ) as Style );
 		}
 
 
@@ -1021,7 +1021,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeOtherMonthDayHeaderStyle()
 		{
-			return Style.HasData( this.GetSubObject( WebMonthView.OtherMonthDayHeaderStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( WebMonthView.OtherMonthDayHeaderStyleId ) as Style );
 		}
 
 		/// <summary>
@@ -1069,7 +1069,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeWeekNumberStyle()
 		{
-			return Style.HasData( this.GetSubObject( WebMonthView.WeekNumberStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( WebMonthView.WeekNumberStyleId ) as Style );
 		}
 
 		/// <summary>

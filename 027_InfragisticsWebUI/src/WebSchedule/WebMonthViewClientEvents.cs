@@ -9,7 +9,7 @@ namespace Infragistics.WebUI.WebSchedule
 	///<summary>
 	///Contains a collection of client events.
 	///</summary>
-	public class WebMonthViewClientEvents : SmartClientEvents
+	public partial class WebMonthViewClientEvents : SmartClientEvents
 	{
 		#region Constructor
 

@@ -463,7 +463,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			// The style is serialized only when it exists and holds data, so an untouched default
 			// style is left out of the markup.
-			return Style.HasData(GetSubObject(NavigationButtonStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(GetSubObject(NavigationButtonStyleId) as Style);
 
 		}
 
@@ -529,7 +529,7 @@ namespace Infragistics.WebUI.WebSchedule
         [EditorBrowsable(EditorBrowsableState.Never)]
         protected bool ShouldSerializeAppointmentStyle()
         {
-            return Style.HasData(GetSubObject(AppointmentStyleId) as Style);
+            return Infragistics.WebUI.Shared.Style.HasData(GetSubObject(AppointmentStyleId) as Style);
         }
 
 		#endregion AppointmentStyle
@@ -581,7 +581,7 @@ namespace Infragistics.WebUI.WebSchedule
         [EditorBrowsable(EditorBrowsableState.Never)]
         protected bool ShouldSerializeSelectedAppointmentStyle()
         {
-            return Style.HasData(GetSubObject(SelectedAppointmentStyleId) as Style);
+            return Infragistics.WebUI.Shared.Style.HasData(GetSubObject(SelectedAppointmentStyleId) as Style);
         }
 
 		#endregion SelectedAppointmentStyle

@@ -9,7 +9,6 @@ using System.IO;
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.WebControls;
 using Infragistics.WebUI.Design;
-using StyleCollection = Infragistics.WebUI.Shared.StyleCollection;
 using Style = Infragistics.WebUI.Shared.Style;
 using Infragistics.WebUI.Shared.Render;
 using System.Collections;
@@ -184,7 +183,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeWeekViewDayAreaStyle()
 		{
-			return (Style.HasData(GetSubObject(WeekViewDayAreaStyleId) as Style));
+			return (Infragistics.WebUI.Shared.Style.HasData(GetSubObject(WeekViewDayAreaStyleId) as Style));
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
