@@ -5,11 +5,12 @@ namespace Infragistics.WebUI.WebSchedule
 	using Infragistics.WebUI.Shared;
 
 	/// <summary>
-	/// Lists the occurrences of a recurrence that fall in a window: each <see cref="Current"/> is an
-	/// occurrence's start in UTC. Dates are worked out in the zone the pattern is kept in (the
-	/// schedule's zone for daily and weekly patterns, the recurrence's offset for the others), and an
-	/// occurrence counts while its start lies in the window and its UTC day is not past the
-	/// recurrence's end. Enumerating starts again from the window's start.
+	/// Lists the occurrences of a recurrence's pattern that fall in a window, whatever the
+	/// recurrence's end (callers that count up to an end pass it as the window's end, see
+	/// <see cref="IsBeforeEnd"/>): each <see cref="Current"/> is an occurrence's start in UTC. Dates
+	/// are worked out in the zone the pattern is kept in (the schedule's zone for daily and weekly
+	/// patterns, the recurrence's offset for the others). A window ending at midnight takes in that
+	/// whole day. Enumerating starts again from the window's start.
 	/// </summary>
 	public abstract class RecurrenceEngine : IEnumerable, IEnumerator
 	{
@@ -76,14 +77,26 @@ namespace Infragistics.WebUI.WebSchedule
 				return this.Stop();
 			SmartDate start = day.Add(this.startTime);
 			SmartDate startUtc = start.Subtract(this.offset);
-			if (start > this.frameInterval.EndDate && startUtc > this.frameInterval.EndDateUTC)
-				return this.Stop();
-			SmartDate end = this.recurrence.EndDateUtc;
-			if (end != null && !end.IsEmpty && end.Date != SmartDate.MaxValue.Date && startUtc.Date > end.Date)
+			if (!IsWithin(start, this.frameInterval.EndDate))
 				return this.Stop();
 			this.current = startUtc;
 			this.cursor = day.AddDays(1);
 			return true;
+		}
+
+		// Whether a start is not past an end; an end at midnight stands for its whole day.
+		private static bool IsWithin(SmartDate start, SmartDate end)
+		{
+			return end.TimeOfDay == TimeSpan.Zero ? start.Date <= end : start <= end;
+		}
+
+		/// <summary>Whether an occurrence starting at the UTC time is not past the recurrence's end.</summary>
+		public bool IsBeforeEnd(SmartDate startUtc)
+		{
+			SmartDate end = this.recurrence.EndDateUtc;
+			if (end == null || end.IsEmpty || end.Date == SmartDate.MaxValue.Date)
+				return true;
+			return IsWithin(startUtc.Add(this.offset), end.Add(this.offset));
 		}
 
 		private bool Stop()
@@ -146,14 +159,10 @@ namespace Infragistics.WebUI.WebSchedule
 			return this.IdoToDate((RecurrenceDayOfMonth)this.recurrence.DayOfMonth, this.recurrence.DayOfWeekMask, month, year);
 		}
 
-		/// <summary>Whether the search may stop: the day is past the window and the recurrence's end.</summary>
+		/// <summary>Whether the search may stop: the day is past the window.</summary>
 		protected bool PastEnd(SmartDate day)
 		{
-			if (day.Year >= SmartDate.MaxValue.Year - 1)
-				return true;
-			SmartDate end = this.recurrence.EndDateUtc;
-			bool pastRecurrence = end != null && !end.IsEmpty && end.Date != SmartDate.MaxValue.Date && day > end.Date.AddDays(1);
-			return pastRecurrence || day > this.frameInterval.EndDate.AddDays(1);
+			return day.Year >= SmartDate.MaxValue.Year - 1 || day > this.frameInterval.EndDate.AddDays(1);
 		}
 	}
 

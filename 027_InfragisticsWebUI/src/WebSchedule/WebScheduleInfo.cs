@@ -461,14 +461,13 @@ namespace Infragistics.WebUI.WebSchedule
 		private void AddOccurrences(ActivitiesSubsetCollection list, Activity root, SmartDate startUtc, SmartDate endUtc)
 		{
 			Recurrence recurrence = root.Recurrence;
-			FrameInterval window = new FrameInterval(null, startUtc, endUtc);
-			window.StartDate = this.ConvertUtcToTimeZoneTime(startUtc).AddDays(-1);
-			window.EndDateUTC = endUtc;
+			// A day more on each side, for patterns kept in another offset than the schedule's.
+			FrameInterval window = new FrameInterval(this, this.ConvertUtcToTimeZoneTime(startUtc).AddDays(-1), this.ConvertUtcToTimeZoneTime(endUtc).AddDays(1));
 			RecurrenceEngine engine = RecurrenceEngine.RecurrenceEngineFactory(recurrence, window);
 			while (engine.MoveNext())
 			{
 				SmartDate occurrenceStart = engine.Current;
-				if (occurrenceStart < startUtc || occurrenceStart > endUtc)
+				if (occurrenceStart < startUtc || occurrenceStart > endUtc || !engine.IsBeforeEnd(occurrenceStart))
 					continue;
 				if (recurrence.HasVariances && recurrence.Variances[occurrenceStart] != null)
 					continue;
@@ -659,7 +658,7 @@ namespace Infragistics.WebUI.WebSchedule
 				while (engine.MoveNext())
 				{
 					SmartDate start = engine.Current;
-					if (start <= recurrence.LastReminderDateTimeUtc || !IsReminderDue(root, start, now))
+					if (start <= recurrence.LastReminderDateTimeUtc || !engine.IsBeforeEnd(start) || !IsReminderDue(root, start, now))
 						continue;
 					if (recurrence.HasVariances && recurrence.Variances[start] != null)
 						continue;
