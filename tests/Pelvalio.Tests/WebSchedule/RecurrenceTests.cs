@@ -31,7 +31,7 @@ namespace Pelvalio.Tests.WebSchedule
 		// A one-hour appointment at the local time given, made recurring.
 		internal static Recurrence Recurring(WebScheduleInfo info, SmartDate localStart, RecurrencePeriod period, int every)
 		{
-			Appointment root = new Appointment(info) { Subject = "Standup", DataKey = 7 };
+			Appointment root = new Appointment(info) { Subject = "Standup", DataKey = "7" };
 			root.StartDateTime = localStart;
 			root.Duration = TimeSpan.FromHours(1);
 			info.Activities.Add(root);
