@@ -28,6 +28,15 @@ namespace Pelvalio.Tests.WebSchedule
 		}
 
 		[Fact]
+		public void The_views_refuse_without_a_licence()
+		{
+			Assert.Contains("WebDayView", Assert.Throws<System.ComponentModel.LicenseException>(() => new WebDayView()).Message);
+			Assert.Throws<System.ComponentModel.LicenseException>(() => new WebWeekView());
+			Assert.Throws<System.ComponentModel.LicenseException>(() => new WebMonthView());
+			Assert.Throws<System.ComponentModel.LicenseException>(() => new WebCalendarView());
+		}
+
+		[Fact]
 		public void Activity_changes_raise_their_events_and_reach_the_provider_and_a_cancel_stops_them()
 		{
 			WebScheduleInfo info = RecurrenceTests.Schedule(0);
