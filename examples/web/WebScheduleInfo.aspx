@@ -23,6 +23,11 @@
     standup.Recurrence.Period = RecurrencePeriod.Daily;
     standup.Recurrence.MaxOccurrences = 10;
   }
+
+  // Handled on the server: the client posts back when an activity is added.
+  protected void Schedule1_ActiveDayChanged(object sender, ActiveDayChangedEventArgs e)
+  {
+  }
 </script>
 <!DOCTYPE html>
 <html>
@@ -30,7 +35,9 @@
 <body>
   <form id="form1" runat="server">
     <%-- The schedule's data: its client object holds the settings, the activities, the due reminders and the snoozes. --%>
-    <igsch:WebScheduleInfo ID="Schedule1" runat="server" TimeZoneOffset="02:00:00" ActiveResourceName="" />
+    <igsch:WebScheduleInfo ID="Schedule1" runat="server" TimeZoneOffset="02:00:00" OnActiveDayChanged="Schedule1_ActiveDayChanged">
+      <ClientEvents ActivityAdding="onActivityAdding" />
+    </igsch:WebScheduleInfo>
   </form>
 </body>
 </html>
