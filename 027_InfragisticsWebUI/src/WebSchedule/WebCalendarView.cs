@@ -1631,8 +1631,7 @@ namespace Infragistics.WebUI.WebSchedule
 					}
 					else if (sRequestType == "json")
 					{
-						// The renderer is cast without calling EnsureRenderer first, so this
-						// branch expects the renderer to already exist.
+						this.EnsureRenderer();
 						result.Write(((WebCalendarViewRenderer)this.renderer).GetControlProps());
 					}
 				}

@@ -1934,6 +1934,7 @@ namespace Infragistics.WebUI.WebSchedule
                     {
                         // A json request skips the image setup and the markup trimming. It writes
                         // only the property string from the renderer.
+                        this.EnsureRenderer();
                         builder.Write(((WebDayViewRenderer)renderer).GetControlProps());
                     }
                     break;

@@ -864,7 +864,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if ( null != s )
 			{
 				s.Reset();
-				this.UpdateDesigner( WebMonthView.OtherCompressedDayStyleId );
+				this.UpdateDesigner( WebMonthView.NavigationButtonNextStyleId );
 			}
 		}
 
@@ -1386,6 +1386,7 @@ namespace Infragistics.WebUI.WebSchedule
 							p_MVF.Render(writer);
 						}
 					}else if (requestType == "json") {
+						this.EnsureRenderer();
 						sw.Write(((WebMonthViewRenderer)renderer).GetControlProps());
 					}
 

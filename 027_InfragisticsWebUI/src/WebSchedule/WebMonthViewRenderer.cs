@@ -246,10 +246,6 @@ namespace Infragistics.WebUI.WebSchedule
 			if ( docType == DocType.XHTML )
 			{
 				RenderStyle( writer, ( (WebMonthView) smartWebControl).MonthStyle ); 
-
-				// Under XHTML ig_mark is added here and again just below, so the div gets the
-				// attribute twice.
-				writer.AddAttribute( "ig_mark", smartWebControl.ClientID );
 			}
 
 			writer.AddAttribute( "ig_mark", ( (WebMonthView) smartWebControl).ClientID );
