@@ -206,9 +206,17 @@ namespace Pelvalio.Tests.WebSchedule
 			info.Init();
 			info.ShowAppointmentDialog(visit);
 			info.PreRender();
-			StringWriter output = new StringWriter();
-			info.RenderControl(new HtmlTextWriter(output));
-			string html = output.ToString();
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+			string html;
+			try
+			{
+				html = Render(info);
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
 
 			Assert.Contains("var oinfo = ig_CreateWebScheduleInfo([[\"info\", \"info\", ", html);
 			// The stand-alone activity of the active resource on the active day, then the recurrence's root.
