@@ -203,9 +203,11 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <summary>Adds the item's own style to the next tag.</summary>
 		internal void AddItemStyle(HtmlTextWriter writer, NavigatorItemBase item)
 		{
-			string css = item.Style.IsEmpty ? null : item.Style.GetStyleAttributes(this).Value;
-			if (!string.IsNullOrEmpty(css))
-				writer.AddAttribute(HtmlTextWriterAttribute.Style, css);
+			if (item.Style.IsEmpty)
+				return;
+			CssStyleCollection css = item.Style.GetStyleAttributes(this);
+			foreach (string key in css.Keys)
+				writer.AddStyleAttribute(key, css[key]);
 		}
 
 		/// <summary>"toggle:path" expands or collapses, "check:path" checks or unchecks the item.</summary>

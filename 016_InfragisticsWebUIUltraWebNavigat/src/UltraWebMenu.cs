@@ -169,9 +169,18 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			string cssClass = item.Separator ? (item.CssClass.Length > 0 ? item.CssClass : this.SeparatorClass) : this.ClassOf(item, depth);
 			writer.AddAttribute(HtmlTextWriterAttribute.Class, ("igm_item " + cssClass).Trim());
 			if (!item.Enabled)
+			{
 				writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
+				writer.AddStyleAttribute(HtmlTextWriterStyle.Color, "GrayText");
+			}
 			this.AddItemStyle(writer, item);
 			writer.RenderBeginTag(HtmlTextWriterTag.Div);
+			// A separator without a class of its own shows a plain line.
+			if (item.Separator && cssClass.Length == 0)
+			{
+				writer.RenderBeginTag(HtmlTextWriterTag.Hr);
+				writer.RenderEndTag();
+			}
 			if (!item.Separator)
 			{
 				MenuImageUrls images = this.ImageUrls;

@@ -159,7 +159,10 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				writer.AddAttribute(HtmlTextWriterAttribute.Id, this.ClientID + "_" + path);
 				writer.AddAttribute(HtmlTextWriterAttribute.Class, ("igt_node " + this.ClassOf(node, depth)).Trim());
 				if (!node.Enabled)
+				{
 					writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
+					writer.AddStyleAttribute(HtmlTextWriterStyle.Color, "GrayText");
+				}
 				this.AddItemStyle(writer, node);
 				writer.RenderBeginTag(HtmlTextWriterTag.Div);
 				bool expandable = node.Nodes.Count > 0 || node.ShowExpand;
