@@ -249,6 +249,9 @@ namespace Infragistics.WebUI.UltraWebNavigator
                 {
                     this._topLevelItemImage = new SimpleImage();
 
+                    if (this.setDefaultsAlreadyCalled)
+                        this._topLevelItemImage.DefaultAlternateText = SR.GetString("LD_UltraWebMenu_P_TopLevelItemImageAltDef");
+
                     if (this._isTrackingViewState)
                         ((IStateManager)this._topLevelItemImage).TrackViewState();
                 }
@@ -277,6 +280,9 @@ namespace Infragistics.WebUI.UltraWebNavigator
                 {
                     this._checkedImage = new SimpleImage();
 
+                    if (this.setDefaultsAlreadyCalled)
+                        this._checkedImage.DefaultAlternateText = SR.GetString("LD_UltraWebMenu_P_CheckImageAltDef");
+
                     if (this._isTrackingViewState)
                         ((IStateManager)this._checkedImage).TrackViewState();
                 }
@@ -304,6 +310,9 @@ namespace Infragistics.WebUI.UltraWebNavigator
                 if( null == this._uncheckedImage )
                 {
                     this._uncheckedImage = new SimpleImage();
+
+                    if (this.setDefaultsAlreadyCalled)
+                        this._uncheckedImage.DefaultAlternateText = SR.GetString("LD_UltraWebMenu_P_UncheckImageAltDef");
 
                     if (this._isTrackingViewState)
                         ((IStateManager)this._uncheckedImage).TrackViewState();
