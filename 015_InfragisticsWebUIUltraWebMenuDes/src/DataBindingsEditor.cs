@@ -15,7 +15,6 @@ using System.Globalization;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.WebUI.UltraWebNavigator;
-using Infragistics.WebUI.Design.Win;
 using Infragistics.WebUI.Design;
 
 namespace Infragistics.WebUI.UltraWebMenu.Design

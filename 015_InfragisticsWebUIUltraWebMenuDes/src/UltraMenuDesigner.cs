@@ -14,8 +14,6 @@ using System.Design;
 using System.Resources;
 
 using UltraWebNavigator = Infragistics.WebUI.UltraWebNavigator;
-using Infragistics.WebUI.Design.Resources;
-using Infragistics.WebUI.Design.Win;
 using Infragistics.WebUI.Design;
 
 namespace Infragistics.WebUI.UltraWebMenu.Design
@@ -132,6 +130,7 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
 		#region Fields
 
 		private bool bMenuStylesCreatedOnce = false;
+		private bool verbsAdded;
 		#endregion // Fields
 
 		#region Properties
@@ -169,10 +168,11 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
 		{
 			get 
 			{
-				// The base verbs are fetched on every read and two verbs are added each time. If
-				// the base returns the same collection each time, repeated reads add duplicate
-				// entries.
+				// The base caches its collection, so the two verbs are added on the first read only.
 				DesignerVerbCollection verbs = base.Verbs;
+				if (this.verbsAdded)
+					return verbs;
+				this.verbsAdded = true;
 
 				DesignerVerb designerVerb = new DesignerVerb(SR.GetString("EditItemStructure"), new EventHandler(OnEditItemStructure));
 				verbs.Add(designerVerb);

@@ -51,6 +51,7 @@ namespace Infragistics.WebUI.UltraWebTree.Design
 		
 		private Infragistics.WebUI.UltraWebNavigator.UltraWebTree tree;
 		private System.ComponentModel.Design.DesignerActionListCollection _ActionLists;
+		private bool verbsAdded;
 		
 		/// <summary>Default Constructor</summary>
 		public UltraTreeDesigner()
@@ -73,8 +74,11 @@ namespace Infragistics.WebUI.UltraWebTree.Design
 		{
 			get 
 			{
-				// Each read of Verbs adds both commands to the collection the base returns.
+				// The base caches its collection, so both commands are added on the first read only.
 				System.ComponentModel.Design.DesignerVerbCollection verbs = base.Verbs;
+				if (this.verbsAdded)
+					return verbs;
+				this.verbsAdded = true;
 				
 				System.ComponentModel.Design.DesignerVerb v = new System.ComponentModel.Design.DesignerVerb(SR.GetString("EditNodeStructure"), new EventHandler(OnEditNodeStructure));
 				verbs.Add(v);

@@ -118,3 +118,18 @@ namespace Pelvalio.Tests.UltraWebNavigator
 		}
 	}
 }
+
+namespace Pelvalio.Tests.UltraWebNavigator
+{
+	/// <summary>The design assembly's string tables, as its panes read them.</summary>
+	public class NavigatorDesignTests
+	{
+		[Fact]
+		public void The_menu_and_tree_panes_lay_out_left_to_right()
+		{
+			// Any RTL value but RTL_False, or none, turns right-to-left on.
+			Assert.Equal(System.Windows.Forms.RightToLeft.No, new Infragistics.WebUI.UltraWebMenu.Design.DesignerFormBase().RightToLeft);
+			Assert.Equal(System.Windows.Forms.RightToLeft.No, new Infragistics.WebUI.UltraWebTree.Design.DesignerFormBase().RightToLeft);
+		}
+	}
+}
