@@ -151,6 +151,11 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				+ id + " > .igm_item { display:inline-block; } "
 				+ id + " > .igm_item > .igm_island { left:0; top:100%; } "
 				+ id + " .igm_island .igm_island { left:100%; top:0; }");
+			// The hover class's look, given to the item under the pointer.
+			Style hover = this.HoverClass.Length == 0 ? null : this.Styles.FromClass(this.HoverClass);
+			string hoverCss = hover == null ? null : hover.GetStyleAttributes(this).Value;
+			if (!string.IsNullOrEmpty(hoverCss))
+				writer.Write(" " + id + " .igm_item:hover { " + hoverCss + " }");
 			writer.RenderEndTag();
 			foreach (Item item in this.Items)
 			{

@@ -21,7 +21,7 @@
         </site>
       </Data>
     </asp:XmlDataSource>
-    <ignav:UltraWebMenu ID="SiteMenu" runat="server" DataSourceID="MenuData" DefaultIslandClass="Island" BackColor="#E8E8E8" Width="400px">
+    <ignav:UltraWebMenu ID="SiteMenu" runat="server" DataSourceID="MenuData" DefaultIslandClass="Island" HoverClass="Hover" BackColor="#E8E8E8" Width="400px">
       <DataBindings>
         <ignav:ItemBinding DataMember="section" TextField="title" ImageUrlField="icon" />
         <ignav:ItemBinding DataMember="page" TextField="title" TargetUrlField="url" ImageUrlField="icon" />
@@ -32,6 +32,7 @@
       <Styles>
         <ignav:Style CssClass="Island" BackColor="White" BorderStyle="Solid" BorderWidth="1px" BorderColor="Gray" />
         <ignav:Style CssClass="Top" Font-Bold="true" />
+        <ignav:Style CssClass="Hover" BackColor="#C1D2EE" />
       </Styles>
       <Levels>
         <ignav:Level Index="0" LevelClass="Top" />

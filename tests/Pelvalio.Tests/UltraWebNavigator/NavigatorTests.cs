@@ -227,6 +227,8 @@ namespace Pelvalio.Tests.UltraWebNavigator
 			Assert.NotNull(menu.Styles.FromClass(menu.DefaultIslandClass));
 			Assert.NotNull(menu.Styles.FromClass(menu.SeparatorClass));
 			Assert.Equal(menu.HoverClass, menu.Styles[1].ToString());
+			// The hover class's look goes to the item under the pointer.
+			Assert.Contains("#m .igm_item:hover { background-color:#C1D2EE; }", Render(menu));
 
 			Style mine = new Style { CssClass = "Style1" };
 			mine.Font.Bold = true;
@@ -235,6 +237,39 @@ namespace Pelvalio.Tests.UltraWebNavigator
 			Assert.Contains(".Style1 { font-weight:bold; }", Render(menu));
 			menu.Styles.Remove("Style1");
 			Assert.Equal(3, menu.Styles.Count);
+		}
+
+		private sealed class ClassEditor : ClassUIEditor
+		{
+			public object[] Classes(object instance)
+			{
+				object current = null;
+				return this.GetListItems(new Context(instance), null, null, ref current);
+			}
+		}
+
+		private sealed class Context : System.ComponentModel.ITypeDescriptorContext
+		{
+			private readonly object instance;
+			public Context(object instance) { this.instance = instance; }
+			public System.ComponentModel.IContainer Container { get { return null; } }
+			public object Instance { get { return this.instance; } }
+			public System.ComponentModel.PropertyDescriptor PropertyDescriptor { get { return null; } }
+			public void OnComponentChanged() { }
+			public bool OnComponentChanging() { return true; }
+			public object GetService(System.Type serviceType) { return null; }
+		}
+
+		[Fact]
+		public void The_class_editor_lists_the_classes_of_the_control_an_item_or_node_belongs_to()
+		{
+			UltraWebTree tree = new UltraWebTree();
+			tree.Styles.Add(new Style { CssClass = "Shelf" });
+			tree.Styles.Add(new Style());
+			Node book = tree.Nodes.Add("Fiction").Nodes.Add("Dune");
+			Assert.Equal(new object[] { "Shelf" }, new ClassEditor().Classes(book));
+			Assert.Equal(new object[] { "Shelf" }, new ClassEditor().Classes(tree));
+			Assert.Null(new ClassEditor().Classes(new Node()));
 		}
 	}
 }
