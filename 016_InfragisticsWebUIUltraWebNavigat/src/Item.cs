@@ -92,7 +92,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 	/// <summary>
 	/// The items of a menu or of an item's submenu.
 	/// </summary>
-	public class Items : NavigatorCollectionBase
+	public class Items : NavigatorCollection<Item>
 	{
 		private readonly Item ownerItem;
 		private readonly UltraWebMenu menu;
@@ -109,47 +109,5 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
 		internal Item OwnerItem { get { return this.ownerItem; } }
 		internal UltraWebMenu Menu { get { return this.menu; } }
-
-		/// <summary>The item at the index.</summary>
-		public Item this[int index] { get { return (Item)this.GetItem(index); } }
-
-		/// <summary>Adds a new item with the text and returns it.</summary>
-		public Item Add(string text)
-		{
-			Item item = new Item();
-			item.Text = text;
-			this.Add(item);
-			return item;
-		}
-
-		/// <summary>Adds the item at the end.</summary>
-		public Item Add(Item item)
-		{
-			this.InsertItem(this.Count, item);
-			return item;
-		}
-
-		/// <summary>Inserts the item at the index.</summary>
-		public void Insert(int index, Item item)
-		{
-			this.InsertItem(index, item);
-		}
-
-		/// <summary>Removes the item.</summary>
-		public void Remove(Item item)
-		{
-			this.RemoveItem(item);
-		}
-
-		/// <summary>The index of the item, or -1.</summary>
-		public int IndexOf(Item item)
-		{
-			return ((System.Collections.IList)this).IndexOf(item);
-		}
-
-		internal override NavigatorItemBase CreateItem()
-		{
-			return new Item();
-		}
 	}
 }

@@ -142,44 +142,18 @@ namespace Infragistics.WebUI.UltraWebNavigator
 	/// The CSS classes a menu or tree writes into the page: each style's rules under its
 	/// <b>CssClass</b>.
 	/// </summary>
-	public class Styles : IList
+	public class Styles : System.Collections.Generic.List<Style>
 	{
-		private readonly ArrayList list = new ArrayList();
-
-		/// <summary>The number of styles.</summary>
-		public int Count { get { return this.list.Count; } }
-
-		/// <summary>The style at the index.</summary>
-		public Style this[int index] { get { return (Style)this.list[index]; } }
-
-		/// <summary>Adds the style.</summary>
-		public Style Add(Style style)
-		{
-			this.list.Add(style);
-			return style;
-		}
-
 		/// <summary>Removes the styles whose CSS class is the name.</summary>
 		public void Remove(string cssClass)
 		{
-			for (int i = this.list.Count - 1; i >= 0; i--)
-				if (((Style)this.list[i]).CssClass == cssClass)
-					this.list.RemoveAt(i);
-		}
-
-		/// <summary>Removes every style.</summary>
-		public void Clear()
-		{
-			this.list.Clear();
+			this.RemoveAll(style => style.CssClass == cssClass);
 		}
 
 		/// <summary>The style of the CSS class, or null.</summary>
 		public Style FromClass(string cssClass)
 		{
-			foreach (Style style in this.list)
-				if (style.CssClass == cssClass)
-					return style;
-			return null;
+			return this.Find(style => style.CssClass == cssClass);
 		}
 
 		/// <summary>The first of <paramref name="baseName"/>1, 2, ... that no style has as its class.</summary>
@@ -193,17 +167,11 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			}
 		}
 
-		/// <summary>Walks the styles.</summary>
-		public IEnumerator GetEnumerator()
-		{
-			return this.list.GetEnumerator();
-		}
-
 		/// <summary>Writes a style element with one rule per style that has a class and a look.</summary>
 		internal void Render(HtmlTextWriter writer, IUrlResolutionService resolver)
 		{
 			bool open = false;
-			foreach (Style style in this.list)
+			foreach (Style style in this)
 			{
 				if (string.IsNullOrEmpty(style.CssClass))
 					continue;
@@ -221,19 +189,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			if (open)
 				writer.RenderEndTag();
 		}
-
-		object IList.this[int index] { get { return this.list[index]; } set { this.list[index] = (Style)value; } }
-		int IList.Add(object value) { return this.list.Add((Style)value); }
-		void IList.Insert(int index, object value) { this.list.Insert(index, (Style)value); }
-		void IList.Remove(object value) { this.list.Remove(value); }
-		void IList.RemoveAt(int index) { this.list.RemoveAt(index); }
-		bool IList.Contains(object value) { return this.list.Contains(value); }
-		int IList.IndexOf(object value) { return this.list.IndexOf(value); }
-		bool IList.IsFixedSize { get { return false; } }
-		bool IList.IsReadOnly { get { return false; } }
-		void ICollection.CopyTo(Array array, int index) { this.list.CopyTo(array, index); }
-		bool ICollection.IsSynchronized { get { return false; } }
-		object ICollection.SyncRoot { get { return this.list.SyncRoot; } }
 
 		/// <summary>Empty, so the designer shows no text for the styles.</summary>
 		public override string ToString()

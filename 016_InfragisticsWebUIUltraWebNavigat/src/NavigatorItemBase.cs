@@ -288,4 +288,51 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			return string.Empty;
 		}
 	}
+
+	/// <summary>
+	/// A list of items of one kind: menu items or tree nodes.
+	/// </summary>
+	public abstract class NavigatorCollection<T> : NavigatorCollectionBase where T : NavigatorItemBase, new()
+	{
+		/// <summary>The item at the index.</summary>
+		public T this[int index] { get { return (T)this.GetItem(index); } }
+
+		/// <summary>Adds a new item with the text and returns it.</summary>
+		public T Add(string text)
+		{
+			T item = new T();
+			item.Text = text;
+			return this.Add(item);
+		}
+
+		/// <summary>Adds the item at the end; an item held elsewhere leaves its old list.</summary>
+		public T Add(T item)
+		{
+			this.InsertItem(this.Count, item);
+			return item;
+		}
+
+		/// <summary>Inserts the item at the index.</summary>
+		public void Insert(int index, T item)
+		{
+			this.InsertItem(index, item);
+		}
+
+		/// <summary>Removes the item.</summary>
+		public void Remove(T item)
+		{
+			this.RemoveItem(item);
+		}
+
+		/// <summary>The index of the item, or -1.</summary>
+		public int IndexOf(T item)
+		{
+			return ((IList)this).IndexOf(item);
+		}
+
+		internal override NavigatorItemBase CreateItem()
+		{
+			return new T();
+		}
+	}
 }

@@ -105,7 +105,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 	/// <summary>
 	/// The root nodes of a tree or the children of a node.
 	/// </summary>
-	public class Nodes : NavigatorCollectionBase
+	public class Nodes : NavigatorCollection<Node>
 	{
 		private readonly Node ownerNode;
 		private readonly UltraWebTree tree;
@@ -122,47 +122,5 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
 		internal Node OwnerNode { get { return this.ownerNode; } }
 		internal UltraWebTree Tree { get { return this.tree; } }
-
-		/// <summary>The node at the index.</summary>
-		public Node this[int index] { get { return (Node)this.GetItem(index); } }
-
-		/// <summary>Adds a new node with the text and returns it.</summary>
-		public Node Add(string text)
-		{
-			Node node = new Node();
-			node.Text = text;
-			this.Add(node);
-			return node;
-		}
-
-		/// <summary>Adds the node at the end.</summary>
-		public Node Add(Node node)
-		{
-			this.InsertItem(this.Count, node);
-			return node;
-		}
-
-		/// <summary>Inserts the node at the index.</summary>
-		public void Insert(int index, Node node)
-		{
-			this.InsertItem(index, node);
-		}
-
-		/// <summary>Removes the node.</summary>
-		public void Remove(Node node)
-		{
-			this.RemoveItem(node);
-		}
-
-		/// <summary>The index of the node, or -1.</summary>
-		public int IndexOf(Node node)
-		{
-			return ((System.Collections.IList)this).IndexOf(node);
-		}
-
-		internal override NavigatorItemBase CreateItem()
-		{
-			return new Node();
-		}
 	}
 }
