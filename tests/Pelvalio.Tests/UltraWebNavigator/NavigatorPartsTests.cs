@@ -131,5 +131,20 @@ namespace Pelvalio.Tests.UltraWebNavigator
 			Assert.Equal(System.Windows.Forms.RightToLeft.No, new Infragistics.WebUI.UltraWebMenu.Design.DesignerFormBase().RightToLeft);
 			Assert.Equal(System.Windows.Forms.RightToLeft.No, new Infragistics.WebUI.UltraWebTree.Design.DesignerFormBase().RightToLeft);
 		}
+
+		[Fact]
+		public void The_forms_layouts_read_back_as_the_typed_values_their_forms_cast_to()
+		{
+			System.Reflection.Assembly design = typeof(Infragistics.WebUI.UltraWebTree.Design.DesignerFormBase).Assembly;
+			System.Resources.ResourceManager styles = new System.Resources.ResourceManager("Infragistics.WebUI.UltraWebTree.Design.WebTreeStyleCollectionEditor", design);
+			Assert.Equal(System.Windows.Forms.DockStyle.Left, (System.Windows.Forms.DockStyle)styles.GetObject("treeViewCollectionEditor.Dock"));
+			Assert.Equal(25, (int)styles.GetObject("splitter1.MinSize"));
+			Assert.True((bool)styles.GetObject("$this.Visible"));
+			Assert.Null(styles.GetObject("panel1.Font"));
+
+			System.Resources.ResourceManager bindings = new System.Resources.ResourceManager("Infragistics.WebUI.UltraWebMenu.Design.DataBindingsEditor", design);
+			Assert.Equal(new System.Drawing.Point(3, 20), (System.Drawing.Point)bindings.GetObject("_schemaTreeView.Location"));
+			Assert.Equal("Selected item bindings:", bindings.GetString("label2.Text"));
+		}
 	}
 }
