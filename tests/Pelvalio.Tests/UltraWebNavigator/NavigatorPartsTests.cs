@@ -145,6 +145,13 @@ namespace Pelvalio.Tests.UltraWebNavigator
 			System.Resources.ResourceManager bindings = new System.Resources.ResourceManager("Infragistics.WebUI.UltraWebMenu.Design.DataBindingsEditor", design);
 			Assert.Equal(new System.Drawing.Point(3, 20), (System.Drawing.Point)bindings.GetObject("_schemaTreeView.Location"));
 			Assert.Equal("Selected item bindings:", bindings.GetString("label2.Text"));
+
+			// The add buttons take images 0 and 1 of the strip.
+			System.Resources.ResourceManager items = new System.Resources.ResourceManager("Infragistics.WebUI.UltraWebMenu.Design.WebMenuCollectionEditor", design);
+			System.Windows.Forms.ImageList strip = new System.Windows.Forms.ImageList();
+			strip.ImageStream = (System.Windows.Forms.ImageListStreamer)items.GetObject("imageList1.ImageStream");
+			Assert.Equal(2, strip.Images.Count);
+			Assert.Equal(new System.Drawing.Size(16, 16), strip.ImageSize);
 		}
 	}
 }
