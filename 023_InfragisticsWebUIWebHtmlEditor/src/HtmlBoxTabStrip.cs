@@ -322,9 +322,10 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				backgroundImage = "backimagerow.gif";
 
 			// Names of two characters or fewer are treated as no image and no background style is
-			// written; longer names are resolved through the editor into a CSS url(...) value.
+			// written; longer names are resolved through the editor into an image URL, which the
+			// writer wraps in a CSS url(...) value.
 			if ( backgroundImage.Length > 2 )
-				backgroundImage = "url(" + editor.ImageUrl( backgroundImage, null, ImgState.normal, string.Empty ) + ")";
+				backgroundImage = editor.ImageUrl( backgroundImage, null, ImgState.normal, string.Empty );
 			else
 				backgroundImage = null;
 
@@ -426,7 +427,6 @@ namespace Infragistics.WebUI.WebHtmlEditor
             // writing the Html Tab
 			if ( editor.Enabled0 && this.Enabled)
 			{
-				writer.AddAttribute( "onclick", String.Format( CultureInfo.InvariantCulture, "iged_act('{0}',true)", ActionType.ChangeView ) );
 				HtmlBoxTabStrip.WriteScript( writer, editor, String.Format( CultureInfo.InvariantCulture, "iged_act('{0}',true)", ActionType.ChangeView ), false );
 					
 				writer.AddStyleAttribute( "cursor", "pointer" );
