@@ -43,10 +43,10 @@ namespace Infragistics.WebUI.WebCombo
             base.Render(output);
             w("<select name='" + rp.Name + "' id='" + rp.Name + "'");
              if (!rp.combo.Enabled) 
-                w("disabled='true' ");
+                w(" disabled='true'");
     	    if (rp.combo.Attributes != null) {
     		    foreach (string key in rp.combo.Attributes.Keys) 
-    			    w(key + "=\"" + rp.combo.Attributes[key]+"\"");
+    			    w(" " + key + "=\"" + rp.combo.Attributes[key]+"\"");
     	    }
     	    w( ">\r\n" );
 

@@ -12,6 +12,7 @@ using Infragistics.WebUI.UltraWebGrid;
 
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.Shared.Util;
+using Style = Infragistics.WebUI.Shared.Style;
 
 namespace Infragistics.WebUI.WebCombo
 {
@@ -296,7 +297,7 @@ namespace Infragistics.WebUI.WebCombo
 		
 		            // With XmlHTTP on, the unmatched value is kept in a plain field for later
 		            // lookup; this field is not in page state and is lost across postbacks.
-		            if(combo.EnableXmlHTTP)
+		            if(this.EnableXmlHTTP)
 		            {
 			             this.dataValue = value;
                     }

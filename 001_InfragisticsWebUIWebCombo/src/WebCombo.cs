@@ -1431,7 +1431,7 @@ namespace Infragistics.WebUI.WebCombo {
 				// the values to determine changes
 				oldDataValue = rp.DataValue;
 
-				for (int i = 0; i < temp.Length; i += 2)
+				for (int i = 0; i + 1 < temp.Length; i += 2)
 				{
 					PostedData[temp[i]] = temp[i + 1];
 

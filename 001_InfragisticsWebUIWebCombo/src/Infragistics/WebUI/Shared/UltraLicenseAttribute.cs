@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Infragistics.WebUI.Shared;
+using Infragistics.WebUI.WebCombo;
 
 namespace Infragistics.WebUI.Shared
 {
