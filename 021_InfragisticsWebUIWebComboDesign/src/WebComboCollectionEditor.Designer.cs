@@ -568,7 +568,7 @@ namespace Infragistics.WebUI.WebCombo.Design
                 return ;
             }
 
-            for (int i = 0; i < this.treeViewCollectionEditor.Nodes.Count; i++)
+            for (int i = this.treeViewCollectionEditor.Nodes.Count - 1; i >= 0; i--)
             {
                 if (i > this.Columns.Count - 1) // remove any extra nodes in the tree
                     this.treeViewCollectionEditor.Nodes.RemoveAt(i);

@@ -235,7 +235,7 @@ namespace Infragistics.WebUI.WebCombo.Design
 				// The grid tag prefix is registered because the combo renders grid columns; a
 				// NotSupportedException from a host that cannot register it is ignored so
 				// initialization still finishes.
-				RootDesigner.ReferenceManager.RegisterTagPrefix(System.Type.GetType("Infragistics.WebUI.UltraWebGrid.UltraWebGrid"));
+				RootDesigner.ReferenceManager.RegisterTagPrefix(typeof(Infragistics.WebUI.UltraWebGrid.UltraWebGrid));
 			}
 			catch (System.NotSupportedException)
 			{
