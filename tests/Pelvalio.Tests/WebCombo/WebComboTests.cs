@@ -101,6 +101,21 @@ namespace Pelvalio.Tests.WebCombo
 		}
 
 		[Fact]
+		public void A_column_moved_as_the_collection_editor_moves_it_takes_its_cells_along_and_values_still_select_rows()
+		{
+			RenderProps rp = BoundProps();
+			UltraGridColumn city = rp.grid.Columns.FromKey("City");
+
+			city.Move(city.Index - 1);
+
+			Assert.Equal(0, city.Index);
+			Assert.Equal("Bergen", rp.grid.Rows[1].Cells[0].Text);
+			Assert.Equal(2, rp.grid.Rows[1].Cells.FromKey("Id").Value);
+			rp.DataValue = 1;
+			Assert.Equal(0, rp.SelectedIndex);
+		}
+
+		[Fact]
 		public void The_preset_mask_names_only_properties_of_the_combo_and_its_drop_down_layout()
 		{
 			Type combo = typeof(Infragistics.WebUI.WebCombo.WebCombo);
