@@ -948,8 +948,8 @@ namespace Infragistics.WebUI.WebNavBar
 				IComponentChangeService cs = (null != Site ? Site.GetService(typeof(IComponentChangeService)) as IComponentChangeService : null);
 				if (null != cs)
 				{
-					cs.OnComponentChanged(mToolbar, positionPropertyDescriptor, oldPosition, dockPosition);
-					cs.OnComponentChanged(mToolbar, widthPropertyDescriptor, oldWidth, newWidth);
+					cs.OnComponentChanged(this, positionPropertyDescriptor, oldPosition, dockPosition);
+					cs.OnComponentChanged(this, widthPropertyDescriptor, oldWidth, newWidth);
 					if (null != mGrid)
 					{
 						//make sure that the grid's props get saved
@@ -1598,10 +1598,10 @@ namespace Infragistics.WebUI.WebNavBar
 												rowsPerPage = pager.PageSize;
 											}
 										}
-										// The index is clamped to the rows currently held by the
-										// grid. This is done after any custom page reload, so the
-										// clamp uses the new row count.
-										selectedRowIndex = Math.Min(gridObj.Rows.Count - 1, selectedRowIndex);
+										// The index is clamped to the rows of the active row's own
+										// collection. This is done after any custom page reload, so
+										// at the top level the clamp uses the new row count.
+										selectedRowIndex = Math.Min((level > 0 ? rowCount : gridObj.Rows.Count) - 1, selectedRowIndex);
 									}
 									else
 									{
@@ -2254,9 +2254,9 @@ namespace Infragistics.WebUI.WebNavBar
 					Infragistics.WebUI.UltraWebGrid.UltraGridRow row = grid.DisplayLayout.ActiveRow;
 					InsertRowLocation location = mInsertRowLoc;
 
-					// inserting requires the grid-wide permission
-					if (mGrid.DisplayLayout.AllowAddNewDefault != AllowAddNew.Yes ||
-						(mGrid.DisplayLayout.AllowAddNewDefault == AllowAddNew.NotSet &&
+					// inserting requires the grid-wide permission or, where the grid sets none, the band's
+					if (mGrid.DisplayLayout.AllowAddNewDefault != AllowAddNew.Yes &&
+						!(mGrid.DisplayLayout.AllowAddNewDefault == AllowAddNew.NotSet &&
 						row != null && row.Band != null && row.Band.AllowAdd == AllowAddNew.Yes))
 					{
 						throw new ReadOnlyException(SR.GetString("LE_InsertNotAllowed"));
@@ -3126,9 +3126,9 @@ namespace Infragistics.WebUI.WebNavBar
 					else if (1 == i)
 						button.ResetHoverImage();
 					else if (2 == i)
-						button.ResetDisabledImage();
-					else if (3 == i)
 						button.ResetSelectedImage();
+					else if (3 == i)
+						button.ResetDisabledImage();
 				}
 			}
 		}
