@@ -160,8 +160,12 @@ namespace Infragistics.WebUI.UltraWebToolbar
 			get
 			{
 				BrowserTarget target = BrowserTarget;
-				if (target == BrowserTarget.Auto && Page != null && Page.Request != null && Page.Request.Browser != null)
-					return Page.Request.Browser.EcmaScriptVersion.Major >= 1;
+				if (target == BrowserTarget.Auto && Page != null)
+				{
+					Infragistics.WebUI.WebControls.ClientMachine client = new Infragistics.WebUI.WebControls.ClientMachine();
+					client.FillValues(this);
+					return client.IsUpLevel;
+				}
 				return target != BrowserTarget.DownLevel;
 			}
 		}
