@@ -1,13 +1,14 @@
 using System;
 using System.Web.UI;
 using System.ComponentModel.Design;
+using Infragistics.WebUI.Design;
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.UltraWebGrid;
 
 namespace Infragistics.WebUI.WebNavBar.Design
 {
 	#region NavBarControlIDEditor
-	public class NavBarControlIDEditor : EditorControlIDEditorBase
+	public class NavBarControlIDEditor : ControlIDEditorBase
 	{
 		public NavBarControlIDEditor() : base (new ConsumerImpl())
 		{
@@ -16,7 +17,7 @@ namespace Infragistics.WebUI.WebNavBar.Design
 		/// <summary>
 		/// An IControlEditorConsumer_for UltraWebGrid
 		/// </summary>
-		protected class ConsumerImpl : IControlEditorConsumer
+		protected class ConsumerImpl : IControlIDEditorConsumer
 		{
 			private WebNavBar navBar;
  			
@@ -32,7 +33,7 @@ namespace Infragistics.WebUI.WebNavBar.Design
 				this.fnIsApplicable = new IsApplicablePredicate (this.isApplicableFirstMatch);
 			}
 
-			Type IControlEditorConsumer.BoundType
+			Type IControlIDEditorConsumer.BoundType
 			{
 				get
 				{
@@ -44,13 +45,13 @@ namespace Infragistics.WebUI.WebNavBar.Design
 			/// Assumes the target is a WebNavBar sited on a page, and only the page's top-level
 			/// controls are offered.
 			/// </summary>
-			ControlCollection IControlEditorConsumer.GetControls (object target)
+			ControlCollection IControlIDEditorConsumer.GetControls (object target)
 			{
 				this.navBar = target as WebNavBar;
 				return this.navBar.Page.Controls;
 			}
 
-			void IControlEditorConsumer.OnValueChanged(object target, string controlID)
+			void IControlIDEditorConsumer.OnValueChanged(object target, string controlID)
 			{
 				this.navBar = target as WebNavBar;
                 
@@ -99,7 +100,7 @@ namespace Infragistics.WebUI.WebNavBar.Design
 			/// <summary>
 			/// Answers false until GetControls or OnValueChanged has stored a navbar.
 			/// </summary>
-			bool IControlEditorConsumer.IsApplicable (Control control, int count, ref bool setSelected)
+			bool IControlIDEditorConsumer.IsApplicable (Control control, int count, ref bool setSelected)
 			{
 				return (null != this.navBar && this.fnIsApplicable.Invoke(control, count, ref setSelected));
 			}
