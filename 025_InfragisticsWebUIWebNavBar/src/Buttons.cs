@@ -48,70 +48,30 @@ namespace Infragistics.WebUI.WebNavBar
 	}
 
 	/// <summary>
-	/// The six navigation buttons, in the order the toolbar shows them: Start, Rewind, Prev, Next,
-	/// FastForward, End.
+	/// A fixed set of the bar's buttons, put on the bar's toolbar in their order; a button replaced
+	/// after that takes the old one's place there.
 	/// </summary>
 	[TypeConverter(typeof(ExpandableObjectConverter))]
-	public class NavButtonCollection : IDisposable
+	public abstract class ButtonCollectionBase : IDisposable
 	{
 		private WebNavBar parent;
 		private UltraWebToolbar.UltraWebToolbar toolbar;
-		private readonly NavButton[] buttons = new NavButton[6];
+		internal readonly TBarButton[] buttons;
 		private bool visible = true;
 
-		public NavButtonCollection()
+		internal ButtonCollectionBase(int count)
 		{
-			for (int i = 0; i < buttons.Length; i++)
+			buttons = new TBarButton[count];
+			for (int i = 0; i < count; i++)
 				buttons[i] = CreateDefault(i);
 		}
 
-		public NavButtonCollection(WebNavBar parent) : this()
-		{
-			this.parent = parent;
-		}
-
-		// The default buttons are the ones the toolbox writes into a new page.
-		private static NavButton CreateDefault(int index)
-		{
-			switch (index)
-			{
-				case 0: return new NavButton("start", NavUnit.First, int.MinValue, true, "Start");
-				case 1: return new NavButton("rew", NavUnit.Page, -1, false, "Reverse");
-				case 2: return new NavButton("prev", NavUnit.Row, -1, false, "Previous");
-				case 3: return new NavButton("next", NavUnit.Row, 1, false, "Next");
-				case 4: return new NavButton("ff", NavUnit.Page, 1, false, "Forward");
-				default: return new NavButton("end", NavUnit.Last, int.MaxValue, true, "End");
-			}
-		}
+		internal abstract TBarButton CreateDefault(int index);
 
 		[Browsable(false)]
 		public WebNavBar Parent { get { return parent; } set { parent = value; } }
 
-		[PersistenceMode(PersistenceMode.InnerProperty), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public NavButton Start { get { return buttons[0]; } set { Set(0, value); } }
-		[PersistenceMode(PersistenceMode.InnerProperty), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public NavButton Rewind { get { return buttons[1]; } set { Set(1, value); } }
-		[PersistenceMode(PersistenceMode.InnerProperty), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public NavButton Prev { get { return buttons[2]; } set { Set(2, value); } }
-		[PersistenceMode(PersistenceMode.InnerProperty), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public NavButton Next { get { return buttons[3]; } set { Set(3, value); } }
-		[PersistenceMode(PersistenceMode.InnerProperty), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public NavButton FastForward { get { return buttons[4]; } set { Set(4, value); } }
-		[PersistenceMode(PersistenceMode.InnerProperty), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public NavButton End { get { return buttons[5]; } set { Set(5, value); } }
-
-		/// <summary>The button at a toolbar position; IndexOutOfRangeException outside 0..5.</summary>
-		public NavButton this[int index]
-		{
-			get
-			{
-				if (index < 0 || index >= buttons.Length)
-					throw new IndexOutOfRangeException();
-				return buttons[index];
-			}
-		}
-
-		/// <summary>Whether the navigation buttons show.</summary>
+		/// <summary>Whether the buttons show.</summary>
 		[DefaultValue(true), NotifyParentProperty(true)]
 		public bool Visible { get { return visible; } set { visible = value; } }
 
@@ -119,7 +79,7 @@ namespace Infragistics.WebUI.WebNavBar
 		public void Init(UltraWebToolbar.UltraWebToolbar toolbar, NavBarTheme theme)
 		{
 			this.toolbar = toolbar;
-			foreach (NavButton button in buttons)
+			foreach (TBarButton button in buttons)
 				if (toolbar.Items.IndexOf(button) < 0)
 					toolbar.Items.Add(button);
 			OnLoad();
@@ -128,29 +88,23 @@ namespace Infragistics.WebUI.WebNavBar
 		/// <summary>Shows or hides the buttons as <see cref="Visible"/> says.</summary>
 		public void OnLoad()
 		{
-			foreach (NavButton button in buttons)
+			foreach (TBarButton button in buttons)
 				button.Visible = visible;
 		}
 
 		public void SetTabIndex(short tabIndex)
 		{
-			foreach (NavButton button in buttons)
+			foreach (TBarButton button in buttons)
 				button.TabIndex = tabIndex;
 		}
 
-		public void ResetStart() { Set(0, CreateDefault(0)); }
-		public void ResetRewind() { Set(1, CreateDefault(1)); }
-		public void ResetPrev() { Set(2, CreateDefault(2)); }
-		public void ResetNext() { Set(3, CreateDefault(3)); }
-		public void ResetFastForward() { Set(4, CreateDefault(4)); }
-		public void ResetEnd() { Set(5, CreateDefault(5)); }
-
-		// A button replaced after Init takes the old one's place on the toolbar.
-		private void Set(int index, NavButton button)
+		internal void Set(int index, TBarButton button)
 		{
-			NavButton old = buttons[index];
+			TBarButton old = buttons[index];
 			buttons[index] = button ?? CreateDefault(index);
-			ExtensionButtonCollection.Replace(toolbar, old, buttons[index]);
+			int at = toolbar == null ? -1 : toolbar.Items.IndexOf(old);
+			if (at >= 0)
+				toolbar.Items[at] = buttons[index];
 		}
 
 		void IDisposable.Dispose()
@@ -165,35 +119,80 @@ namespace Infragistics.WebUI.WebNavBar
 		}
 	}
 
-	/// <summary>The Insert, Delete and Submit buttons, shown after the navigation buttons.</summary>
-	[TypeConverter(typeof(ExpandableObjectConverter))]
-	public class ExtensionButtonCollection : IDisposable
+	/// <summary>
+	/// The six navigation buttons, in the order the toolbar shows them: Start, Rewind, Prev, Next,
+	/// FastForward, End.
+	/// </summary>
+	public class NavButtonCollection : ButtonCollectionBase
 	{
-		private WebNavBar parent;
-		private UltraWebToolbar.UltraWebToolbar toolbar;
-		private readonly TBarButton[] buttons = new TBarButton[3];
-		private bool visible = true;
-
-		public ExtensionButtonCollection()
+		public NavButtonCollection() : base(6)
 		{
-			for (int i = 0; i < buttons.Length; i++)
-				buttons[i] = CreateDefault(i);
+		}
+
+		public NavButtonCollection(WebNavBar parent) : this()
+		{
+			Parent = parent;
+		}
+
+		// The default buttons are the ones the toolbox writes into a new page.
+		internal override TBarButton CreateDefault(int index)
+		{
+			switch (index)
+			{
+				case 0: return new NavButton("start", NavUnit.First, int.MinValue, true, "Start");
+				case 1: return new NavButton("rew", NavUnit.Page, -1, false, "Reverse");
+				case 2: return new NavButton("prev", NavUnit.Row, -1, false, "Previous");
+				case 3: return new NavButton("next", NavUnit.Row, 1, false, "Next");
+				case 4: return new NavButton("ff", NavUnit.Page, 1, false, "Forward");
+				default: return new NavButton("end", NavUnit.Last, int.MaxValue, true, "End");
+			}
+		}
+
+		[PersistenceMode(PersistenceMode.InnerProperty), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public NavButton Start { get { return this[0]; } set { Set(0, value); } }
+		[PersistenceMode(PersistenceMode.InnerProperty), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public NavButton Rewind { get { return this[1]; } set { Set(1, value); } }
+		[PersistenceMode(PersistenceMode.InnerProperty), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public NavButton Prev { get { return this[2]; } set { Set(2, value); } }
+		[PersistenceMode(PersistenceMode.InnerProperty), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public NavButton Next { get { return this[3]; } set { Set(3, value); } }
+		[PersistenceMode(PersistenceMode.InnerProperty), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public NavButton FastForward { get { return this[4]; } set { Set(4, value); } }
+		[PersistenceMode(PersistenceMode.InnerProperty), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public NavButton End { get { return this[5]; } set { Set(5, value); } }
+
+		/// <summary>The button at a toolbar position; IndexOutOfRangeException outside 0..5.</summary>
+		public NavButton this[int index]
+		{
+			get { return (NavButton)buttons[index]; }
+		}
+
+		public void ResetStart() { Set(0, null); }
+		public void ResetRewind() { Set(1, null); }
+		public void ResetPrev() { Set(2, null); }
+		public void ResetNext() { Set(3, null); }
+		public void ResetFastForward() { Set(4, null); }
+		public void ResetEnd() { Set(5, null); }
+	}
+
+	/// <summary>The Insert, Delete and Submit buttons, shown after the navigation buttons.</summary>
+	public class ExtensionButtonCollection : ButtonCollectionBase
+	{
+		public ExtensionButtonCollection() : base(3)
+		{
 		}
 
 		public ExtensionButtonCollection(WebNavBar parent) : this()
 		{
-			this.parent = parent;
+			Parent = parent;
 		}
 
-		private static TBarButton CreateDefault(int index)
+		internal override TBarButton CreateDefault(int index)
 		{
 			TBarButton button = new TBarButton();
 			button.Key = index == 0 ? "add" : index == 1 ? "del" : "submit";
 			return button;
 		}
-
-		[Browsable(false)]
-		public WebNavBar Parent { get { return parent; } set { parent = value; } }
 
 		[PersistenceMode(PersistenceMode.InnerProperty), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public TBarButton Insert { get { return buttons[0]; } set { Set(0, value); } }
@@ -203,58 +202,8 @@ namespace Infragistics.WebUI.WebNavBar
 		[PersistenceMode(PersistenceMode.InnerProperty), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public TBarButton Submit { get { return buttons[2]; } set { Set(2, value); } }
 
-		/// <summary>Whether the three buttons show.</summary>
-		[DefaultValue(true), NotifyParentProperty(true)]
-		public bool Visible { get { return visible; } set { visible = value; } }
-
-		public void Init(UltraWebToolbar.UltraWebToolbar toolbar, NavBarTheme theme)
-		{
-			this.toolbar = toolbar;
-			foreach (TBarButton button in buttons)
-				if (toolbar.Items.IndexOf(button) < 0)
-					toolbar.Items.Add(button);
-			OnLoad();
-		}
-
-		public void OnLoad()
-		{
-			foreach (TBarButton button in buttons)
-				button.Visible = visible;
-		}
-
-		public void SetTabIndex(short tabIndex)
-		{
-			foreach (TBarButton button in buttons)
-				button.TabIndex = tabIndex;
-		}
-
-		public void ResetInsert() { Set(0, CreateDefault(0)); }
-		public void ResetDelete() { Set(1, CreateDefault(1)); }
-		public void ResetSubmit() { Set(2, CreateDefault(2)); }
-
-		private void Set(int index, TBarButton button)
-		{
-			TBarButton old = buttons[index];
-			buttons[index] = button ?? CreateDefault(index);
-			Replace(toolbar, old, buttons[index]);
-		}
-
-		internal static void Replace(UltraWebToolbar.UltraWebToolbar toolbar, TBarButton old, TBarButton button)
-		{
-			int at = toolbar == null ? -1 : toolbar.Items.IndexOf(old);
-			if (at >= 0)
-				toolbar.Items[at] = button;
-		}
-
-		void IDisposable.Dispose()
-		{
-			parent = null;
-			toolbar = null;
-		}
-
-		public override string ToString()
-		{
-			return string.Empty;
-		}
+		public void ResetInsert() { Set(0, null); }
+		public void ResetDelete() { Set(1, null); }
+		public void ResetSubmit() { Set(2, null); }
 	}
 }
