@@ -47,6 +47,10 @@ namespace Pelvalio.Tests.WebNavBar
 			Assert.Contains("Name &lt;b&gt;", html);
 			Assert.True(html.IndexOf("T_3") < html.IndexOf("T_4"));
 			Assert.Equal("a_b_c", Infragistics.WebUI.UltraWebToolbar.UltraWebToolbar.GetClientID("a:b$c"));
+			// The navigation bar looks for the outer z-index in characters 16 to 80 of the designer's HTML.
+			string designHtml = ((Infragistics.WebUI.Design.IProvideDesignTimeHtml)toolbar).GetDesignTimeHtml();
+			Assert.NotEqual(-1, designHtml.IndexOf("z-index:1000", 16, 64));
+			Assert.Contains(html, designHtml);
 		}
 
 		[Fact]
