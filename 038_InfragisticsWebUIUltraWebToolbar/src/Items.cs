@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using Infragistics.WebUI.Shared.Util;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Pelvalio.WebUI.WebNavBar.v6.3")]
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Pelvalio.Tests")]
 
 namespace Infragistics.WebUI.UltraWebToolbar
 {
