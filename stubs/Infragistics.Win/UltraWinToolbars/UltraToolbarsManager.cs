@@ -16,22 +16,76 @@ namespace Infragistics.Win.UltraWinToolbars
 		Bottom
 	}
 
+	public enum ToolbarStyle
+	{
+		Default,
+		Office2000,
+		OfficeXP,
+		Office2003
+	}
+
+	public delegate void BeforeToolDropdownEventHandler(object sender, BeforeToolDropdownEventArgs e);
+	public delegate void BeforeToolbarListDropdownEventHandler(object sender, BeforeToolbarListDropdownEventArgs e);
+	public delegate void BeforeDisplayCustomizeDialogEventHandler(object sender, BeforeDisplayCustomizeDialogEventArgs e);
+
+	public class BeforeToolDropdownEventArgs : CancelEventArgs
+	{
+		public BeforeToolDropdownEventArgs(ToolBase tool)
+		{
+			Tool = tool;
+		}
+
+		public ToolBase Tool { get; private set; }
+	}
+
+	public class BeforeToolbarListDropdownEventArgs : CancelEventArgs
+	{
+	}
+
+	public class BeforeDisplayCustomizeDialogEventArgs : CancelEventArgs
+	{
+	}
+
+	/// <summary>What users may do with a toolbar: a WinForms strip here is neither customized, moved nor floated.</summary>
+	public class ToolbarSettings
+	{
+		public DefaultableBoolean AllowCustomize { get; set; }
+		public DefaultableBoolean AllowDockBottom { get; set; }
+		public DefaultableBoolean AllowDockLeft { get; set; }
+		public DefaultableBoolean AllowDockRight { get; set; }
+		public DefaultableBoolean AllowDockTop { get; set; }
+		public DefaultableBoolean AllowFloating { get; set; }
+		public DefaultableBoolean AllowHiding { get; set; }
+		public DefaultableBoolean FillEntireRow { get; set; }
+	}
+
 	public class UltraToolbar
 	{
-		private readonly ToolsCollection tools = new ToolsCollection(null);
+		private readonly ToolsCollection tools = new ToolsCollection();
+		private readonly ToolbarSettings settings = new ToolbarSettings();
 
 		public UltraToolbar(string key)
 		{
 			Key = key;
 			Text = key;
 			DockedPosition = DockedPosition.Top;
+			tools.Toolbar = this;
 		}
 
 		public string Key { get; private set; }
 		public string Text { get; set; }
 		public DockedPosition DockedPosition { get; set; }
+		public int DockedColumn { get; set; }
+		public int DockedRow { get; set; }
 
-		/// <summary>The tools shown, by key: each stands for the manager's root tool of that key.</summary>
+		public ToolbarSettings Settings
+		{
+			get { return settings; }
+		}
+
+		internal UltraToolbarsManager Manager { get; set; }
+
+		/// <summary>The instances shown, each standing for the manager's root tool of its key.</summary>
 		public ToolsCollection Tools
 		{
 			get { return tools; }
@@ -41,6 +95,12 @@ namespace Infragistics.Win.UltraWinToolbars
 	public class UltraToolbarsCollection : IEnumerable
 	{
 		private readonly List<UltraToolbar> toolbars = new List<UltraToolbar>();
+		private readonly UltraToolbarsManager manager;
+
+		internal UltraToolbarsCollection(UltraToolbarsManager manager)
+		{
+			this.manager = manager;
+		}
 
 		public int Count
 		{
@@ -54,7 +114,12 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public void AddRange(UltraToolbar[] range)
 		{
-			toolbars.AddRange(range);
+			foreach (UltraToolbar toolbar in range)
+			{
+				toolbar.Manager = manager;
+				toolbar.Tools.SetManager(manager);
+				toolbars.Add(toolbar);
+			}
 		}
 
 		public IEnumerator GetEnumerator()
@@ -66,7 +131,8 @@ namespace Infragistics.Win.UltraWinToolbars
 	public class UltraToolbarsManager : Component, ISupportInitialize
 	{
 		private readonly ToolsCollection tools;
-		private readonly UltraToolbarsCollection toolbars = new UltraToolbarsCollection();
+		private readonly UltraToolbarsCollection toolbars;
+		private readonly ToolbarSettings toolbarSettings = new ToolbarSettings();
 		private readonly List<UltraToolbarsDockArea> dockAreas = new List<UltraToolbarsDockArea>();
 		private readonly List<ToolStrip> strips = new List<ToolStrip>();
 		private bool initializing;
@@ -75,6 +141,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public UltraToolbarsManager()
 		{
 			tools = new ToolsCollection(this);
+			toolbars = new UltraToolbarsCollection(this);
 		}
 
 		public UltraToolbarsManager(IContainer container) : this()
@@ -83,6 +150,11 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		public event ToolClickEventHandler ToolClick;
+		public event BeforeToolDropdownEventHandler BeforeToolDropdown;
+		/// <summary>Raised before the list of toolbars would open; a WinForms strip has no such list.</summary>
+		public event BeforeToolbarListDropdownEventHandler BeforeToolbarListDropdown;
+		/// <summary>Raised before the customize dialog would open; this manager has no such dialog.</summary>
+		public event BeforeDisplayCustomizeDialogEventHandler BeforeDisplayCustomizeDialog;
 
 		/// <summary>The root tools, one per key.</summary>
 		public ToolsCollection Tools
@@ -94,6 +166,17 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get { return toolbars; }
 		}
+
+		public ToolbarSettings ToolbarSettings
+		{
+			get { return toolbarSettings; }
+		}
+
+		public Control DockWithinContainer { get; set; }
+		public bool LockToolbars { get; set; }
+		public int ShowFullMenusDelay { get; set; }
+		public bool ShowQuickCustomizeButton { get; set; }
+		public ToolbarStyle Style { get; set; }
 
 		public bool Enabled
 		{
@@ -110,6 +193,37 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			if (ToolClick != null)
 				ToolClick(this, e);
+		}
+
+		internal void OnBeforeToolDropdown(BeforeToolDropdownEventArgs e)
+		{
+			if (BeforeToolDropdown != null)
+				BeforeToolDropdown(this, e);
+		}
+
+		/// <summary>Refreshes every root tool and instance of the key.</summary>
+		internal void RefreshKey(string key)
+		{
+			List<ToolBase> all = new List<ToolBase>();
+			Collect(tools, all);
+			foreach (UltraToolbar toolbar in toolbars)
+				Collect(toolbar.Tools, all);
+			foreach (ToolBase tool in all)
+				if (tool.Key == key)
+					tool.Refresh();
+		}
+
+		private static void Collect(ToolsCollection collection, List<ToolBase> all)
+		{
+			foreach (ToolBase tool in collection)
+			{
+				if (all.Contains(tool))
+					continue;
+				all.Add(tool);
+				PopupMenuTool menu = tool as PopupMenuTool;
+				if (menu != null && menu.Root == menu)
+					Collect(menu.Tools, all);
+			}
 		}
 
 		internal void AddDockArea(UltraToolbarsDockArea area)
@@ -145,11 +259,31 @@ namespace Infragistics.Win.UltraWinToolbars
 				strip.Text = toolbar.Text;
 				strip.GripStyle = ToolStripGripStyle.Hidden;
 				strip.Enabled = enabled;
-				foreach (ToolBase instance in toolbar.Tools)
-					strip.Items.Add((tools.Exists(instance.Key) ? tools[instance.Key] : instance).GetItem());
+				Fill(strip, toolbar);
 				area.AddStrip(strip);
 				strips.Add(strip);
 			}
+		}
+
+		private static void Fill(ToolStrip strip, UltraToolbar toolbar)
+		{
+			strip.Items.Clear();
+			foreach (ToolBase instance in toolbar.Tools)
+			{
+				if (!instance.InstanceProps.Visible)
+					continue;
+				if (instance.InstanceProps.IsFirstInGroup && strip.Items.Count > 0)
+					strip.Items.Add(new ToolStripSeparator());
+				strip.Items.Add(instance.PlaceInstance(false));
+			}
+		}
+
+		/// <summary>Shows a toolbar's tools again after they changed.</summary>
+		internal void Rebuild(UltraToolbar toolbar)
+		{
+			ToolStrip strip = strips.Find(s => s.Tag == toolbar);
+			if (strip != null)
+				Fill(strip, toolbar);
 		}
 	}
 

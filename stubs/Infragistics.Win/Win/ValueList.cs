@@ -1,7 +1,7 @@
 // Stand-in for the suite's value lists (namespace Infragistics.Win): items pairing a data value
 // with the text a list or combo shows for it.
+using System;
 using System.Collections;
-using System.Collections.Generic;
 
 namespace Infragistics.Win
 {
@@ -19,6 +19,7 @@ namespace Infragistics.Win
 
 		public object DataValue { get; set; }
 		public string DisplayText { get; set; }
+		public object Tag { get; set; }
 
 		public override string ToString()
 		{
@@ -26,30 +27,58 @@ namespace Infragistics.Win
 		}
 	}
 
-	public class ValueListItemsCollection : IEnumerable
+	/// <summary>A list of ValueListItems; a value added that is not one becomes the data value of a new item.</summary>
+	public class ValueListItemsCollection : CollectionBase
 	{
-		private readonly List<ValueListItem> items = new List<ValueListItem>();
-
-		public int Count
-		{
-			get { return items.Count; }
-		}
+		/// <summary>Raised after the items change, so an owning control can show them.</summary>
+		internal event EventHandler Changed;
 
 		public ValueListItem this[int index]
 		{
-			get { return items[index]; }
+			get { return (ValueListItem)List[index]; }
 		}
 
 		public ValueListItem Add(object dataValue, string displayText)
 		{
-			ValueListItem item = new ValueListItem(dataValue, displayText);
-			items.Add(item);
+			return Add(new ValueListItem(dataValue, displayText));
+		}
+
+		public ValueListItem Add(object dataValue)
+		{
+			return Add(dataValue as ValueListItem ?? new ValueListItem(dataValue, null));
+		}
+
+		public ValueListItem Add(ValueListItem item)
+		{
+			List.Add(item);
 			return item;
 		}
 
-		public IEnumerator GetEnumerator()
+		protected override void OnValidate(object value)
 		{
-			return items.GetEnumerator();
+			if (!(value is ValueListItem))
+				throw new ArgumentException("Only ValueListItems are held.", "value");
+		}
+
+		protected override void OnInsertComplete(int index, object value)
+		{
+			OnChanged();
+		}
+
+		protected override void OnRemoveComplete(int index, object value)
+		{
+			OnChanged();
+		}
+
+		protected override void OnClearComplete()
+		{
+			OnChanged();
+		}
+
+		private void OnChanged()
+		{
+			if (Changed != null)
+				Changed(this, EventArgs.Empty);
 		}
 	}
 
