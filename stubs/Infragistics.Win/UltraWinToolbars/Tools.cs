@@ -212,7 +212,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		/// <summary>Raises ToolClick on the instance clicked, on the root tool of its key, then on the manager.</summary>
-		public void PerformClick()
+		internal void PerformClick()
 		{
 			ToolBase instance = placed ?? this;
 			ToolClickEventArgs e = new ToolClickEventArgs(instance);

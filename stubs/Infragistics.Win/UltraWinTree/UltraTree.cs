@@ -167,6 +167,7 @@ namespace Infragistics.Win.UltraWinTree
 		private readonly Override treeOverride = new Override();
 		private readonly NodeLevelOverridesCollection nodeLevelOverrides;
 		private readonly ColumnSettings columnSettings = new ColumnSettings();
+		private readonly Dictionary<Image, int> addedImages = new Dictionary<Image, int>();
 		private bool clearingSelection;
 
 		public UltraTree()
@@ -186,7 +187,7 @@ namespace Infragistics.Win.UltraWinTree
 
 		public new TreeNodesCollection Nodes
 		{
-			get { return new TreeNodesCollection(base.Nodes); }
+			get { return new TreeNodesCollection(base.Nodes, null, this); }
 		}
 
 		public SelectedNodesCollection SelectedNodes
@@ -270,6 +271,28 @@ namespace Infragistics.Win.UltraWinTree
 					return appearance;
 			}
 			return null;
+		}
+
+		/// <summary>
+		/// The index in the image list of an appearance's image: an index stands for itself when the
+		/// list has it; an Image is added to the list (made when there is none) the first time. -1 for no image.
+		/// </summary>
+		internal int ImageIndexOf(object image)
+		{
+			if (image is int)
+				return ImageList != null && (int)image < ImageList.Images.Count ? (int)image : -1;
+			Image picture = image as Image;
+			if (picture == null)
+				return -1;
+			if (ImageList == null)
+				ImageList = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
+			int index;
+			if (!addedImages.TryGetValue(picture, out index))
+			{
+				ImageList.Images.Add(picture);
+				addedImages[picture] = index = ImageList.Images.Count - 1;
+			}
+			return index;
 		}
 
 		internal void RefreshNodes()

@@ -56,12 +56,13 @@ namespace Infragistics.Win.UltraWinTree
 		public Override()
 		{
 			NodeSpacingBefore = -1;
+			nodeAppearance.Changed = OnChanged;
 		}
 
 		public Appearance NodeAppearance
 		{
 			get { return nodeAppearance; }
-			set { Copy(value, nodeAppearance); }
+			set { Copy(value, nodeAppearance); OnChanged(); }
 		}
 
 		public Appearance SelectedNodeAppearance
@@ -71,19 +72,20 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		public int NodeSpacingBefore { get; set; }
-		/// <summary>Called when NodeStyle changes, so the nodes it applies to show their new glyph.</summary>
+		/// <summary>Called when NodeStyle or the node appearance changes, so the nodes it applies to show it.</summary>
 		internal Action Changed;
 		private NodeStyle nodeStyle;
 
 		public NodeStyle NodeStyle
 		{
 			get { return nodeStyle; }
-			set
-			{
-				nodeStyle = value;
-				if (Changed != null)
-					Changed();
-			}
+			set { nodeStyle = value; OnChanged(); }
+		}
+
+		private void OnChanged()
+		{
+			if (Changed != null)
+				Changed();
 		}
 
 		public SortType Sort { get; set; }
@@ -119,7 +121,7 @@ namespace Infragistics.Win.UltraWinTree
 
 		public new TreeNodesCollection Nodes
 		{
-			get { return new TreeNodesCollection(base.Nodes); }
+			get { return new TreeNodesCollection(base.Nodes, this, null); }
 		}
 
 		public new UltraTreeNode Parent
@@ -178,6 +180,9 @@ namespace Infragistics.Win.UltraWinTree
 			{
 				if (TreeView == null)
 					return;
+				// Without a handle, WinForms here raises the selection events only once one is made.
+				if (!TreeView.IsHandleCreated)
+					TreeView.Handle.ToInt32();
 				if (value)
 					TreeView.SelectedNode = this;
 				else if (Selected)
@@ -277,9 +282,9 @@ namespace Infragistics.Win.UltraWinTree
 			NodeStyle style = NodeStyleResolved;
 			StateImageIndex = style == NodeStyle.CheckBox ? (int)checkedState : style == NodeStyle.OptionButton ? (checkedState == CheckState.Checked ? 4 : 3) : -1;
 			Appearance appearance = tree.ResolveAppearance(this, false);
-			Image image = appearance == null ? null : appearance.GetImage(tree.ImageList);
-			if (image != null && tree.ImageList != null)
-				ImageIndex = SelectedImageIndex = tree.ImageList.Images.IndexOf(image);
+			int imageIndex = appearance == null ? -1 : tree.ImageIndexOf(appearance.Image);
+			if (imageIndex >= 0)
+				ImageIndex = SelectedImageIndex = imageIndex;
 			if (appearance != null && appearance.FontData.Bold == DefaultableBoolean.True)
 				NodeFont = new Font(tree.Font, FontStyle.Bold);
 			if (appearance != null && !appearance.ForeColor.IsEmpty && enabled)
@@ -294,10 +299,29 @@ namespace Infragistics.Win.UltraWinTree
 	public class TreeNodesCollection : IEnumerable
 	{
 		private readonly TreeNodeCollection nodes;
+		private readonly UltraTreeNode parent;
+		private readonly UltraTree tree;
 
-		internal TreeNodesCollection(TreeNodeCollection nodes)
+		internal TreeNodesCollection(TreeNodeCollection nodes, UltraTreeNode parent, UltraTree tree)
 		{
 			this.nodes = nodes;
+			this.parent = parent;
+			this.tree = tree;
+		}
+
+		/// <summary>The sort of this collection's level: the level's override, else the tree's.</summary>
+		private SortType Sort
+		{
+			get
+			{
+				UltraTree owner = tree ?? (parent == null ? null : parent.Tree);
+				if (owner == null)
+					return SortType.None;
+				int level = parent == null ? 0 : parent.Level + 1;
+				if (level < owner.NodeLevelOverrides.Count && owner.NodeLevelOverrides[level].Sort != SortType.Default)
+					return owner.NodeLevelOverrides[level].Sort;
+				return owner.Override.Sort;
+			}
 		}
 
 		public int Count
@@ -327,9 +351,19 @@ namespace Infragistics.Win.UltraWinTree
 			return Add(new UltraTreeNode(key, text));
 		}
 
+		/// <summary>Adds the node at the end, or in text order where the level sorts.</summary>
 		public UltraTreeNode Add(UltraTreeNode node)
 		{
-			nodes.Add(node);
+			SortType sort = Sort;
+			int index = nodes.Count;
+			if (sort == SortType.Ascending || sort == SortType.Descending)
+			{
+				int sign = sort == SortType.Ascending ? 1 : -1;
+				index = 0;
+				while (index < nodes.Count && sign * string.Compare(nodes[index].Text, node.Text, StringComparison.CurrentCultureIgnoreCase) <= 0)
+					index++;
+			}
+			nodes.Insert(index, node);
 			node.ShowState();
 			return node;
 		}

@@ -66,7 +66,17 @@ namespace Infragistics.Win
 
 	public class FontData
 	{
-		public DefaultableBoolean Bold { get; set; }
+		private DefaultableBoolean bold;
+
+		/// <summary>Called when Bold changes.</summary>
+		internal System.Action Changed;
+
+		public DefaultableBoolean Bold
+		{
+			get { return bold; }
+			set { bold = value; if (Changed != null) Changed(); }
+		}
+
 		public string BoldAsString { get; set; }
 		public string ItalicAsString { get; set; }
 		public string StrikeoutAsString { get; set; }
@@ -87,14 +97,35 @@ namespace Infragistics.Win
 	public class Appearance
 	{
 		private readonly FontData fontData = new FontData();
+		private object image;
+		private Color foreColor;
+
+		public Appearance()
+		{
+			fontData.Changed = OnChanged;
+		}
+
+		/// <summary>Called when the image, fore color or boldness changes, so the owner shows it.</summary>
+		internal System.Action Changed;
 
 		/// <summary>An Image, or an index into the owning control's image list.</summary>
-		public object Image { get; set; }
+		public object Image
+		{
+			get { return image; }
+			set { image = value; OnChanged(); }
+		}
+
 		public HAlign ImageHAlign { get; set; }
 		public Color BackColor { get; set; }
 		public Color BackColor2 { get; set; }
 		public GradientStyle BackGradientStyle { get; set; }
-		public Color ForeColor { get; set; }
+
+		public Color ForeColor
+		{
+			get { return foreColor; }
+			set { foreColor = value; OnChanged(); }
+		}
+
 		public HAlign TextHAlign { get; set; }
 		public VAlign TextVAlign { get; set; }
 		public TextTrimming TextTrimming { get; set; }
@@ -102,6 +133,12 @@ namespace Infragistics.Win
 		public FontData FontData
 		{
 			get { return fontData; }
+		}
+
+		private void OnChanged()
+		{
+			if (Changed != null)
+				Changed();
 		}
 
 		/// <summary>The image itself, or the image at its index in the list; null when there is none.</summary>
