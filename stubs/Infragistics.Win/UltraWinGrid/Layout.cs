@@ -12,7 +12,51 @@ namespace Infragistics.Win.UltraWinGrid
 		Default,
 		No,
 		Yes,
-		TemplateOnTop
+		TemplateOnTop,
+		FixedAddRowOnTop
+	}
+
+	public enum AllowColMoving
+	{
+		Default,
+		NotAllowed,
+		WithinBand
+	}
+
+	public enum ScrollBounds
+	{
+		Default,
+		ScrollToLastItem,
+		ScrollToFill
+	}
+
+	public enum ScrollStyle
+	{
+		Default,
+		Deferred,
+		Immediate
+	}
+
+	public enum UpdateMode
+	{
+		Default,
+		OnRowChange,
+		OnCellChange,
+		OnCellChangeOrLostFocus,
+		OnUpdate
+	}
+
+	public enum UltraGridAction
+	{
+		EnterEditMode,
+		ExitEditMode
+	}
+
+	public enum RefreshRow
+	{
+		RefreshDisplay,
+		FireInitializeRow,
+		ReloadData
 	}
 
 	public enum SelectType
@@ -58,29 +102,60 @@ namespace Infragistics.Win.UltraWinGrid
 		public SelectType SelectTypeRow { get; set; }
 		public DefaultableBoolean RowSelectors { get; set; }
 		public CellClickAction CellClickAction { get; set; }
+		public AllowColMoving AllowColMoving { get; set; }
+		public DefaultableBoolean AllowDelete { get; set; }
+		public SelectType SelectTypeCell { get; set; }
+		public SelectType SelectTypeCol { get; set; }
 	}
 
 	public class ColumnHeader
 	{
 		public int VisiblePosition { get; set; }
+		public string Caption { get; set; }
+
+		/// <summary>A fixed column stays in view when the grid scrolls sideways.</summary>
+		public bool Fixed { get; set; }
 	}
 
 	public class UltraGridColumn
 	{
 		private readonly ColumnHeader header = new ColumnHeader();
-		private readonly Appearance cellAppearance = new Appearance();
+		private Appearance cellAppearance = new Appearance();
 		private readonly Appearance cellButtonAppearance = new Appearance();
+
+		public UltraGridColumn(string key) : this(key, null)
+		{
+		}
 
 		internal UltraGridColumn(string key, DataColumn dataColumn)
 		{
 			Key = key;
 			DataColumn = dataColumn;
+			TabStop = true;
 		}
 
 		public string Key { get; private set; }
 
 		/// <summary>The table column the cells read and write; null for an unbound column.</summary>
 		internal DataColumn DataColumn { get; private set; }
+
+		/// <summary>Whether Tab stops on the column's cells.</summary>
+		public bool TabStop { get; set; }
+
+		/// <summary>Takes the settings of a column laid out at design time.</summary>
+		internal void CopySettings(UltraGridColumn from)
+		{
+			header.VisiblePosition = from.header.VisiblePosition;
+			header.Caption = from.header.Caption;
+			header.Fixed = from.header.Fixed;
+			cellAppearance = from.cellAppearance;
+			Width = from.Width;
+			MaxWidth = from.MaxWidth;
+			Hidden = from.Hidden;
+			CellActivation = from.CellActivation;
+			TabStop = from.TabStop;
+			Style = from.Style;
+		}
 
 		public ColumnHeader Header
 		{
@@ -93,6 +168,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public Appearance CellAppearance
 		{
 			get { return cellAppearance; }
+			set { cellAppearance = value ?? new Appearance(); }
 		}
 
 		public Appearance CellButtonAppearance
@@ -145,6 +221,18 @@ namespace Infragistics.Win.UltraWinGrid
 			return column;
 		}
 
+		/// <summary>Adds columns laid out at design time.</summary>
+		public void AddRange(object[] range)
+		{
+			foreach (UltraGridColumn column in range)
+				columns.Add(column);
+		}
+
+		internal UltraGridColumn Find(string key)
+		{
+			return columns.Find(c => string.Equals(c.Key, key, StringComparison.OrdinalIgnoreCase));
+		}
+
 		public IEnumerator GetEnumerator()
 		{
 			return columns.GetEnumerator();
@@ -160,6 +248,14 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			ColHeadersVisible = true;
 		}
+
+		/// <summary>A band laid out at design time; a parent index of -1 makes it the root band.</summary>
+		public UltraGridBand(string key, int parentIndex) : this()
+		{
+			Key = key;
+		}
+
+		public string Key { get; private set; }
 
 		public ColumnsCollection Columns
 		{
@@ -188,7 +284,8 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return bands[index]; }
 		}
 
-		internal void Add(UltraGridBand band)
+		/// <summary>Adds a band laid out at design time; binding takes its column settings.</summary>
+		public void Add(UltraGridBand band)
 		{
 			bands.Add(band);
 		}
@@ -199,16 +296,79 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 	}
 
+	/// <summary>Named appearances of a layout.</summary>
+	public class AppearancesCollection
+	{
+		private readonly Dictionary<string, Appearance> appearances = new Dictionary<string, Appearance>();
+
+		public bool Exists(string key)
+		{
+			return appearances.ContainsKey(key);
+		}
+
+		public Appearance Add(string key)
+		{
+			Appearance appearance = new Appearance();
+			appearances.Add(key, appearance);
+			return appearance;
+		}
+
+		public Appearance this[string key]
+		{
+			get { return appearances[key]; }
+		}
+	}
+
 	public class UltraGridLayout
 	{
-		private readonly BandsCollection bands = new BandsCollection();
+		private BandsCollection bands = new BandsCollection();
+		private readonly BandsCollection bandsSerializer = new BandsCollection();
 		private readonly UltraGridOverride layoutOverride = new UltraGridOverride();
+		private readonly AppearancesCollection appearances = new AppearancesCollection();
+
+		internal UltraGridLayout(UltraGrid grid)
+		{
+			UIElement = new GridUIElement(grid);
+		}
 
 		public bool AutoFitColumns { get; set; }
+		public ScrollBounds ScrollBounds { get; set; }
+		public ScrollStyle ScrollStyle { get; set; }
 
 		public BandsCollection Bands
 		{
 			get { return bands; }
+		}
+
+		/// <summary>The bands laid out at design time, taken up when the grid binds.</summary>
+		public BandsCollection BandsSerializer
+		{
+			get { return bandsSerializer; }
+		}
+
+		public AppearancesCollection Appearances
+		{
+			get { return appearances; }
+		}
+
+		public GridUIElement UIElement { get; private set; }
+
+		/// <summary>Starts the bands afresh with the one the grid binds to.</summary>
+		internal void SetBand(UltraGridBand band)
+		{
+			bands = new BandsCollection();
+			bands.Add(band);
+		}
+
+		/// <summary>The band's setting, else the layout's.</summary>
+		internal AllowAddNew AllowAddNewResolved
+		{
+			get { return bands[0].Override.AllowAddNew != AllowAddNew.Default ? bands[0].Override.AllowAddNew : layoutOverride.AllowAddNew; }
+		}
+
+		internal DefaultableBoolean RowSelectorsResolved
+		{
+			get { return bands[0].Override.RowSelectors != DefaultableBoolean.Default ? bands[0].Override.RowSelectors : layoutOverride.RowSelectors; }
 		}
 
 		public UltraGridOverride Override

@@ -10,7 +10,7 @@ namespace Infragistics.Win.UltraWinGrid
 {
 	public class UltraGridCell
 	{
-		private readonly Appearance appearance = new Appearance();
+		private Appearance appearance = new Appearance();
 		private object value;
 		private string toolTipText;
 
@@ -27,6 +27,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public Appearance Appearance
 		{
 			get { return appearance; }
+			set { appearance = value ?? new Appearance(); Row.Refresh(); }
 		}
 
 		public string ToolTipText
@@ -118,6 +119,33 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return DataRow == null; }
 		}
 
+		/// <summary>The row's place among the data rows shown; -1 for the template add row.</summary>
+		public int Index
+		{
+			get { return Grid.DataRows.IndexOf(this); }
+		}
+
+		/// <summary>The row's place in the bound table; -1 for the template add row.</summary>
+		public int ListIndex
+		{
+			get { return DataRow == null ? -1 : DataRow.Table.Rows.IndexOf(DataRow); }
+		}
+
+		/// <summary>Ends the editing of the row's cells, writing them to the table.</summary>
+		public void Update()
+		{
+			Grid.UpdateData();
+		}
+
+		/// <summary>Shows the row again; FireInitializeRow raises InitializeRow first, with ReInitialize set.</summary>
+		public void Refresh(RefreshRow action)
+		{
+			if (action == RefreshRow.RefreshDisplay)
+				Refresh();
+			else
+				Grid.ReInitializeRow(this);
+		}
+
 		public void Activate()
 		{
 			Grid.ActivateRow(this);
@@ -157,6 +185,13 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridRow TemplateAddRow
 		{
 			get { return grid.TemplateRow; }
+		}
+
+		/// <summary>The row shown the given number of rows below (or above) the row; null past the ends.</summary>
+		public UltraGridRow GetRowAtVisibleIndexOffset(UltraGridRow row, int offset)
+		{
+			int index = grid.VisibleIndex(row);
+			return index < 0 ? null : grid.VisibleRow(index + offset);
 		}
 
 		public IEnumerator GetEnumerator()
