@@ -88,18 +88,21 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>The props of one instance; a caption set here wins over the shared one.</summary>
 	public class InstanceProps : ToolPropsBase
 	{
-		private bool visible = true;
+		private readonly ToolBase owner;
+		private DefaultableBoolean visible;
 
 		internal InstanceProps(ToolBase owner) : base(owner)
 		{
+			this.owner = owner;
 		}
 
 		public bool IsFirstInGroup { get; set; }
 
-		public bool Visible
+		/// <summary>False hides the instance; Default shows it.</summary>
+		public DefaultableBoolean Visible
 		{
 			get { return visible; }
-			set { visible = value; }
+			set { visible = value; owner.RefreshKey(); }
 		}
 	}
 
@@ -198,6 +201,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			item.Text = shownAs.InstanceProps.Caption ?? shared.Caption ?? Key;
 			item.ToolTipText = shared.ToolTipText;
 			item.Enabled = shared.Enabled && shownAs.InstanceProps.Enabled;
+			item.Visible = shownAs.InstanceProps.Visible != DefaultableBoolean.False;
 			Image image = shared.AppearancesSmall.Appearance.GetImage(null);
 			if (!(item is ToolStripComboBox))
 			{
@@ -328,8 +332,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				return;
 			foreach (ToolBase tool in Tools)
 			{
-				if (!tool.InstanceProps.Visible)
-					continue;
 				if (tool.InstanceProps.IsFirstInGroup && item.DropDownItems.Count > 0)
 					item.DropDownItems.Add(new ToolStripSeparator());
 				item.DropDownItems.Add(tool.PlaceInstance(true));

@@ -270,8 +270,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			strip.Items.Clear();
 			foreach (ToolBase instance in toolbar.Tools)
 			{
-				if (!instance.InstanceProps.Visible)
-					continue;
 				if (instance.InstanceProps.IsFirstInGroup && strip.Items.Count > 0)
 					strip.Items.Add(new ToolStripSeparator());
 				strip.Items.Add(instance.PlaceInstance(false));

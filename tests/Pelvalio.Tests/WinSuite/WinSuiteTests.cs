@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinDataSource;
+using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
@@ -159,6 +161,40 @@ namespace Pelvalio.Tests.WinSuite
 			Assert.Equal(new[] { "Basic Settings", "Presets" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
 			Assert.Same(page, tabs.TabPages[0]);
 			Assert.True(tabs.Tabs["Presets"].Selected);
+		}
+		[Fact]
+		public void TheArgumentGridBindsItsLaidOutColumnsAndItsAddRowAddsArguments()
+		{
+			// The function builder's argument grid: bound before the data source has columns, laid out at design time.
+			UltraGrid grid = new UltraGrid();
+			UltraDataSource arguments = new UltraDataSource();
+			grid.BeginInit();
+			UltraGridBand band = new UltraGridBand("Band 0", -1);
+			UltraGridColumn name = new UltraGridColumn("Name");
+			name.CellActivation = Activation.NoEdit;
+			band.Columns.AddRange(new object[] { name, new UltraGridColumn("Value") });
+			grid.DataSource = arguments;
+			grid.DisplayLayout.BandsSerializer.Add(band);
+			grid.InitializeLayout += (s, e) => e.Layout.Override.AllowAddNew = AllowAddNew.FixedAddRowOnTop;
+			grid.InitializeTemplateAddRow += (s, e) => e.TemplateAddRow.Cells["Name"].Value = "Arg" + arguments.Rows.Count;
+			grid.BeforeCellActivate += (s, e) => e.Cancel = e.Cell.Column.Key == "Name";
+			arguments.Band.Columns.AddRange(new[] { new UltraDataColumn("Name"), new UltraDataColumn("Value") });
+			grid.EndInit();
+			arguments.Rows.Add()["Name"] = "Arg0";
+
+			UltraGridRow first = grid.Rows[0];
+			grid.ActiveRow = grid.Rows.GetRowAtVisibleIndexOffset(first, -1);
+			grid.ActiveCell = grid.ActiveRow.Cells["Name"];
+			Assert.Null(grid.ActiveCell);
+			grid.ActiveCell = grid.ActiveRow.Cells["Value"];
+			DataGridView view = (DataGridView)grid.Controls[0];
+			view.Rows[0].Cells[1].Value = "[Total]";
+
+			Assert.Equal(Activation.NoEdit, grid.DisplayLayout.Bands[0].Columns["Name"].CellActivation);
+			Assert.Equal(2, arguments.Rows.Count);
+			Assert.Equal(new object[] { "Arg1", "[Total]" }, new[] { grid.Rows[1].Cells["Name"].Value, grid.Rows[1].Cells["Value"].Value });
+			Assert.Equal("Arg2", grid.Rows.TemplateAddRow.Cells["Name"].Value);
+			Assert.Null(grid.Rows.GetRowAtVisibleIndexOffset(grid.Rows[1], 1));
 		}
 	}
 }
