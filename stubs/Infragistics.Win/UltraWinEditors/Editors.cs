@@ -169,11 +169,6 @@ namespace Infragistics.Win.UltraWinEditors
 			}
 		}
 
-		public ValueListItem CheckedItem
-		{
-			get { return checkedIndex < 0 ? null : items[checkedIndex]; }
-		}
-
 		public void BeginInit()
 		{
 		}

@@ -175,7 +175,6 @@ namespace Infragistics.Win.UltraWinTree
 			nodeLevelOverrides = new NodeLevelOverridesCollection(this);
 			treeOverride.Changed = RefreshNodes;
 			StateImageList = CreateStateImages();
-			PathSeparator = "\\";
 		}
 
 		public new event BeforeNodeSelectEventHandler BeforeSelect;

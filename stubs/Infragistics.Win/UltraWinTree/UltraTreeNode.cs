@@ -140,7 +140,7 @@ namespace Infragistics.Win.UltraWinTree
 			}
 		}
 
-		public UltraTree Tree
+		internal UltraTree Tree
 		{
 			get { return TreeView as UltraTree; }
 		}
@@ -241,7 +241,7 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		/// <summary>The node's own style, else its level's, else the tree's.</summary>
-		public NodeStyle NodeStyleResolved
+		internal NodeStyle NodeStyleResolved
 		{
 			get
 			{
