@@ -57,6 +57,7 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			NodeSpacingBefore = -1;
 			nodeAppearance.Changed = OnChanged;
+			selectedNodeAppearance.Changed = OnChanged;
 		}
 
 		public Appearance NodeAppearance
@@ -68,7 +69,7 @@ namespace Infragistics.Win.UltraWinTree
 		public Appearance SelectedNodeAppearance
 		{
 			get { return selectedNodeAppearance; }
-			set { Copy(value, selectedNodeAppearance); }
+			set { Copy(value, selectedNodeAppearance); OnChanged(); }
 		}
 
 		public int NodeSpacingBefore { get; set; }
@@ -285,6 +286,10 @@ namespace Infragistics.Win.UltraWinTree
 			int imageIndex = appearance == null ? -1 : tree.ImageIndexOf(appearance.Image);
 			if (imageIndex >= 0)
 				ImageIndex = SelectedImageIndex = imageIndex;
+			Appearance selected = tree.ResolveAppearance(this, true);
+			int selectedIndex = selected == null ? -1 : tree.ImageIndexOf(selected.Image);
+			if (selectedIndex >= 0)
+				SelectedImageIndex = selectedIndex;
 			if (appearance != null && appearance.FontData.Bold == DefaultableBoolean.True)
 				NodeFont = new Font(tree.Font, FontStyle.Bold);
 			if (appearance != null && !appearance.ForeColor.IsEmpty && enabled)
