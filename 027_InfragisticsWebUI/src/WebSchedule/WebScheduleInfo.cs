@@ -21,7 +21,7 @@ namespace Infragistics.WebUI.WebSchedule
 	/// </summary>
 	[ToolboxData("<{0}:WebScheduleInfo runat=server></{0}:WebScheduleInfo>")]
 	[Infragistics.WebUI.Design.IntellisenseTargetNamespace(WebScheduleInfo.NamespaceStatic)]
-	public class WebScheduleInfo : SmartWebControl, INamingContainer
+	public class WebScheduleInfo : SmartWebControl, INamingContainer, ICallbackEventHandler
 	{
 		/// <summary>The namespace the page editor's schema of the schedule controls uses.</summary>
 		public const string NamespaceStatic = "http://schemas.infragistics.com/ASPNET/WebControls/WebSchedule";
@@ -795,6 +795,11 @@ namespace Infragistics.WebUI.WebSchedule
 		/// <summary>Reads the active day ("y:m:d:h:m:s", schedule's zone) and last active date the client posts.</summary>
 		protected override void OnLoadPostControlState(XmlNode xmlNode, object targetObject, ArrayList eventList)
 		{
+			if (xmlNode.Name == "Snooze")
+			{
+				this.LoadSnooze(xmlNode.Attributes["Key"], xmlNode.Attributes["Interval"], xmlNode.Attributes["LastSnooze"]);
+				return;
+			}
 			if (xmlNode.Name != "ControlState")
 				return;
 			XmlAttribute activeDay = xmlNode.Attributes["ActiveDay"];
@@ -807,6 +812,46 @@ namespace Infragistics.WebUI.WebSchedule
 			if (lastActive != null)
 				this.LastActiveDate = ParseClientDate(lastActive.Value);
 			this._webScheduleInitialized = true;
+		}
+
+		// A snooze the client took (key, interval and last snooze in ticks) replaces the one of its activity.
+		private void LoadSnooze(XmlAttribute key, XmlAttribute interval, XmlAttribute lastSnooze)
+		{
+			long intervalTicks, lastTicks;
+			if (key == null || interval == null || lastSnooze == null
+				|| !long.TryParse(interval.Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out intervalTicks)
+				|| !long.TryParse(lastSnooze.Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out lastTicks))
+				return;
+			string activityKey = HttpUtility.UrlDecode(key.Value);
+			for (int i = this.snoozeList.Count - 1; i >= 0; i--)
+				if (((Snooze)this.snoozeList[i]).ActivityKey == activityKey)
+					this.snoozeList.RemoveAt(i);
+			this.snoozeList.Add(new Snooze(activityKey, new TimeSpan(intervalTicks), new TimeSpan(lastTicks)));
+		}
+
+		/// <summary>Keeps the snoozes in the control's state, so they last from request to request.</summary>
+		protected override object SaveViewState()
+		{
+			StringBuilder snoozes = new StringBuilder();
+			foreach (Snooze snooze in this.snoozeList)
+				snoozes.Append(snooze.ActivityKey).Append('\t').Append(snooze.Interval.Ticks.ToString(CultureInfo.InvariantCulture))
+					.Append('\t').Append(snooze.LastSnooze.Ticks.ToString(CultureInfo.InvariantCulture)).Append('\n');
+			this.ViewState["Snoozes"] = snoozes.Length == 0 ? null : snoozes.ToString();
+			return base.SaveViewState();
+		}
+
+		protected override void LoadViewState(object savedState)
+		{
+			base.LoadViewState(savedState);
+			string snoozes = (string)this.ViewState["Snoozes"];
+			this.snoozeList.Clear();
+			if (snoozes != null)
+				foreach (string line in snoozes.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+				{
+					string[] parts = line.Split('\t');
+					this.snoozeList.Add(new Snooze(parts[0], new TimeSpan(long.Parse(parts[1], CultureInfo.InvariantCulture)),
+						new TimeSpan(long.Parse(parts[2], CultureInfo.InvariantCulture))));
+				}
 		}
 
 		private static SmartDate ParseClientDate(string text)
@@ -924,6 +969,35 @@ namespace Infragistics.WebUI.WebSchedule
 			if (this.Page != null && this.atlasScripts.Count > this._AtlasRegisterdControlsCount)
 				this.Page.ClientScript.RegisterStartupScript(typeof(WebScheduleInfo), this.ClientID + "Atlas",
 					string.Join("\r\n", (string[])this.atlasScripts.ToArray(typeof(string))), true);
+		}
+
+		private string callBackResult;
+
+		/// <summary>
+		/// Answers a view's smart callback. The argument is a query string: <c>target</c> names the
+		/// view (its ID), <c>operation</c> (Navigate, ActiveDaySync, ActivityUpdate), <c>requestType</c>
+		/// (html or json) and the view's own values are handed to its
+		/// <see cref="ISmartCallbackRender.Render"/>. The state the client posts along (the active day)
+		/// was loaded before; the data window is fetched here, as a callback has no PreRender.
+		/// </summary>
+		void ICallbackEventHandler.RaiseCallbackEvent(string eventArgument)
+		{
+			Hashtable context = new Hashtable();
+			System.Collections.Specialized.NameValueCollection values = HttpUtility.ParseQueryString(eventArgument ?? string.Empty);
+			foreach (string key in values.AllKeys)
+				if (key != null)
+					context[key] = values[key];
+			string target = (string)context["target"];
+			ISmartCallbackRender view = target == null ? null : this.FindControlInPage(target) as ISmartCallbackRender;
+			this.OnPreRenderDependantControl();
+			string schedule = this.GetWebSchedulePropertiesAndAppointments();
+			this.callBackResult = view == null ? schedule : schedule + "\u0001" + view.Render(context).ToString();
+		}
+
+		/// <summary>The schedule's client values, then, after '\u0001', the view's answer.</summary>
+		string ICallbackEventHandler.GetCallbackResult()
+		{
+			return this.callBackResult;
 		}
 
 		/// <summary>The schedule's properties and activities as the JSON a view's callback answers with.</summary>
