@@ -229,7 +229,7 @@ namespace Infragistics.WebUI.Shared
 		/// The classes an element of the style is written with: its CssClass, the default class the
 		/// control gave it and the class of its rule in the page's style block, in that order.
 		/// </summary>
-		internal string ClassNames()
+		public string ClassNames()
 		{
 			StringBuilder names = new StringBuilder(this.CssClass);
 			foreach (string name in new string[] { this.InternalDefaultClassName, this.InternalClassName })

@@ -503,7 +503,7 @@ namespace Infragistics.WebUI.WebSchedule
         /// For an occurrence or a variance the key becomes the recurrence key plus "_" and the UTC
         /// start time; for example, key R and a start of 2006-03-05 14:30 give "R_200603051430".
         /// </summary>
-        private string GetExtendedDataKey(Activity activity)
+        internal static string GetExtendedDataKey(Activity activity)
 		{
 			string key ="";
 			if (activity.DataKey != null)
