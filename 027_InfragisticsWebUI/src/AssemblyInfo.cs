@@ -8,3 +8,4 @@ using System.Web.UI;
 [assembly: WebResource("Infragistics.WebUI.WebSchedule.Images.ig_sched_variance.gif", "image/gif")]
 [assembly: WebResource("Infragistics.WebUI.WebSchedule.Images.TodayHeader_bg.png", "image/png")]
 [assembly: WebResource("Infragistics.WebUI.WebSchedule.Images.MonthHeaderCaption_bg.png", "image/png")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Pelvalio.Tests")]

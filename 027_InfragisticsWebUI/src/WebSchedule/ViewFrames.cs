@@ -159,9 +159,7 @@ namespace Infragistics.WebUI.WebSchedule
 			Style areaStyle = styles.GetStyle(typeof(WebWeekViewDayArea), "DayArea");
 			for (int row = 0; row < 3; row++)
 			{
-				TagUIElement tr = new TagUIElement(table, HtmlTextWriterTag.Tr, null);
-				if (context.rowHeight > 0)
-					tr.Attr("style", "height:" + Unit.Pixel(context.rowHeight).ToString() + ";");
+				TagUIElement tr = new RowUIElement(table, context);
 				this.AddDay(new WebWeekViewDayArea(tr, areaStyle), context, styles, builder, first.AddDays(row), "100%");
 				WebWeekViewDayArea right = new WebWeekViewDayArea(tr, areaStyle);
 				if (row < 2)
@@ -171,6 +169,23 @@ namespace Infragistics.WebUI.WebSchedule
 					this.AddDay(right, context, styles, builder, first.AddDays(5), "50%");
 					this.AddDay(right, context, styles, builder, first.AddDays(6), "50%");
 				}
+			}
+		}
+
+		// A row of the week, as high as the renderer works out once the frame is built.
+		private class RowUIElement : TagUIElement
+		{
+			private WeekViewRenderContext context;
+
+			public RowUIElement(UIElement parent, WeekViewRenderContext context) : base(parent, HtmlTextWriterTag.Tr, null)
+			{
+				this.context = context;
+			}
+
+			protected override void AddAttributes(HtmlTextWriter writer)
+			{
+				if (this.context.rowHeight > 0)
+					writer.AddStyleAttribute(HtmlTextWriterStyle.Height, Unit.Pixel(this.context.rowHeight).ToString());
 			}
 		}
 

@@ -143,7 +143,7 @@ namespace Infragistics.WebUI.WebSchedule
 			writer.RenderEndTag();
 			// The button shows or hides the calendar below.
 			writer.AddAttribute(HtmlTextWriterAttribute.Type, "button");
-			writer.AddAttribute(HtmlTextWriterAttribute.Value, "\u25BC");
+			writer.AddAttribute(HtmlTextWriterAttribute.Value, "&#9660;", false);
 			writer.AddAttribute(HtmlTextWriterAttribute.Onclick,
 				"var d=document.getElementById('" + this.ClientID + "_drop');d.style.display=d.style.display=='none'?'':'none';");
 			writer.RenderBeginTag(HtmlTextWriterTag.Input);

@@ -1,0 +1,13 @@
+<%@ Page Language="C#" %>
+<%@ Register TagPrefix="igsch" Namespace="Infragistics.WebUI.WebSchedule" Assembly="Pelvalio.WebUI.WebSchedule.v6.3" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>WebCalendarView</title></head>
+<body>
+  <form id="form1" runat="server">
+    <igsch:WebScheduleInfo ID="Schedule1" runat="server" />
+    <%-- A licensed view: without an installed product key it refuses to construct (LicenseException). --%>
+    <igsch:WebCalendarView ID="View1" runat="server" WebScheduleInfoID="Schedule1" />
+  </form>
+</body>
+</html>
