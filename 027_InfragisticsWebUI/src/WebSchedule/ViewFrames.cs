@@ -93,7 +93,7 @@ namespace Infragistics.WebUI.WebSchedule
 					}
 				}
 			}
-			node = new UIHierarchyNode(this, null);
+			node = new UIHierarchyBuilder().Build(this);
 		}
 
 		private static TagUIElement Table(UIElement parent, string id)
@@ -308,7 +308,7 @@ namespace Infragistics.WebUI.WebSchedule
 		public MonthFrameUIElement(MonthRenderContext context, SmartDate firstVisibleDay, out IUIHierarchyNode node)
 			: base(context, firstVisibleDay, null, false)
 		{
-			node = new UIHierarchyNode(this, null);
+			node = new UIHierarchyBuilder().Build(this);
 		}
 	}
 

@@ -192,6 +192,10 @@ namespace Pelvalio.Tests.WebSchedule
 			frame.Render(new HtmlTextWriter(output));
 			Assert.Equal("<td class=\"day today\" uie=\"DAY\" day=\"2026-0-5\"><div uie=\"DAYHEADER\" day=\"2026-0-5\">5</div></td>",
 				output.ToString().Replace("\r", "").Replace("\n", "").Replace("\t", ""));
+			// The frames hand back the same tree as nodes.
+			Infragistics.WebUI.Shared.Render.IUIHierarchyNode node = new Infragistics.WebUI.Shared.Render.UIHierarchyBuilder().Build(frame);
+			Assert.Same(frame.ChildElements[0], node.ChildNodes[0].Node);
+			Assert.Same(node, node.ChildNodes[0].ParentNode);
 		}
 	}
 }

@@ -49,7 +49,7 @@ namespace Infragistics.WebUI.Shared.Render
 	public class UIHierarchyNode : IUIHierarchyNode
 	{
 		private UIElement node;
-		private IUIHierarchyNode parentNode;
+		internal IUIHierarchyNode parentNode;
 		private UIHierarchyNodeList childNodes = new UIHierarchyNodeList();
 
 		public UIHierarchyNode(UIElement node, IUIHierarchyNode parentNode)
@@ -65,6 +65,32 @@ namespace Infragistics.WebUI.Shared.Render
 		public IUIHierarchyNodeList ChildNodes { get { return this.childNodes; } }
 
 		public bool HasChildNodes { get { return this.childNodes.Count > 0; } }
+	}
+
+	/// <summary>Builds the node tree of an element and its children.</summary>
+	public class UIHierarchyBuilder : IUIHierarchyBuilder
+	{
+		public IUIHierarchyNode CreateUIHierarchyNode(UIElement uie)
+		{
+			return new UIHierarchyNode(uie, null);
+		}
+
+		public void AppendChild(IUIHierarchyNode parent, IUIHierarchyNode child)
+		{
+			parent.ChildNodes.Add(child);
+			UIHierarchyNode node = child as UIHierarchyNode;
+			if (node != null)
+				node.parentNode = parent;
+		}
+
+		/// <summary>The node of the element, with a node for each of its children below it.</summary>
+		public IUIHierarchyNode Build(UIElement element)
+		{
+			IUIHierarchyNode node = this.CreateUIHierarchyNode(element);
+			foreach (UIElement child in element.ChildElements)
+				this.AppendChild(node, this.Build(child));
+			return node;
+		}
 	}
 
 	/// <summary>The child nodes of a <see cref="UIHierarchyNode"/>.</summary>
