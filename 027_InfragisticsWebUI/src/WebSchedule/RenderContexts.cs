@@ -2,9 +2,7 @@ namespace Infragistics.WebUI.WebSchedule
 {
 	using System;
 	using System.Collections;
-	using System.Web.UI;
 	using Infragistics.WebUI.Shared;
-	using Infragistics.WebUI.Shared.Render;
 	using Infragistics.WebUI.WebControls;
 	using Style = Infragistics.WebUI.Shared.Style;
 

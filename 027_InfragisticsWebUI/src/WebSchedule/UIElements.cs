@@ -57,15 +57,9 @@ namespace Infragistics.WebUI.WebSchedule
 
 		protected override void RenderBegin(HtmlTextWriter writer)
 		{
-			StringBuilder classes = new StringBuilder();
-			foreach (Style style in this.styles)
-			{
-				string names = style.ClassNames();
-				if (names.Length > 0)
-					classes.Append(classes.Length > 0 ? " " : string.Empty).Append(names);
-			}
+			string classes = ClassNames(this.styles);
 			if (classes.Length > 0)
-				writer.AddAttribute(HtmlTextWriterAttribute.Class, classes.ToString());
+				writer.AddAttribute(HtmlTextWriterAttribute.Class, classes);
 			foreach (string[] attribute in this.attributes)
 				writer.AddAttribute(attribute[0], attribute[1]);
 			this.AddAttributes(writer);
@@ -77,6 +71,19 @@ namespace Infragistics.WebUI.WebSchedule
 		protected override void RenderEnd(HtmlTextWriter writer)
 		{
 			writer.RenderEndTag();
+		}
+
+		/// <summary>The classes of the styles, in their order.</summary>
+		internal static string ClassNames(IList styles)
+		{
+			StringBuilder classes = new StringBuilder();
+			foreach (Style style in styles)
+			{
+				string names = style.ClassNames();
+				if (names.Length > 0)
+					classes.Append(classes.Length > 0 ? " " : string.Empty).Append(names);
+			}
+			return classes.ToString();
 		}
 
 		/// <summary>A day as the client's Date takes it: year-month-day, months counted from 0.</summary>

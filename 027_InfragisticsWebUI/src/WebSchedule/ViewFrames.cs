@@ -2,7 +2,6 @@ namespace Infragistics.WebUI.WebSchedule
 {
 	using System;
 	using System.Globalization;
-	using System.Web;
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
 	using Infragistics.WebUI.Shared;

@@ -281,6 +281,12 @@ namespace Infragistics.WebUI.WebSchedule
 			writer.AddAttribute(HtmlTextWriterAttribute.Id, this.ClientID + name);
 			if (this.Page != null)
 				writer.AddAttribute(HtmlTextWriterAttribute.Onchange, this.Page.ClientScript.GetPostBackEventReference(this, argument));
+			RenderOptions(writer, first, last, selected, names);
+		}
+
+		/// <summary>Writes a drop-down of the numbers from first to last (the names given, else the numbers) with one selected.</summary>
+		internal static void RenderOptions(HtmlTextWriter writer, int first, int last, int selected, string[] names)
+		{
 			writer.RenderBeginTag(HtmlTextWriterTag.Select);
 			for (int i = first; i <= last; i++)
 			{

@@ -9,7 +9,6 @@ namespace Infragistics.WebUI.WebSchedule
 	using System.Web.UI.WebControls;
 	using Infragistics.WebUI.Shared;
 	using Infragistics.WebUI.WebControls;
-	using Style = Infragistics.WebUI.Shared.Style;
 
 	/// <summary>
 	/// Writes a <see cref="WebCalendarView"/>: the caption with the previous and next month buttons
@@ -215,17 +214,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if (!width.IsEmpty)
 				writer.AddStyleAttribute(HtmlTextWriterStyle.Width, width.ToString());
 			this.RenderStyle(writer, this.View.DropDownStyle);
-			writer.RenderBeginTag(HtmlTextWriterTag.Select);
-			for (int i = first; i <= last; i++)
-			{
-				writer.AddAttribute(HtmlTextWriterAttribute.Value, i.ToString(CultureInfo.InvariantCulture));
-				if (i == selected)
-					writer.AddAttribute(HtmlTextWriterAttribute.Selected, "selected");
-				writer.RenderBeginTag(HtmlTextWriterTag.Option);
-				writer.Write(names == null ? i.ToString(CultureInfo.InvariantCulture) : HttpUtility.HtmlEncode(names[i - 1]));
-				writer.RenderEndTag();
-			}
-			writer.RenderEndTag();
+			WebCalendar.RenderOptions(writer, first, last, selected, names);
 		}
 
 		// The classes of a day: the plain day's, then those of each kind it is of.
@@ -244,14 +233,7 @@ namespace Infragistics.WebUI.WebSchedule
 				styles.Add(view.TodayDayStyle);
 			if (view.activeDay != DateTime.MinValue && WebCalendarView.EqualDay(day, view.activeDay))
 				styles.Add(view.ActiveDayStyle);
-			StringBuilder classes = new StringBuilder();
-			foreach (Style style in styles)
-			{
-				string names = style.ClassNames();
-				if (names.Length > 0)
-					classes.Append(classes.Length > 0 ? " " : string.Empty).Append(names);
-			}
-			return classes.ToString();
+			return TagUIElement.ClassNames(styles);
 		}
 	}
 }
