@@ -13,7 +13,9 @@
 <body>
   <form id="form1" runat="server">
     <igsch:WebCalendar ID="Calendar1" runat="server" OnValueChanged="Calendar1_ValueChanged">
-      <Layout ShowMonthDropDown="true" ShowYearDropDown="true" />
+      <Layout ShowMonthDropDown="true" ShowYearDropDown="true">
+        <FooterTemplate>Pick a day; <asp:Label ID="Picked" runat="server" Text="the month moves with the buttons" /></FooterTemplate>
+      </Layout>
     </igsch:WebCalendar>
     <p><asp:Label ID="Chosen" runat="server" /></p>
   </form>
