@@ -2,9 +2,7 @@ namespace Infragistics.WebUI.WebSchedule
 {
 	using System;
 	using System.Collections;
-	using System.Web.UI;
 	using Infragistics.WebUI.Shared;
-	using Infragistics.WebUI.Shared.Render;
 	using Infragistics.WebUI.WebControls;
 	using Style = Infragistics.WebUI.Shared.Style;
 
@@ -101,88 +99,4 @@ namespace Infragistics.WebUI.WebSchedule
 		}
 	}
 
-	/// <summary>
-	/// Outer element of a view's grid. It writes a table with one cell per visible day, each
-	/// headed by the day's date; the activities inside the days are not drawn.
-	/// </summary>
-	internal class ViewFrameElement : UIElement
-	{
-		private IList days;
-
-		protected ViewFrameElement(IList days, UIElement parent) : base(parent)
-		{
-			this.days = days;
-		}
-
-		protected override void RenderBegin(HtmlTextWriter writer)
-		{
-			writer.AddAttribute(HtmlTextWriterAttribute.Cellpadding, "0");
-			writer.AddAttribute(HtmlTextWriterAttribute.Cellspacing, "0");
-			writer.RenderBeginTag(HtmlTextWriterTag.Table);
-			writer.RenderBeginTag(HtmlTextWriterTag.Tr);
-			foreach (SmartDate day in this.days)
-			{
-				writer.RenderBeginTag(HtmlTextWriterTag.Td);
-				writer.Write(WebScheduleInfo.ToInnerText(day.Value.ToShortDateString(), false));
-				writer.RenderEndTag();
-			}
-			writer.RenderEndTag();
-		}
-
-		protected override void RenderEnd(HtmlTextWriter writer)
-		{
-			writer.RenderEndTag();
-		}
-
-		protected static IList Days(SmartDate first, int count)
-		{
-			ArrayList list = new ArrayList();
-			for (int i = 0; i < count; i++)
-				list.Add(first.AddDays(i));
-			return list;
-		}
-	}
-
-	internal class DayViewFrameUie : ViewFrameElement
-	{
-		public DayViewFrameUie(DayViewRenderContext context, UIElement parent, out IUIHierarchyNode node)
-			: base(context.VisibleDays, parent)
-		{
-			node = new UIHierarchyNode(this, null);
-		}
-	}
-
-	internal class WebWeekViewFrame : ViewFrameElement
-	{
-		public WebWeekViewFrame(WeekViewRenderContext context, UIElement parent) : base(Days(context.FirstDate, 7), parent)
-		{
-		}
-	}
-
-	internal class WebMonthViewFrame : ViewFrameElement
-	{
-		public WebMonthViewFrame(MonthRenderContext context, UIElement parent) : base(Days(context.View.FirstVisibleDay, 42), parent)
-		{
-		}
-	}
-
-	internal class MonthFrameUIElement : ViewFrameElement
-	{
-		public MonthFrameUIElement(MonthRenderContext context, SmartDate firstVisibleDay, out IUIHierarchyNode node)
-			: base(Days(firstVisibleDay, 42), null)
-		{
-			node = new UIHierarchyNode(this, null);
-		}
-	}
-
-	// The element kinds the views' styles are kept under in their StyleContext.
-	internal class AppointmentUIElement { }
-	internal class DayFrameUIElement { }
-	internal class DayHeadingUIElement { }
-	internal class NavButtonUIElement { }
-	internal class WeekNumberUIElement { }
-	internal class MonthHeaderCaptionUIElement { }
-	internal class DayOfWeekHeadersUIElement { }
-	internal class WebWeekViewCaptionHeader { }
-	internal class WebWeekViewDayArea { }
 }
