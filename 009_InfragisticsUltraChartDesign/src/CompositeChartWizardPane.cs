@@ -5,14 +5,11 @@ using System.Windows.Forms;
 using Baram.UI;
 using Infragistics.Win;
 using Infragistics.UltraChart.Core;
-using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Data;
 using Infragistics.UltraChart.Data.Series;
 using Infragistics.UltraChart.Shared;
-using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Shared.Styles.CultureSpecific;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 
@@ -211,6 +208,8 @@ namespace Infragistics.UltraChart.Design
             {
                 this.legendsListbox.L.SelectedIndex = 0;
             }
+
+            Util.PopulateItems(this.legendChartLayersListBox.L.Items, this.ultraChart1.CompositeChart.ChartLayers);
 
             // update the chartLayer selection
             CompositeLegend legend = this.legendsListbox.L.SelectedItem as CompositeLegend;
