@@ -25,6 +25,9 @@ namespace DesignHost
 			},
 			// The suite's controls (stubs/Infragistics.Win) together in one window.
 			["controls"] = host => host.ShowDialog(new ControlsWindow(host)),
+			// 009: the chart wizard's step tree, and the composite chart pane on a chart the host makes.
+			["whereami"] = host => host.ShowDialog(Chart.Steps(host)),
+			["compositechart"] = host => host.ShowDialog(Chart.Pane(host)),
 		};
 
 		[STAThread]
