@@ -23,6 +23,8 @@ using Infragistics.UltraChart.Resources;
 
 namespace Infragistics.UltraChart.Design
 {
+    using UltraChart = Infragistics.WebUI.UltraWebChart.UltraChart;
+
     /// <summary>
     /// Provides design-time support for the UltraChart.
     /// </summary>
@@ -226,8 +228,8 @@ namespace Infragistics.UltraChart.Design
                         // A null key skips that element and writes no file for it.
                         if (keys[i] != null)
                         {
-                            skin.Elements[i].Image.Save(path + "\\" + chartID + "_SB1_" + keys[i] + ".jpg", codecInfo, encoderParameters);
-                            skin.Elements[i].Image.Save(path + "\\" + chartID + "_SB2_" + keys[i] + ".jpg", codecInfo, encoderParameters);
+                            skin.Elements[i].Image.Save(path + Path.DirectorySeparatorChar + chartID + "_SB1_" + keys[i] + ".jpg", codecInfo, encoderParameters);
+                            skin.Elements[i].Image.Save(path + Path.DirectorySeparatorChar + chartID + "_SB2_" + keys[i] + ".jpg", codecInfo, encoderParameters);
                         }
                     }
                     
@@ -239,9 +241,22 @@ namespace Infragistics.UltraChart.Design
             }
         }
 
+        /// <summary>
+        /// Deletes the two scroll bar images of each skin key that CreateSBImageFiles writes for
+        /// the chart ID.
+        /// </summary>
         private void RemoveSBImagesFiles(Object skin, String chartID)
         {
-
+            if (skin == null || chartID == null) return;
+            string path = this.GetPresentPath();
+            String[] keys = (String[])skin.GetType().GetProperty("Keys").GetValue(skin, null);
+            if (keys == null) return;
+            foreach (String key in keys)
+            {
+                if (key == null) continue;
+                File.Delete(path + Path.DirectorySeparatorChar + chartID + "_SB1_" + key + ".jpg");
+                File.Delete(path + Path.DirectorySeparatorChar + chartID + "_SB2_" + key + ".jpg");
+            }
         }
 
         /// <summary>
@@ -258,14 +273,18 @@ namespace Infragistics.UltraChart.Design
 
             bitmap.SetPixel(0, 0, chart.CrossHairColor);
 
-            bitmap.Save(path + "\\" + chart.ID + "_1x1.GIF", ImageFormat.Gif);
+            bitmap.Save(path + Path.DirectorySeparatorChar + chart.ID + "_1x1.GIF", ImageFormat.Gif);
 
             bitmap.Dispose();
         }
 
+        /// <summary>
+        /// Deletes the crosshair image that Create1x1Image writes.
+        /// </summary>
         private void Remove1x1Image()
         {
-            
+            UltraChart chart = (UltraChart)this.Component;
+            File.Delete(this.GetPresentPath() + Path.DirectorySeparatorChar + chart.ID + "_1x1.GIF");
         }
 
         /// <summary>
@@ -296,8 +315,7 @@ namespace Infragistics.UltraChart.Design
             if (ce.Member == null) return;
             UltraChart chart = (UltraChart)this.Component;
 
-            // Handles only a real change of ChartImagesPath. ce.OldValue is dereferenced below, so
-            // a null old value would throw.
+            // Handles only a real change of ChartImagesPath.
             if (ce.Member.DisplayName.Equals("ChartImagesPath") && ce.NewValue != null && !ce.NewValue.ToString().Equals(ce.OldValue))
             {
                 // Marks the cached path stale, so GetPresentPath rebuilds it from the new
@@ -306,20 +324,20 @@ namespace Infragistics.UltraChart.Design
 
                 string modifiedPath = getActiveDocumentPath(chart);
                 string dispmsg = SR.GetString("SR_38");
-                dispmsg = dispmsg.Replace("{$old}", ce.OldValue.ToString());
+                dispmsg = dispmsg.Replace("{$old}", Convert.ToString(ce.OldValue));
                 dispmsg = dispmsg.Replace("{$new}", ce.NewValue.ToString());
 
-                DialogResult result = MessageBox.Show(dispmsg, SR.GetString("SR_39"), MessageBoxButtons.YesNo);
+                DialogResult result = System.Windows.Forms.MessageBox.Show(dispmsg, SR.GetString("SR_39"), MessageBoxButtons.YesNo);
                 // Used only to test whether the folder exists. The folder itself is created from
                 // GetPresentPath.
-                modifiedPath = modifiedPath + "\\" + ce.NewValue;
+                modifiedPath = modifiedPath + Path.DirectorySeparatorChar + ce.NewValue;
 
                 switch (result)
                 {
                     case DialogResult.Yes:
                         if (!Directory.Exists(modifiedPath))
                         {
-                            DialogResult response = MessageBox.Show(SR.GetString("SR_40"), SR.GetString("SR_39"), MessageBoxButtons.YesNo);
+                            DialogResult response = System.Windows.Forms.MessageBox.Show(SR.GetString("SR_40"), SR.GetString("SR_39"), MessageBoxButtons.YesNo);
 
                             switch (response)
                             {
@@ -330,7 +348,7 @@ namespace Infragistics.UltraChart.Design
                                     // Declining to create the folder puts back the old path. That
                                     // raises another change event, with old and new values
                                     // swapped.
-                                    chart.ChartImagesPath = ce.OldValue.ToString();
+                                    chart.ChartImagesPath = (string)ce.OldValue;
                                     break;
                                 default:
                                     break;
@@ -338,7 +356,7 @@ namespace Infragistics.UltraChart.Design
                         }
                         break;
                     case DialogResult.No:
-                        chart.ChartImagesPath = ce.OldValue.ToString();
+                        chart.ChartImagesPath = (string)ce.OldValue;
                         break;
                     default:
                         break;
@@ -349,7 +367,7 @@ namespace Infragistics.UltraChart.Design
             {
                 Infragistics.UltraChart.Core.Primitives.ScrollBar scroll = new Infragistics.UltraChart.Core.Primitives.ScrollBar(false);
                 ASkin skin = Infragistics.UltraChart.Core.Primitives.ScrollBar.sbskin;
-                RemoveSBImagesFiles(skin, chart.ID); 
+                RemoveSBImagesFiles(skin, ce.OldValue as string);
             }
 
             // Runs after the path dialogs, so a reverted path regenerates the images in the old
@@ -379,7 +397,7 @@ namespace Infragistics.UltraChart.Design
                 string modifiedPath = getActiveDocumentPath(chart);
                 // The path is always joined to the document folder. An already rooted
                 // ChartImagesPath is not treated differently.
-                modifiedPath = modifiedPath + "\\" + chart.ChartImagesPath;
+                modifiedPath = modifiedPath + Path.DirectorySeparatorChar + chart.ChartImagesPath;
 
                 this.PresentImagePath = modifiedPath;
             }
@@ -559,12 +577,12 @@ namespace Infragistics.UltraChart.Design
         {
             UltraChart chart = (UltraChart)this.Component;
             string modifiedPath = getActiveDocumentPath(chart);
-            // This joins with "/" while GetPresentPath joins with "\\". Both only test or create
+            // This joins with "/" while GetPresentPath joins with the system separator. Both only test or create
             // the same folder location.
             modifiedPath = modifiedPath + "/" + chart.ChartImagesPath;
             if (!Directory.Exists(modifiedPath))
             {
-                DialogResult response = MessageBox.Show(SR.GetString("SR_40"), SR.GetString("SR_39"), MessageBoxButtons.YesNo);
+                DialogResult response = System.Windows.Forms.MessageBox.Show(SR.GetString("SR_40"), SR.GetString("SR_39"), MessageBoxButtons.YesNo);
 
                 switch (response)
                 {
