@@ -8,22 +8,6 @@ using System.Windows.Forms.Design;
 namespace Infragistics.WebUI.Design
 {
     /// <summary>
-    /// Supplies the per-property rules for ControlIDEditorBase: which component type is edited,
-    /// which controls to list and how to store the choice.
-    /// </summary>
-    public interface IControlIDEditorConsumer
-    {
-        Type                BoundType          { get; }
-        /// <summary>
-        /// position is the list index the candidate would take. Setting select to true makes that
-        /// entry the selected one.
-        /// </summary>
-        bool                IsApplicable       ( object candidateControl, int position, ref bool select );
-        System.Web.UI.ControlCollection  GetControls        ( object o );
-        void                OnValueChanged     ( object o, string newValue );
-    }
-
-    /// <summary>
     /// Drop-down editor that lists control IDs found on the page. One list box is reused for every
     /// edit, so the items are cleared each time.
     /// </summary>

@@ -12,24 +12,14 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.Design;
 
-using eWebUI = Infragistics.WebUI.UltraWebGrid;
-using eWebEditors = Infragistics.WebUI.WebDataInput;
-using ewinui = Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinToolTip;
-using eWinUITip = Infragistics.Win.UltraWinToolTip;
 
 using Infragistics.Shared;
 using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.WebDataInput;
-using Infragistics.WebUI.UltraWebNavigator;
-using Infragistics.WebUI.UltraWebTab;
-using Infragistics.WebUI.UltraWebCombo;
 
 using Infragistics.WebUI.Util.Serialization;
 
@@ -872,7 +862,7 @@ namespace Infragistics.WebUI.Design
 					// install directory falls back to the raw preset file.
 					if(IsFileSystem(this.Control))
 					{
-						string IGInstallationFolder = this.GetInstallDirectoryFromRegistry();
+						string IGInstallationFolder = GetInstallDirectoryFromRegistry();
 						if(IGInstallationFolder.Length > 0)
 						{
 							IGInstallationFolder += "Asp.Net\\Styles\\";
@@ -1092,9 +1082,9 @@ namespace Infragistics.WebUI.Design
 					linkElement.GetProperty( "rel" ).SetValue( oLink, "Stylesheet", System.Reflection.BindingFlags.SetProperty, null,new object[] {}, System.Globalization.CultureInfo.InvariantCulture);
 
 					//VersionedCssLink
-					if( this.IsFileSystem(this.Control)) 
+					if( IsFileSystem(this.Control)) 
 					{
-						string IGInstallationFolder =this. GetInstallDirectoryFromRegistry();
+						string IGInstallationFolder = GetInstallDirectoryFromRegistry();
 						// Unlike the earlier branch, there is no empty check here. An empty
 						// install directory yields a relative "Asp.Net\Styles\" path.
 						IGInstallationFolder+= "Asp.Net\\Styles\\";

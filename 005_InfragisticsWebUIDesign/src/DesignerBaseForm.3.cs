@@ -27,7 +27,6 @@ using Infragistics.Win.Misc;
 
 using Infragistics.WebUI.Util;
 using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.Design.Util;
 
 #endregion Using directives
 
@@ -47,7 +46,10 @@ namespace Infragistics.WebUI.Design
 			BasicSettings,
 			Presets,
 			ManagePresets,
-			AllObjects
+			AllObjects,
+			Root,
+			PropertyInfo,
+			Invalid
 		}
 
 		

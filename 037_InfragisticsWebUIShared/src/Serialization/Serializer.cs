@@ -180,7 +180,7 @@ namespace Infragistics.WebUI.Util.Serialization
 		/// Loads XML written by <see cref="SaveAsXml"/> into the control; with
 		/// <paramref name="reset"/>, the control's properties are reset and its lists cleared first.
 		/// </summary>
-		public static void LoadFromXml(Control control, string xml, bool reset)
+		public static void LoadFromXml(object control, string xml, bool reset)
 		{
 			XmlDocument doc = Load(new StringReader(xml));
 			if (reset)
