@@ -1368,15 +1368,14 @@ namespace Infragistics.WebUI.Design
 				}
 
 				Stream FS = null;
-				// A stream from CheckForCSSLink takes precedence over the preset file below. It is
-				// opened before the user can cancel, and is not closed on the Cancel path.
-				FS = CheckForCSSLink(preset, this.ServiceProvider.GetService( typeof( IDesignerHost ) ) as IDesignerHost, this.Control, this.ControlDesigner);
 				
 				// Yes applies the preset with a reset first, No applies it without a reset, and
 				// Cancel aborts. For Layout presets the prompt text stays empty.
 				System.Windows.Forms.DialogResult resetAnswer = MessageBox.Show(this, controlResetString, SR.GetString("PresetApply_Msg_Title"), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 				if (resetAnswer == DialogResult.Cancel)
 					return;
+				// A stream from CheckForCSSLink takes precedence over the preset file below.
+				FS = CheckForCSSLink(preset, this.ServiceProvider.GetService( typeof( IDesignerHost ) ) as IDesignerHost, this.Control, this.ControlDesigner);
 
 				Stream stream = null;
 				try
