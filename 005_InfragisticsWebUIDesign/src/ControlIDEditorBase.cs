@@ -39,9 +39,9 @@ namespace Infragistics.WebUI.Design
 			}
             // The property grid may hand over a designer or an action list instead of the
             // component; the component itself is taken in those cases.
-            if (context.Instance is System.Windows.Forms.Design.ControlDesigner)
+            if (context.Instance is System.Web.UI.Design.ControlDesigner)
             {
-                target = ((System.Windows.Forms.Design.ControlDesigner)context.Instance).Component;
+                target = ((System.Web.UI.Design.ControlDesigner)context.Instance).Component;
             }
             else if (context.Instance is DesignerActionList)
             {
@@ -55,12 +55,16 @@ namespace Infragistics.WebUI.Design
             // Components of any other type get no drop-down, and the value is returned unchanged.
             if ( mImpl.BoundType.IsAssignableFrom( target.GetType() ) )
             {
-			    edSvc  = (IWindowsFormsEditorService)provider.GetService( typeof(IWindowsFormsEditorService) );
-			    if ( edSvc != null )
+			    IWindowsFormsEditorService service = (IWindowsFormsEditorService)provider.GetService( typeof(IWindowsFormsEditorService) );
+			    if ( service != null )
 			    {
+				    // edSvc stays null while the list is filled, so preselecting the current
+				    // entry writes nothing.
+				    edSvc = null;
 				    list.Items.Clear();
 			        System.Web.UI.ControlCollection controls = mImpl.GetControls( target );
                     FillDropDownList( list, controls );
+                    edSvc = service;
                     // Blocks until the drop-down closes. The new value is written by the consumer
                     // in ValueChanged, not returned here, so this method always returns the
                     // original value.
@@ -91,9 +95,8 @@ namespace Infragistics.WebUI.Design
                         winIndex = list.Items.Add( controls[i].ID );
                     if ( select )
                     {
-                        // Setting SelectedIndex raises SelectedValueChanged. With edSvc already
-                        // set, this runs ValueChanged and commits the value before the list is
-                        // shown.
+                        // Setting SelectedIndex raises SelectedValueChanged; edSvc is not set
+                        // yet, so ValueChanged commits nothing.
                         list.SelectedIndex = winIndex;
                         select             = false;
                     }
@@ -174,9 +177,9 @@ namespace Infragistics.WebUI.Design
 			property = null;
 			InitProperty(context.Instance);
 
-			if (property == null && context.Instance is System.Windows.Forms.Design.ControlDesigner)
+			if (property == null && context.Instance is System.Web.UI.Design.ControlDesigner)
 			{
-				InitProperty(((System.Windows.Forms.Design.ControlDesigner)context.Instance).Component);
+				InitProperty(((System.Web.UI.Design.ControlDesigner)context.Instance).Component);
 			}
 
 			if (property == null && context.Instance is DesignerActionList)
@@ -244,9 +247,8 @@ namespace Infragistics.WebUI.Design
 			if(	controls == null || controls.Count < 1)
 				return;
 
-			// propValue is null when the property is unset or is not a string, and this line then
-			// throws.
-			string s = propValue.ToLower(System.Globalization.CultureInfo.InvariantCulture);
+			// propValue is null when the property is unset or is not a string: nothing is preselected.
+			string s = (propValue ?? string.Empty).ToLower(System.Globalization.CultureInfo.InvariantCulture);
 
 			// Otherwise, compile the DropDownlist
 			for(int i = 0; i <controls.Count; i++)

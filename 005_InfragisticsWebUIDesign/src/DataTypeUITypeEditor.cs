@@ -33,7 +33,7 @@ namespace Infragistics.WebUI.Design
                     object[] items = new object[ this.Types.Length ];
                     this.Types.CopyTo( items, 0 );
 
-                    object selectedType = typeof(string).GetType();
+                    object selectedType = value;
 
                     ListBox cLB = new ListBox();
                     cLB.Items.AddRange( items );

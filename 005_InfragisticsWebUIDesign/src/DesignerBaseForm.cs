@@ -213,12 +213,14 @@ namespace Infragistics.WebUI.Design
 				{
 					components.Dispose();
 				}
-				// The folder browser and preview pane are disposed through their properties, and
-				// their fields are then cleared so the objects are not kept alive by this form.
-				this.FolderBrowser.Dispose();
+				// The folder browser and preview pane, where they were made, are disposed and
+				// their fields cleared so the objects are not kept alive by this form.
+				if (this.folderBrowserDialog != null)
+					this.folderBrowserDialog.Dispose();
 				
 				this.folderBrowserDialog = null;
-                this.PresetPreviewPane.Dispose();
+				if (this.presetPreviewPane != null)
+					this.presetPreviewPane.Dispose();
 				this.presetPreviewPane = null;
 
                 // The temporary blank page is deleted only when a path was recorded and the file
