@@ -28,7 +28,7 @@ namespace Infragistics.WebUI.Design
 			this.cmdCancel = Button("Cancel", 1);
 			this.cmdApply = Button("Apply", 2);
 			this.cmdPreferences = new UltraButton { Text = "Preferences...", Location = new Point(8, 8), Size = new Size(96, 24) };
-			this.pnlBottomButtons = new Panel { Dock = DockStyle.Bottom, Height = 40 };
+			this.pnlBottomButtons = new Panel { Dock = DockStyle.Bottom, Size = new Size(800, 40) };
 			this.pnlBottomButtons.Controls.AddRange(new Control[] { this.cmdOK, this.cmdCancel, this.cmdApply, this.cmdPreferences });
 
 			this.treeView1 = new UltraTree { Dock = DockStyle.Fill, ImageList = this.imageList1, HideSelection = false };

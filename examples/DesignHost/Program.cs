@@ -31,6 +31,7 @@ namespace DesignHost
 		public static int Main(string[] args)
 		{
 			Action<Host> entry;
+			DesignBaseEntries.AddTo(Entries);
 			if (args.Length == 0 || !Entries.TryGetValue(args[0], out entry))
 			{
 				Console.WriteLine("Usage: DesignHost <name> [seconds]");
