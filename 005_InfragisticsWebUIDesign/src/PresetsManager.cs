@@ -25,7 +25,8 @@ namespace Infragistics.WebUI.Design
 		/// <summary>The folder of the Web platform's presets.</summary>
 		public DirectoryInfo WebPresetsFolder
 		{
-			get { return new DirectoryInfo(Path.Combine(Path.Combine(Path.GetDirectoryName(typeof(PresetsManager).Assembly.Location), "Presets"), PresetsPlatform.Web.ToString())); }
+			// The code base is where the assembly was loaded from, also when the designer runs a shadow copy.
+			get { return new DirectoryInfo(Path.Combine(Path.Combine(Path.GetDirectoryName(new Uri(typeof(PresetsManager).Assembly.CodeBase).LocalPath), "Presets"), PresetsPlatform.Web.ToString())); }
 		}
 
 		/// <summary>The presets folder of the type, created when asked for; returned even when absent.</summary>
