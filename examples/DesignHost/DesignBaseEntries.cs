@@ -47,8 +47,8 @@ namespace DesignHost
 			// The Quick Designer's layout, with no control (Control Settings shows an empty grid).
 			entries["quickdesigner"] = host => host.ShowDialog(new DesignerBaseForm());
 			entries["smartdesigner"] = host => host.ShowDialog(new SmartControlDesignerForm());
-			// Save a panel's settings as a preset (the panel has no preset mask: the save reports the error).
-			entries["presetoptions"] = host => host.ShowDialog(new PresetsOptionsDialog(host.Add(new System.Web.UI.WebControls.Panel { ID = "Panel1" }, "Panel1"), Infragistics.WebUI.PresetType.All, PresetsPlatform.Web));
+			// Save a red control's look or behavior as a preset, into Presets/Web/PresetControl beside the design base.
+			entries["presetoptions"] = host => host.ShowDialog(new PresetsOptionsDialog(host.Add(new PresetControl { ID = "Control1", BackColor = System.Drawing.Color.Red, ToolTip = "A tip" }, "Control1"), Infragistics.WebUI.PresetType.All, PresetsPlatform.Web));
 			entries["csslink"] = host => host.ShowDialog((Form)Activator.CreateInstance(typeof(DesignerBaseForm).Assembly.GetType("Infragistics.WebUI.Design.CssLinkDialog"), true));
 			entries["csssettings"] = host => host.ShowDialog(new CssPresetSettingsDialog(true, false));
 			entries["cssnolink"] = host => host.ShowDialog(new CSSCannotAddLinkDialog("<link href=\"ig_res/Default/ig_shared.css\" type=\"text/css\" rel=\"stylesheet\" />"));
@@ -106,6 +106,20 @@ namespace DesignHost
 
 			[Editor(typeof(StyleEditor), typeof(UITypeEditor))]
 			public new Style ControlStyle { get { return controlStyle; } }
+		}
+
+		/// <summary>A control that takes presets: its back color is its look, its tool tip its behavior.</summary>
+		public class PresetControl : System.Web.UI.WebControls.WebControl, Infragistics.WebUI.Util.Serialization.ISupportPresetSerialization
+		{
+			public System.Xml.XmlDocument FilterDocument
+			{
+				get
+				{
+					System.Xml.XmlDocument mask = new System.Xml.XmlDocument();
+					mask.LoadXml("<PresetMask><Property Name='BackColor' PresetType='Look'/><Property Name='ToolTip' PresetType='Behavior'/></PresetMask>");
+					return mask;
+				}
+			}
 		}
 
 		/// <summary>A component that names itself to the About box; it carries no licence.</summary>
