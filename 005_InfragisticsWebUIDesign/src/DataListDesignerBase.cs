@@ -1,145 +1,79 @@
 using System;
-using System.Text;
-using System.ComponentModel;
 using System.ComponentModel.Design;
-using System.Web.UI;
 using System.Web.UI.Design;
 using System.Web.UI.Design.WebControls;
-using System.Windows.Forms;
-using System.Windows.Forms.Design;
 using Infragistics.WebUI.Shared;
 
 namespace Infragistics.WebUI.Design
 {
-    /// <summary>
-    /// Same verbs, About box, error preview and Quick Design behaviour as
-    /// HierarchicalDataBoundControlDesignerBase, for data lists (BaseDataListDesigner).
-    /// </summary>
-    public abstract class DataListDesignerBase : BaseDataListDesigner
-    {
-        private DesignerVerbCollection verbs = null;
-		/// <summary>
-		/// Never assigned in this class, so it always stays null.
-		/// </summary>
-		private DesignerVerb navBarVerb = null;
-        private DesignerHelper helper = null;
-        private DesignerVerb quickDesignVerb = null;
+	/// <summary>
+	/// The verbs, smart tag, design-time HTML and error placeholder of DesignerBase, for data lists
+	/// (BaseDataListDesigner); its abstract members stay for the subclass.
+	/// </summary>
+	public abstract class DataListDesignerBase : BaseDataListDesigner
+	{
+		private DesignerVerbCollection verbs = null;
+		private DesignerHelper helper = null;
+		private DesignerVerb quickDesignVerb = null;
+		private DesignerActionListCollection actionLists;
 
+		public DataListDesignerBase()
+		{
+		}
 
-        public DataListDesignerBase()
-        {
-        }
-
-        /// <summary>
-        /// Built once on first access; Quick Design is added first and About second, and the helper
-        /// is created only on this first call.
-        /// </summary>
-        public override DesignerVerbCollection Verbs
-        {
-            get
-            {
-                if (verbs == null)
-                {
-					verbs = new DesignerVerbCollection();
-                    quickDesignVerb = new DesignerVerb(SR.GetString("Quick_Design"), new EventHandler(OnQuickDesignClick));
-                    verbs.Add(quickDesignVerb);
-
-                    if (helper == null)
-                    {
-                        WebFormsReferenceManager manager = GetService(typeof(WebFormsReferenceManager)) as WebFormsReferenceManager;
-                        helper = DesignerHelper.GetIntegrationHelper(this, manager);
-                    }
-                    verbs.Add(new DesignerVerb(SR.GetString("About"), new EventHandler(this.ShowAboutBox)));
-                }
-                return verbs;
-            }
-        }
+		/// <summary>Quick Design first, About second; built once, with the integration helper.</summary>
+		public override DesignerVerbCollection Verbs
+		{
+			get
+			{
+				if (verbs == null)
+				{
+					verbs = DesignerCommon.CreateVerbs(new EventHandler(OnQuickDesignClick), this.Component as IUltraLicensedComponent, out quickDesignVerb);
+					if (helper == null)
+						helper = DesignerHelper.GetIntegrationHelper(this, GetService(typeof(WebFormsReferenceManager)) as WebFormsReferenceManager);
+				}
+				return verbs;
+			}
+		}
 
 		protected virtual void OnQuickDesignClick(object sender, EventArgs e)
 		{
-            //Do nothing
 		}
 
-		/// <summary>
-		/// Returns a reference to the Quick Design designer verb.
-		/// </summary>
+		/// <summary>Returns a reference to the Quick Design designer verb.</summary>
 		protected DesignerVerb QuickDesignVerb
 		{
-            get { return this.quickDesignVerb; }
-        }
+			get { return this.quickDesignVerb; }
+		}
 
-        private void ShowAboutBox(object sender, System.EventArgs e) 
+		/// <summary>Design-time HTML from the control when it implements IProvideDesignTimeHtml.</summary>
+		public override string GetDesignTimeHtml()
 		{
-			IUltraLicensedComponent osc = this.Component as IUltraLicensedComponent;
-			if (osc != null)
+			IProvideDesignTimeHtml dhtml = this.Component as IProvideDesignTimeHtml;
+			return dhtml == null ? base.GetDesignTimeHtml() : dhtml.GetDesignTimeHtml();
+		}
+
+		protected override string GetErrorDesignTimeHtml(Exception e)
+		{
+			return CreatePlaceHolderDesignTimeHtml(DesignerCommon.ErrorMessage(e));
+		}
+
+		/// <summary>Marks the tag dirty and raises the change with no member, so the list is persisted.</summary>
+		public void RaiseComponentChanged()
+		{
+			Tag.SetDirty(true);
+			base.RaiseComponentChanged(null, "", "");
+		}
+
+		/// <summary>The Quick Design smart tag.</summary>
+		public override DesignerActionListCollection ActionLists
+		{
+			get
 			{
-				AboutDialog d = new AboutDialog(osc);
-				d.ShowDialog();
-				d.Dispose();
+				if (actionLists == null)
+					actionLists = DesignerCommon.CreateActionLists(Component, OnQuickDesignClick);
+				return actionLists;
 			}
-        }
-
-
-        /// <summary>
-        /// Returns Design Time HTML text from underlying Control sub-class if the class implements IProvideDesignTimeHtml
-        /// </summary>
-        /// <returns></returns>
-        public override string GetDesignTimeHtml()
-        {
-            IProvideDesignTimeHtml dhtml = this.Component as IProvideDesignTimeHtml;
-            // if the Cmponent being designed doesn't support it then 
-            // simply do the base thing
-            if (dhtml == null)
-            {
-                return base.GetDesignTimeHtml();
-            }
-
-            return dhtml.GetDesignTimeHtml();
-            
-        }
-
-        /// <summary>
-        /// Only the literal backslash-n sequence becomes a line break. A null HelpLink still
-        /// produces an empty link, and only one inner exception is shown.
-        /// </summary>
-        protected override string GetErrorDesignTimeHtml(Exception e)
-        {
-            string message = "<p style=\"color:red\" >" + SR.GetString("ErrorMsg_DesignTimeHTML") + ".</p><p style=\"font-size:smaller\" >" + e.Message.Replace("\\n", "<br>");
-            
-            message = message + string.Format("<br><a href=\"{0}\" >{0}</a>", e.HelpLink);
-
-            if ((e.InnerException != null))
-            {
-                message = message + "<br><span style='background:yellow'>" + e.InnerException.Message + "</span>";
-            }
-            
-            return CreatePlaceHolderDesignTimeHtml(message);
-        }
-
-        public void RaiseComponentChanged()
-        {
-            // Marks the tag dirty so the change is persisted, then raises the notification with no
-            // member and empty old and new values.
-            Tag.SetDirty(true);
-            base.RaiseComponentChanged(null, "", "");
-        }
-
-        DesignerActionListCollection _ActionLists;
-        public override DesignerActionListCollection ActionLists
-        {
-            get
-            {
-                // Unlike the hierarchical base, the base class's action lists are not included;
-                // only the Quick Design list is exposed.
-                if (_ActionLists == null)
-                    _ActionLists = new DesignerActionListCollection(new DesignerActionList[] { new DesignerBaseDesignerActionList(Component, new EventHandler((object sender, EventArgs e) =>
-                    {
-                        // Resolved at click time, so an override of OnQuickDesignClick takes
-                        // effect.
-                        OnQuickDesignClick(sender, e);
-                    })) });
-                return _ActionLists;
-            }
-        }
-    }
+		}
+	}
 }

@@ -27,23 +27,16 @@ namespace Infragistics.WebUI.Design
 		{
 		}
 
-		/// <summary>Quick Design first, About second; built once.</summary>
+		/// <summary>Quick Design first, About second; built once, with the integration helper.</summary>
 		public override DesignerVerbCollection Verbs
 		{
 			get
 			{
 				if (verbs == null)
 				{
-					verbs = new DesignerVerbCollection();
-					quickDesignVerb = new DesignerVerb(SR.GetString("Quick_Design"), new EventHandler(OnQuickDesignClick));
-					verbs.Add(quickDesignVerb);
-
+					verbs = DesignerCommon.CreateVerbs(new EventHandler(OnQuickDesignClick), this.Component as IUltraLicensedComponent, out quickDesignVerb);
 					if (helper == null)
-					{
-						WebFormsReferenceManager manager = GetService(typeof(WebFormsReferenceManager)) as WebFormsReferenceManager;
-						helper = DesignerHelper.GetIntegrationHelper(this, manager);
-					}
-					verbs.Add(new DesignerVerb(SR.GetString("About"), new EventHandler(this.ShowAboutBox)));
+						helper = DesignerHelper.GetIntegrationHelper(this, GetService(typeof(WebFormsReferenceManager)) as WebFormsReferenceManager);
 				}
 				return verbs;
 			}
@@ -59,42 +52,25 @@ namespace Infragistics.WebUI.Design
 			get { return this.quickDesignVerb; }
 		}
 
-		private void ShowAboutBox(object sender, System.EventArgs e)
-		{
-			IUltraLicensedComponent osc = this.Component as IUltraLicensedComponent;
-			if (osc != null)
-			{
-				AboutDialog d = new AboutDialog(osc);
-				d.ShowDialog();
-				d.Dispose();
-			}
-		}
-
 		/// <summary>Design-time HTML from the control when it implements IProvideDesignTimeHtml.</summary>
 		public override string GetDesignTimeHtml()
 		{
 			IProvideDesignTimeHtml dhtml = this.Component as IProvideDesignTimeHtml;
-			if (dhtml == null)
-				return base.GetDesignTimeHtml();
-			return dhtml.GetDesignTimeHtml();
+			return dhtml == null ? base.GetDesignTimeHtml() : dhtml.GetDesignTimeHtml();
 		}
 
 		protected override string GetErrorDesignTimeHtml(Exception e)
 		{
-			string message = "<p style=\"color:red\" >" + SR.GetString("ErrorMsg_DesignTimeHTML") + ".</p><p style=\"font-size:smaller\" >" + e.Message.Replace("\\n", "<br>");
-			message = message + string.Format("<br><a href=\"{0}\" >{0}</a>", e.HelpLink);
-			if ((e.InnerException != null))
-				message = message + "<br><span style='background:yellow'>" + e.InnerException.Message + "</span>";
-			return CreatePlaceHolderDesignTimeHtml(message);
+			return CreatePlaceHolderDesignTimeHtml(DesignerCommon.ErrorMessage(e));
 		}
 
-		/// <summary>The Quick Design smart tag; the click resolves OnQuickDesignClick at click time.</summary>
+		/// <summary>The Quick Design smart tag.</summary>
 		public override DesignerActionListCollection ActionLists
 		{
 			get
 			{
 				if (actionLists == null)
-					actionLists = new DesignerActionListCollection(new DesignerActionList[] { new DesignerBaseDesignerActionList(Component, new EventHandler((object sender, EventArgs e) => OnQuickDesignClick(sender, e))) });
+					actionLists = DesignerCommon.CreateActionLists(Component, OnQuickDesignClick);
 				return actionLists;
 			}
 		}
