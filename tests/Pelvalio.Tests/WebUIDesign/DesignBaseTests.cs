@@ -13,6 +13,8 @@ using System.Xml;
 using Panel = System.Web.UI.WebControls.Panel;
 using ListBox = System.Windows.Forms.ListBox;
 using UserControl = System.Web.UI.UserControl;
+using TextBox = System.Windows.Forms.TextBox;
+using CheckBox = System.Windows.Forms.CheckBox;
 using Infragistics.WebUI;
 using Infragistics.WebUI.Design;
 using Infragistics.WebUI.Shared;
@@ -320,6 +322,43 @@ namespace Pelvalio.Tests.WebUIDesign
 				Assert.NotNull(tree.GetNodeByKey("Presets"));
 				Assert.NotNull(tree.GetNodeByKey("Manage Presets"));
 			}
+		}
+
+		public class PreferencesTarget : Panel
+		{
+		}
+
+		[Fact]
+		public void Preferences_confirmed_with_OK_are_what_the_next_designer_reads()
+		{
+			using (PreferencesForm form = new PreferencesForm(typeof(PreferencesTarget)))
+			{
+				form.Shown += (s, e) =>
+				{
+					CheckBox[] boxes = form.Controls.OfType<System.Windows.Forms.Panel>().SelectMany(p => p.Controls.OfType<CheckBox>()).ToArray();
+					boxes[0].Checked = false;
+					boxes[1].Checked = false;
+					form.Controls.OfType<System.Windows.Forms.Panel>().SelectMany(p => p.Controls.OfType<TextBox>()).Single().Text = "Red";
+					form.DialogResult = DialogResult.OK;
+				};
+				form.ShowDialog();
+			}
+			DesignerSettings settings = new DesignerSettings(typeof(PreferencesTarget));
+			Assert.True(settings.IsLoaded);
+			Assert.False(settings.UseDefaultPreset);
+			Assert.False(settings.LaunchWizardOnDrop);
+			Assert.Equal("Red", settings.DefaultPreset);
+
+			using (PreferencesForm form = new PreferencesForm(typeof(PreferencesTarget)))
+			{
+				form.Shown += (s, e) =>
+				{
+					form.Controls.OfType<System.Windows.Forms.Panel>().SelectMany(p => p.Controls.OfType<TextBox>()).Single().Text = "Blue";
+					form.DialogResult = DialogResult.Cancel;
+				};
+				form.ShowDialog();
+			}
+			Assert.Equal("Red", new DesignerSettings(typeof(PreferencesTarget)).DefaultPreset);
 		}
 
 		[Fact]
