@@ -793,9 +793,11 @@ namespace Infragistics.WebUI.Design
 
             string projFullName = (string)projType.InvokeMember("FileName", flags,
                 null, proj, null);
-            // Everything from the first '.' in the full path is dropped, dots in folder names
-            // included. For example, "C:\Sites\Shop\Shop.csproj" becomes "C:\Sites\Shop\Shop".
-            projFullName = projFullName.Split('.')[0];
+            // The extension of the file name is dropped; dots in folder names stay. For example,
+            // "C:\My.Sites\Shop\Shop.csproj" becomes "C:\My.Sites\Shop\Shop".
+            int extensionIndex = projFullName.LastIndexOf('.');
+            if (extensionIndex > projFullName.LastIndexOfAny(new char[] { '/', '\\' }))
+                projFullName = projFullName.Substring(0, extensionIndex);
             char pathCharacter = '/';
             int pathIndex = projFullName.LastIndexOf(pathCharacter) + 1;
             // Uses '/' when the name has one, otherwise '\\'.
@@ -817,11 +819,11 @@ namespace Infragistics.WebUI.Design
             string filePath = (string)docType.InvokeMember("Path", flags,
                 null, doc, null);
 
-            // The document path is cut right after the first occurrence of the project name, and a
-            // backslash is added. For example, "C:\Sites\Shop\Pages\Default.aspx" gives
-            // "C:\Sites\Shop\". If the name is not found, IndexOf returns -1 and the cut falls at
-            // soln.Length - 1.
-            pathIndex = filePath.IndexOf(soln) + soln.Length;
+            // The document path is cut right after the first folder named as the project, and a
+            // backslash is added. For example, "C:\Shopping\Shop\Pages\Default.aspx" gives
+            // "C:\Shopping\Shop\". If there is none, the cut falls at soln.Length - 1.
+            int folderIndex = filePath.IndexOf(pathCharacter + soln + pathCharacter);
+            pathIndex = (folderIndex < 0 ? -1 : folderIndex + 1) + soln.Length;
             return filePath.Remove(pathIndex, filePath.Length - pathIndex) + "\\";
         }
 
