@@ -96,7 +96,7 @@ namespace Infragistics.Win.UltraWinGrid
 		Disabled
 	}
 
-	public class UltraGridOverride
+	public partial class UltraGridOverride
 	{
 		public AllowAddNew AllowAddNew { get; set; }
 		public SelectType SelectTypeRow { get; set; }
@@ -110,6 +110,19 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public class ColumnHeader
 	{
+		internal ColumnHeader(UltraGridColumn column)
+		{
+			Column = column;
+		}
+
+		public UltraGridColumn Column { get; private set; }
+
+		/// <summary>The group of the header's column; null when it is in none.</summary>
+		public UltraGridGroup Group
+		{
+			get { return Column.Group; }
+		}
+
 		public int VisiblePosition { get; set; }
 		public string Caption { get; set; }
 
@@ -117,9 +130,9 @@ namespace Infragistics.Win.UltraWinGrid
 		public bool Fixed { get; set; }
 	}
 
-	public class UltraGridColumn
+	public partial class UltraGridColumn
 	{
-		private readonly ColumnHeader header = new ColumnHeader();
+		private readonly ColumnHeader header;
 		private Appearance cellAppearance = new Appearance();
 		private readonly Appearance cellButtonAppearance = new Appearance();
 
@@ -132,6 +145,7 @@ namespace Infragistics.Win.UltraWinGrid
 			Key = key;
 			DataColumn = dataColumn;
 			TabStop = true;
+			header = new ColumnHeader(this);
 		}
 
 		public string Key { get; private set; }
@@ -186,6 +200,12 @@ namespace Infragistics.Win.UltraWinGrid
 	public class ColumnsCollection : IEnumerable
 	{
 		private readonly List<UltraGridColumn> columns = new List<UltraGridColumn>();
+		private readonly UltraGridBand band;
+
+		internal ColumnsCollection(UltraGridBand band)
+		{
+			this.band = band;
+		}
 
 		public int Count
 		{
@@ -217,6 +237,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal UltraGridColumn Add(string key, DataColumn dataColumn)
 		{
 			UltraGridColumn column = new UltraGridColumn(key, dataColumn);
+			column.Band = band;
 			columns.Add(column);
 			return column;
 		}
@@ -225,7 +246,10 @@ namespace Infragistics.Win.UltraWinGrid
 		public void AddRange(object[] range)
 		{
 			foreach (UltraGridColumn column in range)
+			{
+				column.Band = band;
 				columns.Add(column);
+			}
 		}
 
 		internal UltraGridColumn Find(string key)
@@ -239,14 +263,16 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 	}
 
-	public class UltraGridBand
+	public partial class UltraGridBand
 	{
-		private readonly ColumnsCollection columns = new ColumnsCollection();
+		private readonly ColumnsCollection columns;
 		private readonly UltraGridOverride bandOverride = new UltraGridOverride();
 
 		public UltraGridBand()
 		{
+			columns = new ColumnsCollection(this);
 			ColHeadersVisible = true;
+			LevelCount = 1;
 		}
 
 		/// <summary>A band laid out at design time; a parent index of -1 makes it the root band.</summary>
@@ -273,6 +299,13 @@ namespace Infragistics.Win.UltraWinGrid
 	public class BandsCollection : IEnumerable
 	{
 		private readonly List<UltraGridBand> bands = new List<UltraGridBand>();
+		private readonly UltraGridLayout layout;
+
+		/// <summary>The bands of a layout; a null layout leaves the bands' Layout alone.</summary>
+		internal BandsCollection(UltraGridLayout layout)
+		{
+			this.layout = layout;
+		}
 
 		public int Count
 		{
@@ -287,6 +320,8 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Adds a band laid out at design time; binding takes its column settings.</summary>
 		public void Add(UltraGridBand band)
 		{
+			if (layout != null)
+				band.Layout = layout;
 			bands.Add(band);
 		}
 
@@ -319,17 +354,27 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 	}
 
-	public class UltraGridLayout
+	public partial class UltraGridLayout
 	{
-		private BandsCollection bands = new BandsCollection();
-		private readonly BandsCollection bandsSerializer = new BandsCollection();
+		private BandsCollection bands;
+		private readonly BandsCollection bandsSerializer = new BandsCollection(null);
 		private readonly UltraGridOverride layoutOverride = new UltraGridOverride();
 		private readonly AppearancesCollection appearances = new AppearancesCollection();
 
 		internal UltraGridLayout(UltraGrid grid)
 		{
+			bands = new BandsCollection(this);
+			Grid = grid;
 			UIElement = new GridUIElement(grid);
 		}
+
+		/// <summary>A layout with no grid control, whose bands keep their own rows.</summary>
+		public UltraGridLayout()
+		{
+			bands = new BandsCollection(this);
+		}
+
+		internal UltraGrid Grid { get; private set; }
 
 		public bool AutoFitColumns { get; set; }
 		public ScrollBounds ScrollBounds { get; set; }
@@ -356,7 +401,7 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Starts the bands afresh with the one the grid binds to.</summary>
 		internal void SetBand(UltraGridBand band)
 		{
-			bands = new BandsCollection();
+			bands = new BandsCollection(this);
 			bands.Add(band);
 		}
 

@@ -8,7 +8,7 @@ using System.Data;
 
 namespace Infragistics.Win.UltraWinGrid
 {
-	public class UltraGridCell
+	public partial class UltraGridCell
 	{
 		private Appearance appearance = new Appearance();
 		private object value;
@@ -69,10 +69,10 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public UltraGridCell this[string key]
 		{
-			get { return this[row.Grid.Band.Columns[key]]; }
+			get { return this[row.Band.Columns[key]]; }
 		}
 
-		internal UltraGridCell this[UltraGridColumn column]
+		public UltraGridCell this[UltraGridColumn column]
 		{
 			get
 			{
@@ -85,9 +85,19 @@ namespace Infragistics.Win.UltraWinGrid
 				}
 			}
 		}
+
+		/// <summary>The column's cell when it was made; null when it was not.</summary>
+		internal UltraGridCell Find(UltraGridColumn column)
+		{
+			lock (cells)
+			{
+				UltraGridCell cell;
+				return cells.TryGetValue(column, out cell) ? cell : null;
+			}
+		}
 	}
 
-	public class UltraGridRow
+	public partial class UltraGridRow
 	{
 		private readonly CellsCollection cells;
 
@@ -158,7 +168,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal void Refresh()
 		{
-			Grid.RefreshRow(this);
+			if (Grid != null)
+				Grid.RefreshRow(this);
 		}
 	}
 

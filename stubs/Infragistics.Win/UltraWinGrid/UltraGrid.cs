@@ -617,24 +617,24 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>A header element, or a cell element within its row element; null off the rows.</summary>
-		public UIElement ElementFromPoint(Point point)
+		public override UIElement ElementFromPoint(Point point)
 		{
 			return grid.ElementFromPoint(this, point);
 		}
 	}
 
 	/// <summary>A row's element; its context is the row.</summary>
-	public class RowUIElement : UIElement
+	public partial class RowUIElement : UIElement
 	{
-		internal RowUIElement(UIElement parent, UltraGridRow row) : base(parent, row)
+		public RowUIElement(UIElement parent, UltraGridRow row) : base(parent, row)
 		{
 		}
 	}
 
 	/// <summary>A cell's element; its context is the cell.</summary>
-	public class CellUIElement : UIElement
+	public partial class CellUIElement : UIElement
 	{
-		internal CellUIElement(UIElement parent, UltraGridCell cell) : base(parent, cell)
+		public CellUIElement(UIElement parent, UltraGridCell cell) : base(parent, cell)
 		{
 		}
 	}

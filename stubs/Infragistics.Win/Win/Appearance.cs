@@ -194,3 +194,75 @@ namespace Infragistics.Win
 		}
 	}
 }
+
+namespace Infragistics.Win
+{
+	/// <summary>The appearance properties an element asks for.</summary>
+	[System.Flags]
+	public enum AppearancePropFlags
+	{
+		BackColor = 1,
+		BackColor2 = 2,
+		ForeColor = 4,
+		BorderColor = 8,
+		BorderColor2 = 16,
+		FontData = 32,
+		Image = 64,
+		TextHAlign = 128,
+		TextVAlign = 256,
+		AllRender = 511
+	}
+
+	/// <summary>An element's resolved appearance: each property set by the first source that has it.</summary>
+	public struct AppearanceData
+	{
+		public Color BackColor;
+		public Color BackColor2;
+		public Color ForeColor;
+		public Color BorderColor;
+		public Color BorderColor2;
+		public DefaultableBoolean FontBold;
+		public object Image;
+		public HAlign TextHAlign;
+		public VAlign TextVAlign;
+
+		/// <summary>Copies into appData each requested property the source has, and clears its flag.</summary>
+		public static void Merge(ref AppearanceData appData, ref AppearanceData source, ref AppearancePropFlags requestedProps)
+		{
+			AppearanceData s = source;
+			Take(ref requestedProps, AppearancePropFlags.BackColor, !s.BackColor.IsEmpty, ref appData.BackColor, s.BackColor);
+			Take(ref requestedProps, AppearancePropFlags.BackColor2, !s.BackColor2.IsEmpty, ref appData.BackColor2, s.BackColor2);
+			Take(ref requestedProps, AppearancePropFlags.ForeColor, !s.ForeColor.IsEmpty, ref appData.ForeColor, s.ForeColor);
+			Take(ref requestedProps, AppearancePropFlags.BorderColor, !s.BorderColor.IsEmpty, ref appData.BorderColor, s.BorderColor);
+			Take(ref requestedProps, AppearancePropFlags.BorderColor2, !s.BorderColor2.IsEmpty, ref appData.BorderColor2, s.BorderColor2);
+			Take(ref requestedProps, AppearancePropFlags.FontData, s.FontBold != DefaultableBoolean.Default, ref appData.FontBold, s.FontBold);
+			Take(ref requestedProps, AppearancePropFlags.Image, s.Image != null, ref appData.Image, s.Image);
+			Take(ref requestedProps, AppearancePropFlags.TextHAlign, s.TextHAlign != HAlign.Default, ref appData.TextHAlign, s.TextHAlign);
+			Take(ref requestedProps, AppearancePropFlags.TextVAlign, s.TextVAlign != VAlign.Default, ref appData.TextVAlign, s.TextVAlign);
+		}
+
+		/// <summary>Merges what an Appearance sets.</summary>
+		internal static void Merge(ref AppearanceData appData, Appearance appearance, ref AppearancePropFlags requestedProps)
+		{
+			if (appearance == null)
+				return;
+			AppearanceData source = new AppearanceData();
+			source.BackColor = appearance.BackColor;
+			source.BackColor2 = appearance.BackGradientStyle == GradientStyle.Vertical ? appearance.BackColor2 : Color.Empty;
+			source.ForeColor = appearance.ForeColor;
+			source.FontBold = appearance.FontData.Bold;
+			source.Image = appearance.Image;
+			source.TextHAlign = appearance.TextHAlign;
+			source.TextVAlign = appearance.TextVAlign;
+			Merge(ref appData, ref source, ref requestedProps);
+		}
+
+		private static void Take<T>(ref AppearancePropFlags flags, AppearancePropFlags flag, bool has, ref T target, T value)
+		{
+			if ((flags & flag) == 0 || !has)
+				return;
+			target = value;
+			flags &= ~flag;
+		}
+	}
+}
