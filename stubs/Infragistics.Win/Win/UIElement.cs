@@ -76,6 +76,12 @@ namespace Infragistics.Win
 
 		public bool Disposed { get; private set; }
 
+		/// <summary>Makes the element position its children again when next verified.</summary>
+		public void DirtyChildElements()
+		{
+			childElementsCollectionDirty = true;
+		}
+
 		/// <summary>Takes the element and its children out: they are no longer drawn or hit.</summary>
 		public void Dispose()
 		{
