@@ -70,9 +70,10 @@ namespace Pelvalio.Tests.WinElements
 				return Rows[index].Row;
 			}
 
-			/// <summary>The merged element over the rows from first, added as the grid adds it, then laid out.</summary>
+			/// <summary>The merged element over the rows from first, added in place of the last one as the grid adds it, then laid out.</summary>
 			public MergedCellUIElement Merge(int first, int count)
 			{
+				UIElement.ExtractExistingElement(DataArea.ChildElements, typeof(MergedCellUIElement), true);
 				MergedCellUIElement element = new MergedCellUIElement(DataArea, Row(first), Column);
 				element.Initialize(Column.GetMergedCell(Row(first)), first * 24, count * 24 + 1);
 				for (int i = first; i < first + count; i++)
@@ -168,6 +169,63 @@ namespace Pelvalio.Tests.WinElements
 			{
 				Assert.False(region.IsVisible(new Point(60, 36)));
 				Assert.True(region.IsVisible(new Point(60, 12)));
+			}
+		}
+
+		/// <summary>A text editor whose elements note the clip bounds of each drawing.</summary>
+		private class RecordingEditor : EditorWithText
+		{
+			public readonly System.Collections.Generic.List<RectangleF> Clips = new System.Collections.Generic.List<RectangleF>();
+
+			private class Element : EmbeddableUIElementBase
+			{
+				public Element(UIElement parent, EmbeddableEditorOwnerBase owner, RecordingEditor editor, object ownerContext) : base(parent, owner, editor, ownerContext)
+				{
+				}
+
+				protected override void DrawForeground(ref UIElementDrawParams drawParams)
+				{
+					((RecordingEditor)Editor).Clips.Add(drawParams.Graphics.ClipBounds);
+				}
+			}
+
+			public override EmbeddableUIElementBase GetEmbeddableElement(UIElement parent, EmbeddableEditorOwnerBase owner, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip, EmbeddableUIElementBase previousElement)
+			{
+				return new Element(parent, owner, this, ownerContext);
+			}
+		}
+
+		[Fact]
+		public void ActiveAndSelectedSubCellsAreDrawnAgain()
+		{
+			Grid grid = new Grid(200, "North", "North", "North");
+			RecordingEditor editor = new RecordingEditor();
+			grid.Column.Editor = editor;
+			grid.Layout.ActiveCell = grid.Row(1).Cells[grid.Column];
+			grid.Row(2).Selected = true;
+			MergedCellUIElement merged = grid.Merge(0, 3);
+			using (Bitmap bitmap = new Bitmap(121, 200))
+			using (Graphics g = Graphics.FromImage(bitmap))
+				grid.Root.Draw(g);
+
+			// The whole cell less the active and selected parts, then the active cell, then the selected row's part.
+			Assert.Equal(3, editor.Clips.Count);
+			Assert.True(editor.Clips[0].Contains(60, 12) && !editor.Clips[0].Contains(60, 36) && !editor.Clips[0].Contains(60, 60));
+			Assert.True(editor.Clips[1].Contains(60, 36) && !editor.Clips[1].Contains(60, 12) && !editor.Clips[1].Contains(60, 60));
+			Assert.True(editor.Clips[2].Contains(60, 60) && !editor.Clips[2].Contains(60, 36));
+
+			// With every cell selected the element is drawn once, in the selected appearance.
+			editor.Clips.Clear();
+			grid.Row(0).Selected = grid.Row(1).Selected = true;
+			grid.Layout.ActiveCell = null;
+			grid.Layout.ActiveRow = null;
+			merged = grid.Merge(0, 3);
+			using (Bitmap bitmap = new Bitmap(121, 200))
+			using (Graphics g = Graphics.FromImage(bitmap))
+			{
+				grid.Root.Draw(g);
+				Assert.Single(editor.Clips);
+				Assert.Equal(SystemColors.Highlight.ToArgb(), bitmap.GetPixel(60, 36).ToArgb());
 			}
 		}
 
