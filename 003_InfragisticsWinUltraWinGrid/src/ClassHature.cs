@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using Infragistics.Shared;
-using Infragistics.Win.Design;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 
 
-using Infragistics.Win.Layout;
 #endregion
 namespace Infragistics.Win
 {
