@@ -13,7 +13,6 @@ using System.ComponentModel;
 using System.Web.UI;
 using System.Security;
 using Infragistics.WebUI;
-using Infragistics.WebUI.Design.PropertyEditors;
 using System.Web.UI.WebControls;
 using System.Drawing.Imaging;
 using System.Drawing;
