@@ -169,6 +169,20 @@ namespace Infragistics.WebUI.WebSchedule.Design
             return new WebCalendarViewDesignerForm(this.Component as WebCalendarView, this, "WebCalendarView");  
         }
 
+        /// <summary>The smart tag: the view's action list, kept so "MakeFormDirty" can hand it the new ID.</summary>
+        public override DesignerActionListCollection ActionLists
+        {
+        	get
+        	{
+        		if (actionLists == null)
+        		{
+        			actionList = new WebCalendarViewActionList(Component, new EventHandler(OnQuickDesignClick));
+        			actionLists = new DesignerActionListCollection(new DesignerActionList[] { actionList });
+        		}
+        		return actionLists;
+        	}
+        }
+
         public override void OnComponentChanged(object sender, System.ComponentModel.Design.ComponentChangedEventArgs ce)
         {
             // The "MakeFormDirty" notification skips the base handling. It keeps the control's

@@ -24,6 +24,20 @@ namespace Infragistics.WebUI.WebSchedule.Design
 		{
             return new WebDayViewDesignerForm((WebDayView)this.Component, this, "WebDayView");
 		}
+
+		/// <summary>The smart tag: the view's action list, kept so "MakeFormDirty" can hand it the new ID.</summary>
+		public override DesignerActionListCollection ActionLists
+		{
+			get
+			{
+				if (actionLists == null)
+				{
+					actionList = new WebDayViewActionList(Component, new EventHandler(OnQuickDesignClick));
+					actionLists = new DesignerActionListCollection(new DesignerActionList[] { actionList });
+				}
+				return actionLists;
+			}
+		}
         #endregion     
 
         #region OnComponentChanged method

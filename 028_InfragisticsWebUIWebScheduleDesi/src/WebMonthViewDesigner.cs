@@ -205,6 +205,20 @@ namespace Infragistics.WebUI.WebSchedule.Design
             return new WebMonthViewDesignerForm((WebMonthView)this.Component, this, "WebMonthView");
         }
 
+        /// <summary>The smart tag: the view's action list, kept so "MakeFormDirty" can hand it the new ID.</summary>
+        public override DesignerActionListCollection ActionLists
+        {
+        	get
+        	{
+        		if (actionLists == null)
+        		{
+        			actionList = new WebMonthViewActionList(Component, new EventHandler(OnQuickDesignClick));
+        			actionLists = new DesignerActionListCollection(new DesignerActionList[] { actionList });
+        		}
+        		return actionLists;
+        	}
+        }
+
         /// <summary>
         /// Handles the quick-design form's "MakeFormDirty" notification here and returns early, so
         /// the base designer never receives that change notification.

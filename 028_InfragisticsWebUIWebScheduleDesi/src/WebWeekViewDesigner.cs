@@ -38,6 +38,20 @@ namespace Infragistics.WebUI.WebSchedule.Design
 			return new WebWeekViewDesignerForm((WebWeekView)this.Component, this, "WebWeekView");
 		}
 
+		/// <summary>The smart tag: the view's action list, kept so "MakeFormDirty" can hand it the new ID.</summary>
+		public override DesignerActionListCollection ActionLists
+		{
+			get
+			{
+				if (actionLists == null)
+				{
+					actionList = new WebWeekViewActionList(Component, new EventHandler(OnQuickDesignClick));
+					actionLists = new DesignerActionListCollection(new DesignerActionList[] { actionList });
+				}
+				return actionLists;
+			}
+		}
+
 		#endregion //CreateQuickDesigner
 
 		#region OnComponentChanged
