@@ -6,7 +6,7 @@ using Infragistics.WebUI.WebSchedule;
 namespace DesignHost
 {
 	/// <summary>
-	/// What the host opens of the schedule's design parts (028): the pages and editors that need no
+	/// What the host opens of the schedule's design parts (022, 028): the pages and editors that need no
 	/// licensed view, on controls the host makes.
 	/// </summary>
 	public static class ScheduleDesignEntries
@@ -21,6 +21,13 @@ namespace DesignHost
 					new Infragistics.WebUI.WebSchedule.Design.WebScheduleInfoFeaturePicker(new SmartControlDesignerForm(), info)));
 				host.Write("Schedule1: AllowAllDayEvents=" + info.AllowAllDayEvents + " EnableReminders=" + info.EnableReminders
 					+ " FirstDayOfWeek=" + info.FirstDayOfWeek + " WeekRule=" + info.WeekRule);
+			};
+			// The date chooser's Value editor (022): a month calendar, and a button for no date; the value it returns is printed.
+			entries["datevalue"] = host =>
+			{
+				WebDateChooser chooser = host.Add(new WebDateChooser { ID = "Chooser1", Value = new DateTime(2026, 12, 24) }, "Chooser1");
+				host.EditValue(new Infragistics.WebUI.WebSchedule.Design.DateValueEditor(), chooser, "Value");
+				host.Write("Chooser1.Value: " + (chooser.Value ?? "(none)"));
 			};
 			entries["weekview-basic"] = host => host.ShowDialog(Program.Window("WebWeekView basic settings",
 				new Infragistics.WebUI.WebSchedule.Design.WebWeekViewBasicSettings()));
