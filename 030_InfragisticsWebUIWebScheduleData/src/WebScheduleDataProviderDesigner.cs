@@ -40,6 +40,20 @@ namespace Infragistics.WebUI.WebScheduleDataProvider.Design
                 "WebScheduleDataProvider");
         }
 
+        /// <summary>The smart tag: the provider's action list, kept so "MakeFormDirty" can hand it the new ID.</summary>
+        public override DesignerActionListCollection ActionLists
+        {
+            get
+            {
+                if (this.actionLists == null)
+                {
+                    this.actionList = new WebScheduleDataProviderActionList(this.Component, new EventHandler(this.OnQuickDesignClick));
+                    this.actionLists = new DesignerActionListCollection(new DesignerActionList[] { this.actionList });
+                }
+                return this.actionLists;
+            }
+        }
+
         /// <summary>
         /// when "MakeFormDirty" is passed as the sender, refresh the WebScheduleInfoID
         /// held by the action list; otherwise let the base class handle the change.

@@ -56,6 +56,11 @@ namespace Infragistics.WebUI.WebScheduleDataProvider.Design
             // remmove the "Basic Settings" node
             UltraTreeNode basicSettingsNode = this.TreeView.Nodes["Basic Settings"];
             basicSettingsNode.Remove();
+            // add the FeaturePicker node first, selected
+            UltraTreeNode featurePickerNode = new UltraTreeNode(ExtendedNodeType.FeaturePicker.ToString(), ExtendedNodeType.FeaturePicker.ToString());
+            featurePickerNode.Tag = new ExtendedNodeInfo(ExtendedNodeType.FeaturePicker, null);
+            this.TreeView.Nodes.Insert(0, featurePickerNode);
+            featurePickerNode.Selected = true;
             // expand all
             this.TreeView.ExpandAll();
         }

@@ -44,7 +44,15 @@ namespace Infragistics.WebUI.WebScheduleDataProvider.Design
             }
             base.Dispose(disposing);
         }
-        public WebScheduleInfo WebScheduleInfo { get { return (this.SmartWebControl as WebScheduleInfo); } }
+        /// <summary>The schedule the provider serves (named by its WebScheduleInfoID); null when there is none.</summary>
+        public WebScheduleInfo WebScheduleInfo
+        {
+            get
+            {
+                WebScheduleDataProviderBase provider = this.SmartWebControl as WebScheduleDataProviderBase;
+                return provider == null ? null : provider.WebScheduleInfo;
+            }
+        }
 
         #region Component Designer generated code
         /// <summary>
@@ -59,6 +67,26 @@ namespace Infragistics.WebUI.WebScheduleDataProvider.Design
             this.FirstDayOfWeekLabel = new System.Windows.Forms.Label();
             this.FirstDayOfWeek = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
+            this.AllowRecurringAppointments.Location = new System.Drawing.Point(16, 16);
+            this.AllowRecurringAppointments.Size = new System.Drawing.Size(284, 22);
+            this.AllowRecurringAppointments.Text = "Allow recurring appointments";
+            this.AllowRecurringAppointments.CheckedChanged += new System.EventHandler(this.AllowRecurringAppointments_CheckedChanged);
+            this.AllowAllDayEvents.Location = new System.Drawing.Point(16, 42);
+            this.AllowAllDayEvents.Size = new System.Drawing.Size(284, 22);
+            this.AllowAllDayEvents.Text = "Allow all day events";
+            this.AllowAllDayEvents.CheckedChanged += new System.EventHandler(this.AllowAllDayEvents_CheckedChanged);
+            this.FirstDayOfWeekLabel.Location = new System.Drawing.Point(16, 71);
+            this.FirstDayOfWeekLabel.Size = new System.Drawing.Size(150, 20);
+            this.FirstDayOfWeekLabel.Text = "First day of week:";
+            this.FirstDayOfWeek.Location = new System.Drawing.Point(170, 68);
+            this.FirstDayOfWeek.Size = new System.Drawing.Size(130, 21);
+            this.FirstDayOfWeek.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.FirstDayOfWeek.Items.AddRange(Enum.GetNames(typeof(Infragistics.WebUI.WebSchedule.FirstDayOfWeek)));
+            this.FirstDayOfWeek.SelectedIndexChanged += new System.EventHandler(this.FirstDayOfWeek_SelectedIndexChanged);
+            this.Controls.Add(this.AllowRecurringAppointments);
+            this.Controls.Add(this.AllowAllDayEvents);
+            this.Controls.Add(this.FirstDayOfWeekLabel);
+            this.Controls.Add(this.FirstDayOfWeek);
 
             // 
             // SmartFeaturePicker
@@ -76,6 +104,14 @@ namespace Infragistics.WebUI.WebScheduleDataProvider.Design
         /// </summary>
         protected override void OnInitializeValues()
         {
+            // Without a schedule named by the provider there is nothing to pick.
+            WebScheduleInfo info = this.WebScheduleInfo;
+            this.Enabled = info != null;
+            if (info == null)
+                return;
+            this.AllowRecurringAppointments.Checked = info.EnableRecurringActivities;
+            this.AllowAllDayEvents.Checked = info.AllowAllDayEvents;
+            this.FirstDayOfWeek.SelectedItem = info.FirstDayOfWeek.ToString();
         }
         #endregion OnInitializeValues
 
@@ -94,10 +130,37 @@ namespace Infragistics.WebUI.WebScheduleDataProvider.Design
         /// </summary>
         protected override void OnApplyChanges()
         {
-            // OnEditValues always returns true here, so the body of this branch never runs.
-            if (!OnEditValues())
-            {
-            }
+            if (!OnEditValues() || this.WebScheduleInfo == null)
+                return;
+            this.WebScheduleInfo.EnableRecurringActivities = this.AllowRecurringAppointments.Checked;
+            this.WebScheduleInfo.AllowAllDayEvents = this.AllowAllDayEvents.Checked;
+            if (this.FirstDayOfWeek.SelectedItem != null)
+                this.WebScheduleInfo.FirstDayOfWeek = (Infragistics.WebUI.WebSchedule.FirstDayOfWeek)Enum.Parse(typeof(Infragistics.WebUI.WebSchedule.FirstDayOfWeek), (string)this.FirstDayOfWeek.SelectedItem);
+        }
+
+        // Each edit is written to the schedule at once and marks the dialog dirty.
+        private void AllowRecurringAppointments_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.WebScheduleInfo == null)
+                return;
+            this.WebScheduleInfo.EnableRecurringActivities = this.AllowRecurringAppointments.Checked;
+            this.IsDirty = true;
+        }
+
+        private void AllowAllDayEvents_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.WebScheduleInfo == null)
+                return;
+            this.WebScheduleInfo.AllowAllDayEvents = this.AllowAllDayEvents.Checked;
+            this.IsDirty = true;
+        }
+
+        private void FirstDayOfWeek_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.WebScheduleInfo == null || this.FirstDayOfWeek.SelectedItem == null)
+                return;
+            this.WebScheduleInfo.FirstDayOfWeek = (Infragistics.WebUI.WebSchedule.FirstDayOfWeek)Enum.Parse(typeof(Infragistics.WebUI.WebSchedule.FirstDayOfWeek), (string)this.FirstDayOfWeek.SelectedItem);
+            this.IsDirty = true;
         }
         #endregion OnApplyChanges
 

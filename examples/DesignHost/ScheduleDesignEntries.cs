@@ -6,7 +6,7 @@ using Infragistics.WebUI.WebSchedule;
 namespace DesignHost
 {
 	/// <summary>
-	/// What the host opens of the schedule's design parts (022, 028): the pages and editors that need no
+	/// What the host opens of the schedule's design parts (022, 028, 030): the pages and editors that need no
 	/// licensed view, on controls the host makes.
 	/// </summary>
 	public static class ScheduleDesignEntries
@@ -29,6 +29,9 @@ namespace DesignHost
 				host.EditValue(new Infragistics.WebUI.WebSchedule.Design.DateValueEditor(), chooser, "Value");
 				host.Write("Chooser1.Value: " + (chooser.Value ?? "(none)"));
 			};
+			// The data provider's feature picker (030) on an empty page: no provider can be made without a licence, so no schedule is named and the page is disabled.
+			entries["dataprovider-features"] = host => host.ShowDialog(Program.Window("WebScheduleDataProvider features",
+				new Infragistics.WebUI.WebScheduleDataProvider.Design.WebScheduleInfoFeaturePicker(new SmartControlDesignerForm(), null)));
 			entries["weekview-basic"] = host => host.ShowDialog(Program.Window("WebWeekView basic settings",
 				new Infragistics.WebUI.WebSchedule.Design.WebWeekViewBasicSettings()));
 		}
