@@ -59,6 +59,9 @@ CREATE PROCEDURE ws_InsertRecurrence @RootActivityKey INT, @Period INT, @PeriodM
     @LastReminderDateTimeUtc, @UtcOffset, getutcdate());
   SELECT CAST(SCOPE_IDENTITY() AS INT);
 GO
+CREATE PROCEDURE ws_LinkRecurrence @RecurrenceKey INT, @DataKey INT AS
+  UPDATE Activities SET RecurrenceKey = @RecurrenceKey WHERE DataKey = @DataKey;
+GO
 CREATE PROCEDURE ws_UpdateRecurrence @RootActivityKey INT, @Period INT, @PeriodMultiple INT, @DaysOfWeek INT, @DayOfMonth INT,
   @MonthOfYear INT, @EndDate DATETIME, @MaxOccurrences INT, @EditType INT, @LastReminderDateTimeUtc DATETIME, @UtcOffset INT,
   @RecurrenceId INT AS

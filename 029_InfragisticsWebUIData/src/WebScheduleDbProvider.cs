@@ -449,7 +449,7 @@ namespace Infragistics.WebUI.Data
 			recurrence.DataKey = recurrence.Key = key.ToString();
 			activity.RecurrenceKey = recurrence.Key;
 			recurrence.SetValue("Changed", null);
-			IDbCommand link = Command(connection, "UPDATE Activities SET RecurrenceKey = @RecurrenceKey WHERE DataKey = @DataKey");
+			IDbCommand link = this.WriteCommand(connection, "ws_LinkRecurrence", "UPDATE Activities SET RecurrenceKey = @RecurrenceKey WHERE DataKey = @DataKey");
 			AddParameter(link, "RecurrenceKey", key);
 			AddParameter(link, "DataKey", Convert.ToInt32(activity.DataKey));
 			link.ExecuteNonQuery();
