@@ -110,6 +110,8 @@ namespace Infragistics.Win.UltraWinTree
 		private Override nodeOverride;
 		private CheckState checkedState;
 		private bool enabled = true;
+		private TreeNodeCollection hiddenFrom;
+		private int hiddenIndex;
 
 		public UltraTreeNode(string key, string text) : base(text)
 		{
@@ -198,6 +200,29 @@ namespace Infragistics.Win.UltraWinTree
 			{
 				enabled = value;
 				ForeColor = value ? Color.Empty : SystemColors.GrayText;
+			}
+		}
+
+		/// <summary>Whether the node shows: a hidden node leaves its parent's nodes and comes back at the same place.</summary>
+		public bool Visible
+		{
+			get { return hiddenFrom == null; }
+			set
+			{
+				if (value == Visible)
+					return;
+				if (value)
+				{
+					hiddenFrom.Insert(Math.Min(hiddenIndex, hiddenFrom.Count), this);
+					hiddenFrom = null;
+					return;
+				}
+				TreeNodeCollection nodes = base.Parent != null ? base.Parent.Nodes : TreeView == null ? null : TreeView.Nodes;
+				if (nodes == null)
+					return;
+				hiddenIndex = Index;
+				hiddenFrom = nodes;
+				Remove();
 			}
 		}
 
