@@ -372,12 +372,12 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 			CheckNode(FeatureType.Updating_ShowAddNewBox, 
 						!WebGrid.DisplayLayout.AddNewBox.Hidden);
 
-			if (WebGrid.Browser == BrowserLevel.XML && WebGrid.DisplayLayout.LoadOnDemand == LoadOnDemand.Xml)
+			if (WebGrid.Browser == BrowserLevel.Xml && WebGrid.DisplayLayout.LoadOnDemand == LoadOnDemand.Xml)
 				CheckNode(FeatureType.AJAX_Enable);
 			else
 				CheckNode(FeatureType.AJAX_Disable);
 
-			if (WebGrid.Browser == BrowserLevel.XML)
+			if (WebGrid.Browser == BrowserLevel.Xml)
 				CheckNode(FeatureType.XmlRender_Enable);
 			else
 				CheckNode(FeatureType.XmlRender_Disable);
@@ -1116,7 +1116,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 					break;
 
 				case FeatureType.AJAX_Enable:
-					WebGrid.Browser = BrowserLevel.XML;
+					WebGrid.Browser = BrowserLevel.Xml;
 					WebGrid.DisplayLayout.LoadOnDemand = LoadOnDemand.Xml;
 
 					GetNodeFromFeatureType(FeatureType.XmlRender_Enable).CheckedState = System.Windows.Forms.CheckState.Checked;
@@ -1124,16 +1124,16 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 
 					break;
 				case FeatureType.AJAX_Disable:
-					WebGrid.Browser = BrowserLevel.Standard;
+					WebGrid.Browser = BrowserLevel.Auto;
 					WebGrid.DisplayLayout.LoadOnDemand = LoadOnDemand.NotSet;
 					GetNodeFromFeatureType(FeatureType.XmlRendering).Enabled = true;
 					GetNodeFromFeatureType(FeatureType.XmlRender_Disable).CheckedState = System.Windows.Forms.CheckState.Checked;
 					break;
 				case FeatureType.XmlRender_Enable:
-					WebGrid.Browser = BrowserLevel.XML;
+					WebGrid.Browser = BrowserLevel.Xml;
 					break;
 				case FeatureType.XmlRender_Disable:
-					WebGrid.Browser = BrowserLevel.Standard;
+					WebGrid.Browser = BrowserLevel.Auto;
 					break;
 				case FeatureType.FixedHeaders_UseFixedHeaders:
 					WebGrid.DisplayLayout.UseFixedHeaders = check;

@@ -623,7 +623,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
                     string strPath = mgr.GetPresetsFolderForType(type.Name, PresetsPlatform.ASPNET, false).FullName;
                     MemberInfo[] defaultPresetMemebers = type.GetMember("defaultPreset");
                     FieldInfo fld = null;
-                    if (defaultPresetMemebers != null)
+                    if (defaultPresetMemebers != null && defaultPresetMemebers.Length > 0)
                     {
                         fld = defaultPresetMemebers.GetValue(0) as FieldInfo;
                     }
@@ -956,7 +956,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
                 UltraGridBand band = ((BandsTemplateEditingVerb)editingFrame.Verb).band;
                 // A row-edit template is only useful when the band allows updates, so the user is
                 // offered to enable them. Declining once stops further prompts for this designer.
-                if (band.AllowUpdateResolved != AllowUpdate.Yes && band.AllowUpdateResolved != AllowUpdate.RowLevelOnly)
+                if (band.AllowUpdateResolved != AllowUpdate.Yes && band.AllowUpdateResolved != AllowUpdate.RowTemplateOnly)
                 {
                     if (askForEnable && MessageBox.Show(SR.GetString("RowTemplateAllowUpdate"), SR.GetString("MBUltraWebGrid"),
                                         MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -964,7 +964,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
                         // If the band itself blocks updates while the layout default allows them,
                         // clearing the band setting lets it inherit; otherwise the layout default
                         // is turned on.
-                        if (band.AllowUpdate == AllowUpdate.No && (this.Grid.DisplayLayout.AllowUpdateDefault == AllowUpdate.Yes || this.Grid.DisplayLayout.AllowUpdateDefault == AllowUpdate.RowLevelOnly))
+                        if (band.AllowUpdate == AllowUpdate.No && (this.Grid.DisplayLayout.AllowUpdateDefault == AllowUpdate.Yes || this.Grid.DisplayLayout.AllowUpdateDefault == AllowUpdate.RowTemplateOnly))
                             band.AllowUpdate = AllowUpdate.NotSet;
                         else
                             this.Grid.DisplayLayout.AllowUpdateDefault = AllowUpdate.Yes;
@@ -1050,7 +1050,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
             {
                 // A row template left at the default text is stored as null, as is any empty
                 // content.
-                if (templateName == "RowTemplate")
+                if (templateName == "RowEditTemplate")
                 {
                     if (templateContent != defaultContent)
                         tpl = this.GetTemplateFromText(templateContent);
@@ -1253,12 +1253,12 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 			{
 				get
 				{
-                    return this.designer.Grid.DisplayLayout.AllowUpdateDefault == AllowUpdate.Yes || this.designer.Grid.DisplayLayout.AllowUpdateDefault == AllowUpdate.RowLevelOnly;
+                    return this.designer.Grid.DisplayLayout.AllowUpdateDefault == AllowUpdate.Yes || this.designer.Grid.DisplayLayout.AllowUpdateDefault == AllowUpdate.RowTemplateOnly;
 				}
 				set
 				{
 					// Turning updating off sets the layout default to No, which also clears
-					// RowLevelOnly.
+					// RowTemplateOnly.
 					if (value == true)
 					{
                         this.designer.Grid.DisplayLayout.AllowUpdateDefault = AllowUpdate.Yes;
@@ -1377,7 +1377,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 					else
 					{
                         this.designer.Grid.DisplayLayout.AllowSortingDefault = Infragistics.WebUI.UltraWebGrid.AllowSorting.No;
-                        this.designer.Grid.DisplayLayout.HeaderClickActionDefault = HeaderClickAction.SelectCell;
+                        this.designer.Grid.DisplayLayout.HeaderClickActionDefault = HeaderClickAction.Select;
 					}
                     this.designer.RaiseComponentChanged();
 				}
@@ -1395,7 +1395,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 					// is also turned on, so that setting is forced along with it.
                     this.designer.Grid.DisplayLayout.StationaryMargins = value;
 					
-                    if (value != StationaryMargins.None)
+                    if (value != StationaryMargins.No)
 					{
 						// Enable StationaryMarginsOutlookGroupBy
                         this.designer.Grid.DisplayLayout.StationaryMarginsOutlookGroupBy = true;
@@ -1423,7 +1423,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 					
                     if (value == true)
 					{
-                        this.designer.Grid.DisplayLayout.FixedHeaderIndicatorDefault = FixedHeaderIndicator.Default;
+                        this.designer.Grid.DisplayLayout.FixedHeaderIndicatorDefault = FixedHeaderIndicator.Button;
 					}
 					else
 					{
@@ -1441,7 +1441,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
                 }
                 set
                 {
-                    // Browser level and LoadOnDemand are switched together between Xml and System.
+                    // Browser level and LoadOnDemand are switched together between Xml and the automatic level.
                     if (value == true)
                     {
                         this.designer.Grid.Browser = BrowserLevel.Xml;
@@ -1449,8 +1449,8 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
                     }
                     else
                     {
-                        this.designer.Grid.DisplayLayout.LoadOnDemand = LoadOnDemand.System;
-                        this.designer.Grid.Browser = BrowserLevel.System;
+                        this.designer.Grid.DisplayLayout.LoadOnDemand = LoadOnDemand.NotSet;
+                        this.designer.Grid.Browser = BrowserLevel.Auto;
                     }
                     this.designer.RaiseComponentChanged();
                 }

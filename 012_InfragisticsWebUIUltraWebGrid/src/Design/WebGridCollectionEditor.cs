@@ -15,7 +15,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
 
-using Infragistics.Win.Design;
 
 using Infragistics.WebUI.Design;
 

@@ -318,20 +318,18 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 					String.Format("{0}.DisplayLayout.Bands[{1}].FixedHeaderStyle", this.grid.ID, band.Index),
 					SR.GetString("FixedHeader")
 					);
-				// The tag is the band's HeaderStyle while the description is read from
-				// FixedHeaderStyle.
-				node.Tag = band.HeaderStyle;
-				descriptions.Add(node.Key, getDescription(band, "FixedHeaderStyle"));
+				// Like the fixed cell node, it edits the grid wide FixedHeaderStyleDefault.
+				node.Tag = this.grid.DisplayLayout.FixedHeaderStyleDefault;
+				descriptions.Add(node.Key, getDescription(this.grid.DisplayLayout, "FixedHeaderStyleDefault"));
 				nodes.Add(node);
 
 				node = new UltraTreeNode(
 					String.Format("{0}.DisplayLayout.Bands[{1}].FixedFooterStyle", this.grid.ID, band.Index),
 					SR.GetString("FixedFooter")
 					);
-				// The tag is the band's FooterStyle while the description is read from
-				// FixedFooterStyle.
-				node.Tag = band.FooterStyle;
-				descriptions.Add(node.Key, getDescription(band, "FixedFooterStyle"));
+				// Like the fixed cell node, it edits the grid wide FixedFooterStyleDefault.
+				node.Tag = this.grid.DisplayLayout.FixedFooterStyleDefault;
+				descriptions.Add(node.Key, getDescription(this.grid.DisplayLayout, "FixedFooterStyleDefault"));
 				nodes.Add(node);
 
 				node = new UltraTreeNode(

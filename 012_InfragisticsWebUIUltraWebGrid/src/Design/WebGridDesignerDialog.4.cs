@@ -4,7 +4,6 @@ using System.ComponentModel.Design;
 using Infragistics.Shared;
 using Infragistics.WebUI.UltraWebGrid.Design;
 using Infragistics.WebUI.Design;
-using Infragistics.WebUI.Design.Support;
 using Infragistics.Win.UltraWinTree;
 using System.Web.UI;
 using System.Web.UI.WebControls;

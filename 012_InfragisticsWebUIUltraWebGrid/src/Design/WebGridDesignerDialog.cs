@@ -16,6 +16,7 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.WebUI.Design;
 using Infragistics.WebUI.UltraWebGrid;
 using Infragistics.WebUI.UltraWebGrid.Design;
+using Infragistics.WebUI.UltraWebGrid.Design.Panes;
 using Infragistics.WebUI.Util.Serialization;
 
 #endregion
