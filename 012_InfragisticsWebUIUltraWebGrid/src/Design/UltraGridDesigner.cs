@@ -620,7 +620,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
                 {
                     Type type = this.Component.GetType();
                     PresetsManager mgr = new PresetsManager();
-                    string strPath = mgr.GetPresetsFolderForType(type.Name, PresetsPlatform.ASPNET, false).FullName;
+                    string strPath = mgr.GetPresetsFolderForType(type.Name, PresetsPlatform.Web, false).FullName;
                     MemberInfo[] defaultPresetMemebers = type.GetMember("defaultPreset");
                     FieldInfo fld = null;
                     if (defaultPresetMemebers != null && defaultPresetMemebers.Length > 0)

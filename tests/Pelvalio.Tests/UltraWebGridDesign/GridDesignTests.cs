@@ -128,6 +128,32 @@ namespace Pelvalio.Tests.UltraWebGridDesign
 			Assert.Equal(1, tree.Nodes.Count);
 		}
 
+		[Fact]
+		public void TheRowsEditorWritesItsRowsOnCommitOnly()
+		{
+			Host host = new Host();
+			Grid grid = GridDesignEntries.Grid(host);
+			Infragistics.WebUI.UltraWebGrid.Design.Panes.RowsEditorControl editor = new Infragistics.WebUI.UltraWebGrid.Design.Panes.RowsEditorControl { WebGrid = grid };
+			System.Data.DataTable rows = (System.Data.DataTable)Find<DataGridView>(editor).DataSource;
+			Assert.Equal(new[] { "Id", "Name" }, rows.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
+			Assert.Equal("Second", rows.Rows[1]["Name"]);
+
+			rows.Rows[0]["Name"] = "One";
+			rows.Rows[1].Delete();
+			rows.Rows.Add("3", "Third");
+			Assert.Equal("First", grid.Rows[0].Cells[1].Value);
+			editor.CancelChanges();
+			Assert.Equal(2, grid.Rows.Count);
+
+			rows = (System.Data.DataTable)Find<DataGridView>(editor).DataSource;
+			rows.Rows[0]["Name"] = "One";
+			rows.Rows[1].Delete();
+			rows.Rows.Add("3", "Third");
+			editor.CommitChanges();
+			Assert.Equal(new[] { "1 One", "3 Third" }, grid.Rows.Cast<UltraGridRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value));
+			Assert.Contains("changed: Grid1.Rows", host.Log);
+		}
+
 		private const string Layout =
 			"<UltraWebGrid><DisplayLayout TableLayout=\"Fixed\" ColWidthDefault=\"80px\" RowHeightDefault=\"20px\">" +
 			"<HeaderStyleDefault BackColor=\"-16776961\"></HeaderStyleDefault>" +

@@ -38,12 +38,6 @@ namespace Infragistics.WebUI.UltraWebGrid.Design.Panes
 			}
 		}
 
-		/// <summary>The rows being edited, one column per column key of the first band.</summary>
-		public DataTable Table
-		{
-			get { return this.table; }
-		}
-
 		/// <summary>Reloads the rows from the grid, dropping the edits.</summary>
 		public void CancelChanges()
 		{
