@@ -20,6 +20,13 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
 		private readonly System.Collections.Generic.List<string> pageKeys = new System.Collections.Generic.List<string>();
 		private string initialNodeKey;
 
+		/// <summary>The layout alone: the design base's pages and the panes, on no designed control.</summary>
+		protected NavigatorDesignerDialog()
+		{
+			this.Load += new EventHandler(this.NavigatorDesignerDialog_Load);
+			this.Activated += new EventHandler(this.NavigatorDesignerDialog_Activated);
+		}
+
 		/// <summary>Edits the control for its designer (the design base requires both).</summary>
 		protected NavigatorDesignerDialog(System.Web.UI.Control control, System.Web.UI.Design.ControlDesigner designer, string displayName)
 			: base(control, designer, displayName)
@@ -102,7 +109,9 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
 
 		private void NavigatorDesignerDialog_Activated(object sender, EventArgs e)
 		{
-			this.ActivateBindings(e);
+			// The layout alone has no designer to ask for a schema.
+			if (this.control != null)
+				this.ActivateBindings(e);
 		}
 
 		/// <summary>The dialog's own nodes select their page; the others go to the base.</summary>

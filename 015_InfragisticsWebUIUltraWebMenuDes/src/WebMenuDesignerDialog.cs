@@ -13,8 +13,10 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
 		private readonly Infragistics.WebUI.UltraWebNavigator.UltraWebMenu menu;
 		private readonly DataBindingsEditor bindingsEditor;
 
-		public WebMenuDesignerDialog() : this(null, null)
+		/// <summary>The layout alone, its panes on a new menu that nothing designs (the designer always hands one in).</summary>
+		public WebMenuDesignerDialog()
 		{
+			this.bindingsEditor = this.AddPanes(new Infragistics.WebUI.UltraWebNavigator.UltraWebMenu());
 		}
 
 		/// <summary>Edits the control for its designer.</summary>
@@ -22,11 +24,18 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
 			: base(menu, designer, "UltraWebMenu")
 		{
 			this.menu = menu;
-			this.bindingsEditor = new DataBindingsEditor(menu == null ? null : menu.Site, menu);
+			this.bindingsEditor = this.AddPanes(menu);
+		}
+
+		/// <summary>The menu's panes, each on its page; returns the bindings pane.</summary>
+		private DataBindingsEditor AddPanes(Infragistics.WebUI.UltraWebNavigator.UltraWebMenu menu)
+		{
+			DataBindingsEditor bindings = new DataBindingsEditor(menu.Site, menu);
 			// The keys are the ones the designer's verbs open the dialog on.
-			this.AddPage("Menu Item Structure", new WebMenuCollectionEditor(menu, menu == null ? null : menu.Items));
-			this.AddPage("Menu Styles", new WebMenuStyleCollectionEditor(menu == null ? null : menu.Styles));
-			this.AddPage("Item Bindings", this.bindingsEditor);
+			this.AddPage("Menu Item Structure", new WebMenuCollectionEditor(menu, menu.Items));
+			this.AddPage("Menu Styles", new WebMenuStyleCollectionEditor(menu.Styles));
+			this.AddPage("Item Bindings", bindings);
+			return bindings;
 		}
 
 		/// <summary>The menu has no items yet.</summary>

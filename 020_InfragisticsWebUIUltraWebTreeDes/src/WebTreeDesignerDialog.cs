@@ -13,8 +13,10 @@ namespace Infragistics.WebUI.UltraWebTree.Design
 		private readonly Infragistics.WebUI.UltraWebNavigator.UltraWebTree tree;
 		private readonly DataBindingsEditor bindingsEditor;
 
-		public WebTreeDesignerDialog() : this(null, null)
+		/// <summary>The layout alone, its panes on a new tree that nothing designs (the designer always hands one in).</summary>
+		public WebTreeDesignerDialog()
 		{
+			this.bindingsEditor = this.AddPanes(new Infragistics.WebUI.UltraWebNavigator.UltraWebTree());
 		}
 
 		/// <summary>Edits the control for its designer.</summary>
@@ -22,11 +24,18 @@ namespace Infragistics.WebUI.UltraWebTree.Design
 			: base(tree, designer, "UltraWebTree")
 		{
 			this.tree = tree;
-			this.bindingsEditor = new DataBindingsEditor(tree == null ? null : tree.Site, tree);
+			this.bindingsEditor = this.AddPanes(tree);
+		}
+
+		/// <summary>The tree's panes, each on its page; returns the bindings pane.</summary>
+		private DataBindingsEditor AddPanes(Infragistics.WebUI.UltraWebNavigator.UltraWebTree tree)
+		{
+			DataBindingsEditor bindings = new DataBindingsEditor(tree.Site, tree);
 			// The keys are the ones the designer's verbs open the dialog on.
-			this.AddPage("Node Structure", new WebTreeCollectionEditor(tree, tree == null ? null : tree.Nodes));
-			this.AddPage("Tree Styles", new WebTreeStyleCollectionEditor(tree == null ? null : tree.Styles));
-			this.AddPage("Node Bindings", this.bindingsEditor);
+			this.AddPage("Node Structure", new WebTreeCollectionEditor(tree, tree.Nodes));
+			this.AddPage("Tree Styles", new WebTreeStyleCollectionEditor(tree.Styles));
+			this.AddPage("Node Bindings", bindings);
+			return bindings;
 		}
 
 		/// <summary>The tree has no nodes yet.</summary>
