@@ -236,8 +236,9 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			int index = this.list.IndexOf(item);
 			if (index < 0)
 				return;
+			// The item keeps its owner (its Index is -1): the design panes move an item by removing
+			// it and inserting it again through its Owner / Parent.
 			this.list.RemoveAt(index);
-			item.parentList = null;
 		}
 
 		internal NavigatorItemBase GetItem(int index)
