@@ -63,11 +63,15 @@ namespace Infragistics.WebUI.WebCombo.Design
 			}
 		}
 
-		/// <summary>Rows can be edited once the combo has columns.</summary>
+		/// <summary>Rows can be edited once the combo has columns: the Rows node shows only then.</summary>
 		internal void UpdateCanEditRows()
 		{
-			if (this.nodeRows != null)
-				this.nodeRows.Visible = this.HasDataStructure;
+			if (this.nodeRows == null)
+				return;
+			if (this.HasDataStructure && this.nodeRows.Parent == null)
+				this.nodeEditDataStructure.Nodes.Add(this.nodeRows);
+			else if (!this.HasDataStructure && this.nodeRows.Parent != null)
+				this.nodeRows.Remove();
 		}
 
 		private bool HasDataStructure
@@ -144,7 +148,6 @@ namespace Infragistics.WebUI.WebCombo.Design
 			this.nodeEditDataStructure = NewNode("Edit Data Structure", SR.GetString("Node_EditDataStructure_Text"), TABPAGE_COLUMNS);
 			basicSettingsNode.Nodes.Add(this.nodeEditDataStructure);
 			this.nodeRows = NewNode("Rows", SR.GetString("Node_Rows_Text"), TABPAGE_ROWS);
-			this.nodeEditDataStructure.Nodes.Add(this.nodeRows);
 			this.UpdateCanEditRows();
 
 			if (this.InitialNodeKey != null && this.InitialNodeKey.Length > 0)

@@ -33,6 +33,7 @@ namespace DesignHost
 			Action<Host> entry;
 			DesignBaseEntries.AddTo(Entries);
 			NavigatorEntries.AddTo(Entries);
+			PartsEntries.AddTo(Entries);
 			if (args.Length == 0 || !Entries.TryGetValue(args[0], out entry))
 			{
 				Console.WriteLine("Usage: DesignHost <name> [seconds]");
