@@ -45,13 +45,15 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
 
 		/// <summary>
 		/// The panes' dirty flag. Setting it tells the host that the control changed, when the
-		/// control is sited.
+		/// control is sited. The layout alone has nothing to save and stays clean.
 		/// </summary>
 		internal bool InternalIsDirty
 		{
 			get { return this.IsDirty; }
 			set
 			{
+				if (this.control == null)
+					return;
 				this.IsDirty = value;
 				IComponentChangeService changes = this.control == null || this.control.Site == null ? null
 					: this.control.Site.GetService(typeof(IComponentChangeService)) as IComponentChangeService;
