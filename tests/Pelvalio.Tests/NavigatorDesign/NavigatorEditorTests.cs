@@ -46,6 +46,45 @@ namespace Pelvalio.Tests.NavigatorDesign
 		}
 
 		[Fact]
+		public void An_edit_in_the_item_grid_reaches_the_item_or_the_level_of_its_depth()
+		{
+			UltraWebMenu menu = new UltraWebMenu();
+			menu.Items.Add("File").Items.Add("Open");
+			MenuDesign.WebMenuCollectionEditor editor = new MenuDesign.WebMenuCollectionEditor(menu, menu.Items);
+			Find<UltraTree>(editor).Single().Nodes[0].Nodes[0].Selected = true;
+			PropertyGrid grid = Find<PropertyGrid>(editor).Single();
+
+			Edit(grid, "Text", "Open...");
+			Edit(grid, "LevelClass", "SubLevel");
+			Assert.Equal("Open...", menu.Items[0].Items[0].Text);
+			Assert.Equal("SubLevel", menu.Levels[1].LevelClass);
+			Assert.Equal(string.Empty, menu.Levels[0].LevelClass);
+		}
+
+		/// <summary>Sets the property of the grid's object and reports it, as an edit in the grid does.</summary>
+		private static void Edit(PropertyGrid grid, string name, object value)
+		{
+			GridItem root = grid.SelectedGridItem;
+			while (root.Parent != null)
+				root = root.Parent;
+			GridItem item = Items(root).First(i => i.PropertyDescriptor != null && i.PropertyDescriptor.Name == name);
+			object old = item.Value;
+			item.PropertyDescriptor.SetValue(grid.SelectedObject, value);
+			typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+				.Invoke(grid, new object[] { new PropertyValueChangedEventArgs(item, old) });
+		}
+
+		private static IEnumerable<GridItem> Items(GridItem parent)
+		{
+			foreach (GridItem item in parent.GridItems)
+			{
+				yield return item;
+				foreach (GridItem inner in Items(item))
+					yield return inner;
+			}
+		}
+
+		[Fact]
 		public void The_node_editor_adds_moves_and_removes_nodes_in_the_tree_and_its_view_alike()
 		{
 			UltraWebTree webTree = new UltraWebTree();
