@@ -37,6 +37,8 @@ namespace DesignHost
 			DesignBaseEntries.AddTo(Entries);
 			ScheduleDesignEntries.AddTo(Entries);
 			GridDesignEntries.AddTo(Entries);
+			NavigatorEntries.AddTo(Entries);
+			PartsEntries.AddTo(Entries);
 			if (args.Length == 0 || !Entries.TryGetValue(args[0], out entry))
 			{
 				Console.WriteLine("Usage: DesignHost <name> [seconds]");
