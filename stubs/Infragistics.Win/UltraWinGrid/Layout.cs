@@ -12,7 +12,8 @@ namespace Infragistics.Win.UltraWinGrid
 		Default,
 		No,
 		Yes,
-		TemplateOnTop
+		TemplateOnTop,
+		FixedAddRowOnTop
 	}
 
 	public enum SelectType
@@ -56,6 +57,10 @@ namespace Infragistics.Win.UltraWinGrid
 	{
 		public AllowAddNew AllowAddNew { get; set; }
 		public SelectType SelectTypeRow { get; set; }
+		public SelectType SelectTypeCell { get; set; }
+		public SelectType SelectTypeCol { get; set; }
+		public AllowColMoving AllowColMoving { get; set; }
+		public DefaultableBoolean AllowDelete { get; set; }
 		public DefaultableBoolean RowSelectors { get; set; }
 		public CellClickAction CellClickAction { get; set; }
 	}
@@ -63,24 +68,32 @@ namespace Infragistics.Win.UltraWinGrid
 	public class ColumnHeader
 	{
 		public int VisiblePosition { get; set; }
+		public string Caption { get; set; }
+		public bool Fixed { get; set; }
 	}
 
 	public class UltraGridColumn
 	{
 		private readonly ColumnHeader header = new ColumnHeader();
-		private readonly Appearance cellAppearance = new Appearance();
+		private Appearance cellAppearance = new Appearance();
 		private readonly Appearance cellButtonAppearance = new Appearance();
+
+		public UltraGridColumn(string key) : this(key, null)
+		{
+		}
 
 		internal UltraGridColumn(string key, DataColumn dataColumn)
 		{
 			Key = key;
 			DataColumn = dataColumn;
+			TabStop = true;
 		}
 
 		public string Key { get; private set; }
+		public bool TabStop { get; set; }
 
 		/// <summary>The table column the cells read and write; null for an unbound column.</summary>
-		internal DataColumn DataColumn { get; private set; }
+		internal DataColumn DataColumn { get; set; }
 
 		public ColumnHeader Header
 		{
@@ -93,6 +106,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public Appearance CellAppearance
 		{
 			get { return cellAppearance; }
+			set { cellAppearance = value ?? new Appearance(); }
 		}
 
 		public Appearance CellButtonAppearance
@@ -140,9 +154,22 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal UltraGridColumn Add(string key, DataColumn dataColumn)
 		{
-			UltraGridColumn column = new UltraGridColumn(key, dataColumn);
+			UltraGridColumn column = columns.Find(c => string.Equals(c.Key, key, StringComparison.OrdinalIgnoreCase));
+			if (column != null && column.DataColumn == null)
+			{
+				column.DataColumn = dataColumn;
+				return column;
+			}
+			column = new UltraGridColumn(key, dataColumn);
 			columns.Add(column);
 			return column;
+		}
+
+		/// <summary>Adds UltraGridColumns laid out beforehand; binding gives them the data columns of their keys.</summary>
+		public void AddRange(object[] range)
+		{
+			foreach (UltraGridColumn column in range)
+				columns.Add(column);
 		}
 
 		public IEnumerator GetEnumerator()
@@ -159,6 +186,11 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridBand()
 		{
 			ColHeadersVisible = true;
+		}
+
+		/// <summary>A band laid out beforehand (the layout's BandsSerializer) for the data's band of this key.</summary>
+		public UltraGridBand(string key, int parentIndex) : this()
+		{
 		}
 
 		public ColumnsCollection Columns
@@ -188,9 +220,14 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return bands[index]; }
 		}
 
-		internal void Add(UltraGridBand band)
+		public void Add(UltraGridBand band)
 		{
 			bands.Add(band);
+		}
+
+		internal void Clear()
+		{
+			bands.Clear();
 		}
 
 		public IEnumerator GetEnumerator()
@@ -203,6 +240,28 @@ namespace Infragistics.Win.UltraWinGrid
 	{
 		private readonly BandsCollection bands = new BandsCollection();
 		private readonly UltraGridOverride layoutOverride = new UltraGridOverride();
+		private readonly BandsCollection bandsSerializer = new BandsCollection();
+		private readonly AppearancesCollection appearances = new AppearancesCollection();
+
+		internal UltraGridLayout(UltraGrid grid)
+		{
+			UIElement = new UltraGridUIElement(grid);
+		}
+
+		/// <summary>Bands laid out before binding; the first is the one the data's band takes.</summary>
+		public BandsCollection BandsSerializer
+		{
+			get { return bandsSerializer; }
+		}
+
+		public AppearancesCollection Appearances
+		{
+			get { return appearances; }
+		}
+
+		public ScrollBounds ScrollBounds { get; set; }
+		public ScrollStyle ScrollStyle { get; set; }
+		public UltraGridUIElement UIElement { get; private set; }
 
 		public bool AutoFitColumns { get; set; }
 

@@ -10,7 +10,7 @@ namespace Infragistics.Win.UltraWinGrid
 {
 	public class UltraGridCell
 	{
-		private readonly Appearance appearance = new Appearance();
+		private Appearance appearance = new Appearance();
 		private object value;
 		private string toolTipText;
 
@@ -27,6 +27,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public Appearance Appearance
 		{
 			get { return appearance; }
+			set { appearance = value ?? new Appearance(); Row.Refresh(); }
 		}
 
 		public string ToolTipText
@@ -47,12 +48,17 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				if (Column.DataColumn != null && Row.DataRow != null)
 					Row.DataRow[Column.DataColumn] = value ?? DBNull.Value;
-				else
+				else if (!(Row.IsTemplateAddRow && Column.DataColumn != null && Row.Grid.AddFromTemplate(Column, value)))
 				{
 					this.value = value;
 					Row.Refresh();
 				}
 			}
+		}
+
+		internal void Reset()
+		{
+			value = Column.DefaultCellValue;
 		}
 	}
 
@@ -123,6 +129,27 @@ namespace Infragistics.Win.UltraWinGrid
 			Grid.ActivateRow(this);
 		}
 
+		/// <summary>The row's position among the data rows; the template add row's is the one the row it adds will take.</summary>
+		public int Index
+		{
+			get { return IsTemplateAddRow ? Grid.DataRows.Count : Grid.DataRows.IndexOf(this); }
+		}
+
+		public int ListIndex
+		{
+			get { return Index; }
+		}
+
+		/// <summary>Cell values go to the data as they are set: nothing is left to write.</summary>
+		public void Update()
+		{
+		}
+
+		public void Refresh(RefreshRow action)
+		{
+			Refresh();
+		}
+
 		public void Delete()
 		{
 			Grid.DeleteRow(this);
@@ -157,6 +184,14 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridRow TemplateAddRow
 		{
 			get { return grid.TemplateRow; }
+		}
+
+		/// <summary>The row shown the offset away from the row (the template add row counts); null past either end.</summary>
+		public UltraGridRow GetRowAtVisibleIndexOffset(UltraGridRow row, int offset)
+		{
+			List<UltraGridRow> visible = grid.VisibleRows();
+			int index = visible.IndexOf(row) + offset;
+			return row == null || index < 0 || index >= visible.Count ? null : visible[index];
 		}
 
 		public IEnumerator GetEnumerator()

@@ -28,12 +28,18 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public class InitializeRowEventArgs : EventArgs
 	{
-		public InitializeRowEventArgs(UltraGridRow row)
+		public InitializeRowEventArgs(UltraGridRow row) : this(row, false)
+		{
+		}
+
+		public InitializeRowEventArgs(UltraGridRow row, bool reInitialize)
 		{
 			Row = row;
+			ReInitialize = reInitialize;
 		}
 
 		public UltraGridRow Row { get; private set; }
+		public bool ReInitialize { get; private set; }
 	}
 
 	public class CellEventArgs : EventArgs
@@ -75,14 +81,17 @@ namespace Infragistics.Win.UltraWinGrid
 		private readonly Selected selected;
 		private readonly List<UltraGridRow> dataRows = new List<UltraGridRow>();
 		private readonly List<UltraGridColumn> shownColumns = new List<UltraGridColumn>();
-		private UltraGridLayout layout = new UltraGridLayout();
+		private UltraGridLayout layout;
 		private UltraGridRow templateRow;
 		private DataTable table;
+		private UltraGridRow activeRow;
+		private bool initializing, bindPending, refreshing, initializingTemplate;
 
 		public UltraGrid()
 		{
 			rows = new RowsCollection(this);
 			selected = new Selected(this);
+			layout = new UltraGridLayout(this);
 			layout.Bands.Add(new UltraGridBand());
 			view.Dock = DockStyle.Fill;
 			view.AllowUserToAddRows = false;
@@ -95,6 +104,10 @@ namespace Infragistics.Win.UltraWinGrid
 			view.DragEnter += (s, e) => OnDragEnter(e);
 			view.DragOver += (s, e) => OnDragOver(e);
 			view.DragDrop += (s, e) => OnDragDrop(e);
+			view.QueryContinueDrag += (s, e) => OnQueryContinueDrag(e);
+			view.CellValueChanged += view_CellValueChanged;
+			view.CellBeginEdit += view_CellBeginEdit;
+			view.CurrentCellChanged += (s, e) => { if (!refreshing && view.CurrentCell != null) SetActiveRow(RowAt(view.CurrentCell.RowIndex)); };
 			Controls.Add(view);
 		}
 
@@ -104,11 +117,56 @@ namespace Infragistics.Win.UltraWinGrid
 		public event ErrorEventHandler Error;
 		public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
 		public event EventHandler AfterRowsDeleted;
+		public event InitializeTemplateAddRowEventHandler InitializeTemplateAddRow;
+		public event CancelableCellEventHandler BeforeCellActivate;
+		public event EventHandler AfterRowActivate;
+		public event CancelEventHandler BeforeRowDeactivate;
+
+		public UltraGridLayout DisplayLayout
+		{
+			get { return layout; }
+		}
+
+		public UpdateMode UpdateMode { get; set; }
+
+		/// <summary>The row being edited; setting it activates the row.</summary>
+		public UltraGridRow ActiveRow
+		{
+			get { EnsureBound(); return activeRow; }
+			set { if (value != null) ActivateRow(value); else activeRow = null; }
+		}
+
+		/// <summary>The cell being edited: setting it makes its row active and its cell current.</summary>
+		public UltraGridCell ActiveCell
+		{
+			get { return activeRow == null || view.CurrentCell == null ? null : activeRow.Cells[shownColumns[view.CurrentCell.ColumnIndex]]; }
+			set
+			{
+				ActivateRow(value.Row);
+				int index = ViewIndex(value.Row), column = shownColumns.IndexOf(value.Column);
+				if (index >= 0 && column >= 0)
+					view.CurrentCell = view.Rows[index].Cells[column];
+			}
+		}
+
+		/// <summary>Writes the value being typed into its cell.</summary>
+		public void UpdateData()
+		{
+			view.EndEdit();
+		}
+
+		public void PerformAction(UltraGridAction action)
+		{
+			if (action == UltraGridAction.EnterEditMode)
+				view.BeginEdit(true);
+			else
+				view.EndEdit();
+		}
 
 		/// <summary>A DataTable; setting it builds band 0 from its columns and raises InitializeLayout, then InitializeRow per row.</summary>
 		public object DataSource
 		{
-			get { return table; }
+			get { return source; }
 			set
 			{
 				if (table != null)
@@ -116,26 +174,48 @@ namespace Infragistics.Win.UltraWinGrid
 					table.RowChanged -= table_RowChanged;
 					table.RowDeleted -= table_RowDeleted;
 				}
-				table = (DataTable)value;
-				layout = new UltraGridLayout();
-				UltraGridBand band = new UltraGridBand();
-				layout.Bands.Add(band);
+				source = value;
+				table = value is UltraWinDataSource.UltraDataSource ? ((UltraWinDataSource.UltraDataSource)value).Table : (DataTable)value;
 				if (table != null)
 				{
-					foreach (DataColumn dataColumn in table.Columns)
-						band.Columns.Add(dataColumn.ColumnName, dataColumn);
 					table.RowChanged += table_RowChanged;
 					table.RowDeleted += table_RowDeleted;
+					table.TableCleared += table_TableCleared;
 				}
-				if (InitializeLayout != null)
-					InitializeLayout(this, new InitializeLayoutEventArgs(layout));
-				BuildView();
+				// Set while the form initializes, the data binds once the grid is shown or its rows are read.
+				bindPending = true;
+				if (!initializing)
+					EnsureBound();
 			}
+		}
+
+		private object source;
+
+		private void EnsureBound()
+		{
+			if (!bindPending)
+				return;
+			bindPending = false;
+			layout.Bands.Clear();
+			UltraGridBand band = layout.BandsSerializer.Count > 0 ? layout.BandsSerializer[0] : new UltraGridBand();
+			layout.Bands.Add(band);
+			if (table != null)
+				foreach (DataColumn dataColumn in table.Columns)
+					band.Columns.Add(dataColumn.ColumnName, dataColumn);
+			if (InitializeLayout != null)
+				InitializeLayout(this, new InitializeLayoutEventArgs(layout));
+			BuildView();
+		}
+
+		protected override void OnCreateControl()
+		{
+			EnsureBound();
+			base.OnCreateControl();
 		}
 
 		public RowsCollection Rows
 		{
-			get { return rows; }
+			get { EnsureBound(); return rows; }
 		}
 
 		public Selected Selected
@@ -166,10 +246,12 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public void BeginInit()
 		{
+			initializing = true;
 		}
 
 		public void EndInit()
 		{
+			initializing = false;
 		}
 
 		protected override void OnGotFocus(EventArgs e)
@@ -195,7 +277,8 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				DataGridViewColumn viewColumn = column.Style == ColumnStyle.Button ? (DataGridViewColumn)new DataGridViewButtonColumn() : new DataGridViewTextBoxColumn();
 				viewColumn.Name = column.Key;
-				viewColumn.HeaderText = column.Key;
+				viewColumn.HeaderText = column.Header.Caption ?? column.Key;
+				viewColumn.Frozen = column.Header.Fixed;
 				viewColumn.ReadOnly = column.CellActivation != Activation.AllowEdit || column.Style == ColumnStyle.Button;
 				viewColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
 				if (column.CellAppearance.FontData.Bold == DefaultableBoolean.True)
@@ -210,13 +293,19 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridOverride over = band.Override;
 			view.AutoSizeColumnsMode = layout.AutoFitColumns ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
 			view.ColumnHeadersVisible = band.ColHeadersVisible;
-			view.RowHeadersVisible = over.RowSelectors != DefaultableBoolean.False;
+			view.RowHeadersVisible = (over.RowSelectors != DefaultableBoolean.Default ? over.RowSelectors : layout.Override.RowSelectors) != DefaultableBoolean.False;
 			view.MultiSelect = over.SelectTypeRow != SelectType.Single;
+			view.AllowUserToOrderColumns = false;
 			view.SelectionMode = layout.Override.CellClickAction == CellClickAction.RowSelect || over.CellClickAction == CellClickAction.RowSelect ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.CellSelect;
 
-			templateRow = over.AllowAddNew == AllowAddNew.TemplateOnTop ? new UltraGridRow(this, null) : null;
+			AllowAddNew allowAddNew = over.AllowAddNew != AllowAddNew.Default ? over.AllowAddNew : layout.Override.AllowAddNew;
+			templateRow = allowAddNew == AllowAddNew.TemplateOnTop || allowAddNew == AllowAddNew.FixedAddRowOnTop ? new UltraGridRow(this, null) : null;
+			activeRow = null;
 			if (templateRow != null)
+			{
 				AddRow(templateRow);
+				OnInitializeTemplateAddRow();
+			}
 			if (table != null)
 				foreach (DataRow dataRow in table.Rows)
 					if (dataRow.RowState != DataRowState.Deleted)
@@ -254,6 +343,19 @@ namespace Infragistics.Win.UltraWinGrid
 			int index = ViewIndex(row);
 			if (index < 0)
 				return;
+			refreshing = true;
+			try
+			{
+				RefreshCells(row, index);
+			}
+			finally
+			{
+				refreshing = false;
+			}
+		}
+
+		private void RefreshCells(UltraGridRow row, int index)
+		{
 			for (int i = 0; i < shownColumns.Count; i++)
 			{
 				UltraGridCell cell = row.Cells[shownColumns[i]];
@@ -263,11 +365,17 @@ namespace Infragistics.Win.UltraWinGrid
 				viewCell.ToolTipText = cell.ToolTipText ?? string.Empty;
 				if (!cell.Appearance.ForeColor.IsEmpty)
 					viewCell.Style.ForeColor = cell.Appearance.ForeColor;
+				if (!cell.Appearance.BackColor.IsEmpty)
+					viewCell.Style.BackColor = cell.Appearance.BackColor;
+				viewCell.Style.Font = cell.Appearance.FontData.Bold == DefaultableBoolean.True ? new Font(Font, FontStyle.Bold) : null;
+				viewCell.Style.Padding = new Padding(cell.Appearance.Image is Image ? ((Image)cell.Appearance.Image).Width + 2 : 0, 0, 0, 0);
 			}
 		}
 
 		private void table_RowChanged(object sender, DataRowChangeEventArgs e)
 		{
+			if (bindPending)
+				return;
 			if (e.Action == DataRowAction.Add)
 				AddRow(new UltraGridRow(this, e.Row));
 			else
@@ -276,6 +384,12 @@ namespace Infragistics.Win.UltraWinGrid
 				if (row != null)
 					RefreshRow(row);
 			}
+		}
+
+		private void table_TableCleared(object sender, DataTableClearEventArgs e)
+		{
+			if (!bindPending)
+				BuildView();
 		}
 
 		private void table_RowDeleted(object sender, DataRowChangeEventArgs e)
@@ -302,12 +416,97 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal void ActivateRow(UltraGridRow row)
 		{
+			EnsureBound();
 			int index = ViewIndex(row);
 			if (index < 0 || view.Columns.Count == 0)
 				return;
-			view.CurrentCell = view.Rows[index].Cells[0];
+			int column = Math.Max(0, shownColumns.FindIndex(c => c.CellActivation == Activation.AllowEdit));
+			view.CurrentCell = view.Rows[index].Cells[column];
 			view.ClearSelection();
 			view.Rows[index].Selected = true;
+			SetActiveRow(row);
+		}
+
+		/// <summary>Raises BeforeRowDeactivate for the row left and AfterRowActivate for the new one.</summary>
+		private void SetActiveRow(UltraGridRow row)
+		{
+			if (row == activeRow)
+				return;
+			if (activeRow != null && BeforeRowDeactivate != null)
+				BeforeRowDeactivate(this, new CancelEventArgs());
+			activeRow = row;
+			if (AfterRowActivate != null)
+				AfterRowActivate(this, EventArgs.Empty);
+		}
+
+		/// <summary>The rows as shown: the template add row first when there is one.</summary>
+		internal List<UltraGridRow> VisibleRows()
+		{
+			List<UltraGridRow> list = new List<UltraGridRow>();
+			if (templateRow != null)
+				list.Add(templateRow);
+			list.AddRange(dataRows);
+			return list;
+		}
+
+		private void OnInitializeTemplateAddRow()
+		{
+			initializingTemplate = true;
+			try
+			{
+				if (InitializeTemplateAddRow != null)
+					InitializeTemplateAddRow(this, new InitializeTemplateAddRowEventArgs(templateRow));
+			}
+			finally
+			{
+				initializingTemplate = false;
+			}
+		}
+
+		/// <summary>
+		/// A value written into the template add row adds a row to the data carrying the template's
+		/// values; the new row becomes active and the template starts afresh.
+		/// </summary>
+		internal bool AddFromTemplate(UltraGridColumn column, object value)
+		{
+			if (initializingTemplate || table == null)
+				return false;
+			DataRow dataRow = table.NewRow();
+			foreach (UltraGridColumn c in Band.Columns)
+				if (c.DataColumn != null)
+					dataRow[c.DataColumn] = (c == column ? value : templateRow.Cells[c].Value) ?? DBNull.Value;
+			table.Rows.Add(dataRow);
+			foreach (UltraGridColumn c in Band.Columns)
+				templateRow.Cells[c].Reset();
+			OnInitializeTemplateAddRow();
+			RefreshRow(templateRow);
+			ActivateRow(dataRows[dataRows.Count - 1]);
+			return true;
+		}
+
+		internal UIElement ElementFromPoint(UltraGridUIElement gridElement, Point point)
+		{
+			DataGridView.HitTestInfo hit = view.HitTest(point.X, point.Y);
+			if (hit.Type == DataGridViewHitTestType.ColumnHeader)
+				return new HeaderUIElementBase(gridElement, shownColumns[hit.ColumnIndex].Header);
+			if (hit.RowIndex >= 0)
+				return new GridPartUIElement(gridElement, RowAt(hit.RowIndex));
+			return gridElement;
+		}
+
+		private void view_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+		{
+			if (refreshing || e.RowIndex < 0 || e.ColumnIndex < 0)
+				return;
+			RowAt(e.RowIndex).Cells[shownColumns[e.ColumnIndex]].Value = view.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+		}
+
+		private void view_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+		{
+			CancelableCellEventArgs args = new CancelableCellEventArgs(RowAt(e.RowIndex).Cells[shownColumns[e.ColumnIndex]]);
+			if (BeforeCellActivate != null)
+				BeforeCellActivate(this, args);
+			e.Cancel = args.Cancel;
 		}
 
 		/// <summary>Asks (unless BeforeRowsDeleted says not to), then deletes the row from the table.</summary>
@@ -339,12 +538,13 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (e.RowIndex < 0 || e.ColumnIndex < 0)
 				return;
-			Image image = shownColumns[e.ColumnIndex].Style == ColumnStyle.Button ? shownColumns[e.ColumnIndex].CellButtonAppearance.Image as Image : null;
+			bool button = shownColumns[e.ColumnIndex].Style == ColumnStyle.Button;
+			Image image = button ? shownColumns[e.ColumnIndex].CellButtonAppearance.Image as Image : RowAt(e.RowIndex).Cells[shownColumns[e.ColumnIndex]].Appearance.Image as Image;
 			if (image == null)
 				return;
 			e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
 			Rectangle r = e.CellBounds;
-			e.Graphics.DrawImage(image, r.X + (r.Width - image.Width) / 2, r.Y + (r.Height - image.Height) / 2, image.Width, image.Height);
+			e.Graphics.DrawImage(image, button ? r.X + (r.Width - image.Width) / 2 : r.X + 1, r.Y + (r.Height - image.Height) / 2, image.Width, image.Height);
 			e.Handled = true;
 		}
 	}
