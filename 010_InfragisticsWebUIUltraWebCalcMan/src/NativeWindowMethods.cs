@@ -83,9 +83,9 @@ namespace Infragistics.WebUI.UltraWebCalcManager.Design
 			{
 				return null;
 			}
-			// Native messages need a window handle. Without one, or if the permission assert
-			// fails, the managed Text property is used instead.
-			if (rtf.IsHandleCreated)
+			// Native messages need a window handle and Windows' rich edit control. Without them, or
+			// if the permission assert fails, the managed Text property is used instead.
+			if (rtf.IsHandleCreated && Environment.OSVersion.Platform == PlatformID.Win32NT)
 			{
 				try
 				{
@@ -112,7 +112,7 @@ namespace Infragistics.WebUI.UltraWebCalcManager.Design
 				// 0.
 				return -1;
 			}
-			if (rtf.IsHandleCreated)
+			if (rtf.IsHandleCreated && Environment.OSVersion.Platform == PlatformID.Win32NT)
 			{
 				try
 				{
