@@ -25,6 +25,9 @@ namespace DesignHost
 			},
 			// The suite's controls (stubs/Infragistics.Win) together in one window.
 			["controls"] = host => host.ShowDialog(new ControlsWindow(host)),
+			// 010: the formula editor on a grid column's formula, and the function builder it opens.
+			["formula"] = Calc.EditFormula,
+			["function"] = Calc.BuildFunction,
 		};
 
 		[STAThread]
@@ -59,8 +62,12 @@ namespace DesignHost
 			Timer timer = new Timer { Interval = Math.Max(1, seconds) * 1000 };
 			timer.Tick += (s, e) =>
 			{
+				// A modal dialog closes as Cancel, as its close box does.
 				foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList())
-					form.Close();
+					if (form.Modal)
+						form.DialogResult = DialogResult.Cancel;
+					else
+						form.Close();
 			};
 			timer.Start();
 		}
