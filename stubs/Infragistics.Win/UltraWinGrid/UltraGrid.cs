@@ -316,9 +316,15 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (row.DataRow != null)
 				dataRows.Add(row);
+			// What InitializeRow writes into the template add row initializes it: it adds no row.
+			initializingTemplate = row == templateRow;
 			if (InitializeRow != null)
 				InitializeRow(this, new InitializeRowEventArgs(row));
+			initializingTemplate = false;
+			// A row shown is not activated: the view's current cell moves without the grid's events.
+			refreshing = true;
 			view.Rows.Add();
+			refreshing = false;
 			RefreshRow(row);
 		}
 
