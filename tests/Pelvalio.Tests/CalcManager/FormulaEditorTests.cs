@@ -196,6 +196,31 @@ namespace Pelvalio.Tests.CalcManager
 			Assert.Equal(Infragistics.Win.DefaultableBoolean.True, columns[0].Override.NodeAppearance.FontData.Bold);
 		}
 
+		[Fact]
+		public void TheFormulaBuilderOpensWithTheTreesExpandedAsTheLastOneClosed()
+		{
+			UltraWebCalcManager manager = Manager();
+			Grid grid = new Grid(manager) { CalcManager = manager };
+			Services services = new Services { Instance = grid.Columns[0] };
+			bool[] expanded = new bool[2];
+			services.OnShow = form =>
+			{
+				UltraTree operands = Field<UltraTree>(form, "operandsTree");
+				expanded[0] = operands.Nodes[0].Expanded;
+				operands.Nodes[0].Expanded = true;
+				return DialogResult.Cancel;
+			};
+			new FormulaUITypeEditor().EditValue(services, services, null);
+			services.OnShow = form =>
+			{
+				expanded[1] = Field<UltraTree>(form, "operandsTree").Nodes[0].Expanded;
+				return DialogResult.Cancel;
+			};
+			new FormulaUITypeEditor().EditValue(services, services, null);
+
+			Assert.Equal(new[] { false, true }, expanded);
+		}
+
 		/// <summary>Opens the function builder on the function, lets the test fill the arguments' grid, and gives the call it builds.</summary>
 		private static string BuildCall(string functionName, Action<UltraGrid> fill)
 		{
