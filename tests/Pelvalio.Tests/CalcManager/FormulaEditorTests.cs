@@ -11,6 +11,7 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.WebUI.CalcEngine;
 using Infragistics.WebUI.UltraWebCalcManager;
 using Infragistics.WebUI.UltraWebCalcManager.Design;
+using DesignHost;
 using Xunit;
 
 namespace Pelvalio.Tests.CalcManager
@@ -18,54 +19,6 @@ namespace Pelvalio.Tests.CalcManager
 	/// <summary>The formula editor, the formula builder and the function builder (010) on a page with a calc manager.</summary>
 	public class FormulaEditorTests
 	{
-		/// <summary>A grid-like participant: columns under //UltraWebCalcManager1/Grid1; joining a manager registers them.</summary>
-		private class Grid : System.Web.UI.Control, IUltraCalcParticipant
-		{
-			private readonly UltraWebCalcManager page;
-			private IUltraCalcManager calcManager;
-			public readonly Column[] Columns;
-
-			public Grid(UltraWebCalcManager page)
-			{
-				this.page = page;
-				ID = "Grid1";
-				Reference = new CalcReference(page.Reference, ID, this);
-				Columns = new[] { new Column(this, "Price"), new Column(this, "Quantity"), new Column(this, "Total") };
-			}
-
-			public IUltraCalcReference Reference { get; }
-
-			public IUltraCalcManager CalcManager
-			{
-				get { return calcManager; }
-				set
-				{
-					calcManager = value;
-					page.ParticipantReferences.Add(new ReferenceNode(Reference, ID, false, ReferenceNodeType.ReferenceRoot,
-						Columns.Select(c => new ReferenceNode(c.Reference, null, true, ReferenceNodeType.GridColumn)).ToArray()));
-				}
-			}
-
-			public void RecreateReference()
-			{
-			}
-		}
-
-		private class Column : IFormulaProvider
-		{
-			private readonly Grid grid;
-
-			public Column(Grid grid, string key)
-			{
-				this.grid = grid;
-				Reference = new CalcReference(grid.Reference, key, this);
-			}
-
-			public IUltraCalcReference Reference { get; }
-			public IUltraCalcManager CalcManager => grid.CalcManager;
-			public string Formula { get; set; }
-		}
-
 		/// <summary>The designer's services: the page's components, and a dialog service that lets the test act on the dialog.</summary>
 		private class Services : IServiceProvider, IWindowsFormsEditorService, IReferenceService, ITypeDescriptorContext
 		{
@@ -118,8 +71,8 @@ namespace Pelvalio.Tests.CalcManager
 		public void TheEditorBindsTheFormulasParticipantToThePagesManagerAndReturnsTheBuiltFormulaOnOk()
 		{
 			UltraWebCalcManager manager = Manager();
-			Grid grid = new Grid(manager);
-			Column total = grid.Columns[2];
+			CalcGrid grid = new CalcGrid(manager, "Grid1", "Price", "Quantity", "Total");
+			CalcColumn total = grid.Columns[2];
 			total.Formula = "[Price]";
 			Services services = new Services { Instance = total, Components = new object[] { grid, manager } };
 			services.OnShow = form =>
@@ -127,7 +80,7 @@ namespace Pelvalio.Tests.CalcManager
 				FormulaBuilderDialog builder = (FormulaBuilderDialog)form;
 				UltraTree operands = Field<UltraTree>(builder, "operandsTree");
 				// The tree offers the sibling column by its relative name.
-				UltraTreeNode quantity = operands.Nodes.Cast<UltraTreeNode>().First(n => n.Text == "Grid1").Nodes[1];
+				UltraTreeNode quantity = operands.Nodes.Cast<UltraTreeNode>().First(n => n.Text == "Grid1").Nodes[0].Nodes[1];
 				builder.InsertText(" * ");
 				builder.InsertOperand(((ReferenceTreeNode)quantity).RelativeName);
 				return DialogResult.OK;
@@ -143,8 +96,8 @@ namespace Pelvalio.Tests.CalcManager
 		public void CancelGivesTheFormulaReadBeforeAndNoEditorServiceGivesTheValueBack()
 		{
 			UltraWebCalcManager manager = Manager();
-			Grid grid = new Grid(manager) { CalcManager = manager };
-			Column total = grid.Columns[2];
+			CalcGrid grid = new CalcGrid(manager, "Grid1", "Price", "Quantity", "Total") { CalcManager = manager };
+			CalcColumn total = grid.Columns[2];
 			total.Formula = "[Price]";
 			Services services = new Services { Instance = total };
 			services.OnShow = form => { ((FormulaBuilderDialog)form).InsertText("+ 1"); return DialogResult.Cancel; };
@@ -162,7 +115,7 @@ namespace Pelvalio.Tests.CalcManager
 			Assert.StartsWith("The formula editor can only edit", Assert.Throws<NotSupportedException>(() => new FormulaUITypeEditor().EditValue(services, services, null)).Message);
 
 			// No manager on the page: the participant stays unbound.
-			Grid grid = new Grid(Manager());
+			CalcGrid grid = new CalcGrid(Manager(), "Grid1", "Price", "Quantity", "Total");
 			services = new Services { Instance = grid.Columns[2], Components = new object[] { grid } };
 			Assert.StartsWith("No calc manager was found", Assert.Throws<NotSupportedException>(() => new FormulaUITypeEditor().EditValue(services, services, null)).Message);
 
@@ -180,13 +133,13 @@ namespace Pelvalio.Tests.CalcManager
 			UltraWebCalcManager manager = Manager();
 			System.Web.UI.WebControls.TextBox discount = new System.Web.UI.WebControls.TextBox { ID = "Discount" };
 			manager.GetCalcSettings(discount).Formula = "5";
-			Grid grid = new Grid(manager) { CalcManager = manager };
+			CalcGrid grid = new CalcGrid(manager, "Grid1", "Price", "Quantity", "Total") { CalcManager = manager };
 			UltraTree tree = new UltraTree();
 
 			FormulaUITypeEditor.PopulateOperandsTree(tree, manager, grid.Columns[2]);
 
 			Assert.Equal(new[] { "Discount", "Grid1", "NamedReferences" }, tree.Nodes.Cast<UltraTreeNode>().Select(n => n.Text));
-			UltraTreeNode[] columns = tree.Nodes[1].Nodes.Cast<UltraTreeNode>().ToArray();
+			UltraTreeNode[] columns = tree.Nodes[1].Nodes[0].Nodes.Cast<UltraTreeNode>().ToArray();
 			Assert.Equal(new[] { "Price", "Quantity" }, columns.Take(2).Select(n => ((ReferenceTreeNode)n).RelativeName));
 			// The formula's own column is shown grayed and cannot be picked.
 			Assert.IsNotType<ReferenceTreeNode>(columns[2]);
@@ -200,7 +153,7 @@ namespace Pelvalio.Tests.CalcManager
 		public void TheFormulaBuilderOpensWithTheTreesExpandedAsTheLastOneClosed()
 		{
 			UltraWebCalcManager manager = Manager();
-			Grid grid = new Grid(manager) { CalcManager = manager };
+			CalcGrid grid = new CalcGrid(manager, "Grid1", "Price", "Quantity", "Total") { CalcManager = manager };
 			Services services = new Services { Instance = grid.Columns[0] };
 			bool[] expanded = new bool[2];
 			services.OnShow = form =>
@@ -225,7 +178,7 @@ namespace Pelvalio.Tests.CalcManager
 		private static string BuildCall(string functionName, Action<UltraGrid> fill)
 		{
 			UltraWebCalcManager manager = Manager();
-			Grid grid = new Grid(manager) { CalcManager = manager };
+			CalcGrid grid = new CalcGrid(manager, "Grid1", "Price", "Quantity", "Total") { CalcManager = manager };
 			FormulaUITypeEditor editor = new FormulaUITypeEditor { designInfo = manager, formulaProvider = grid.Columns[2] };
 			UltraCalcFunction function = manager.GetAllFunctions().First(f => f.Name == functionName);
 			using (FunctionBuilderDialog dialog = new FunctionBuilderDialog(new FormulaBuilderDialog(editor), function))
