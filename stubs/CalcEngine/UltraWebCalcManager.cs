@@ -95,7 +95,7 @@ namespace Infragistics.WebUI.UltraWebCalcManager
 	}
 
 	[ProvideProperty("CalcSettings", typeof(Control))]
-	public class UltraWebCalcManager : Control, IUltraCalcManager, IDesignInfo, IExtenderProvider
+	public class UltraWebCalcManager : Control, IUltraCalcManager, IDesignInfo, IExtenderProvider, Infragistics.WebUI.Shared.IUltraLicensedComponent
 	{
 		private readonly CalcSettingsCollection calcSettings = new CalcSettingsCollection();
 		private readonly List<NamedReference> namedReferences = new List<NamedReference>();
@@ -108,6 +108,9 @@ namespace Infragistics.WebUI.UltraWebCalcManager
 		{
 			get { return reference ?? (reference = new CalcReference(null, string.IsNullOrEmpty(ID) ? "UltraWebCalcManager1" : ID, this)); }
 		}
+
+		/// <summary>None: the stand-in is granted no licence (its About box shows it unlicensed).</summary>
+		public Infragistics.WebUI.Shared.UltraLicense License { get { return null; } }
 
 		public CalcSettingsCollection CalcSettingsCollection { get { return calcSettings; } }
 		public List<NamedReference> NamedReferences { get { return namedReferences; } }
