@@ -174,6 +174,28 @@ namespace Pelvalio.Tests.CalcManager
 			Assert.Equal(new[] { false, true }, expanded);
 		}
 
+		[Fact]
+		public void TheFunctionBuilderOpensInTheSizeAndSplitLastSavedAndSavesThemOnClosing()
+		{
+			using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(FunctionBuilderDialog.DESIGNER_REG_KEY))
+			{
+				key.SetValue("DialogWidth", 700);
+				key.SetValue("SplitterMainPosition", 200);
+			}
+			int width = 0, split = 0;
+			BuildCall("round", args =>
+			{
+				Form dialog = args.FindForm();
+				width = dialog.ClientSize.Width;
+				split = Field<Splitter>(dialog, "splitterMain").SplitPosition;
+				dialog.ClientSize = new Size(720, dialog.ClientSize.Height);
+			});
+
+			Assert.Equal(new[] { 700, 200 }, new[] { width, split });
+			using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(FunctionBuilderDialog.DESIGNER_REG_KEY))
+				Assert.Equal(720, key.GetValue("DialogWidth"));
+		}
+
 		/// <summary>Opens the function builder on the function, lets the test fill the arguments' grid, and gives the call it builds.</summary>
 		private static string BuildCall(string functionName, Action<UltraGrid> fill)
 		{
