@@ -28,6 +28,9 @@ namespace DesignHost
 			// 009: the chart wizard's step tree, and the composite chart pane on a chart the host makes.
 			["whereami"] = host => host.ShowDialog(Chart.Steps(host)),
 			["compositechart"] = host => host.ShowDialog(Chart.Pane(host)),
+			// 010: the formula editor on a grid column's formula, and the function builder it opens.
+			["formula"] = Calc.EditFormula,
+			["function"] = Calc.BuildFunction,
 		};
 
 		[STAThread]
@@ -62,8 +65,12 @@ namespace DesignHost
 			Timer timer = new Timer { Interval = Math.Max(1, seconds) * 1000 };
 			timer.Tick += (s, e) =>
 			{
+				// A modal dialog closes as Cancel, as its close box does.
 				foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList())
-					form.Close();
+					if (form.Modal)
+						form.DialogResult = DialogResult.Cancel;
+					else
+						form.Close();
 			};
 			timer.Start();
 		}
