@@ -51,7 +51,8 @@ namespace Infragistics.Win.UltraWinGrid
 				else
 				{
 					this.value = value;
-					Row.Refresh();
+					if (!Row.Grid.AddFromTemplate(Row, value))
+						Row.Refresh();
 				}
 			}
 		}
@@ -119,16 +120,16 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return DataRow == null; }
 		}
 
-		/// <summary>The row's place among the data rows shown; -1 for the template add row.</summary>
+		/// <summary>The row's place among the data rows shown; for the template add row, the place of the row it adds.</summary>
 		public int Index
 		{
-			get { return Grid.DataRows.IndexOf(this); }
+			get { return DataRow == null ? Grid.DataRows.Count : Grid.DataRows.IndexOf(this); }
 		}
 
-		/// <summary>The row's place in the bound table; -1 for the template add row.</summary>
+		/// <summary>The row's place in the bound table; for the template add row, the place of the row it adds.</summary>
 		public int ListIndex
 		{
-			get { return DataRow == null ? -1 : DataRow.Table.Rows.IndexOf(DataRow); }
+			get { return DataRow == null ? Index : DataRow.Table.Rows.IndexOf(DataRow); }
 		}
 
 		/// <summary>Ends the editing of the row's cells, writing them to the table.</summary>

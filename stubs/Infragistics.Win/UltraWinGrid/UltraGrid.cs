@@ -107,6 +107,9 @@ namespace Infragistics.Win.UltraWinGrid
 		private DataTable table;
 		private object dataSource;
 		private bool initializing;
+		private bool bindPending;
+		private bool initializingTemplate;
+		private bool editing;
 		private bool showing;
 		private UltraGridRow activeRow;
 		private UltraGridCell activeCell;
@@ -147,7 +150,8 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>
 		/// A DataTable or an UltraDataSource; binding builds band 0 from its columns (taking the
 		/// settings of the design-time band's columns of the same keys) and raises InitializeLayout,
-		/// then InitializeRow per row. Within BeginInit/EndInit it binds at EndInit.
+		/// then InitializeRow per row. Set within BeginInit/EndInit, it binds once the grid is shown
+		/// or its rows are read, so the form's constructor finishes first.
 		/// </summary>
 		public object DataSource
 		{
@@ -155,8 +159,9 @@ namespace Infragistics.Win.UltraWinGrid
 			set
 			{
 				dataSource = value;
+				bindPending = true;
 				if (!initializing)
-					Bind();
+					EnsureBound();
 			}
 		}
 
@@ -167,7 +172,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public RowsCollection Rows
 		{
-			get { return rows; }
+			get { EnsureBound(); return rows; }
 		}
 
 		public Selected Selected
@@ -180,8 +185,8 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The row with the focus; setting it raises BeforeRowDeactivate and AfterRowActivate.</summary>
 		public UltraGridRow ActiveRow
 		{
-			get { return activeRow; }
-			set { Activate(value, null); ShowActive(); }
+			get { EnsureBound(); return activeRow; }
+			set { EnsureBound(); Activate(value, null); ShowActive(); }
 		}
 
 		/// <summary>The cell with the focus; BeforeCellActivate may refuse it.</summary>
@@ -220,8 +225,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public void EndInit()
 		{
 			initializing = false;
-			if (dataSource != null)
-				Bind();
 		}
 
 		/// <summary>Ends editing of the current cell, writing its value to the row.</summary>
@@ -240,14 +243,23 @@ namespace Infragistics.Win.UltraWinGrid
 			return view.BeginEdit(true);
 		}
 
+		protected override void OnCreateControl()
+		{
+			EnsureBound();
+			base.OnCreateControl();
+		}
+
 		protected override void OnGotFocus(EventArgs e)
 		{
 			base.OnGotFocus(e);
 			view.Focus();
 		}
 
-		private void Bind()
+		private void EnsureBound()
 		{
+			if (!bindPending)
+				return;
+			bindPending = false;
 			if (table != null)
 			{
 				table.RowChanged -= table_RowChanged;
@@ -332,10 +344,13 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (row.DataRow != null)
 				dataRows.Add(row);
+			// What the events write into the template add row initializes it: it adds no row.
+			initializingTemplate = row == templateRow;
 			if (row == templateRow && InitializeTemplateAddRow != null)
 				InitializeTemplateAddRow(this, new InitializeTemplateAddRowEventArgs(row));
 			if (InitializeRow != null)
 				InitializeRow(this, new InitializeRowEventArgs(row, false));
+			initializingTemplate = false;
 			view.Rows.Add();
 			RefreshRow(row);
 		}
@@ -369,8 +384,10 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Raises InitializeRow again for the row (ReInitialize true), then shows it.</summary>
 		internal void ReInitializeRow(UltraGridRow row)
 		{
+			initializingTemplate = row == templateRow;
 			if (InitializeRow != null)
 				InitializeRow(this, new InitializeRowEventArgs(row, true));
+			initializingTemplate = false;
 			RefreshRow(row);
 		}
 
@@ -445,8 +462,10 @@ namespace Infragistics.Win.UltraWinGrid
 			templateRow = new UltraGridRow(this, null);
 			if (wasActive)
 				activeRow = templateRow;
+			initializingTemplate = true;
 			if (InitializeTemplateAddRow != null)
 				InitializeTemplateAddRow(this, new InitializeTemplateAddRowEventArgs(templateRow));
+			initializingTemplate = false;
 			RefreshRow(templateRow);
 		}
 
@@ -536,20 +555,35 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (showing || e.RowIndex < 0 || e.ColumnIndex < 0)
 				return;
-			UltraGridRow row = RowAt(e.RowIndex);
-			object value = view.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-			row.Cells[shownColumns[e.ColumnIndex]].Value = value;
-			if (row != templateRow || table == null || value == null || value is DBNull || value.ToString().Length == 0)
-				return;
+			editing = true;
+			try
+			{
+				RowAt(e.RowIndex).Cells[shownColumns[e.ColumnIndex]].Value = view.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+			}
+			finally
+			{
+				editing = false;
+			}
+		}
+
+		/// <summary>
+		/// A value written into the template add row (not by the events initializing it) adds a row to
+		/// the table carrying the template's values; false when the row stays as it is.
+		/// </summary>
+		internal bool AddFromTemplate(UltraGridRow row, object value)
+		{
+			if (row != templateRow || initializingTemplate || table == null || value == null || value is DBNull || value.ToString().Length == 0)
+				return false;
 			DataRow dataRow = table.NewRow();
 			foreach (UltraGridColumn column in Band.Columns)
 				if (column.DataColumn != null && row.Cells[column].Value != null)
 					dataRow[column.DataColumn] = row.Cells[column].Value;
-			// The view is inside its edit of this cell: the new row and the fresh template row are shown after it.
-			if (IsHandleCreated)
+			// Typed in the view, inside its edit of this cell: the new row and the fresh template row are shown after it.
+			if (editing && IsHandleCreated)
 				BeginInvoke(new Action(() => table.Rows.Add(dataRow)));
 			else
 				table.Rows.Add(dataRow);
+			return true;
 		}
 
 		/// <summary>Asks (unless BeforeRowsDeleted says not to), then deletes the row from the table.</summary>
