@@ -1,6 +1,6 @@
 // Stand-in for the suite's grid (namespace Infragistics.Win.UltraWinGrid): a control holding a
 // DataGridView that shows the rows of a bound DataTable (or UltraDataSource), with the template add
-// row on top when the band allows it (a value typed into it adds a row to the table), unbound and
+// row on top when the band allows it (a value typed or written into it adds a row to the table), unbound and
 // button columns, an active row and cell, and the grid's own events.
 using System;
 using System.Collections.Generic;
@@ -414,6 +414,9 @@ namespace Infragistics.Win.UltraWinGrid
 						viewCell.Style.BackColor = appearance.BackColor;
 					if (appearance.FontData.Bold != DefaultableBoolean.Default)
 						viewCell.Style.Font = new Font(Font, appearance.FontData.Bold == DefaultableBoolean.True ? FontStyle.Bold : FontStyle.Regular);
+					// The appearance's image is drawn before the text (view_CellPainting).
+					Image image = appearance.Image as Image;
+					viewCell.Style.Padding = new Padding(image == null ? 0 : image.Width + 2, 0, 0, 0);
 				}
 			}
 			finally
@@ -630,12 +633,13 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (e.RowIndex < 0 || e.ColumnIndex < 0)
 				return;
-			Image image = shownColumns[e.ColumnIndex].Style == ColumnStyle.Button ? shownColumns[e.ColumnIndex].CellButtonAppearance.Image as Image : null;
+			bool button = shownColumns[e.ColumnIndex].Style == ColumnStyle.Button;
+			Image image = (button ? shownColumns[e.ColumnIndex].CellButtonAppearance : RowAt(e.RowIndex).Cells[shownColumns[e.ColumnIndex]].Appearance).Image as Image;
 			if (image == null)
 				return;
 			e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
 			Rectangle r = e.CellBounds;
-			e.Graphics.DrawImage(image, r.X + (r.Width - image.Width) / 2, r.Y + (r.Height - image.Height) / 2, image.Width, image.Height);
+			e.Graphics.DrawImage(image, button ? r.X + (r.Width - image.Width) / 2 : r.X + 1, r.Y + (r.Height - image.Height) / 2, image.Width, image.Height);
 			e.Handled = true;
 		}
 	}
