@@ -51,7 +51,7 @@ namespace Infragistics.Win.UltraWinGrid
 				else
 				{
 					this.value = value;
-					if (!Row.Grid.AddFromTemplate(Row, value))
+					if (Row.Grid == null || !Row.Grid.AddFromTemplate(Row, value))
 						Row.Refresh();
 				}
 			}
