@@ -32,6 +32,7 @@ namespace DesignHost
 		{
 			Action<Host> entry;
 			DesignBaseEntries.AddTo(Entries);
+			MiscListbarTabEntries.AddTo(Entries);
 			if (args.Length == 0 || !Entries.TryGetValue(args[0], out entry))
 			{
 				Console.WriteLine("Usage: DesignHost <name> [seconds]");
