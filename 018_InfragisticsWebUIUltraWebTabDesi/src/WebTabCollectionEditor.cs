@@ -562,10 +562,6 @@ namespace Infragistics.WebUI.UltraWebTab.Design
                 return;
 			}
 
-            // The tab is removed by the node's index while the node is still in the tree, so the
-            // index refers to the same position in both lists.
-            this.Tabs.RemoveAt( node.Index );
-
             int itemCount = node.ParentNodesCollection.Count;
 
             // select either the next or the previous node before removing the node
@@ -580,6 +576,10 @@ namespace Infragistics.WebUI.UltraWebTab.Design
                     node.ParentNodesCollection[node.Index - 1].Selected = true;
 				}
 			}
+
+            // The tab is removed once the neighbour shows in the grid, by the node's index while
+            // the node is still in the tree, so the index refers to the same position in both lists.
+            this.Tabs.RemoveAt( node.Index );
 
             node.ParentNodesCollection.Remove( node );
             
