@@ -534,8 +534,8 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 		}
 
 		/// <summary>
-		/// The data is removed first. The neighbour is then selected while the node is still in the
-		/// tree, and only then is the node itself detached.
+		/// The neighbour is selected while the node is still in the tree, so the grid shows it. The
+		/// data is removed next, and only then is the node itself detached.
 		/// </summary>
 		private void collectionEditorToolbar1_RemoveButtonClicked(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
 		{
@@ -544,17 +544,7 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 			{
 				return ;
 			}
-
-
-			// remove from the collections
-			if ( node.Level == 0 ) 
-			{
-				this.Groups.RemoveAt(node.Index);
-			}
-			else if ( node.Level == 1 ) 
-			{
-				this.CurrentGroup.Items.RemoveAt(node.Index);
-			}
+			Group group = this.CurrentGroup;
 
 			// If an item was the only child of its group, selection falls back to the group node.
 			if ( node.Index == 0 && node.ParentNodesCollection.Count == 1 && node.Parent != null ) 
@@ -574,6 +564,16 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 				{
 					node.ParentNodesCollection[node.Index - 1].Selected = true;
 				}
+			}
+
+			// remove from the collections
+			if ( node.Level == 0 ) 
+			{
+				this.Groups.RemoveAt(node.Index);
+			}
+			else if ( node.Level == 1 ) 
+			{
+				group.Items.RemoveAt(node.Index);
 			}
 
 			// remove the node from the tree
