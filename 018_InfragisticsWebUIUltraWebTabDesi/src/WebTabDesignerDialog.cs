@@ -21,7 +21,7 @@ namespace Infragistics.WebUI.UltraWebTab.Design
 		private UltraTreeNode nodeTabs;
 		private UltraWebTab tab;
 
-		/// <summary>Makes the dialog on a tab control; the designer may be null.</summary>
+		/// <summary>Makes the dialog on a tab control and its designer (the base form refuses a null one).</summary>
 		public WebTabDesignerDialog(UltraWebTab tab, UltraTabDesigner designer, string displayName) :
 			base(tab, designer, displayName)
 		{
