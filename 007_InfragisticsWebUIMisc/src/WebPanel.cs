@@ -144,12 +144,23 @@ namespace Infragistics.WebUI.WebControls
 				+ (this.Expanded ? "ig_collapse.gif" : "ig_expand.gif"));
 			writer.AddAttribute(HtmlTextWriterAttribute.Alt, this.Expanded ? "-" : "+");
 			writer.AddAttribute(HtmlTextWriterAttribute.Border, "0");
+			// On a design surface the image and the text are the panel designer's regions 2
+			// ("ImageButton") and 1 ("HeaderText"); the content is region 0 (WebPanelBase).
+			if (this.IsDesignMode)
+				writer.AddAttribute("_designerRegion", "2");
 			writer.RenderBeginTag(HtmlTextWriterTag.Img);
 			writer.RenderEndTag();
 			if (postBack)
 				writer.RenderEndTag();
 			writer.Write(" ");
+			if (this.IsDesignMode)
+			{
+				writer.AddAttribute("_designerRegion", "1");
+				writer.RenderBeginTag(HtmlTextWriterTag.Span);
+			}
 			writer.Write(this.Text);
+			if (this.IsDesignMode)
+				writer.RenderEndTag();
 			writer.RenderEndTag();
 
 			if (!this.Expanded)

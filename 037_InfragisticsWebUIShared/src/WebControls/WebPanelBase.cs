@@ -59,6 +59,23 @@ namespace Infragistics.WebUI.WebControls
 			}
 		}
 
+		/// <summary>
+		/// Writes the child controls; on a design surface inside the designer region 0 (the
+		/// attribute of System.Web.UI.Design.DesignerRegion), the template area the panel designer edits.
+		/// </summary>
+		protected override void RenderContents(HtmlTextWriter writer)
+		{
+			if (!this.IsDesignMode)
+			{
+				base.RenderContents(writer);
+				return;
+			}
+			writer.AddAttribute("_designerRegion", "0");
+			writer.RenderBeginTag(HtmlTextWriterTag.Div);
+			base.RenderContents(writer);
+			writer.RenderEndTag();
+		}
+
 		/// <summary>True while the panel is on a design surface.</summary>
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public bool IsDesignMode

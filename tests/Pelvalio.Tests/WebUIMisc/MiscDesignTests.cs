@@ -37,6 +37,37 @@ namespace Pelvalio.Tests.WebUIMisc
 			public event ComponentRenameEventHandler ComponentRename;
 		}
 
+		private sealed class DesignSite : ISite
+		{
+			public IComponent Component { get; set; }
+			public IContainer Container { get { return null; } }
+			public bool DesignMode { get { return true; } }
+			public string Name { get; set; }
+			public object GetService(Type service) { return null; }
+		}
+
+		private static string Render(System.Web.UI.Control control)
+		{
+			System.IO.StringWriter text = new System.IO.StringWriter();
+			control.RenderControl(new System.Web.UI.HtmlTextWriter(text));
+			return text.ToString();
+		}
+
+		[Fact]
+		public void On_a_design_surface_a_WebPanel_marks_the_regions_its_designer_edits()
+		{
+			WebPanel panel = new WebPanel { ID = "p", Text = "Orders" };
+			panel.Controls.Add(new System.Web.UI.LiteralControl("order list"));
+			Assert.DoesNotContain("_designerRegion", Render(panel));
+
+			panel.Site = new DesignSite { Component = panel, Name = "p" };
+			string html = Render(panel);
+			// TemplateArea, HeaderText and ImageButton, in the order of PanelDesigner.GetDesignTimeHtml.
+			Assert.Matches("<div _designerRegion=\"0\">\\s*order list\\s*</div>", html);
+			Assert.Contains("<span _designerRegion=\"1\">Orders</span>", html);
+			Assert.Matches("<img [^>]*_designerRegion=\"2\"", html);
+		}
+
 		[Fact]
 		public void The_ID_editors_list_only_a_refresh_panels_page_and_otherwise_hand_the_value_back()
 		{
