@@ -42,6 +42,7 @@ namespace DesignHost
 			GridDesignEntries.AddTo(Entries);
 			NavigatorEntries.AddTo(Entries);
 			PartsEntries.AddTo(Entries);
+			MiscListbarTabEntries.AddTo(Entries);
 			if (args.Length == 0 || !Entries.TryGetValue(args[0], out entry))
 			{
 				Console.WriteLine("Usage: DesignHost <name> [seconds]");
