@@ -23,7 +23,7 @@ namespace Infragistics.WebUI.Shared
 			Type type = component == null ? null : component.GetType();
 			UltraLicense license = component == null ? null : component.License;
 
-			this.Text = "About " + (type == null ? "Pelvalio NetAdvantage" : type.Name);
+			this.Text = "About " + (type == null ? "Pelvalio 6.3" : type.Name);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
@@ -32,7 +32,7 @@ namespace Infragistics.WebUI.Shared
 			this.ClientSize = new Size(420, 170);
 
 			this.lblProduct.Font = new Font(this.Font, FontStyle.Bold);
-			this.lblProduct.Text = type == null ? "Pelvalio NetAdvantage" : type.FullName;
+			this.lblProduct.Text = type == null ? "Pelvalio 6.3" : type.FullName;
 			this.lblProduct.SetBounds(16, 16, 388, 20);
 
 			Assembly assembly = type == null ? typeof(AboutDialog).Assembly : type.Assembly;
@@ -41,7 +41,7 @@ namespace Infragistics.WebUI.Shared
 			this.lblVersion.SetBounds(16, 42, 388, 34);
 
 			if (license == null || license.LicenseKey == null)
-				this.lblLicense.Text = "Unlicensed: no installed product key licenses this component.";
+				this.lblLicense.Text = "Unlicensed: no product key licenses this component here.";
 			else
 				this.lblLicense.Text = "Licensed with " + license.ProductInfo.Title + "\r\nProduct key: " + license.LicenseKey;
 			this.lblLicense.SetBounds(16, 82, 388, 34);

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
-using Microsoft.Win32;
 
 namespace Infragistics.WebUI.Shared
 {
@@ -62,43 +61,6 @@ namespace Infragistics.WebUI.Shared
 		public byte MajorVersion { get { return this.majorVersion; } }
 		/// <summary>Minor version the key must be installed for.</summary>
 		public byte MinorVersion { get { return this.minorVersion; } }
-
-		/// <summary>
-		/// The registry key, relative to HKEY_LOCAL_MACHINE, that holds this product's key for its version.
-		/// </summary>
-		internal string VersionKeyPath
-		{
-			get { return "SOFTWARE\\" + this.registryPath + "\\" + this.majorVersion.ToString(CultureInfo.InvariantCulture) + "." + this.minorVersion.ToString(CultureInfo.InvariantCulture); }
-		}
-
-		/// <summary>
-		/// Returns the product key installed for this product, or null when none is installed or the
-		/// installed value is not a key of this product ("&lt;ProductCode&gt;-...").
-		/// </summary>
-		internal string GetInstalledKey()
-		{
-			try
-			{
-				using (RegistryKey key = Registry.LocalMachine.OpenSubKey(this.VersionKeyPath))
-				{
-					string value = key == null ? null : key.GetValue("ProductKey") as string;
-					if (value == null)
-						return null;
-					value = value.Trim();
-					if (value.Length <= this.productCode.Length + 1 || !value.StartsWith(this.productCode + "-", StringComparison.Ordinal))
-						return null;
-					return value;
-				}
-			}
-			catch (System.Security.SecurityException)
-			{
-				return null;
-			}
-			catch (UnauthorizedAccessException)
-			{
-				return null;
-			}
-		}
 	}
 
 	/// <summary>
@@ -185,35 +147,21 @@ namespace Infragistics.WebUI.Shared
 	}
 
 	/// <summary>
-	/// Grants a licence only for a product key installed under one of the registry paths that the
-	/// component's <see cref="UltraLicenseAttributeBase"/> lists.
+	/// The licence provider of the licensed components. How a genuine product key is validated is not
+	/// part of this suite, so it grants no licence, whatever the registry holds.
 	/// </summary>
 	public class UltraLicenseProvider : LicenseProvider
 	{
 		/// <summary>
-		/// Returns the licence of the type, or null (or throws <see cref="LicenseException"/> when
-		/// <paramref name="allowExceptions"/> is set) when no listed product has a key installed.
+		/// Returns null, or throws <see cref="LicenseException"/> when <paramref name="allowExceptions"/> is set.
 		/// </summary>
 		public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
 		{
+			if (!allowExceptions)
+				return null;
 			object[] attributes = type.GetCustomAttributes(typeof(UltraLicenseAttributeBase), true);
-			foreach (UltraLicenseAttributeBase attribute in attributes)
-			{
-				UltraProductInfoBase[] products = attribute.LicensedWithProducts;
-				if (products == null)
-					continue;
-				foreach (UltraProductInfoBase product in products)
-				{
-					string key = product == null ? null : product.GetInstalledKey();
-					if (key != null)
-						return new UltraLicense(attribute.ComponentName, product, key);
-				}
-			}
-
-			if (allowExceptions)
-				throw new LicenseException(type, instance, string.Format(CultureInfo.CurrentCulture,
-					"No product key that licenses {0} is installed.", attributes.Length > 0 ? ((UltraLicenseAttributeBase)attributes[0]).ComponentName : type.Name));
-			return null;
+			throw new LicenseException(type, instance, string.Format(CultureInfo.CurrentCulture,
+				"No product key licenses {0} here.", attributes.Length > 0 ? ((UltraLicenseAttributeBase)attributes[0]).ComponentName : type.Name));
 		}
 	}
 

@@ -24,6 +24,22 @@ namespace Pelvalio.Tests.WebUIMisc
 		}
 
 		[Fact]
+		public void A_value_of_the_product_key_form_in_the_registry_licenses_no_control()
+		{
+			const string path = @"SOFTWARE\Infragistics\NetAdvantage\Net\Full\ASP.NET\CLR2x\6.3";
+			using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(path))
+				key.SetValue("ProductKey", "9402-x");
+			try
+			{
+				Assert.Throws<LicenseException>(() => new WebGroupBox());
+			}
+			finally
+			{
+				Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(path, false);
+			}
+		}
+
+		[Fact]
 		public void The_controls_are_licensed_by_the_suite_keys_of_version_6_3()
 		{
 			UltraLicenseAttributeBase attribute = (UltraLicenseAttributeBase)typeof(WebGroupBox).GetCustomAttributes(typeof(UltraLicenseAttributeBase), false).Single();
