@@ -462,7 +462,9 @@ namespace UpgradeToolBase
 						// instead.
 						test3 = "infragistics2." + test2.Substring(13);
 					}
-					if(sp[j].ToLower() == test2 || sp[j].ToLower() == test3)
+					// An entry's name carries its ".vX.Y", which test2 and test3 of an infragistics2 name do not.
+					string entry = sp[j].IndexOf(".v") > -1 ? sp[j].Substring(0, sp[j].IndexOf(".v")) : sp[j];
+					if(sp[j].ToLower() == test2 || sp[j].ToLower() == test3 || entry == test2 || entry == test3)
 					{
 						return true;
 					}

@@ -366,6 +366,7 @@ namespace UpgradeTool
                   projFile.Upgrade(backup.Checked, properties.UpdateRegTagInConfig, 
                      properties.UpdateAssemblyInConfig, properties.AddWebUIShared, properties.DontUpdateHintPath);
                   showProgressArgs.ProjectUpgraded = projFile.bSuccess;
+                  bSuccess &= projFile.bSuccess;
                }
             
                // Progress is reported only after the row's upgrade call returns, so the count

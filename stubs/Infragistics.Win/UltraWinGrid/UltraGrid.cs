@@ -344,6 +344,14 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (row.DataRow != null)
 				dataRows.Add(row);
+			InitializeNewRow(row);
+			view.Rows.Add();
+			RefreshRow(row);
+		}
+
+		/// <summary>Raises InitializeTemplateAddRow (for the template add row), then InitializeRow, for a new row.</summary>
+		private void InitializeNewRow(UltraGridRow row)
+		{
 			// What the events write into the template add row initializes it: it adds no row.
 			initializingTemplate = row == templateRow;
 			if (row == templateRow && InitializeTemplateAddRow != null)
@@ -351,8 +359,6 @@ namespace Infragistics.Win.UltraWinGrid
 			if (InitializeRow != null)
 				InitializeRow(this, new InitializeRowEventArgs(row, false));
 			initializingTemplate = false;
-			view.Rows.Add();
-			RefreshRow(row);
 		}
 
 		private int ViewIndex(UltraGridRow row)
@@ -456,7 +462,7 @@ namespace Infragistics.Win.UltraWinGrid
 			ResetTemplateRow();
 		}
 
-		/// <summary>Starts the template add row afresh after the rows changed, raising InitializeTemplateAddRow.</summary>
+		/// <summary>Starts the template add row afresh after the rows changed, raising InitializeTemplateAddRow and InitializeRow.</summary>
 		private void ResetTemplateRow()
 		{
 			if (templateRow == null)
@@ -465,10 +471,7 @@ namespace Infragistics.Win.UltraWinGrid
 			templateRow = new UltraGridRow(this, null);
 			if (wasActive)
 				activeRow = templateRow;
-			initializingTemplate = true;
-			if (InitializeTemplateAddRow != null)
-				InitializeTemplateAddRow(this, new InitializeTemplateAddRowEventArgs(templateRow));
-			initializingTemplate = false;
+			InitializeNewRow(templateRow);
 			RefreshRow(templateRow);
 		}
 

@@ -69,7 +69,7 @@ namespace Pelvalio.Tests.Upgrade
 			return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
 		}
 
-		/// <summary>Runs start, then pumps the window's messages until done() holds; a timer closes each message box (of any thread) and notes its caption.</summary>
+		/// <summary>Runs start, then pumps the window's messages until done() holds; a timer closes each message box (of any thread), accepts (else closes) any other modal dialog and notes their captions.</summary>
 		private static List<string> Pump(Action start, Func<bool> done)
 		{
 			List<string> captions = new List<string>();
@@ -88,6 +88,12 @@ namespace Pelvalio.Tests.Upgrade
 						closed.Add(f);
 						captions.Add(f.Text);
 						f.BeginInvoke(new MethodInvoker(f.Close));
+					}
+					else if (f.Modal && f.AcceptButton != null && !closed.Contains(f))
+					{
+						closed.Add(f);
+						captions.Add(f.Text);
+						f.BeginInvoke(new MethodInvoker(() => { f.AcceptButton.PerformClick(); if (f.Visible) f.Close(); }));
 					}
 				}
 			};
@@ -172,6 +178,20 @@ namespace Pelvalio.Tests.Upgrade
 				DataTable projects = report.GetReport();
 				Assert.Equal(2, projects.Rows.Count);
 				Assert.Equal("Other", projects.Rows[0]["Name"]);
+
+				// After a row, the template row's Add WebSite button still opens the folder browser and adds the folder.
+				string second = Site("Second");
+				Field<FolderBrowserDialog>(Field<UpgradeToolBase.FolderBrowser>(form, "WebSiteBrowser"), "_dialog").SelectedPath = second;
+				Assert.Equal(new[] { "Browse For Folder" }, Pump(() => Call(form, "ultraGrid1_ClickCellButton", grid, new CellEventArgs(grid.Rows.TemplateAddRow.Cells["AddWebSite"])), () => true));
+				Assert.Equal(second, grid.Rows[2].Cells["FilePath"].Value);
+
+				// A project referencing a DLL the Win folder lacks fails, and the closing box says so.
+				string broken = Project("Broken");
+				File.WriteAllText(broken, File.ReadAllText(broken).Replace("Infragistics2.Win.v5.1", "Infragistics2.Win.UltraWinChart.v5.1"));
+				Call(form, "addProjectFile", broken);
+				Assert.Equal(new[] { "Warning" }, Pump(() => Call(form, "upgrade_Click", null, EventArgs.Empty), () => !Field<bool>(form, "upgrading")));
+				Assert.EndsWith("-- Upgraded Successfully!", (string)grid.Rows[2].Cells["DisplayName"].Value);
+				Assert.EndsWith("-- Is Not Upgraded Successfully", (string)grid.Rows[3].Cells["DisplayName"].Value);
 			}
 			finally
 			{

@@ -55,6 +55,7 @@ namespace Pelvalio.Tests.Upgrade
 				"  </ItemGroup>\r\n" +
 				"  <ItemGroup>\r\n" +
 				"    <Content Include=\"Default.aspx\" />\r\n" +
+				"    <Content Include=\"Orders.aspx\" />\r\n" +
 				"    <Compile Include=\"Default.aspx.cs\" />\r\n" +
 				"    <EmbeddedResource Include=\"licenses.licx\" />\r\n" +
 				"  </ItemGroup>\r\n" +
@@ -63,6 +64,7 @@ namespace Pelvalio.Tests.Upgrade
 				"<%@ Page Language=\"C#\" %>\r\n" +
 				"<%@ Register TagPrefix=\"igtbl\" Namespace=\"Infragistics.WebUI.UltraWebGrid\" Assembly=\"Infragistics2.WebUI.UltraWebGrid.v5.1, Version=5.1.20051.37, " + Token + "\" %>\r\n" +
 				"<html><body><igtbl:UltraWebGrid ID=\"Grid\" runat=\"server\" /></body></html>\r\n");
+			File.Copy(page, Path.Combine(root, "Site", "Orders.aspx"));
 			string config = Write("Site/web.config",
 				"<?xml version=\"1.0\"?>\r\n<configuration><system.web><compilation><assemblies>" +
 				"<add assembly=\"Infragistics2.WebUI.Shared.v5.1, Version=5.1.20051.37, " + Token + "\" />" +
@@ -85,7 +87,7 @@ namespace Pelvalio.Tests.Upgrade
 				"</VisualStudioProject>\r\n");
 			string original = File.ReadAllText(project);
 
-			Assert.Equal(0, Run("/w:" + win, "/n:" + web, "/b+", "/d:" + root));
+			Assert.Equal(0, Run("/w:" + win, "/n:" + web, "/b+", "/a", "/d:" + root));
 
 			string upgraded = File.ReadAllText(project);
 			Assert.Contains("Include=\"Infragistics2.WebUI.UltraWebGrid.v6.3, Version=6.3.20063.53, " + Token + ", processorArchitecture=MSIL\"", upgraded);
@@ -96,6 +98,8 @@ namespace Pelvalio.Tests.Upgrade
 
 			Assert.Contains("Assembly=\"Infragistics2.WebUI.UltraWebGrid.v6.3, Version=6.3.20063.53, " + Token + "\"", File.ReadAllText(page));
 			Assert.Contains("Infragistics2.WebUI.Shared.v6.3, Version=6.3.20063.53", File.ReadAllText(config));
+			// /a: the grid both pages register is added to web.config once.
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(config), "assembly=\"Infragistics2.WebUI.UltraWebGrid.v6.3, Version=6.3.20063.53"));
 			Assert.Contains("v5.1", File.ReadAllText(Path.Combine(root, "Site", "backup", "web.config.bkp")));
 			Assert.Equal("Other.Control, Other\r\n", File.ReadAllText(licx));
 
