@@ -23,6 +23,12 @@ namespace Infragistics.WebUI.UltraWebTab
 			get { return StyleHelper.GetProp(this.ViewState, "Key", string.Empty); }
 			set { StyleHelper.SetProp(this.ViewState, "Key", value, string.Empty); }
 		}
+
+		/// <summary>Marks every setting as changed, so that an item added after tracking began saves them all.</summary>
+		internal void SetDirty()
+		{
+			this.ViewState.SetDirty(true);
+		}
 	}
 
 	/// <summary>
@@ -181,6 +187,8 @@ namespace Infragistics.WebUI.UltraWebTab
 			if (pair == null)
 				return;
 			base.LoadViewState(pair.First);
+			if (this.ID.Length > 0)
+				this.contentPane.BaseID = this.ID;
 			if (pair.Second != null)
 				this.contentPane.LoadState(pair.Second);
 		}
@@ -258,7 +266,10 @@ namespace Infragistics.WebUI.UltraWebTab
 			TabItem item = (TabItem)value;
 			item.owner = this.owner;
 			if (this.isTracking)
+			{
 				((IStateManager)item).TrackViewState();
+				item.SetDirty();
+			}
 			this.Changed();
 		}
 
@@ -311,23 +322,28 @@ namespace Infragistics.WebUI.UltraWebTab
 				item.TrackViewState();
 		}
 
+		/// <summary>Each item's kind (true for a separator) and settings, so that an item added in code is made again.</summary>
 		object IStateManager.SaveViewState()
 		{
 			object[] states = new object[this.Count];
-			bool any = false;
 			for (int i = 0; i < states.Length; i++)
-				any |= (states[i] = ((IStateManager)this.InnerList[i]).SaveViewState()) != null;
-			return any ? states : null;
+				states[i] = new Pair(this.InnerList[i] is TabSeparator, ((IStateManager)this.InnerList[i]).SaveViewState());
+			return states.Length > 0 ? states : null;
 		}
 
-		/// <summary>Restores each item's settings by position.</summary>
+		/// <summary>Restores each item's settings by position, making the items past the declared ones.</summary>
 		void IStateManager.LoadViewState(object state)
 		{
 			object[] states = state as object[];
 			if (states == null)
 				return;
-			for (int i = 0; i < states.Length && i < this.Count; i++)
-				((IStateManager)this.InnerList[i]).LoadViewState(states[i]);
+			for (int i = 0; i < states.Length; i++)
+			{
+				Pair saved = (Pair)states[i];
+				if (i >= this.Count)
+					this.Add((bool)saved.First ? (TabItem)new TabSeparator() : new Tab());
+				((IStateManager)this.InnerList[i]).LoadViewState(saved.Second);
+			}
 		}
 	}
 }

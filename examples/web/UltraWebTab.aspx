@@ -1,5 +1,14 @@
 <%@ Page Language="C#" %>
 <%@ Register TagPrefix="igtab" Namespace="Infragistics.WebUI.UltraWebTab" Assembly="Pelvalio.WebUI.UltraWebTab.v6.3" %>
+<%@ Import Namespace="Infragistics.WebUI.UltraWebTab" %>
+<script runat="server">
+  // A tab added in code on the first request: the strip makes it again on each postback.
+  protected void Page_Load(object sender, EventArgs e)
+  {
+    if (!IsPostBack)
+      Tabs1.Tabs.Add(new Tab { Text = "Added in code" });
+  }
+</script>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>UltraWebTab</title>

@@ -24,7 +24,8 @@
     standup.Recurrence.MaxOccurrences = 10;
   }
 
-  // Handled on the server: the client posts back when an activity is added.
+  // Raised when a posted active day changes the schedule's; while it is handled, the client object
+  // marks its ActivityAdding event as one that posts back.
   protected void Schedule1_ActiveDayChanged(object sender, ActiveDayChangedEventArgs e)
   {
   }

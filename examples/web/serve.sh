@@ -1,8 +1,9 @@
 #!/usr/bin/env bash
 # Serves the example site examples/web through nginx and mono-fastcgi-server4 (Debian packages
 # nginx, mono-fastcgi-server4).
-#   bash examples/web/serve.sh start   copies the built Pelvalio.WebUI.*.dll into examples/web/bin,
-#                                      starts both and prints the site's URL
+#   bash examples/web/serve.sh start   copies the built Pelvalio.WebUI.*.dll (and the DLLs the spell
+#                                      engine loads) into examples/web/bin, starts both and prints
+#                                      the site's URL
 #   bash examples/web/serve.sh stop    stops both
 # WEB_HOST (127.0.0.1), WEB_PORT (8090) and FCGI_PORT (9090) choose the addresses; state and logs
 # go to WEB_STATE (/tmp/pelvalio-web).
@@ -24,6 +25,8 @@ start() {
   mkdir -p "$state" "$site/bin"
   find "$root" -path "$site" -prune -o -path '*/bin/Debug/net48/Pelvalio.WebUI.*.dll' -print \
     | grep -v '/tests/' | xargs -r cp -u -t "$site/bin"
+  # The spell checker's engine loads these, which sit beside it.
+  cp -u "$root"/031_InfragisticsWebUIWebSpellChecker/bin/Debug/net48/{WeCantSpell.Hunspell,System.*}.dll "$site/bin"
   cat > "$state/nginx.conf" <<CONF
 worker_processes 1;
 pid $state/nginx.pid;

@@ -98,6 +98,9 @@ namespace Pelvalio.Tests.WebUITab
 			((IPostBackEventHandler)strip).RaisePostBackEvent("x");
 			Assert.Equal(1, strip.SelectedTab);
 			strip.Tabs.GetTab(1).Text = "Remarks";
+			// Items added in code, after the declared ones, are made again on the postback.
+			strip.Tabs.Add(new TabSeparator());
+			strip.Tabs.Add(new Tab { Text = "Added" });
 
 			StatefulTab after = MakeStrip();
 			after.Track();
@@ -105,6 +108,11 @@ namespace Pelvalio.Tests.WebUITab
 			Assert.Equal(1, after.SelectedTab);
 			Assert.Equal("Remarks", after.Tabs.GetTab(1).Text);
 			Assert.Contains("id=\"t_tab1\" class=\"igtab_Tab igtab_Selected\"", Render(after));
+			Assert.Equal(6, after.Tabs.Count);
+			Assert.IsType<TabSeparator>(after.Tabs[4]);
+			((IPostBackEventHandler)after).RaisePostBackEvent("3");
+			Assert.Equal(3, after.SelectedTab);
+			Assert.Equal("Added", after.Tabs.GetTab(3).Text);
 		}
 
 		[Fact]
