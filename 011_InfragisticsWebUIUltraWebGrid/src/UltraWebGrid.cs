@@ -51,8 +51,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public BandsCollection Bands { get { return this.layout.Bands; } }
 
-		/// <summary>The top-level rows.</summary>
-		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		/// <summary>The top-level rows; those set at design time are persisted.</summary>
+		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public RowsCollection Rows { get { return this.layout.Rows; } }
 
 		/// <summary>The columns of band 0; null with no band.</summary>

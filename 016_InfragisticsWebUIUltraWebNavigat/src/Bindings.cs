@@ -15,8 +15,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public abstract class NavigatorBindingBase : ICloneable, IDataSourceViewSchemaAccessor
 	{
-		private const string SchemaConverter = "System.Web.UI.Design.DataSourceViewSchemaConverter, System.Design, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a";
-
 		private string dataMember = string.Empty;
 		private int depth = -1;
 		private string textField = string.Empty;
@@ -34,19 +32,19 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		public int Depth { get { return this.depth; } set { this.depth = value; } }
 
 		/// <summary>The field that gives the text; empty takes the record's own text.</summary>
-		[DefaultValue(""), TypeConverter(SchemaConverter)]
+		[DefaultValue("")]
 		public string TextField { get { return this.textField; } set { this.textField = value ?? string.Empty; } }
 
 		/// <summary>The field that gives the link URL.</summary>
-		[DefaultValue(""), TypeConverter(SchemaConverter)]
+		[DefaultValue("")]
 		public string TargetUrlField { get { return this.targetUrlField; } set { this.targetUrlField = value ?? string.Empty; } }
 
 		/// <summary>The field that gives the image URL.</summary>
-		[DefaultValue(""), TypeConverter(SchemaConverter)]
+		[DefaultValue("")]
 		public string ImageUrlField { get { return this.imageUrlField; } set { this.imageUrlField = value ?? string.Empty; } }
 
 		/// <summary>The field that gives the tooltip.</summary>
-		[DefaultValue(""), TypeConverter(SchemaConverter)]
+		[DefaultValue("")]
 		public string ToolTipField { get { return this.toolTipField; } set { this.toolTipField = value ?? string.Empty; } }
 
 		object IDataSourceViewSchemaAccessor.DataSourceViewSchema { get { return this.schema; } set { this.schema = value; } }

@@ -234,7 +234,12 @@ namespace Infragistics.WebUI.Util.Serialization
 				{
 					XmlElement element = parent.OwnerDocument.CreateElement("Property");
 					element.SetAttribute("Name", property.Name);
-					if (WriteValue(element, property.GetValue(value), property.Converter))
+					object current = property.GetValue(value);
+					// A value of a property typed object is written by its own type's converter, and that type kept.
+					bool typed = property.PropertyType == typeof(object) && current != null;
+					if (typed)
+						element.SetAttribute("Type", current.GetType().AssemblyQualifiedName);
+					if (WriteValue(element, current, typed ? TypeDescriptor.GetConverter(current) : property.Converter))
 						parent.AppendChild(element);
 				}
 			}
@@ -280,7 +285,8 @@ namespace Infragistics.WebUI.Util.Serialization
 				if (element.HasAttribute("Value") || element.HasAttribute("Null"))
 				{
 					if (!property.IsReadOnly)
-						property.SetValue(target, ReadValue(element, property.Converter));
+						property.SetValue(target, ReadValue(element, element.HasAttribute("Type")
+							? TypeDescriptor.GetConverter(Type.GetType(element.GetAttribute("Type"), true)) : property.Converter));
 					continue;
 				}
 				object child = property.GetValue(target);

@@ -61,13 +61,14 @@ namespace Pelvalio.Tests.NavigatorDesign
 			Assert.Equal(string.Empty, menu.Levels[0].LevelClass);
 		}
 
-		/// <summary>Sets the property of the grid's object and reports it, as an edit in the grid does.</summary>
+		/// <summary>Selects the property's row, sets the property of the grid's object and reports it, as an edit in the grid does.</summary>
 		private static void Edit(PropertyGrid grid, string name, object value)
 		{
 			GridItem root = grid.SelectedGridItem;
 			while (root.Parent != null)
 				root = root.Parent;
 			GridItem item = Items(root).First(i => i.PropertyDescriptor != null && i.PropertyDescriptor.Name == name);
+			item.Select();
 			object old = item.Value;
 			item.PropertyDescriptor.SetValue(grid.SelectedObject, value);
 			typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
@@ -140,6 +141,10 @@ namespace Pelvalio.Tests.NavigatorDesign
 			Assert.NotEqual(System.IntPtr.Zero, list.Handle);
 
 			list.Items[0].Selected = true;
+			// The selected binding's fields are edited in the property grid.
+			PropertyGrid grid = Find<PropertyGrid>(editor).Single();
+			Assert.NotEqual(System.IntPtr.Zero, grid.Handle);
+			Edit(grid, "TextField", "Title");
 			Click(editor, "Move Down");
 			list.SelectedItems.Clear();
 			list.Items[2].Selected = true;
@@ -148,6 +153,7 @@ namespace Pelvalio.Tests.NavigatorDesign
 			Assert.Equal(3, menu.DataBindings.Count);
 			editor.ApplyBindings();
 			Assert.Equal(new[] { "File", "Folder" }, menu.DataBindings.Select(b => b.DataMember));
+			Assert.Equal("Title", menu.DataBindings[1].TextField);
 			Assert.NotSame(folder, menu.DataBindings[1]);
 		}
 

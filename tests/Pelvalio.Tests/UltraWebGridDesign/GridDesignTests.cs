@@ -148,7 +148,13 @@ namespace Pelvalio.Tests.UltraWebGridDesign
 			rows = (System.Data.DataTable)Find<DataGridView>(editor).DataSource;
 			rows.Rows[0]["Name"] = "One";
 			rows.Rows[1].Delete();
-			rows.Rows.Add("3", "Third");
+			// Add Row adds an empty row to the view, to be filled in.
+			Find<Button>(editor, b => b.Text == "Add Row").PerformClick();
+			DataGridView view = Find<DataGridView>(editor);
+			Assert.Equal(2, view.Rows.Count);
+			Assert.Equal(1, view.CurrentCell.RowIndex);
+			view.CurrentCell.Value = "3";
+			view.Rows[1].Cells[1].Value = "Third";
 			editor.CommitChanges();
 			Assert.Equal(new[] { "1 One", "3 Third" }, grid.Rows.Cast<UltraGridRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value));
 			Assert.Contains("changed: Grid1.Rows", host.Log);
@@ -223,6 +229,7 @@ namespace Pelvalio.Tests.UltraWebGridDesign
 			Assert.Equal(new[] { "Id", "Name" }, grid.Bands[0].Columns.Cast<UltraGridColumn>().Select(c => c.Key));
 			Assert.Same(template, grid.Bands[0].RowEditTemplate);
 			Assert.Same(grid.Bands[0], grid.Rows.Band);
+			Assert.Equal(new[] { "1 First", "2 Second" }, grid.Rows.Cast<UltraGridRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value));
 			// The whole grid is reported changed, so the page's markup is written again.
 			Assert.Contains("changed: Grid1.DisplayLayout", host.Log);
 		}

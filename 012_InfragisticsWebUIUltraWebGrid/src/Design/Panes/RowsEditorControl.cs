@@ -22,7 +22,15 @@ namespace Infragistics.WebUI.UltraWebGrid.Design.Panes
 			this.rowsView = new DataGridView();
 			this.rowsView.Dock = DockStyle.Fill;
 			this.rowsView.Name = "rowsView";
+			// Rows are added by the Add Row button: Mono's view ends the program when its own new row is committed to a table.
+			this.rowsView.AllowUserToAddRows = false;
+			Button addRow = new Button();
+			addRow.Dock = DockStyle.Bottom;
+			addRow.Name = "addRow";
+			addRow.Text = "Add Row";
+			addRow.Click += new EventHandler(this.addRow_Click);
 			this.Controls.Add(this.rowsView);
+			this.Controls.Add(addRow);
 			this.Name = "RowsEditorControl";
 			this.Size = new System.Drawing.Size(400, 300);
 		}
@@ -61,6 +69,15 @@ namespace Infragistics.WebUI.UltraWebGrid.Design.Panes
 			}
 			this.table.AcceptChanges();
 			this.rowsView.DataSource = this.table;
+		}
+
+		/// <summary>Adds an empty row at the end and makes its first cell current.</summary>
+		private void addRow_Click(object sender, EventArgs e)
+		{
+			if (this.table == null || this.table.Columns.Count == 0)
+				return;
+			this.table.Rows.Add(this.table.NewRow());
+			this.rowsView.CurrentCell = this.rowsView.Rows[this.rowsView.Rows.Count - 1].Cells[0];
 		}
 
 		/// <summary>Writes the edited rows to the grid, in place of its top-level rows.</summary>
