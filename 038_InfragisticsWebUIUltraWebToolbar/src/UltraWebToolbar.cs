@@ -16,6 +16,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 	/// are made again through <see cref="FactoryMethod"/> (buttons) or as plain items.
 	/// </summary>
 	[ToolboxData("<{0}:UltraWebToolbar runat=server></{0}:UltraWebToolbar>")]
+	[Designer("Infragistics.WebUI.UltraWebToolbar.Design.UltraWebToolbarDesigner, Pelvalio.WebUI.UltraWebToolbar.v6.3.Design")]
 	[ParseChildren(true), PersistChildren(false)]
 	public class UltraWebToolbar : WebControl, IPostBackEventHandler, IPostBackDataHandler, INamingContainer,
 		Infragistics.WebUI.Design.IProvideDesignTimeHtml

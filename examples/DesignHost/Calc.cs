@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Drawing.Design;
 using System.Linq;
 using System.Web.UI.WebControls;
 using Infragistics.WebUI.CalcEngine;
@@ -12,18 +13,21 @@ namespace DesignHost
 {
 	/// <summary>
 	/// A page for the formula editor (010): a calc manager with a named reference and a library of
-	/// its own, a grid-like participant with columns, not yet bound to the manager, and a text box
-	/// with a formula. The editor edits the grid's Total column, as the property grid would.
+	/// its own, a grid-like participant with columns, and a text box with a formula. The editor edits
+	/// the text box's formula through the editor its CalcSettings.Formula names, as the property grid would.
 	/// </summary>
 	public static class Calc
 	{
 		public static void EditFormula(Host host)
 		{
-			CalcColumn total = MakePage(host).Columns.Last();
+			CalcGrid grid = MakePage(host);
+			UltraWebCalcManager manager = (UltraWebCalcManager)host.Container.Components["UltraWebCalcManager1"];
+			grid.CalcManager = manager;
+			CalcSettings discount = manager.GetCalcSettings((TextBox)host.Container.Components["Discount"]);
 			host.AddService(typeof(IReferenceService), new ReferenceService(host));
-			host.Write("formula before: " + total.Formula);
-			host.EditValue(new FormulaUITypeEditor(), total, "Formula");
-			host.Write("formula after: " + total.Formula);
+			host.Write("formula before: " + discount.Formula);
+			host.EditValue((UITypeEditor)TypeDescriptor.GetProperties(discount)["Formula"].GetEditor(typeof(UITypeEditor)), discount, "Formula");
+			host.Write("formula after: " + discount.Formula);
 		}
 
 		/// <summary>The function builder as the formula builder opens it, on the "round" function.</summary>

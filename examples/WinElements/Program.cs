@@ -14,15 +14,6 @@ using ColumnHeader = Infragistics.Win.UltraWinGrid.ColumnHeader;
 
 namespace WinElements
 {
-	/// <summary>The combo editor, whose element is 004's EditorWithComboUIElement.</summary>
-	internal class ComboEditor : EditorWithCombo
-	{
-		public override EmbeddableUIElementBase GetEmbeddableElement(UIElement parent, EmbeddableEditorOwnerBase owner, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip, EmbeddableUIElementBase previousElement)
-		{
-			return new EditorWithComboUIElement(parent, owner, this, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip);
-		}
-	}
-
 	/// <summary>An owner that shows a fixed text and answers the active and hot-tracking questions as set.</summary>
 	internal class Owner : EmbeddableEditorOwnerBase
 	{
@@ -71,7 +62,7 @@ namespace WinElements
 			layout.Bands.Add(band);
 			UltraGridColumn region = band.Columns.Add("Region"), city = band.Columns.Add("City"), sales = band.Columns.Add("Sales");
 			region.MergedCellStyle = MergedCellStyle.Always;
-			region.Editor = new ComboEditor();
+			region.Editor = new EditorWithCombo();
 			region.CellAppearance.TextVAlign = VAlign.Middle;
 			region.CellAppearance.FontData.Bold = DefaultableBoolean.True;
 			string[,] data = { { "North", "Oslo", "120" }, { "North", "Bergen", "80" }, { "North", "Tromsø", "45" }, { "South", "Kristiansand", "60" } };
@@ -108,7 +99,7 @@ namespace WinElements
 
 			// A combo editor element on its own, showing its drop-down button.
 			Owner owner = new Owner();
-			ComboEditor combo = new ComboEditor();
+			EditorWithCombo combo = new EditorWithCombo();
 			combo.ButtonDisplayStyle = ButtonDisplayStyle.Always;
 			EmbeddableUIElementBase comboElement = combo.GetEmbeddableElement(root, owner, null, true, false, true, false, null);
 			comboElement.Rect = new Rectangle(8, 112, 160, 22);
@@ -172,7 +163,7 @@ namespace WinElements
 			Owner owner = new Owner();
 			owner.Active = active;
 			owner.HotTracking = hotTracking;
-			ComboEditor combo = new ComboEditor();
+			EditorWithCombo combo = new EditorWithCombo();
 			combo.ButtonDisplayStyle = style;
 			EmbeddableUIElementBase element = combo.GetEmbeddableElement(root, owner, null, true, false, false, false, null);
 			element.Rect = root.Rect;

@@ -14,6 +14,9 @@ namespace Infragistics.WebUI.UltraWebCalcManager
 	/// <summary>A formula kept for one control of the page, under the control's ID.</summary>
 	public class CalcSettings : IFormulaProvider
 	{
+		/// <summary>The formula editor of the calc manager's design assembly.</summary>
+		internal const string FormulaEditor = "Infragistics.WebUI.UltraWebCalcManager.Design.FormulaUITypeEditor, Pelvalio.WebUI.UltraWebCalcManager.v6.3.Design";
+
 		private readonly UltraWebCalcManager manager;
 		private readonly CalcReference reference;
 
@@ -31,6 +34,7 @@ namespace Infragistics.WebUI.UltraWebCalcManager
 		}
 
 		public Control Control { get; private set; }
+		[Editor(FormulaEditor, typeof(System.Drawing.Design.UITypeEditor))]
 		public string Formula { get; set; }
 		public IUltraCalcReference Reference { get { return reference; } }
 		public IUltraCalcManager CalcManager { get { return manager; } }
@@ -89,12 +93,14 @@ namespace Infragistics.WebUI.UltraWebCalcManager
 		}
 
 		public string Name { get { return reference.ElementName; } }
+		[Editor(CalcSettings.FormulaEditor, typeof(System.Drawing.Design.UITypeEditor))]
 		public string Formula { get; set; }
 		public IUltraCalcReference Reference { get { return reference; } }
 		public IUltraCalcManager CalcManager { get { return manager; } }
 	}
 
 	[ProvideProperty("CalcSettings", typeof(Control))]
+	[Designer("Infragistics.WebUI.UltraWebCalcManager.Design.UltraWebCalcManagerDesigner, Pelvalio.WebUI.UltraWebCalcManager.v6.3.Design")]
 	public class UltraWebCalcManager : Control, IUltraCalcManager, IDesignInfo, IExtenderProvider, Infragistics.WebUI.Shared.IUltraLicensedComponent
 	{
 		private readonly CalcSettingsCollection calcSettings = new CalcSettingsCollection();

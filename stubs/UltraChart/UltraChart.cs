@@ -11,6 +11,7 @@ using Infragistics.UltraChart.Shared.Styles;
 
 namespace Infragistics.WebUI.UltraWebChart
 {
+	[System.ComponentModel.Designer("Infragistics.UltraChart.Design.UltraWebChartDesigner, Pelvalio.UltraChart.v6.3.Design")]
 	public class UltraChart : WebControl, IChartComponent
 	{
 		private readonly CompositeChartAppearance compositeChart = new CompositeChartAppearance();

@@ -245,6 +245,9 @@ namespace Infragistics.WebUI.WebSchedule
 				writer.AddAttribute(HtmlTextWriterAttribute.Class, "igc_Footer");
 				writer.RenderBeginTag(HtmlTextWriterTag.Tr);
 				writer.AddAttribute(HtmlTextWriterAttribute.Colspan, "7");
+				// On a design surface the footer is the designer's region 0, edited in place.
+				if (this.Site != null && this.Site.DesignMode)
+					writer.AddAttribute("_designerRegion", "0");
 				writer.RenderBeginTag(HtmlTextWriterTag.Td);
 				if (this.layout.FooterTemplate != null)
 					base.RenderContents(writer);

@@ -133,6 +133,10 @@ namespace Infragistics.WebUI.WebSchedule
 
 		protected override void RenderContents(HtmlTextWriter writer)
 		{
+			// On a design surface the text box and the button are the designer's regions 0 and 1.
+			bool design = this.Site != null && this.Site.DesignMode;
+			if (design)
+				writer.AddAttribute("_designerRegion", "0");
 			writer.AddAttribute(HtmlTextWriterAttribute.Type, "text");
 			writer.AddAttribute(HtmlTextWriterAttribute.Id, this.ClientID + "_input");
 			writer.AddAttribute(HtmlTextWriterAttribute.Name, this.UniqueID);
@@ -142,6 +146,8 @@ namespace Infragistics.WebUI.WebSchedule
 			writer.RenderBeginTag(HtmlTextWriterTag.Input);
 			writer.RenderEndTag();
 			// The button shows or hides the calendar below.
+			if (design)
+				writer.AddAttribute("_designerRegion", "1");
 			writer.AddAttribute(HtmlTextWriterAttribute.Type, "button");
 			writer.AddAttribute(HtmlTextWriterAttribute.Value, "&#9660;", false);
 			writer.AddAttribute(HtmlTextWriterAttribute.Onclick,

@@ -100,7 +100,7 @@ namespace Infragistics.Win
 				previousElement.Initialize(parent, owner, ownerContext);
 				return previousElement;
 			}
-			return CreateElement(parent, owner, ownerContext);
+			return CreateElement(parent, owner, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip);
 		}
 
 		internal virtual Type ElementType
@@ -108,7 +108,7 @@ namespace Infragistics.Win
 			get { return typeof(EmbeddableUIElementBase); }
 		}
 
-		internal virtual EmbeddableUIElementBase CreateElement(UIElement parent, EmbeddableEditorOwnerBase owner, object ownerContext)
+		internal virtual EmbeddableUIElementBase CreateElement(UIElement parent, EmbeddableEditorOwnerBase owner, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip)
 		{
 			return new EmbeddableUIElementBase(parent, owner, this, ownerContext);
 		}
@@ -190,7 +190,7 @@ namespace Infragistics.Win
 			get { return typeof(CheckEditorUIElement); }
 		}
 
-		internal override EmbeddableUIElementBase CreateElement(UIElement parent, EmbeddableEditorOwnerBase owner, object ownerContext)
+		internal override EmbeddableUIElementBase CreateElement(UIElement parent, EmbeddableEditorOwnerBase owner, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip)
 		{
 			return new CheckEditorUIElement(parent, owner, this, ownerContext);
 		}
@@ -216,6 +216,17 @@ namespace Infragistics.Win
 	{
 		public ButtonAlignment ButtonAlignment { get; set; }
 		public ButtonDisplayStyle ButtonDisplayStyle { get; set; }
+
+		/// <summary>The combo editor's element, EditorWithComboUIElement of Pelvalio.Win.v6.3, which builds on this assembly: it is made by name.</summary>
+		internal override Type ElementType
+		{
+			get { return Type.GetType("Infragistics.Win.EditorWithComboUIElement, Pelvalio.Win.v6.3", true); }
+		}
+
+		internal override EmbeddableUIElementBase CreateElement(UIElement parent, EmbeddableEditorOwnerBase owner, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip)
+		{
+			return (EmbeddableUIElementBase)Activator.CreateInstance(ElementType, parent, owner, this, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip);
+		}
 
 		/// <summary>Gives the drop-down button the colors of a push button where nothing set them.</summary>
 		public virtual void ApplyDefaultButtonAppearance(ref AppearanceData appData, ref AppearancePropFlags requestedProps)

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
+using System.Drawing.Design;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -90,6 +91,26 @@ namespace Pelvalio.Tests.CalcManager
 
 			Assert.Same(manager, grid.CalcManager);
 			Assert.Equal("[Price] * [Quantity]", result);
+		}
+
+		[Fact]
+		public void TheFormulaPropertiesOfAControlsSettingsAndANamedReferenceOpenTheFormulaEditor()
+		{
+			UltraWebCalcManager manager = Manager();
+			CalcSettings discount = manager.GetCalcSettings(new System.Web.UI.WebControls.TextBox { ID = "Discount" });
+			Assert.IsType<FormulaUITypeEditor>(TypeDescriptor.GetProperties(manager.NamedReferences[0])["Formula"].GetEditor(typeof(UITypeEditor)));
+			UITypeEditor editor = (UITypeEditor)TypeDescriptor.GetProperties(discount)["Formula"].GetEditor(typeof(UITypeEditor));
+			Services services = new Services { Instance = discount, Components = new object[] { manager } };
+			services.OnShow = form =>
+			{
+				FormulaBuilderDialog builder = (FormulaBuilderDialog)form;
+				UltraTree operands = Field<UltraTree>(builder, "operandsTree");
+				UltraTreeNode taxRate = operands.Nodes.Cast<UltraTreeNode>().First(n => n.Text == "NamedReferences").Nodes[0];
+				builder.InsertOperand(((ReferenceTreeNode)taxRate).RelativeName);
+				return DialogResult.OK;
+			};
+
+			Assert.Equal("[../namedreferences/taxrate]", editor.EditValue(services, services, null));
 		}
 
 		[Fact]

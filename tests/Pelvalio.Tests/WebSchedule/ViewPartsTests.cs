@@ -83,6 +83,20 @@ namespace Pelvalio.Tests.WebSchedule
 			Assert.DoesNotContain("display:none", Html(chooser));
 		}
 
+		[Fact]
+		public void On_a_design_surface_the_calendar_footer_and_the_choosers_box_and_button_are_designer_regions()
+		{
+			WebCalendar calendar = new WebCalendar { ID = "cal", Site = Infragistics.WebUI.Shared.SiteSurrogate.Instance };
+			Assert.Contains("<td colspan=\"7\" _designerRegion=\"0\">", Html(calendar));
+			Assert.DoesNotContain("_designerRegion", Html(new WebCalendar { ID = "cal" }));
+
+			// The chooser's regions in the designer's order; its own calendar adds none.
+			string html = Html(new WebDateChooser { ID = "date", Site = Infragistics.WebUI.Shared.SiteSurrogate.Instance });
+			Assert.Contains("<input _designerRegion=\"0\" type=\"text\"", html);
+			Assert.Contains("<input _designerRegion=\"1\" type=\"button\"", html);
+			Assert.Equal(2, html.Split(new[] { "_designerRegion" }, StringSplitOptions.None).Length - 1);
+		}
+
 		private sealed class View : Control, ISmartCallbackRender
 		{
 			public Hashtable Context;

@@ -318,7 +318,7 @@ namespace Pelvalio.Tests.WinElements
 			Owner owner = new Owner();
 			owner.Active = active;
 			owner.HotTracking = hotTracking;
-			EditorWithComboUIElement element = new EditorWithComboUIElement(root, owner, editor, null, true, false, false, false);
+			EmbeddableUIElementBase element = editor.GetEmbeddableElement(root, owner, null, true, false, false, false, null);
 			element.Rect = root.Rect;
 			root.ChildElements.Add(element);
 			if (mouseOver)
@@ -351,7 +351,10 @@ namespace Pelvalio.Tests.WinElements
 			ControlUIElementBase root = new ControlUIElementBase(surface);
 			EditorWithCombo editor = new EditorWithCombo();
 			editor.ButtonDisplayStyle = ButtonDisplayStyle.Always;
-			EditorWithComboUIElement element = new EditorWithComboUIElement(root, new Owner(), editor, null, true, false, false, false);
+			// The suite's combo editor makes this element, and keeps it from one layout to the next.
+			Owner owner = new Owner();
+			EditorWithComboUIElement element = Assert.IsType<EditorWithComboUIElement>(editor.GetEmbeddableElement(root, owner, null, true, false, false, false, null));
+			Assert.Same(element, editor.GetEmbeddableElement(root, owner, null, true, false, false, false, element));
 			element.Rect = root.Rect;
 			root.ChildElements.Add(element);
 			root.VerifyChildElements();
