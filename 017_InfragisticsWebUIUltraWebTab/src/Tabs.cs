@@ -15,6 +15,7 @@ namespace Infragistics.WebUI.UltraWebTab
 	public abstract class TabItem : Infragistics.WebUI.Shared.WebComponentBase
 	{
 		internal UltraWebTab owner;
+		internal bool addedInCode;
 
 		/// <summary>A name the item can be found by in code.</summary>
 		[DefaultValue(""), LocalizedDescription("LD_TabItem_P_Key")]
@@ -269,6 +270,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			{
 				((IStateManager)item).TrackViewState();
 				item.SetDirty();
+				item.addedInCode = true;
 			}
 			this.Changed();
 		}
@@ -322,16 +324,22 @@ namespace Infragistics.WebUI.UltraWebTab
 				item.TrackViewState();
 		}
 
-		/// <summary>Each item's kind (true for a separator) and settings, so that an item added in code is made again.</summary>
+		/// <summary>
+		/// Each item's kind (true for a separator), whether it was added after tracking began, and its
+		/// settings, so that an item added in code is made again at its own index.
+		/// </summary>
 		object IStateManager.SaveViewState()
 		{
 			object[] states = new object[this.Count];
 			for (int i = 0; i < states.Length; i++)
-				states[i] = new Pair(this.InnerList[i] is TabSeparator, ((IStateManager)this.InnerList[i]).SaveViewState());
+			{
+				TabItem item = (TabItem)this.InnerList[i];
+				states[i] = new Triplet(item is TabSeparator, item.addedInCode, ((IStateManager)item).SaveViewState());
+			}
 			return states.Length > 0 ? states : null;
 		}
 
-		/// <summary>Restores each item's settings by position, making the items past the declared ones.</summary>
+		/// <summary>Restores each item's settings by position, inserting again the items added in code.</summary>
 		void IStateManager.LoadViewState(object state)
 		{
 			object[] states = state as object[];
@@ -339,10 +347,11 @@ namespace Infragistics.WebUI.UltraWebTab
 				return;
 			for (int i = 0; i < states.Length; i++)
 			{
-				Pair saved = (Pair)states[i];
-				if (i >= this.Count)
-					this.Add((bool)saved.First ? (TabItem)new TabSeparator() : new Tab());
-				((IStateManager)this.InnerList[i]).LoadViewState(saved.Second);
+				Triplet saved = (Triplet)states[i];
+				if ((bool)saved.Second)
+					this.Insert(i, (bool)saved.First ? (TabItem)new TabSeparator() : new Tab());
+				if (i < this.Count)
+					((IStateManager)this.InnerList[i]).LoadViewState(saved.Third);
 			}
 		}
 	}

@@ -1,5 +1,6 @@
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Infragistics.WebUI;
@@ -113,6 +114,24 @@ namespace Pelvalio.Tests.WebUITab
 			((IPostBackEventHandler)after).RaisePostBackEvent("3");
 			Assert.Equal(3, after.SelectedTab);
 			Assert.Equal("Added", after.Tabs.GetTab(3).Text);
+		}
+
+		[Fact]
+		public void A_tab_inserted_in_code_before_the_declared_ones_comes_back_at_its_index()
+		{
+			StatefulTab strip = MakeStrip();
+			strip.Track();
+			strip.Tabs.Insert(0, new Tab { Text = "Inserted" });
+
+			StatefulTab after = MakeStrip();
+			after.Track();
+			after.Load(strip.Save());
+			Assert.Equal(new[] { "Inserted", "Orders", null, "Notes", "Site" }, after.Tabs.Cast<TabItem>().Select(t => (t as Tab)?.Text));
+			StatefulTab again = MakeStrip();
+			again.Track();
+			again.Load(after.Save());
+			Assert.Equal(5, again.Tabs.Count);
+			Assert.Equal("Inserted", again.Tabs.GetTab(0).Text);
 		}
 
 		[Fact]
