@@ -153,6 +153,7 @@ namespace Pelvalio.Tests.UltraWebGridDesign
 			DataGridView view = Find<DataGridView>(editor);
 			Assert.Equal(2, view.Rows.Count);
 			Assert.Equal(1, view.CurrentCell.RowIndex);
+			Assert.True(view.IsCurrentCellInEditMode);
 			view.CurrentCell.Value = "3";
 			view.Rows[1].Cells[1].Value = "Third";
 			editor.CommitChanges();

@@ -78,6 +78,8 @@ namespace Infragistics.WebUI.UltraWebGrid.Design.Panes
 				return;
 			this.table.Rows.Add(this.table.NewRow());
 			this.rowsView.CurrentCell = this.rowsView.Rows[this.rowsView.Rows.Count - 1].Cells[0];
+			this.rowsView.Focus();
+			this.rowsView.BeginEdit(true);
 		}
 
 		/// <summary>Writes the edited rows to the grid, in place of its top-level rows.</summary>
