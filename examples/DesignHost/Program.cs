@@ -28,7 +28,7 @@ namespace DesignHost
 			// 009: the chart wizard's step tree, and the composite chart pane on a chart the host makes.
 			["whereami"] = host => host.ShowDialog(Chart.Steps(host)),
 			["compositechart"] = host => host.ShowDialog(Chart.Pane(host)),
-			// 010: the formula editor on a grid column's formula, and the function builder it opens.
+			// 010: the formula editor that the Discount text box's CalcSettings.Formula names, and the function builder it opens.
 			["formula"] = Calc.EditFormula,
 			["function"] = Calc.BuildFunction,
 		};
