@@ -13,16 +13,14 @@ namespace DesignHost
 {
 	/// <summary>
 	/// A page for the formula editor (010): a calc manager with a named reference and a library of
-	/// its own, a grid-like participant with columns, and a text box with a formula. The editor edits
+	/// its own, a grid-like participant with columns, bound to the manager, and a text box with a formula. The editor edits
 	/// the text box's formula through the editor its CalcSettings.Formula names, as the property grid would.
 	/// </summary>
 	public static class Calc
 	{
 		public static void EditFormula(Host host)
 		{
-			CalcGrid grid = MakePage(host);
-			UltraWebCalcManager manager = (UltraWebCalcManager)host.Container.Components["UltraWebCalcManager1"];
-			grid.CalcManager = manager;
+			UltraWebCalcManager manager = (UltraWebCalcManager)MakePage(host).CalcManager;
 			CalcSettings discount = manager.GetCalcSettings((TextBox)host.Container.Components["Discount"]);
 			host.AddService(typeof(IReferenceService), new ReferenceService(host));
 			host.Write("formula before: " + discount.Formula);
@@ -34,8 +32,7 @@ namespace DesignHost
 		public static void BuildFunction(Host host)
 		{
 			CalcGrid grid = MakePage(host);
-			UltraWebCalcManager manager = (UltraWebCalcManager)host.Container.Components["UltraWebCalcManager1"];
-			grid.CalcManager = manager;
+			UltraWebCalcManager manager = (UltraWebCalcManager)grid.CalcManager;
 			FormulaUITypeEditor editor = new FormulaUITypeEditor { designInfo = manager, formulaProvider = grid.Columns.Last() };
 			UltraCalcFunction function = manager.GetFunctions("Math").First(f => f.Name == "round");
 			using (FunctionBuilderDialog dialog = new FunctionBuilderDialog(new FormulaBuilderDialog(editor), function))
@@ -52,7 +49,7 @@ namespace DesignHost
 			manager.Libraries.Add(new PriceLibrary());
 			TextBox discount = host.Add(new TextBox { ID = "Discount" }, "Discount");
 			manager.GetCalcSettings(discount).Formula = "5";
-			return host.Add(new CalcGrid(manager, "Grid1", "Price", "Quantity", "Total") { Formula = "[Price] * [Quantity]" }, "Grid1");
+			return host.Add(new CalcGrid(manager, "Grid1", "Price", "Quantity", "Total") { Formula = "[Price] * [Quantity]", CalcManager = manager }, "Grid1");
 		}
 
 		/// <summary>The designer's reference service: the components of the page.</summary>
