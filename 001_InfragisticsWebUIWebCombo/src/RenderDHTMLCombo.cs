@@ -41,7 +41,7 @@ namespace Infragistics.WebUI.WebCombo
 			output.Append(" ");
 			output.Append(newLine);
 
-			output.Append("<script language=\"text/javascript\" src=\"");
+			output.Append("<script type=\"text/javascript\" src=\"");
 			output.Append(rp.JavaScriptFileName + "\"></script>" + newLine);
             return output.ToString();
 		}
