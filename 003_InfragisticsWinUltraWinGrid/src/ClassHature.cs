@@ -181,8 +181,8 @@ namespace Infragistics.Win.UltraWinGrid
 						if( null != ch )
 						{
 							// Headers are assumed grouped by level; a header whose level is out of
-							// order starts the next level, and all remaining headers go there.
-							if ( level != ch.Column.Level )
+							// order starts the next level, if any, and all remaining headers go there.
+							if ( level != ch.Column.Level && level < (this.levelCount - 1) )
 							{
 								CreateLevel( colHeaderList, j, ++level );
 								return true;

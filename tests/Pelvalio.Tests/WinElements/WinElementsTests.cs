@@ -266,6 +266,9 @@ namespace Pelvalio.Tests.WinElements
 			// Visible positions put B before A and D before C.
 			OrderedGroupColLevels levels = new OrderedGroupColLevels(new ArrayList { columns[1].Header, columns[0].Header, columns[3].Header, columns[2].Header }, 2);
 			Assert.Equal(new object[] { columns[3].Header, columns[2].Header }, levels.GetLevelColHeaderList(1).ToArray());
+			// A header out of level order starts the last level, which takes the rest.
+			levels = new OrderedGroupColLevels(new ArrayList { columns[2].Header, columns[0].Header }, 2);
+			Assert.Equal(new object[] { columns[2].Header, columns[0].Header }, levels.GetLevelColHeaderList(1).ToArray());
 
 			DropLocationInfo drop = new DropLocationInfo();
 			drop.GroupHeader = group.Header;
