@@ -927,19 +927,15 @@ namespace Infragistics.Win.UltraWinGrid
                     if ( null != region )
                     {
                         AppearanceData appData = new AppearanceData(  );
-                        // Colors and font are left out of this resolve and taken from the
-                        // element's own appearance by the XOR that follows.
-                        AppearancePropFlags flags = AppearancePropFlags.AllRender ^ ( AppearancePropFlags.BorderColor | AppearancePropFlags.BackColor |
-                            AppearancePropFlags.BorderColor2 | AppearancePropFlags.ForeColor |
-                            AppearancePropFlags.FontData );
+                        // The font is left out of this resolve and taken from the
+                        // element's own appearance after it.
+                        AppearancePropFlags flags = AppearancePropFlags.AllRender ^ AppearancePropFlags.FontData;
                         mc.ResolveAppearance( ref appData, ref flags, drawSelectedItems, drawActiveItems ? (activeCellElem != null ? ForceActive.ActiveAnyway : ForceActive.ActiveOnlyIfGridIsFocused) : ForceActive.None );
 
-                        // The border, back and fore colors and the font are taken from the
+                        // The font and anything left unresolved are taken from the
                         // element's own appearance.
                         // 
-                        flags ^= AppearancePropFlags.BorderColor | AppearancePropFlags.BackColor |
-                            AppearancePropFlags.BorderColor2 | AppearancePropFlags.ForeColor |
-                            AppearancePropFlags.FontData;
+                        flags |= AppearancePropFlags.FontData;
 
                         AppearanceData.Merge( ref appData, ref drawParams.AppearanceData, ref flags );
 

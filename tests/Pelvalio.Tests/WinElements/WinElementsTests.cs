@@ -206,7 +206,11 @@ namespace Pelvalio.Tests.WinElements
 			MergedCellUIElement merged = grid.Merge(0, 3);
 			using (Bitmap bitmap = new Bitmap(121, 200))
 			using (Graphics g = Graphics.FromImage(bitmap))
+			{
 				grid.Root.Draw(g);
+				// The selected row's part is drawn in the selected colours.
+				Assert.Equal(SystemColors.Highlight.ToArgb(), bitmap.GetPixel(60, 60).ToArgb());
+			}
 
 			// The whole cell less the active and selected parts, then the active cell, then the selected row's part.
 			Assert.Equal(3, editor.Clips.Count);
