@@ -237,9 +237,9 @@ namespace Infragistics.WebUI.Design
         /// with Unrestricted set to true</exception>
         public virtual void Save(string filename)
         {
-            // This checks the stored fileName, not the filename parameter, so an object made with
-            // the parameterless constructor cannot save even when it is given a name.
-            if (fileName == null || fileName.Length == 0)
+            // This checks the filename parameter, so an object made with the parameterless
+            // constructor can save when it is given a name.
+            if (filename == null || filename.Length == 0)
             {
                 throw new NullReferenceException("The FileName for the DesignerSettings object is not valid.  Please ensure that a valid filename is available");
             }
