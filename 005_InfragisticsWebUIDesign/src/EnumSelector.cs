@@ -89,7 +89,7 @@ namespace Infragistics.WebUI.Design
 		/// <param name="e"></param>
 		private void EnumSelector_SelectionChangeCommitted(object sender, EventArgs e)
 		{
-			string selected = this.Text;
+			string selected = Convert.ToString(this.SelectedItem);
 
 			// Needs InitializeValue to have set the enumeration first.
 			System.Reflection.FieldInfo[] fields = _enumeration.GetFields();
