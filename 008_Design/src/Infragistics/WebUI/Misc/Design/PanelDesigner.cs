@@ -195,7 +195,7 @@ namespace Infragistics.WebUI.Misc.Design
 		{
 			// Clicking the expand image toggles Expanded through the property descriptor so the
 			// change persists; the click still goes to the base afterwards.
-			if (e.Region.Name == "ImageButton")
+			if (e.Region != null && e.Region.Name == "ImageButton")
 			{
 				bool val = ((WebPanel)Component).Expanded;
 				TypeDescriptor.GetProperties(Component)["Expanded"].SetValue(Component, !val);
