@@ -205,8 +205,7 @@ namespace Infragistics.UltraChart.Design
             EncoderParameters encoderParameters = new EncoderParameters();
             encoderParameters.Param = new EncoderParameter[]
 			    {
-				    new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 90L),
-				    new EncoderParameter(System.Drawing.Imaging.Encoder.Compression,0L)
+				    new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 90L)
 			    };
 
             // If no JPEG encoder is found this is null, and the Save calls then throw into the
