@@ -1356,7 +1356,7 @@ namespace Infragistics.WebUI.UltraWebGrid
             get
             {
                 // The filter handlers from here down keep their values in page state like the
-                // rest, but CopyFrom never copies them.
+                // rest.
                 object o = ViewState["BeforeFilterDroppedDown"];
                 if (o != null)
                 {
@@ -1551,9 +1551,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			{
 				return this;
 			}	
-			// Only the handlers assigned from here down are copied. XmlVirtualScrollHandler,
-			// BeforeSortColumnHandler, BeforeXmlHttpRequest, AfterXmlHttpResponseProcessed and the
-			// filter handlers keep whatever this instance already had.
+			// Every handler is copied.
 			AfterCellUpdateHandler = passin.AfterCellUpdateHandler;
 			AfterColumnMoveHandler = passin.AfterColumnMoveHandler; 
 			AfterColumnSizeChangeHandler = passin.AfterColumnSizeChangeHandler; 
@@ -1612,6 +1610,18 @@ namespace Infragistics.WebUI.UltraWebGrid
 			// because the getters turn a missing entry into string.Empty. So a copy stores an
 			// empty entry rather than leaving the key absent.
 			XmlHTTPResponseHandler = passin.XmlHTTPResponseHandler;
+			XmlVirtualScrollHandler = passin.XmlVirtualScrollHandler;
+			BeforeSortColumnHandler = passin.BeforeSortColumnHandler;
+			BeforeXmlHttpRequest = passin.BeforeXmlHttpRequest;
+			AfterXmlHttpResponseProcessed = passin.AfterXmlHttpResponseProcessed;
+			BeforeFilterDroppedDown = passin.BeforeFilterDroppedDown;
+			AfterFilterDroppedDown = passin.AfterFilterDroppedDown;
+			BeforeFilterPopulated = passin.BeforeFilterPopulated;
+			AfterFilterPopulated = passin.AfterFilterPopulated;
+			BeforeFilterClosed = passin.BeforeFilterClosed;
+			AfterFilterClosed = passin.AfterFilterClosed;
+			AfterRowFilterApplied = passin.AfterRowFilterApplied;
+			BeforeRowFilterApplied = passin.BeforeRowFilterApplied;
 			return this;
 		}
 	#endregion Methods

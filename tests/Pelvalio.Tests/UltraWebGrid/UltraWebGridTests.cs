@@ -371,14 +371,14 @@ namespace Pelvalio.Tests.UltraWebGrid
 		}
 
 		[Fact]
-		public void Copying_client_side_events_takes_every_handler_but_the_listed_ones()
+		public void Copying_client_side_events_takes_every_handler()
 		{
 			ClientSideEvents from = new ClientSideEvents { AfterSortColumnHandler = "sorted", AfterRowUpdateHandler = "updated", BeforeRowUpdateHandler = "updating", XmlVirtualScrollHandler = "scroll" };
 			ClientSideEvents to = new ClientSideEvents().CopyFrom(from);
 			Assert.Equal("sorted", to.AfterSortColumnHandler);
 			Assert.Equal("updated", to.AfterRowUpdateHandler);
 			Assert.Equal("updating", to.BeforeRowUpdateHandler);
-			Assert.Equal("", to.XmlVirtualScrollHandler);
+			Assert.Equal("scroll", to.XmlVirtualScrollHandler);
 		}
 	}
 }
