@@ -221,6 +221,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
                 {
                     case XmlNodeType.Element:
                         bool ignoreAttributes = false;
+                        bool isEmptyImage = reader.IsEmptyElement;
                         if (level == 1)
                         {
                             // this is a one of the image properties
@@ -321,6 +322,10 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 
 
                         }
+                        if (isEmptyImage && level == 1 && markedElements.Contains(elName))
+                        {
+                            writer.WriteEndElement();
+                        }
                         break;
                     case System.Xml.XmlNodeType.EndElement:
                         // End elements are written only for those started above, keeping the
@@ -394,7 +399,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 
             // Five sample rows by default, or one page when paging is on.
             int rows = 5;
-            string designTimeValueKey = "";
+            string designTimeValueKey = grid.DataKeyField;
 
             if (grid.DisplayLayout.Pager.AllowPaging)
                 rows = grid.DisplayLayout.Pager.PageSize;
