@@ -116,9 +116,8 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 
 			this.CurrentBand.Columns.Add( column );
 
-			// The key uses the column count after the add. For example, band 0 going from 2 to 3
-			// columns gives "Col_0_3".
-			UltraTreeNode node = this.treeViewCollectionEditor.Nodes[ CurrentBand.Index ].Nodes.Add( "Col_" + CurrentBand.Index + "_" + CurrentBand.Columns.Count, FormatColumnDisplayName( column ) );
+			// The key ends in a new Guid, so it never repeats a key already in the tree.
+			UltraTreeNode node = this.treeViewCollectionEditor.Nodes[ CurrentBand.Index ].Nodes.Add( "Col_" + CurrentBand.Index + "_" + Guid.NewGuid().ToString( "N" ), FormatColumnDisplayName( column ) );
 			node.Override.NodeAppearance.Image = node.Override.SelectedNodeAppearance.Image = 14;
 			node.Selected = true;
 			node.BringIntoView();
@@ -137,9 +136,8 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 
 			this.Bands.Add( band );
 
-			// The key uses the band count after the add, so the first band added to an empty
-			// collection gets "Band_1".
-			UltraTreeNode node = this.treeViewCollectionEditor.Nodes.Add( "Band_" + this.Bands.Count, FormatBandDisplayName( band ) );
+			// The key ends in a new Guid, so it never repeats a key already in the tree.
+			UltraTreeNode node = this.treeViewCollectionEditor.Nodes.Add( "Band_" + Guid.NewGuid().ToString( "N" ), FormatBandDisplayName( band ) );
 			node.Override.NodeAppearance.Image = node.Override.SelectedNodeAppearance.Image = 6;
 			node.Selected = true;
 			node.BringIntoView();
@@ -594,23 +592,14 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 			}
 
 			/// <summary>
-			/// The model item is removed first. A neighbour is then selected while the old node is
-			/// still in the tree, so its index is still valid. The old node is removed last.
+			/// A neighbour is selected first, while the old node and its model item are still in
+			/// place, so indexes are still valid. The model item is removed next, the old node last.
 			/// </summary>
 			private void collectionEditorToolbar1_RemoveButtonClicked(object sender, ToolClickEventArgs e)
 			{
 				UltraTreeNode node = this.CurrentNode;
 				if ( node == null )
 					return;
-
-				if ( node.Level == 0 )
-				{
-					this.Bands.RemoveAt( node.Index );
-				}
-				else if ( node.Level == 1 )
-				{
-					this.CurrentBand.Columns.RemoveAt( node.Index );
-				}
 
 				// select the parent node when the last child is removed
 				if ( node.Index == 0 && node.ParentNodesCollection.Count == 1 && node.Parent != null ) 
@@ -630,6 +619,15 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 					{
 						node.ParentNodesCollection[ node.Index - 1 ].Selected = true;
 					}
+				}
+
+				if ( node.Level == 0 )
+				{
+					this.Bands.RemoveAt( node.Index );
+				}
+				else if ( node.Level == 1 )
+				{
+					this.Bands[ node.Parent.Index ].Columns.RemoveAt( node.Index );
 				}
 
 				// remove node

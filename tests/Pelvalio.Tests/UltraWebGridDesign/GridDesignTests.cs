@@ -120,6 +120,7 @@ namespace Pelvalio.Tests.UltraWebGridDesign
 			Assert.Equal("Band ['Lines'] - ''", tree.Nodes[0].Text);
 			Click(editor, "Remove");
 			Assert.Equal(new[] { "Orders" }, grid.Bands.Cast<UltraGridBand>().Select(b => b.Key));
+			Assert.Same(grid.Bands[0], Find<PropertyGrid>(editor).SelectedObject);
 
 			// Clear leaves one empty band.
 			Click(editor, "Clear");
