@@ -232,15 +232,24 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 						// style will be supplied to the particular ReadStyle method above
 						if (tr.Name == "BorderDetails") 
 						{
-							this.ReadBorderDetails(currStyle.BorderDetails, tr);
+							if (currStyle != null) 
+							{ 
+								this.ReadBorderDetails(currStyle.BorderDetails, tr);
+							}
 						}
 						if (tr.Name == "Margin") 
 						{
-							this.ReadMargin(currStyle.Margin, tr);
+							if (currStyle != null) 
+							{ 
+								this.ReadMargin(currStyle.Margin, tr);
+							}
 						}
 						if (tr.Name == "Padding") 
 						{
-							this.ReadPadding(currStyle.Padding, tr);
+							if (currStyle != null) 
+							{ 
+								this.ReadPadding(currStyle.Padding, tr);
+							}
 						}
 						if (tr.Name == "Pager") 
 						{
@@ -2363,6 +2372,11 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 
 			int startDepth = tr.Depth;
 
+			if (tr.IsEmptyElement)
+			{
+				return;
+			}
+
 			while (tr.Read()) 
 			{
 				System.Xml.XmlNodeType nType = tr.NodeType;
@@ -2415,7 +2429,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 				}
 
 				// once we are back above the Rows element, we can quit looking at the rows
-				if (tr.Depth < startDepth)
+				if (tr.Depth <= startDepth)
 				{
 					return;
 				}
@@ -2628,6 +2642,11 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 			// A cell's only child of interest is Style. Any other child element is read past until
 			// the depth returns to the Cell.
 			int startDepth = tr.Depth;
+
+			if (tr.IsEmptyElement)
+			{
+				return;
+			}
 
 			while (tr.Read()) 
 			{

@@ -195,6 +195,13 @@ namespace Pelvalio.Tests.UltraWebGridDesign
 			Assert.Equal("Second", grid.Rows[1].Cells[1].Text);
 			Assert.Same(grid.Bands[1], grid.Rows[0].Rows.Band);
 			Assert.Equal("Tea", grid.Rows[0].Rows[0].Cells[0].Text);
+
+			// Self-closing cells are each read, and a style after the rows is still read.
+			new XmlRead().LoadLayout(grid.DisplayLayout, new XmlTextReader(new StringReader(
+				"<UltraWebGrid><DisplayLayout><Rows><Row><Cells><Cell Text=\"3\"/><Cell Text=\"Third\"/></Cells></Row></Rows>" +
+				"<FrameStyle BackColor=\"-65536\"></FrameStyle></DisplayLayout></UltraWebGrid>")), true, true, true, true);
+			Assert.Equal(new[] { "3", "Third" }, grid.Rows[0].Cells.Cast<UltraGridCell>().Select(c => c.Text));
+			Assert.Equal(System.Drawing.Color.FromArgb(-65536), grid.DisplayLayout.FrameStyle.BackColor);
 		}
 
 		private class Template : ITemplate
