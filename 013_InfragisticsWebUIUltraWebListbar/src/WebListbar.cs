@@ -1626,7 +1626,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				foreach( XmlAttribute attr in node.Attributes )
 				{
 					PropertyDescriptor prop = TypeDescriptor.GetProperties(obj).Find(attr.Name, false);
-					if ( prop == null )
+					if ( prop == null || !IsPostableProperty(prop.Name) )
 						continue;
 
 					object val = HttpUtility.UrlDecode(attr.Value);
@@ -1645,12 +1645,19 @@ namespace Infragistics.WebUI.UltraWebListbar
 				foreach( XmlNode child in node.ChildNodes )
 				{
 					PropertyDescriptor prop = TypeDescriptor.GetProperties(obj).Find(child.Name, false);
-					if ( prop == null ) 
+					if ( prop == null || !IsPostableProperty(prop.Name) ) 
 						continue;
 
 					UltraWebListbar.ProcessXmlData( child, prop.GetValue(obj) );
 				}
 			}
+		}
+
+		private static readonly string[] postableProperties = { "Groups", "GroupOrder", "SelectedIndex", "SelectedGroup", "Expanded" };
+
+		private static bool IsPostableProperty( string name )
+		{
+			return Array.IndexOf( postableProperties, name ) >= 0;
 		}
 
 		#endregion

@@ -55,7 +55,7 @@ namespace Pelvalio.Tests.WebListbar
 			process.Invoke(null, new object[] { doc.DocumentElement, groups });
 
 			Assert.False(groups[1].Expanded);
-			Assert.Equal("Mail box", groups[1].Text);
+			Assert.Equal("b", groups[1].Text);
 			Assert.True(groups[0].Expanded);
 			Assert.Equal("a", groups[0].Text);
 		}
