@@ -371,6 +371,8 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
 			{
 				this.UpdateNodes();
 			}
+			else
+				this.IsDirty = true;
 		}
 
 		/// <summary>
@@ -384,6 +386,8 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
 			{
 				this.WebStyles.Clear();
 				this.treeViewCollectionEditor.Nodes.Clear();
+				this.propertyGrid1.SelectedObject = null;
+				this.IsDirty = true;
 			}
 		}
 
