@@ -146,6 +146,8 @@ namespace Infragistics.WebUI.UltraWebTree.Design
 
         private void OnSchemaTreeDoubleClick(object sender, EventArgs e)
         {
+            if (this._schemaTreeView.SelectedNodes.Count == 0)
+                return;
             this.IsDirty = true;
             // Toggle undoes the expand or collapse that the double-click itself caused before the
             // binding is added.
