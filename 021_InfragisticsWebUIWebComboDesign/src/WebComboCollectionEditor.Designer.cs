@@ -123,7 +123,7 @@ namespace Infragistics.WebUI.WebCombo.Design
             UltraGridColumn newColumn = new UltraGridColumn();
             this.Columns.Add(newColumn);
             UltraTreeNode node = 
-                treeViewCollectionEditor.Nodes.Add("Col_" + this.Columns.Count,
+                treeViewCollectionEditor.Nodes.Add("Col_" + Guid.NewGuid().ToString(),
                 FormatColumnDisplayName(newColumn));
 
             // BR20962
@@ -464,15 +464,15 @@ namespace Infragistics.WebUI.WebCombo.Design
             if (null == node)
                 return;
 
-            if (node.Level == 0)
-                this.Columns.RemoveAt(node.Index);
-
             int nodeCount = node.ParentNodesCollection.Count;
 
             if (node.Index +1 < nodeCount)                     
                 node.ParentNodesCollection[node.Index +1].Selected = true;
             else if (node.Index - 1 >= 0 )
                 node.ParentNodesCollection[node.Index - 1].Selected = true;
+
+            if (node.Level == 0)
+                this.Columns.RemoveAt(node.Index);
 
             node.ParentNodesCollection.Remove(node);
             this.UpdateNodes();
