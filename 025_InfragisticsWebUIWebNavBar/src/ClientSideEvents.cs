@@ -517,12 +517,27 @@ namespace Infragistics.WebUI.WebNavBar
 			// NullReferenceException at the first read.
 			if (passin == this) 
 				return this;
-			// Only Click, Initialize, MouseOver and MouseOut are copied; the move, insert and
-			// delete scripts on this instance keep their current values.
+			// Every event script, including the move, insert and delete scripts, is copied.
 			this.Click = passin.Click;
 			this.Initialize = passin.Initialize;
 			this.MouseOver = passin.MouseOver;
 			this.MouseOut = passin.MouseOut;
+			this.BeforeMoveToStart = passin.BeforeMoveToStart;
+			this.AfterMoveToStart = passin.AfterMoveToStart;
+			this.BeforeMoveBackward = passin.BeforeMoveBackward;
+			this.AfterMoveBackward = passin.AfterMoveBackward;
+			this.BeforeMovePrev = passin.BeforeMovePrev;
+			this.AfterMovePrev = passin.AfterMovePrev;
+			this.BeforeMoveNext = passin.BeforeMoveNext;
+			this.AfterMoveNext = passin.AfterMoveNext;
+			this.BeforeMoveForward = passin.BeforeMoveForward;
+			this.AfterMoveForward = passin.AfterMoveForward;
+			this.BeforeMoveToEnd = passin.BeforeMoveToEnd;
+			this.AfterMoveToEnd = passin.AfterMoveToEnd;
+			this.BeforeInsertRow = passin.BeforeInsertRow;
+			this.AfterInsertRow = passin.AfterInsertRow;
+			this.BeforeDeleteRow = passin.BeforeDeleteRow;
+			this.AfterDeleteRow = passin.AfterDeleteRow;
 			return this;
 		}
 
