@@ -179,7 +179,8 @@ namespace Infragistics.WebUI.WebSchedule
 				// Remembers the requested end so that a later StartDateTimeUtc set can reapply it.
 				// This lets the end be assigned before the start, as in a load that sets fields in
 				// any order.
-				this.internalEndDateUtc = info;
+				if (this.GetValue(StartDateTimeId, (SmartDate)null) == null)
+					this.internalEndDateUtc = info;
 				// Compared against the end derived from the current start and Duration. Equal
 				// values leave Duration untouched.
 				if (info != this.EndDateTimeUtc) 
@@ -213,7 +214,8 @@ namespace Infragistics.WebUI.WebSchedule
 					info = this.scheduleInfo.ConvertTimeZoneTimeToUtc(info);
 				}
 
-				this.internalEndDateUtc = info;
+				if (this.GetValue(StartDateTimeId, (SmartDate)null) == null)
+					this.internalEndDateUtc = info;
 				// A negative span is never stored: an end before the start moves the start back to
 				// it instead, and Duration keeps its old value.
 				if (info >= this.StartDateTimeUtc) 
@@ -751,7 +753,7 @@ namespace Infragistics.WebUI.WebSchedule
 
 		    // An entry whose resource is not visible falls back to the visibility of the
 		    // unassigned resource.
-		    Resource r = this.Resource;
+		    Resource r = this.scheduleInfo == null ? null : this.Resource;
 		    if (r != null)
 		    {
                 return r.Visible;

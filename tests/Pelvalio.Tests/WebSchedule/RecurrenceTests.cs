@@ -180,9 +180,15 @@ namespace Pelvalio.Tests.WebSchedule
 			late.EndDateTime = new SmartDate(2006, 3, 6, 3, 0, 0);
 			Assert.Equal(TimeSpan.FromMinutes(90), late.Duration);
 			Assert.Equal(new SmartDate(2006, 3, 6, 0, 0, 0), late.EndDateTimeUtc);
+			// A start moved later keeps the duration, whichever end was set before it.
+			late.StartDateTimeUtc = new SmartDate(2006, 3, 6, 1, 0, 0);
+			Assert.Equal(TimeSpan.FromMinutes(90), late.Duration);
 			// An end before the start moves the start.
 			late.EndDateTimeUtc = new SmartDate(2006, 3, 5, 20, 0, 0);
 			Assert.Equal(new SmartDate(2006, 3, 5, 20, 0, 0), late.StartDateTimeUtc);
+			late.EndDateTimeUtc = new SmartDate(2006, 3, 5, 21, 0, 0);
+			late.StartDateTimeUtc = new SmartDate(2006, 3, 5, 22, 0, 0);
+			Assert.Equal(TimeSpan.FromMinutes(60), late.Duration);
 
 			// Monday 01:30 local is Sunday in UTC: the mask is stored a day earlier and read back as set.
 			Recurrence weekly = Recurring(info, new SmartDate(2006, 3, 6, 1, 30, 0), RecurrencePeriod.Weekly, 1);
