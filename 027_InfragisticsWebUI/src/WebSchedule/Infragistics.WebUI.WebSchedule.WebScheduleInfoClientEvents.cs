@@ -202,15 +202,15 @@ namespace Infragistics.WebUI.WebSchedule
         #region IsAutoPostBack
 
         /// <summary>
-        /// Only ActivityAdding can post back, and only while the owner reports active day events as
+        /// Only ActiveDayChanged can post back, and only while the owner reports active day events as
         /// registered; every other index returns false.
         /// </summary>
         protected override bool IsAutoPostBack( int indexOfClientEventName )
 		{
 			bool result = false;
 
-			// only ActivityAdding posts back, and only when active day events are registered
-			if( indexOfClientEventName == (int)IndexesToValues.ActivityAdding )
+			// only ActiveDayChanged posts back, and only when active day events are registered
+			if( indexOfClientEventName == (int)IndexesToValues.ActiveDayChanged )
 			{
 				result = ((WebScheduleInfo)this.Owner).ActiveDayEventsRegistered();
 			}

@@ -197,8 +197,8 @@ namespace Pelvalio.Tests.WebSchedule
 			daily.RootActivity.ResourceKey = "5";
 			daily.MaxOccurrences = 10;
 
-			// Adding an activity posts back while the page handles the active day on the server.
-			info.ClientEvents.ActivityAdding = "adding";
+			// Changing the active day posts back while the page handles the active day on the server.
+			info.ClientEvents.ActiveDayChanged = "dayChanged";
 			info.ActiveDayChanged += (s, e) => { };
 
 			Page page = new Page();
@@ -223,7 +223,7 @@ namespace Pelvalio.Tests.WebSchedule
 			Assert.Contains("[[new Date(2006,2,6,10,0,0), 30, \"11\", false, ", html);
 			Assert.Contains("\"Visit\", \"Room+1\", \"\", \"00000000000000FF\", false, ", html);
 			Assert.DoesNotContain("Elsewhere", html);
-			Assert.Contains("[\"ActivityAdding\", \"adding\", true, ], [\"ActivityDialogEdit\", \"\", false, ]", html);
+			Assert.Contains("[\"ActiveDayChanged\", \"dayChanged\", true, ], [\"ActivityAdding\", \"\", false, ]", html);
 			Assert.Contains("\"Occurs+every+day+effective+03%2f01%2f2006+until+03%2f10%2f2006+from+09%3a00+to+10%3a00.\"", html.Replace("%2F", "%2f").Replace("%3A", "%3a"));
 			// The dialog activators and the post field.
 			Assert.Contains("ig_CreateWebDialogActivator([[\"info%24appointmentActivator\", \"info_appointmentActivator\", \"\", \"New+Appointment\", 600, 400, ", html);
