@@ -162,7 +162,7 @@ namespace Infragistics.WebUI.WebSchedule {
 			    // The day masks are stored in UTC; when the start day in local time is later than
 			    // in UTC, each local day is one day later than its UTC day, so the mask shifts one
 			    // bit down to reach the UTC day.
-			    if (rootActivity.StartDateTime.DayOfWeek > rootActivity.StartDateTimeUtc.DayOfWeek)
+			    if (((int)rootActivity.StartDateTime.DayOfWeek - (int)rootActivity.StartDateTimeUtc.DayOfWeek + 7) % 7 == 1)
 			    {
 			        // Moving one day earlier.
 			        dayMask = (RecurrenceDayOfWeekMask)((int)value >> 1);
@@ -173,7 +173,7 @@ namespace Infragistics.WebUI.WebSchedule {
 			            dayMask |= RecurrenceDayOfWeekMask.Saturday;
 			        }
 			    }
-			    else if (rootActivity.StartDateTime.DayOfWeek < rootActivity.StartDateTimeUtc.DayOfWeek)
+			    else if (((int)rootActivity.StartDateTime.DayOfWeek - (int)rootActivity.StartDateTimeUtc.DayOfWeek + 7) % 7 == 6)
 			    {
 			        // Moving one day forward.
 			        dayMask = (RecurrenceDayOfWeekMask)((int)value << 1);

@@ -197,6 +197,11 @@ namespace Pelvalio.Tests.WebSchedule
 			Assert.Equal(RecurrenceDayOfWeekMask.Monday | RecurrenceDayOfWeekMask.Sunday, weekly.DayOfWeekMask);
 			weekly.MaxOccurrences = 2;
 			Assert.Equal(new[] { "2006-03-06 01:30", "2006-03-12 01:30" }, Occurrences(info, new SmartDate(2006, 3, 1), 20));
+
+			// Sunday 01:30 local is Saturday in UTC, across the end of the week.
+			Recurrence sunday = Recurring(info, new SmartDate(2006, 3, 5, 1, 30, 0), RecurrencePeriod.Weekly, 1);
+			sunday.DayOfWeekMask = RecurrenceDayOfWeekMask.Monday | RecurrenceDayOfWeekMask.Sunday;
+			Assert.Equal(RecurrenceDayOfWeekMask.Sunday | RecurrenceDayOfWeekMask.Saturday, sunday.DayOfWeekMaskUtc);
 		}
 	}
 }
