@@ -73,12 +73,12 @@ namespace Infragistics.WebUI.WebSchedule
 		public WebWeekView View{ get { return base.View as WebWeekView;} set { base.View = value;} }
 		internal WebWeekViewRenderer Renderer{ get { return base.Renderer as WebWeekViewRenderer;} set { base.Renderer = value;} }
 		/// <summary>
-		/// The tick difference is divided by 60000 before the cast to int, so values less than
+		/// The tick difference is divided by 60000 before its sign is taken, so values less than
 		/// 60000 ticks apart compare as equal.
 		/// </summary>
 		int IComparer.Compare(object x, object y)
 		{
-			return (int)((((DateTime)x).Ticks - ((DateTime)y).Ticks)/60000);
+			return Math.Sign((((DateTime)x).Ticks - ((DateTime)y).Ticks)/60000);
 		}
 		internal bool Section508Compliant { get { return section508Compliant; } }
 		#endregion
