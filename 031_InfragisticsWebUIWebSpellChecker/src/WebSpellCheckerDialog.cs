@@ -159,7 +159,7 @@ namespace Infragistics.WebUI.WebSpellChecker
                text = "NULL";
 
             if(this.SpellOptions.AllowXML)
-               text = SpellChecker.convertHtmlEntities(text);
+               return SpellChecker.convertHtmlEntities(text);
 
             return text;
          }
@@ -976,8 +976,8 @@ namespace Infragistics.WebUI.WebSpellChecker
 
 
          this.Text = this.Page.Request.Form.Get("textToCheck");
-         this.Text = HttpUtility.UrlDecode(this.Text, System.Text.Encoding.Default).Trim();
-         this.Text = this.Text.Replace("%252B", "%2B");
+         this.Text = HttpUtility.UrlDecode(this.text ?? "NULL", System.Text.Encoding.Default).Trim();
+         this.Text = this.text.Replace("%252B", "%2B");
 
 
 
