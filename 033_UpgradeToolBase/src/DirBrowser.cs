@@ -93,10 +93,11 @@ namespace UpgradeToolBase
 		{
 			DirectoryInfo di = new DirectoryInfo(path);
 			FileInfo[] fis = di.GetFiles();
-			// A "backup" directory is only handled by the dialog when SupressDialog is true;
-			// otherwise its projects are added like any others. Its subdirectories are always
-			// visited.
-			if ( (di.Name.ToLower() == "backup") && SupressDialog == true)
+			// A "backup" directory that holds a project file is only handled by the dialog when
+			// SupressDialog is false; otherwise its projects are added like any others. Its
+			// subdirectories are always visited.
+			if ( (di.Name.ToLower() == "backup") && SupressDialog == false &&
+				Array.Exists(fis, f => f.Extension.ToLower() == ".csproj" || f.Extension.ToLower() == ".vbproj"))
 			{
 				ShowDialog(fis);
 			}
