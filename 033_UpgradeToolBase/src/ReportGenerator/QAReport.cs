@@ -139,7 +139,7 @@ namespace ReportGenerator
 					WriteTextReport(this.Type);
 					break;
 			}
-			_ReportData.Tables.Clear();
+			_ReportData.Tables.Remove(dt);
 		}
 		public	void Write()
 		{
