@@ -162,24 +162,26 @@ namespace UpgradeUtility_PlugIn2
 			{
 				if (pItem.Name.ToLower() == "web.config")
 				{
+					XmlTextReader reader = null;
 					try
 					{
 						string filePath = ((object)pItem.Properties.Item("FullPath").Value).ToString();
-						XmlTextReader reader = new XmlTextReader(filePath);
+						reader = new XmlTextReader(filePath);
 						// Both the reader and the document get a null resolver so loading does not
 						// fetch external resources such as a DTD.
 						reader.XmlResolver = null;
 						XmlDocument doc = new XmlDocument();
 						doc.XmlResolver = null;
 						doc.Load(reader);
-						reader.Close();
 						XmlNodeList nodeList = doc.SelectNodes("//assemblies/*");
 						foreach (XmlNode node in nodeList)
 						{
-							// An entry under assemblies without an "assembly" attribute throws
-							// here, and the catch below then reports the whole file as not
-							// upgradable.
-							string assemblyNameAttr = node.Attributes["assembly"].Value.ToLower();
+							// An entry under assemblies without an "assembly" attribute, such as
+							// clear, is skipped.
+							XmlAttribute assemblyAttr = node.Attributes["assembly"];
+							if (assemblyAttr == null)
+								continue;
+							string assemblyNameAttr = assemblyAttr.Value.ToLower();
 							if (assemblyNameAttr.StartsWith("infragistics"))
 							{
 								int indexOfWebUI = assemblyNameAttr.IndexOf(".webui.");
@@ -194,6 +196,11 @@ namespace UpgradeUtility_PlugIn2
 					catch (Exception)
 					{
 						return false;
+					}
+					finally
+					{
+						if (reader != null)
+							reader.Close();
 					}
 				}
 			}
