@@ -63,6 +63,11 @@ namespace UpgradeUtility_PlugIn2
 			{
 				this.lstProjects = value;
 				dtProjects = GenerateDataTable();
+				if (dtProjects == null)
+				{
+					dgProjects.DataSource = null;
+					return;
+				}
 				DataView dv = dtProjects.DefaultView; 
 				// Rows cannot be added or removed through the grid, so the rows stay the projects
 				// built by GenerateDataTable. Row order is relied on by the row-index loops and by
@@ -148,8 +153,8 @@ namespace UpgradeUtility_PlugIn2
 		/// <returns>a newly generated data table of projects.</returns>
 		private DataTable GenerateDataTable()
 		{
-			// Returns null for a null or empty list. InitializeDataGrid then returns early because
-			// dtProjects is null.
+			// Returns null for a null or empty list. The ProjectList setter then leaves the grid
+			// without rows.
 			if(lstProjects == null || lstProjects.Count == 0)
 			{
 				return null;
@@ -450,7 +455,7 @@ namespace UpgradeUtility_PlugIn2
 		{
 			if(this.lstCheckoutFiles == null || this.lstCheckoutFiles.Count == 0)
 			{
-				return false;
+				return true;
 			}
 
 			if(this.applicationObject == null)
@@ -1206,10 +1211,9 @@ namespace UpgradeUtility_PlugIn2
                     // if the saveAll is checked, save all files first...
                     if (saveAll)
                     {
-                        // A named solution with no unsaved solution changes skips
-                        // SaveSolutionItems. The Close(saveAll) call before the upgrade then saves
-                        // its items.
-                        if (this.applicationObject.Solution.IsDirty || solutionName == String.Empty)
+                        // A named solution skips SaveSolutionItems. The Close(saveAll) call
+                        // before the upgrade then saves it and its items.
+                        if (solutionName == String.Empty)
                         {
                             bool okToContinue = this.SaveSolutionItems(ref solutionName);
                             // user hit yes to save, but canceled out of the saveAs dialog
@@ -1382,7 +1386,7 @@ namespace UpgradeUtility_PlugIn2
                         this.additionalMessageText.Append(this.m_ResourceManager.GetString("msgNoSolutionFileToReopen"));
                     }
 
-                    this.result = UpgradeResult.Success;
+                    this.result = this.logger.HaveWrittenErrors ? UpgradeResult.Failure : UpgradeResult.Success;
                     this.Close();
                 }
             }
