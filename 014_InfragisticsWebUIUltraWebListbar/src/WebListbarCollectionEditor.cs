@@ -102,7 +102,7 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 			this.CurrentGroup.Items.Add( newItem );
 
 			// add to the tree
-			UltraTreeNode newNode = this.treeViewCollectionEditor.Nodes[this.CurrentGroup.Index].Nodes.Add( "Col_" + this.CurrentGroup.Index + "_" + this.CurrentGroup.Items.Count, this.FormatItemDisplayName(newItem) );
+			UltraTreeNode newNode = this.treeViewCollectionEditor.Nodes[this.CurrentGroup.Index].Nodes.Add( "Col_" + this.CurrentGroup.Index + "_" + System.Guid.NewGuid().ToString( "N" ), this.FormatItemDisplayName(newItem) );
 			newNode.Override.NodeAppearance.Image = newNode.Override.SelectedNodeAppearance.Image = 14;
 			newNode.Selected = true;
 			newNode.BringIntoView();
@@ -122,7 +122,7 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 			this.Groups.Add( newGrp );
 
 			// add to the tree
-			UltraTreeNode newNode = this.treeViewCollectionEditor.Nodes.Add( "Group_" + this.Groups.Count, this.FormatGroupDisplayName(newGrp) );
+			UltraTreeNode newNode = this.treeViewCollectionEditor.Nodes.Add( "Group_" + System.Guid.NewGuid().ToString( "N" ), this.FormatGroupDisplayName(newGrp) );
 			newNode.Override.NodeAppearance.Image = newNode.Override.SelectedNodeAppearance.Image = 6;
 			newNode.Selected = true;
 			newNode.BringIntoView();

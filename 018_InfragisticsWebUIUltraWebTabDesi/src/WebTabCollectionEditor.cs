@@ -163,7 +163,7 @@ namespace Infragistics.WebUI.UltraWebTab.Design
 
 
 			// Create new node with item and add it to the nodes collection
-			UltraTreeNode newNode = this.treeViewCollectionEditor.Nodes.Add( "item_" + ( this.Tabs.Count - 1 ), this.FormatItemDisplayName( newItem, this.Tabs.Count - 1 ) );
+			UltraTreeNode newNode = this.treeViewCollectionEditor.Nodes.Add( "item_" + Guid.NewGuid().ToString( "N" ), this.FormatItemDisplayName( newItem, this.Tabs.Count - 1 ) );
 			newNode.Override.NodeAppearance.Image = newNode.Override.SelectedNodeAppearance.Image = 14;
 
 			// select node, this is required for the property dialog to update

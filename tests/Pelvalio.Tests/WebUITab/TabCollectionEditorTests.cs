@@ -105,7 +105,7 @@ namespace Pelvalio.Tests.WebUITab
 		}
 
 		[Fact]
-		public void Removing_selects_a_neighbour_and_a_tab_added_after_a_removal_takes_a_key_already_used()
+		public void Removing_selects_a_neighbour_and_a_tab_added_after_a_removal_takes_a_new_key()
 		{
 			UltraWebTab tab = Strip();
 			EditorPage page = new EditorPage(new WebTabCollectionEditor(tab));
@@ -117,11 +117,11 @@ namespace Pelvalio.Tests.WebUITab
 			Assert.Equal(0, page.Selected.Index);
 			Assert.Same(tab.Tabs[0], page.Grid.SelectedObject);
 
-			// The new node is keyed from the count again ("item_3" twice); the tree takes it.
+			// The new node's key repeats none in the tree.
 			page.Add("New Tab");
 			Assert.Equal(4, tab.Tabs.Count);
 			Assert.Equal(new[] { "TabSeparator [0] - ''", "Tab [1] - 'B'", "Tab [2] - ''", "Tab [3] - ''" }, page.Texts(page.Tree.Nodes));
-			Assert.Equal(new[] { "item_3", "item_3" }, page.Tree.Nodes.Cast<UltraTreeNode>().Skip(2).Select(n => n.Key));
+			Assert.Equal(4, page.Tree.Nodes.Cast<UltraTreeNode>().Select(n => n.Key).Distinct().Count());
 
 			page.Click("Remove");
 			Assert.Equal(2, page.Selected.Index);
