@@ -1136,7 +1136,6 @@ namespace Infragistics.WebUI.WebCombo {
 		#region Grid InitializeLayout protected handler
 		internal void GridInitializeLayoutHandler(object sender, LayoutEventArgs layoutEventArgs)
 		{
-			// Fix for BR10181
 			// The SelectWhere of the band is reset, so we need to manually add it back 
 			// before the InitializeLayout event.
 			string selectWhere = (string)PostedData["SelectWhere"];
@@ -1689,7 +1688,7 @@ namespace Infragistics.WebUI.WebCombo {
 			if (this.IsBoundUsingDataSourceID)
 			{
 				// Don't display value if not editable - cheap workaround for bug where combo contains the display text
-				// from a previous postback combo selection - minor fix for bug 12897
+				// from a previous postback combo selection
 				if (!Editable)
 					DisplayValue = null;
 
@@ -1705,7 +1704,7 @@ namespace Infragistics.WebUI.WebCombo {
 				if (DataSource != null)
 				{
 					// Don't display value if not editable - cheap workaround for bug where combo contains the display text
-					// from a previous postback combo selection - minor fix for bug 12897
+					// from a previous postback combo selection
 					if (!Editable)
                         DisplayValue = null;
 

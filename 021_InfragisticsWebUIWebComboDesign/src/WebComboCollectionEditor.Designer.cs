@@ -126,8 +126,6 @@ namespace Infragistics.WebUI.WebCombo.Design
                 treeViewCollectionEditor.Nodes.Add("Col_" + Guid.NewGuid().ToString(),
                 FormatColumnDisplayName(newColumn));
 
-            // BR20962
-            // 
             node.Override.NodeAppearance.Image = node.Override.SelectedNodeAppearance.Image = 14;
 
             node.Selected = true;
@@ -547,8 +545,6 @@ namespace Infragistics.WebUI.WebCombo.Design
                     // create the node
                     node = this.treeViewCollectionEditor.Nodes.Add("Column_" + col.Index.ToString(), text);
 
-                    // BR20962
-                    // 
                     node.Override.NodeAppearance.Image = node.Override.SelectedNodeAppearance.Image = 14;
                 }
             }
@@ -590,7 +586,7 @@ namespace Infragistics.WebUI.WebCombo.Design
             if ( null == node )
                 node = this.CurrentNode;
 
-            // UWG881 Disable the buttons first, then enable them only when there is a node.
+            // Disable the buttons first, then enable them only when there is a node.
             this.collectionEditorToolbar1.Buttons[5].SharedProps.Enabled =
                 this.collectionEditorToolbar1.Buttons[4].SharedProps.Enabled =
                 this.collectionEditorToolbar1.Buttons[3].SharedProps.Enabled = 
@@ -614,8 +610,6 @@ namespace Infragistics.WebUI.WebCombo.Design
     	
         #region ButtonDropDown event handler
     	
-        // BR04234
-        // 
         private void collectionEditorToolbar1_ButtonDropDown( object sender, Infragistics.Win.UltraWinToolbars.BeforeToolDropdownEventArgs e )
         {
             e.Cancel = true;
