@@ -1496,7 +1496,7 @@ namespace Infragistics.WebUI.WebCombo {
 
 			if (mode == "Select") // right now no other modes available
 			{
-				// Fix for OO00028507, It will allow you to select whitespace only if the
+				// It will allow you to select whitespace only if the
 				// matched columns don't have only whitespace - it will retain the same functionality.
 				if (null != currRow &&
 					(!this.Editable
@@ -2241,7 +2241,7 @@ namespace Infragistics.WebUI.WebCombo {
 			// column in the column collection to bind
 			// Note that the page may be in the middle of postback 
 			// therefore we should not add any columns if the col count is > 0
-			// during a postback (OO00025266)
+			// during a postback
 			if (this.Page == null || !this.Page.IsPostBack)
 			{
 				if (rp.grid.Bands[0].Columns.Count == 0)
