@@ -8,7 +8,6 @@ using System.Web.UI.Design;
 using System.Globalization;
 
 using UltraWebGrid = Infragistics.WebUI.UltraWebGrid;
-using Div = Infragistics.WebUI.Shared;
 using System.Resources;
 using System.Web;
 using System.Text;
@@ -50,8 +49,7 @@ namespace Infragistics.WebUI.WebCombo
 		{
             if (rp.combo.IsDesign)
                 return string.Empty;
-			string output = string.Empty;
-			return output;
+			return string.Empty;
 		}
 
 
@@ -85,8 +83,7 @@ namespace Infragistics.WebUI.WebCombo
             // Each color slot is always written, as an empty string when unset, so the later
             // positions stay fixed.
             if (hasColor(rp.Style.ForeColor)) {
-                string foreColor = tohex(rp.Style.ForeColor.ToArgb());
-                output.Append(string.Format("\"{0}\",", foreColor));
+                output.Append(string.Format("\"{0}\",", tohex(rp.Style.ForeColor.ToArgb())));
             }
             else
                 output.Append("\"\",");
@@ -97,30 +94,28 @@ namespace Infragistics.WebUI.WebCombo
                 output.Append("\"\",");
 
             if (hasColor(rp.SelForeColor)) {
-                string foreColor = tohex(rp.SelForeColor.ToArgb());
-                output.Append(string.Format("\"{0}\",", foreColor));
+                output.Append(string.Format("\"{0}\",", tohex(rp.SelForeColor.ToArgb())));
             }
             else
                 output.Append("\"\",");
 
             if (hasColor(rp.SelBackColor)) {
-                string backColor = tohex(rp.SelBackColor.ToArgb());
-                output.Append(string.Format("\"{0}\",", backColor));
+                output.Append(string.Format("\"{0}\",", tohex(rp.SelBackColor.ToArgb())));
             }
             else
                 output.Append("\"\",");
 
             // UrlEncode turns spaces into '+', which is turned back to a space here.
-            string cmboprob = HttpUtility.UrlEncode(rp.DataTextField, System.Text.Encoding.Default);
-            if (cmboprob != null)
-                cmboprob = cmboprob.Replace("+", " ");
-			output.Append("\"" + cmboprob + "\",");
+            string encodedField = HttpUtility.UrlEncode(rp.DataTextField, System.Text.Encoding.Default);
+            if (encodedField != null)
+                encodedField = encodedField.Replace("+", " ");
+			output.Append("\"" + encodedField + "\",");
             
             output.Append("\"PH\",");
-			cmboprob = HttpUtility.UrlEncode(rp.DataValueField, System.Text.Encoding.Default);
-            if (cmboprob != null)
-                cmboprob = cmboprob.Replace("+", " ");
-			output.Append("\"" + cmboprob+ "\",");
+			encodedField = HttpUtility.UrlEncode(rp.DataValueField, System.Text.Encoding.Default);
+            if (encodedField != null)
+                encodedField = encodedField.Replace("+", " ");
+			output.Append("\"" + encodedField+ "\",");
 
 			output.Append("\"\",");
 			output.Append(rp.HideDropDowns ? "true," : "false,");
@@ -286,14 +281,14 @@ namespace Infragistics.WebUI.WebCombo
 						height -= rp.combo.BorderWidth.Value*2;
 			}
 
-			string widthValue="";
+			string sizeStyle="";
 			if (!rp.combo.Width.IsEmpty)
 				if (rp.combo.Width.Type != UnitType.Percentage) 
-					widthValue += string.Format("width:{0}{1};",width,(rp.combo.Width.Type==UnitType.Pixel)?"px":"pt");
+					sizeStyle += string.Format("width:{0}{1};",width,(rp.combo.Width.Type==UnitType.Pixel)?"px":"pt");
 
 			if (!rp.combo.Height.IsEmpty)
 				if (rp.combo.Height.Type != UnitType.Percentage) 
-					widthValue += string.Format("height:{0}{1};",height,(rp.combo.Height.Type==UnitType.Pixel)?"px":"pt");
+					sizeStyle += string.Format("height:{0}{1};",height,(rp.combo.Height.Type==UnitType.Pixel)?"px":"pt");
 			
 			
 			//Render Input  Box
@@ -353,7 +348,7 @@ namespace Infragistics.WebUI.WebCombo
 			rp.Style.Height = height2;
 			rp.Style.Width = width2;
 
-			w(widthValue);
+			w(sizeStyle);
 
 			w("padding-left:3px;border-style:none;'");
 			w(">\r\n");
@@ -461,9 +456,8 @@ namespace Infragistics.WebUI.WebCombo
                 // script which is inside the output, will never get sent to the browser.
                 if (rp.grid.RenderedPostJavaScript != null) 
                     output.Append(rp.grid.RenderedPostJavaScript);
-                string outputString = ("\tvar o" + rp.Name + " = igcmbo_initCombo('" + rp.Name + "'"
+                output.Append("\tvar o" + rp.Name + " = igcmbo_initCombo('" + rp.Name + "'"
                     + "," + RenderComboProps() + "," + RenderClientSideEvents() + ");");
-                output.Append(outputString);
 				output.Append("\r\n//-->\r\n</script>\r\n");
 
 				// The key is built from the name, so each combo registers its startup script once.

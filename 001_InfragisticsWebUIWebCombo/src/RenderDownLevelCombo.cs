@@ -4,7 +4,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.Design;
 
 using UltraWebGrid = Infragistics.WebUI.UltraWebGrid;
-using Div = Infragistics.WebUI.Shared;
 using System.Resources;
 using System.Web;
 using System.Text;
@@ -25,14 +24,12 @@ namespace Infragistics.WebUI.WebCombo
 
         public override string RenderGeneralJavaScript()
         {
-            StringBuilder output = new StringBuilder();            
-            return output.ToString();
+            return string.Empty;
         }
 
         public override string RenderSpecificJavaScript()
         {
-            string output = "";
-            return output;
+            return "";
         }
 
         /// <summary>

@@ -24,8 +24,7 @@ namespace Infragistics.WebUI.WebCombo
         /// </summary>
         private SR() {
             // Class constructed in exception resource to get the proper name inside the Resource Manager.
-            string resourceFileName = name;
-            resources = new ResourceManager(resourceFileName, this.GetType().Assembly);
+            resources = new ResourceManager(name, this.GetType().Assembly);
         }
 
         /// <summary>

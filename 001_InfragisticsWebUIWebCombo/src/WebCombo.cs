@@ -965,8 +965,7 @@ namespace Infragistics.WebUI.WebCombo {
 		{
 			get
 			{
-				string clientID = ClientID;
-                return clientID;
+				return ClientID;
 			}
 		}
 
@@ -1174,46 +1173,46 @@ namespace Infragistics.WebUI.WebCombo {
 				// Deserialize the text string
 				//
 				// V4 format for search criteria: "combofilter"+0x02+searchcriteria+0x04+"sort"+0x02+sortBy+0x04+"displayValue"+0x02+ editText
-				string [] ca1 = data.Split('\u0004');
-				if ( ca1.Length != 3)
+				string [] sections = data.Split('\u0004');
+				if ( sections.Length != 3)
 				{
 					return;
 				}
 			
-				string [] ca2 = ca1[0].Split('\u0002');
-				if (ca2.Length != 2 )
+				string [] filterPair = sections[0].Split('\u0002');
+				if (filterPair.Length != 2 )
 				{
 					return;
 				}
 
-				if ( ca2[0] != "combofilter")
+				if ( filterPair[0] != "combofilter")
 				{
 					return;
 				}
 
-				string [] ca3 = ca1[1].Split('\u0002');
-				if ( ca3.Length != 2 )
+				string [] sortPair = sections[1].Split('\u0002');
+				if ( sortPair.Length != 2 )
 				{
 					return;
 				}
 	
-				if ( ca3[0] != "sort" )
+				if ( sortPair[0] != "sort" )
 				{
 					return;
 				}
 
-				string [] ca4 = ca1[2].Split('\u0002');
-				if ( ca4.Length != 2 )
+				string [] displayValuePair = sections[2].Split('\u0002');
+				if ( displayValuePair.Length != 2 )
 				{
 					return;
 				}
 
-				if ( ca4[0] != "displayValue")
+				if ( displayValuePair[0] != "displayValue")
 				{
 					return;
 				}
 
-				DisplayValue = ca4[1];
+				DisplayValue = displayValuePair[1];
 
 				// Run the critera
 				if (!OnInitializeDataSource())
@@ -1236,14 +1235,14 @@ namespace Infragistics.WebUI.WebCombo {
 						string ss = band.SelectSort;
 
 						if (sw.Length > 0)
-							band.SelectWhere = "(" + sw +  ") AND (" + ca2[1] + ")";
+							band.SelectWhere = "(" + sw +  ") AND (" + filterPair[1] + ")";
 						else
-							band.SelectWhere = ca2[1];
+							band.SelectWhere = filterPair[1];
 
 						if (ss.Length > 0)
-							band.SelectSort = ss + "," + ca3[1];
+							band.SelectSort = ss + "," + sortPair[1];
 						else
-							band.SelectSort = ca3[1];
+							band.SelectSort = sortPair[1];
 						// Bind
 						DataBind();
 
@@ -1418,44 +1417,44 @@ namespace Infragistics.WebUI.WebCombo {
 			{
                 string ss = _value;
 
-				string [] temp = null;
+				string [] fields = null;
 
 				// V4 Last field - "DataValue" + 0x2 + [value of data value],
 				// V4 field before last - "SelectWhere' + 0x2 + [value of selectwhere]
 				if (null != ss)
-					temp = ss.Split( '\u0002' );
+					fields = ss.Split( '\u0002' );
 
 				oldDisplayValue = rp.DisplayValue;
 				// Capture the dataValue as well - we need this later when comparing
 				// the values to determine changes
 				oldDataValue = rp.DataValue;
 
-				for (int i = 0; i + 1 < temp.Length; i += 2)
+				for (int i = 0; i + 1 < fields.Length; i += 2)
 				{
-					PostedData[temp[i]] = temp[i + 1];
+					PostedData[fields[i]] = fields[i + 1];
 
-					if (temp[i] == "Select")
+					if (fields[i] == "Select")
 						// This will index by the selected row index of the client side
-						try{rp.SelectedIndex = int.Parse(temp[i + 1]);}
+						try{rp.SelectedIndex = int.Parse(fields[i + 1]);}
 						catch (System.Exception ){}
-					else if (temp[i] == "Value")
-						rp.DisplayValue = temp[i + 1];
-					else if (temp[i] == "DataValue")
+					else if (fields[i] == "Value")
+						rp.DisplayValue = fields[i + 1];
+					else if (fields[i] == "DataValue")
 					{
 						// get int value for column that is of type int
 						UltraGridColumn col = this.Columns.FromKey(this.DataValueField);
 						if (null != col)
 						{
-							rp.dataValue = col.ConvertToType( temp[i + 1] );
+							rp.dataValue = col.ConvertToType( fields[i + 1] );
 						}
 						else
 						{
-							rp.dataValue = temp[i + 1];
+							rp.dataValue = fields[i + 1];
 						}
 					}
-					else if (temp[i] == "SelectWhere")
+					else if (fields[i] == "SelectWhere")
 					{
-						rp.grid.Bands[0].SelectWhere = temp[i + 1];
+						rp.grid.Bands[0].SelectWhere = fields[i + 1];
 					}
 				}
 
@@ -2022,8 +2021,7 @@ namespace Infragistics.WebUI.WebCombo {
 
 			if (col != null)
 			{
-				UltraGridCell cell = col.Find(text, false, true);
-				return cell;
+				return col.Find(text, false, true);
 			}
 
 			return null;
@@ -2252,8 +2250,8 @@ namespace Infragistics.WebUI.WebCombo {
 			}
 				
 			// Store the text and value fields on the layout when a value list is attached
-			string ss = this.Attributes["ValueList"];
-			if (ss != null)
+			string valueListAttribute = this.Attributes["ValueList"];
+			if (valueListAttribute != null)
 				rp.grid.DisplayLayout.Tag = new string[] {this.DataTextField, this.DataValueField };
 
 			// Portability - need to replace the standard control layout pager with our own
@@ -2535,9 +2533,7 @@ namespace Infragistics.WebUI.WebCombo {
 
 		internal void RaiseComponentChanged()
 		{
-			PropertyDescriptor prop = TypeDescriptor.GetProperties(this)["DropDownLayout"];
-
-			RaiseComponentChanged(prop, null, null);
+			RaiseComponentChanged(TypeDescriptor.GetProperties(this)["DropDownLayout"], null, null);
 		}
 
 		internal void RaiseComponentChanged(PropertyDescriptor prop, object oldValue, object newValue)
