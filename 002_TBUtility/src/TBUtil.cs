@@ -594,10 +594,10 @@ namespace TBUtility
 							}
 							else if (version >= 5.3 && zenneNorVersion == version && target == "8.0")
 							{
-								RegistryKey clr1Key = installDirKey.OpenSubKey(subKeyText + @"\InstallDir").OpenSubKey(@"CLR2.0");
-								if (clr1Key != null)
+								RegistryKey clr2Key = installDirKey.OpenSubKey(subKeyText + @"\InstallDir").OpenSubKey(@"CLR2.0");
+								if (clr2Key != null)
 								{
-									zenneNorPath = (string)clr1Key.GetValue(null);
+									zenneNorPath = (string)clr2Key.GetValue(null);
 									if ((Directory.Exists(zenneNorPath)) == false)
 									{
 										break;
@@ -684,7 +684,7 @@ namespace TBUtility
 			{
 				try
 				{
-					Process process = processes[index] as Process;
+					Process process = processes[index];
 
 					// MainModule throws for processes that cannot be inspected, such as system
 					// processes. Those exceptions are caught below and the process is skipped.
