@@ -49,13 +49,13 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			// A merged cell is looked up from the column; a null result means the row's cell is
 			// not merged, so this element has nothing to represent.
-			MergedCell temp = column.GetMergedCell( row );
-			if ( null == temp )
+			MergedCell mergedCell = column.GetMergedCell( row );
+			if ( null == mergedCell )
 				throw new InvalidOperationException( "Cell designated by the specified row and column is not merged with any other cell." );
 
 			// Zero top and height here; the real vertical extent comes from a later Initialize
 			// call before positioning.
-			this.Initialize( temp, 0, 0 );
+			this.Initialize( mergedCell, 0, 0 );
 		}
         #endregion // Constructor
 
@@ -136,7 +136,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 			// Force the comparison with column.CellChildElementsCacheVersion to fail.
 			//
-			if ( this.childElementsCollectionDirty || (object)this.PrimaryContext != (object)mergedCell )
+			if ( this.childElementsCollectionDirty || this.PrimaryContext != (object)mergedCell )
 				this.verifiedCellChildElementsCacheVersion--;
 
 			// Always calculate the rect again.
@@ -301,7 +301,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 		#endregion //ResolveAppearance
 
-		#region AdjustBoundsForMergedCells
+		#region ExcludeHorizBorders
 		/// <summary>
 		/// Shrinks the clip rect by one pixel at the top and/or bottom when it sits exactly on the
 		/// first or last row's edge, so the row border is not drawn over. A rect at Y 10 with
@@ -324,7 +324,7 @@ namespace Infragistics.Win.UltraWinGrid
 					mergedCellClipRect.Height--;
 			}
 		}
-		#endregion //AdjustBoundsForMergedCells
+		#endregion //ExcludeHorizBorders
 
 		#region PositionSelf
 
@@ -533,8 +533,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 				// The cell being edited is cut out of the region so the editor drawn by the cell
 				// itself is not painted over.
-				Rectangle activeCellRect = this.GetCellRectHelper( this.activeCellElem, false );
-				region.Exclude( activeCellRect );
+				region.Exclude( this.GetCellRectHelper( this.activeCellElem, false ) );
 			}
 			else 
 			{
@@ -582,9 +581,7 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				// The focus rect is drawn around the part inside the borders of the focused element.
 				// 
-				Rectangle focusRect = focusElem.RectInsideBorders;
-
-				return focusRect;
+				return focusElem.RectInsideBorders;
 			}
 			
 			return Rectangle.Empty;
@@ -707,16 +704,16 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if ( null != contexts && UIElement.IsContextOfType( this, type ) )
 			{
-				bool anyOtherType = true;
-				for ( int i = 0; anyOtherType && i < contexts.Length; i++ )
+				bool allContextsMerged = true;
+				for ( int i = 0; allContextsMerged && i < contexts.Length; i++ )
 				{
 					UltraGridRow row = contexts[i] is UltraGridRow ? (UltraGridRow)contexts[i] : contexts[i] is UltraGridCell ? ((UltraGridCell)contexts[i]).Row : null;
 					// Every context must resolve to a row merged with this block; one unrelated or
 					// null entry makes this element not match.
-					anyOtherType = null != row && this.Column.AreCellsMerged( this.Row, row );
+					allContextsMerged = null != row && this.Column.AreCellsMerged( this.Row, row );
 				}
 
-				if ( anyOtherType )
+				if ( allContextsMerged )
 					return this;					
 			}
 			return base.GetDescendant( type, contexts );
