@@ -61,7 +61,7 @@ namespace Infragistics.Win
 			// See if an old EditorWithComboDropDownButtonUIElement exists
 			EditorWithComboDropDownButtonUIElement dropDownButton = 
 				(EditorWithComboDropDownButtonUIElement)UIElement.ExtractExistingElement( 
-				(ArrayList)oldElements, typeof( EditorWithComboDropDownButtonUIElement ), true );
+				oldElements, typeof( EditorWithComboDropDownButtonUIElement ), true );
 
 			// ExtractExistingElement was asked to take the match out of oldElements, so a reused
 			// button is not found again and each layout pass yields at most one drop-down button.
