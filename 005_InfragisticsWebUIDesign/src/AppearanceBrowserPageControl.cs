@@ -645,9 +645,7 @@ namespace Infragistics.WebUI.Design
 			// their previous contents.
 			if ( null != e.NewSelections && e.NewSelections.Count > 0 )
 			{
-				object o = e.NewSelections[0].Tag;
-
-				this.propertyGrid.SelectedObject = o;
+				this.propertyGrid.SelectedObject = e.NewSelections[0].Tag;
 
 				// Localize the contents of the Label.
 				//

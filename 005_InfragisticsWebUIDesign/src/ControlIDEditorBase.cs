@@ -14,7 +14,7 @@ namespace Infragistics.WebUI.Design
     public class ControlIDEditorBase : UITypeEditor
 	{
 		IWindowsFormsEditorService  edSvc;
-        IControlIDEditorConsumer    mImpl;
+        IControlIDEditorConsumer    consumer;
         object                      target;
         ListBox                     list = new ListBox();
 		ITypeDescriptorContext      context;
@@ -25,7 +25,7 @@ namespace Infragistics.WebUI.Design
         {
 			list.BorderStyle         = BorderStyle.None;
 			list.SelectedValueChanged += new EventHandler( ValueChanged );
-            mImpl = impl;
+            consumer = impl;
 		}
 
 		public override object 
@@ -53,7 +53,7 @@ namespace Infragistics.WebUI.Design
             }
             this.context = context;
             // Components of any other type get no drop-down, and the value is returned unchanged.
-            if ( mImpl.BoundType.IsAssignableFrom( target.GetType() ) )
+            if ( consumer.BoundType.IsAssignableFrom( target.GetType() ) )
             {
 			    IWindowsFormsEditorService service = (IWindowsFormsEditorService)provider.GetService( typeof(IWindowsFormsEditorService) );
 			    if ( service != null )
@@ -62,8 +62,7 @@ namespace Infragistics.WebUI.Design
 				    // entry writes nothing.
 				    edSvc = null;
 				    list.Items.Clear();
-			        System.Web.UI.ControlCollection controls = mImpl.GetControls( target );
-                    FillDropDownList( list, controls );
+                    FillDropDownList( list, consumer.GetControls( target ) );
                     edSvc = service;
                     // Blocks until the drop-down closes. The new value is written by the consumer
                     // in ValueChanged, not returned here, so this method always returns the
@@ -86,7 +85,7 @@ namespace Infragistics.WebUI.Design
             {
                 // Only one selection at a time: the flag is reset after use, so a later candidate
                 // has to set it again.
-                if ( mImpl.IsApplicable( controls[i], list.Items.Count, ref select ) )
+                if ( consumer.IsApplicable( controls[i], list.Items.Count, ref select ) )
                 {
                     // Controls exposing an embeddable editor are listed by EditorID instead of ID.
                     if ( controls[i] is Shared.IProvidesEmbeddableEditor )
@@ -129,7 +128,7 @@ namespace Infragistics.WebUI.Design
 			if ( edSvc != null )
 			{
                 // Assumes an item is selected; the event fires only when the selection changes.
-                mImpl.OnValueChanged( target, list.Items[list.SelectedIndex].ToString() );
+                consumer.OnValueChanged( target, list.Items[list.SelectedIndex].ToString() );
 				edSvc.CloseDropDown();
 				context.OnComponentChanged();
 			}

@@ -70,10 +70,10 @@ namespace Infragistics.WebUI.Design
 
         private void ShowAboutBox(object sender, System.EventArgs e) 
 		{
-			IUltraLicensedComponent osc = this.Component as IUltraLicensedComponent;
-			if (osc != null)
+			IUltraLicensedComponent licensedComponent = this.Component as IUltraLicensedComponent;
+			if (licensedComponent != null)
 			{
-				AboutDialog d = new AboutDialog(osc);
+				AboutDialog d = new AboutDialog(licensedComponent);
 				d.ShowDialog();
 				d.Dispose();
 			}

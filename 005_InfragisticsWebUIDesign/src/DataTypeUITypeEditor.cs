@@ -33,28 +33,26 @@ namespace Infragistics.WebUI.Design
                     object[] items = new object[ this.Types.Length ];
                     this.Types.CopyTo( items, 0 );
 
-                    object selectedType = value;
-
-                    ListBox cLB = new ListBox();
-                    cLB.Items.AddRange( items );
+                    ListBox listBox = new ListBox();
+                    listBox.Items.AddRange( items );
                  
-                    cLB.SelectedItem = selectedType;
+                    listBox.SelectedItem = value;
 
                     // Add an event handler to capture the user selction.
-                    cLB.Click += new EventHandler( this.OnListClick );
+                    listBox.Click += new EventHandler( this.OnListClick );
 
                     // if the preferred height is less then the height then just use the preferred height
-                    if ( cLB.PreferredHeight < cLB.Height )
-                       cLB.Height = cLB.PreferredHeight;
+                    if ( listBox.PreferredHeight < listBox.Height )
+                       listBox.Height = listBox.PreferredHeight;
 
                     // Show the dropdown below the editor.            
-                    edSvc.DropDownControl( cLB );
+                    edSvc.DropDownControl( listBox );
 
                     // DropDownControl blocks until the dropdown closes, so the selection is read
                     // only afterwards. If no item is selected, the incoming value is returned
                     // unchanged.
-                    if (cLB.SelectedItem != null)
-                        value = cLB.SelectedItem as Type;
+                    if (listBox.SelectedItem != null)
+                        value = listBox.SelectedItem as Type;
                 }
             }
             return value;

@@ -16,7 +16,7 @@ namespace Infragistics.WebUI.Design
         private EventHandler _OnQuickDesignClick;
 
 
-		#region DesignerActionListBaseDesignerActionList Constructor
+		#region DesignerBaseDesignerActionList Constructor
 		/// <summary>
 		/// Constructor
 		/// </summary>
@@ -33,7 +33,7 @@ namespace Infragistics.WebUI.Design
             set { _OnQuickDesignClick = value; }
         }
 		
-		#endregion //DesignerActionListBaseDesignerActionList Constructor
+		#endregion //DesignerBaseDesignerActionList Constructor
 
 		/// <summary>
 		/// Forwards the smart-tag Quick Design item to the designer's handler so the verb and the

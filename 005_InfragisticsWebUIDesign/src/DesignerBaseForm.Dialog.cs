@@ -137,7 +137,7 @@ namespace Infragistics.WebUI.Design
 		#region Methods
 
 			
-		private void UltraGridDesignerDialog_Load(object sender, System.EventArgs e)
+		private void DesignerBaseForm_Load(object sender, System.EventArgs e)
 		{
 			// The virtual property is cached once so that derived overrides are read a single
 			// time, before the tree exists.
@@ -196,14 +196,14 @@ namespace Infragistics.WebUI.Design
 
 				// notify the designer host that the properties of the control have changed
 				//
-				IComponentChangeService component = this.ServiceProvider.GetService( typeof( IComponentChangeService ) ) as IComponentChangeService;
-				if ( component != null )
+				IComponentChangeService changeService = this.ServiceProvider.GetService( typeof( IComponentChangeService ) ) as IComponentChangeService;
+				if ( changeService != null )
 				{
 					// OnComponentChanging and OnComponentChanged are raised as a pair with null
 					// member and values. This signals that the whole component changed, so the
 					// host refreshes it.
-					component.OnComponentChanging( this.controlBeingDesigned, null );
-					component.OnComponentChanged( this.controlBeingDesigned, null, null, null );
+					changeService.OnComponentChanging( this.controlBeingDesigned, null );
+					changeService.OnComponentChanged( this.controlBeingDesigned, null, null, null );
 				}
 			}
 
@@ -211,7 +211,7 @@ namespace Infragistics.WebUI.Design
 		} // cmdCancel_Click
 
 
-		private void UltraGridDesignerDialog_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void DesignerBaseForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// A clean dialog closes with no prompt and no transaction work.
 			if( !this.IsDirty )
@@ -240,7 +240,7 @@ namespace Infragistics.WebUI.Design
 				// No discards the changes by reloading the saved layout.
 				this.CancelDesignerTransaction( false );
 			}
-		} // UltraGridDesignerDialog_Closing
+		} // DesignerBaseForm_Closing
 
 
 
@@ -524,11 +524,11 @@ namespace Infragistics.WebUI.Design
 		{
 			// notify the designer host that the properties of the control have changed
 			//
-			IComponentChangeService component = this.ServiceProvider.GetService( typeof( IComponentChangeService ) ) as IComponentChangeService;
-			if ( component != null )
+			IComponentChangeService changeService = this.ServiceProvider.GetService( typeof( IComponentChangeService ) ) as IComponentChangeService;
+			if ( changeService != null )
 			{
-				component.OnComponentChanging( this.controlBeingDesigned, null );
-				component.OnComponentChanged( this.controlBeingDesigned, null, null, null );
+				changeService.OnComponentChanging( this.controlBeingDesigned, null );
+				changeService.OnComponentChanged( this.controlBeingDesigned, null, null, null );
 			}
 
 			// After a commit there is no layout to revert to until a new transaction is created.
@@ -803,7 +803,7 @@ namespace Infragistics.WebUI.Design
 
 			// The pane is added to the tab page before its properties are set. Dock Fill overrides
 			// the Location and Size set below.
-			this.tabPagePresets.Controls.Add((System.Windows.Forms.Control)this.presetPreviewPane);
+			this.tabPageManagePresets.Controls.Add(this.presetPreviewPane);
 			
 			
 			// ContainingControl is set after the pane is parented, while the form is still alive.
@@ -1367,7 +1367,7 @@ namespace Infragistics.WebUI.Design
 						break;
 				}
 
-				Stream FS = null;
+				Stream cssLinkStream = null;
 				
 				// Yes applies the preset with a reset first, No applies it without a reset, and
 				// Cancel aborts. For Layout presets the prompt text stays empty.
@@ -1375,15 +1375,15 @@ namespace Infragistics.WebUI.Design
 				if (resetAnswer == DialogResult.Cancel)
 					return;
 				// A stream from CheckForCSSLink takes precedence over the preset file below.
-				FS = CheckForCSSLink(preset, this.ServiceProvider.GetService( typeof( IDesignerHost ) ) as IDesignerHost, this.Control, this.ControlDesigner);
+				cssLinkStream = CheckForCSSLink(preset, this.ServiceProvider.GetService( typeof( IDesignerHost ) ) as IDesignerHost, this.Control, this.ControlDesigner);
 
 				Stream stream = null;
 				try
 				{
-					if ( preset.FileInfo != null && FS == null ) 
+					if ( preset.FileInfo != null && cssLinkStream == null ) 
 						stream = preset.FileInfo.OpenRead();
 					else
-						stream = FS;
+						stream = cssLinkStream;
 				}
 				catch(Exception ex)
 				{						
@@ -1394,7 +1394,7 @@ namespace Infragistics.WebUI.Design
 					if ( stream != null )
 					{
 						// Loading happens in the finally block, so it also runs when opening the
-						// file failed but FS was already set. The loader's own exceptions
+						// file failed but cssLinkStream was already set. The loader's own exceptions
 						// propagate after this point.
 						Serializer.LoadPreset( this.controlBeingDesigned as ISupportPresetSerialization, stream, resetAnswer == DialogResult.Yes );
 
@@ -1438,17 +1438,17 @@ namespace Infragistics.WebUI.Design
 
 		protected void SettingsButton_Click(object sender, System.EventArgs e)
 		{
-			bool showCssDialog, copyLocally, showDefaultDesigner;
-			ReadCssSettingsFile(out showCssDialog, out copyLocally, out showDefaultDesigner);
+			bool showCssDialog, addLink, copyLocally;
+			ReadCssSettingsFile(out showCssDialog, out addLink, out copyLocally);
 
-			CssPresetSettingsDialog settingsDialog = new CssPresetSettingsDialog(showCssDialog, showDefaultDesigner);
+			CssPresetSettingsDialog settingsDialog = new CssPresetSettingsDialog(showCssDialog, copyLocally);
 			settingsDialog.StartPosition = FormStartPosition.CenterParent;
 			settingsDialog.ShowDialog();
 
-			// The third argument comes from the dialog, while copyLocally passes the value read
+			// The third argument comes from the dialog, while addLink passes the value read
 			// from the file unchanged. This order must match the WriteToCssSettingsFile
 			// parameters.
-			WriteToCssSettingsFile(settingsDialog.ShowCssDialog, copyLocally, settingsDialog.CopyLocally);
+			WriteToCssSettingsFile(settingsDialog.ShowCssDialog, addLink, settingsDialog.CopyLocally);
 		}
 
 		#endregion // End Css-Preset Designer

@@ -41,8 +41,8 @@ namespace Infragistics.WebUI.Design
 			this.ultraTabSharedControlsPage1 = new UltraTabSharedControlsPage();
 			this.tabPageBasicSettings = new UltraTabPageControl();
 			this.tabPagePropertyGrid = new UltraTabPageControl();
-			this.ultraTabPageControl1 = new UltraTabPageControl();
 			this.tabPagePresets = new UltraTabPageControl();
+			this.tabPageManagePresets = new UltraTabPageControl();
 			this.tabPageAllObjects = new UltraTabPageControl();
 
 			// A: Basic Settings, filled by the subclasses.
@@ -61,7 +61,7 @@ namespace Infragistics.WebUI.Design
 			this.cmdManagePresets = new UltraButton { Text = SR.GetString("ManagePresets"), Location = new Point(8, 72), Size = new Size(140, 24) };
 			this.pnlPresets = new Panel { Dock = DockStyle.Fill };
 			this.pnlPresets.Controls.AddRange(new Control[] { this.cmdManagePresets, this.lblPresetsHeader });
-			this.ultraTabPageControl1.Controls.Add(this.pnlPresets);
+			this.tabPagePresets.Controls.Add(this.pnlPresets);
 
 			// D: Manage Presets; the preview browser fills the rest of the page when first shown.
 			this.ultraLabelEx1 = new UltraLabelEx { Text = "Presets folder:", Location = new Point(8, 8), Size = new Size(224, 16) };
@@ -77,12 +77,12 @@ namespace Infragistics.WebUI.Design
 			this.pnlPresetsLeft.Controls.AddRange(new Control[] { this.ultraLabelEx1, this.lblPresetsFolder, this.cmdSetPresetsFolder, this.treePresets,
 				this.chResetPresetProps, this.lblDescriptionTitle, this.lblDescription, this.cmdApplyPreset, this.cmdSaveAsPreset });
 			this.lblPresetsPreviewTitle = new UltraLabelEx { Text = "Preview", Dock = DockStyle.Top, Height = 20 };
-			this.tabPagePresets.Controls.AddRange(new Control[] { this.lblPresetsPreviewTitle, this.pnlPresetsLeft });
+			this.tabPageManagePresets.Controls.AddRange(new Control[] { this.lblPresetsPreviewTitle, this.pnlPresetsLeft });
 
 			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_BASICSETTINGS, Text = SR.GetString("BasicSettings"), TabPage = this.tabPageBasicSettings });
 			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_PROPERTYGRID, Text = "Properties", TabPage = this.tabPagePropertyGrid });
-			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_PRESETS, Text = SR.GetString("Presets"), TabPage = this.ultraTabPageControl1 });
-			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_MANAGEPRESETS, Text = SR.GetString("ManagePresets"), TabPage = this.tabPagePresets });
+			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_PRESETS, Text = SR.GetString("Presets"), TabPage = this.tabPagePresets });
+			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_MANAGEPRESETS, Text = SR.GetString("ManagePresets"), TabPage = this.tabPageManagePresets });
 			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_ALLOBJECTS, Text = SR.GetString("ControlSettings"), TabPage = this.tabPageAllObjects });
 			this.tabMain.Controls.Add(this.ultraTabSharedControlsPage1);
 
@@ -98,15 +98,15 @@ namespace Infragistics.WebUI.Design
 			this.MinimizeBox = false;
 			this.Controls.AddRange(new Control[] { this.pnlMain, this.lblTitle, this.pnlBottomButtons });
 
-			this.Load += new EventHandler(this.UltraGridDesignerDialog_Load);
-			this.Closing += new System.ComponentModel.CancelEventHandler(this.UltraGridDesignerDialog_Closing);
+			this.Load += new EventHandler(this.DesignerBaseForm_Load);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.DesignerBaseForm_Closing);
 			this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.HelpButton_Clicked);
 			this.cmdOK.Click += new EventHandler(this.cmdOK_Click);
 			this.cmdCancel.Click += new EventHandler(this.cmdCancel_Click);
 			this.cmdApply.Click += new EventHandler(this.cmdApply_Click);
 			this.cmdPreferences.Click += new EventHandler(this.cmdPreferences_Click);
 			this.cmdApplyPreset.Click += new EventHandler(this.cmdApplyPreset_Click);
-			this.cmdSaveAsPreset.Click += new EventHandler(this.cmdPresetsMoreOptions_Click);
+			this.cmdSaveAsPreset.Click += new EventHandler(this.cmdSaveAsPreset_Click);
 			this.cmdManagePresets.Click += new EventHandler(this.cmdManagePresets_Click);
 			this.cmdSetPresetsFolder.Click += new EventHandler(this.cmdSetPresetsFolder_Click);
 			this.treeView1.BeforeSelect += new BeforeNodeSelectEventHandler(this.treeView1_BeforeSelect);

@@ -232,7 +232,7 @@ namespace Infragistics.WebUI.Design
 
 		#region Event Callbacks ...
 
-		private void cmdPresetsMoreOptions_Click(object sender, System.EventArgs e)
+		private void cmdSaveAsPreset_Click(object sender, System.EventArgs e)
 		{
             PresetsOptionsDialog frmOptionsMenu = new PresetsOptionsDialog( this.controlBeingDesigned, PresetType.All, PresetsPlatform.Web );
             frmOptionsMenu.ShowDialog( this );
@@ -264,20 +264,20 @@ namespace Infragistics.WebUI.Design
         {
             MemoryStream styleStream = null;
 
-            bool doNotAskAgain;
+            bool showDialog;
             bool addCSSLink;
             bool copyLocally;
-            // doNotAskAgain receives the stored ShowDialog value, so the prompt below appears only
+            // showDialog receives the stored ShowDialog value, so the prompt below appears only
             // while that setting is true. All three values default to true when nothing has been
             // saved yet.
-            DesignerBaseForm.ReadCssSettingsFile(out doNotAskAgain, out addCSSLink, out copyLocally);
+            DesignerBaseForm.ReadCssSettingsFile(out showDialog, out addCSSLink, out copyLocally);
 
             if (presetInfo.CssLink != null && presetInfo.CssLink.Length > 0)
             {
                 // The user's answer and the state of the "don't ask" box are saved on every pass
                 // through the dialog. When the box is ticked, later calls skip the prompt and
                 // reuse the saved addCSSLink and copyLocally values.
-                if (doNotAskAgain == true)
+                if (showDialog == true)
                 {
                     CssLinkDialog cssLink = new CssLinkDialog();
                     cssLink.CopyLocally = copyLocally;
@@ -521,12 +521,11 @@ namespace Infragistics.WebUI.Design
             // htmlWindow.CurrentTab = vsHTMLTabs.vsHTMLTabsDesign;
             BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.GetProperty;
 
-            Assembly envDTEAssem = Assembly.LoadWithPartialName("EnvDTE");
             Type dteType;
             object dte;
 
-            Assembly envdtAssem = Assembly.LoadWithPartialName("envdte");
-            dteType = envdtAssem.GetType("EnvDTE.DTE");
+            Assembly envDteAssembly = Assembly.LoadWithPartialName("envdte");
+            dteType = envDteAssembly.GetType("EnvDTE.DTE");
             dte = control.Site.GetService(
                 dteType);
 
@@ -537,25 +536,25 @@ namespace Infragistics.WebUI.Design
                     document = dteType.InvokeMember("ActiveDocument", flags, null, dte, null);
                 if (document != null)
                 {
-                    dteType = envdtAssem.GetType("EnvDTE.Document");
+                    dteType = envDteAssembly.GetType("EnvDTE.Document");
                     object window = null;
                     if (dteType != null)
                         window = dteType.InvokeMember("ActiveWindow", flags, null, document, null);
 
                     if (window != null)
                     {
-                        Type type = envdtAssem.GetType("EnvDTE.Window");
+                        Type type = envDteAssembly.GetType("EnvDTE.Window");
                         object htmlWindow = null;
                         if (type != null)
                             htmlWindow = type.InvokeMember("Object", flags, null, window, null);
 
                         if (htmlWindow != null)
                         {
-                            dteType = envdtAssem.GetType("EnvDTE.vsHTMLTabs");
+                            dteType = envDteAssembly.GetType("EnvDTE.vsHTMLTabs");
                             
                             Enum tabs = null;
                             if (dteType != null)
-                             tabs = envdtAssem.CreateInstance("EnvDTE.vsHTMLTabs")
+                             tabs = envDteAssembly.CreateInstance("EnvDTE.vsHTMLTabs")
                                 as Enum;
 
 
@@ -567,12 +566,12 @@ namespace Infragistics.WebUI.Design
                             object tab = Enum.Parse(dteType,
                                 "vsHTMLTabsSource", false);
 
-                            dteType = envdtAssem.GetType("EnvDTE.HTMLWindow");
+                            dteType = envDteAssembly.GetType("EnvDTE.HTMLWindow");
                             if (dteType != null)
                                 dteType.GetProperty("CurrentTab").SetValue(htmlWindow, tab, null);
                             
                             // Get our Document type again cause we got the wrong one
-                            dteType = envdtAssem.GetType("EnvDTE.Document");
+                            dteType = envDteAssembly.GetType("EnvDTE.Document");
 
                         }
 
@@ -585,10 +584,10 @@ namespace Infragistics.WebUI.Design
 
                         if (htmlWindow2 != null)
                         {
-                            dteType = envdtAssem.GetType("EnvDTE.vsHTMLTabs");
+                            dteType = envDteAssembly.GetType("EnvDTE.vsHTMLTabs");
                             Enum tabs = null;
                             if (dteType != null)
-                                tabs = envdtAssem.CreateInstance("EnvDTE.vsHTMLTabs")
+                                tabs = envDteAssembly.CreateInstance("EnvDTE.vsHTMLTabs")
                                 as Enum;
 
                             if (tabs == null)
@@ -597,7 +596,7 @@ namespace Infragistics.WebUI.Design
                             object tab = Enum.Parse(dteType,
                                 "vsHTMLTabsDesign", false);
 
-                            dteType = envdtAssem.GetType("EnvDTE.HTMLWindow");
+                            dteType = envDteAssembly.GetType("EnvDTE.HTMLWindow");
                             if (dteType != null)
                                 dteType.GetProperty("CurrentTab").SetValue(htmlWindow2, tab, null);
                         }
@@ -715,12 +714,12 @@ namespace Infragistics.WebUI.Design
             Type elementCollection = mshtmlAssem.GetType("mshtml.IHTMLElementCollection");
             Type iHTMLDoc2 = mshtmlAssem.GetType("mshtml.IHTMLDocument2");
 
-            object baseElement = (object)designer.Behavior.DesignTimeElement;
+            object baseElement = designer.Behavior.DesignTimeElement;
             object doc = element.GetProperty("document").GetValue(baseElement, null);
             object body = iHTMLDoc2.GetProperty("body").GetValue(doc, null);
             object parentElement = element.GetProperty("parentElement").GetValue(body, null);
             object children = element.GetProperty("children").GetValue(parentElement, null);
-            object htmlElem = (object)elementCollection.InvokeMember("item", flags, null, children, new object[] 
+            object htmlElem = elementCollection.InvokeMember("item", flags, null, children, new object[] 
             { 
                 0, 
                 0
@@ -759,11 +758,11 @@ namespace Infragistics.WebUI.Design
             object item = projPropsType.InvokeMember("Item", BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Instance, null, projProperties, new object[] { 7 });
 
             // Get the values
-            PropertyDescriptor myDesriptor = TypeDescriptor.GetProperties(item)["Value"];
+            PropertyDescriptor valueDescriptor = TypeDescriptor.GetProperties(item)["Value"];
             // When no Value descriptor exists, val stays 0 and the method returns true.
             int val = 0;
-            if (myDesriptor != null)
-                val = (int)myDesriptor.GetValue(item);
+            if (valueDescriptor != null)
+                val = (int)valueDescriptor.GetValue(item);
 
             // 1 = Local Project
             if (val != 1 )
@@ -813,17 +812,17 @@ namespace Infragistics.WebUI.Design
                 projFullName = projFullName.Remove(projFullName.Length - 1, 1);
                 pathIndex = projFullName.LastIndexOf(pathCharacter) + 1;
             }
-            string soln = projFullName.Substring(pathIndex, projFullName.Length - pathIndex);
-            projectName = soln;
+            string projectFolderName = projFullName.Substring(pathIndex, projFullName.Length - pathIndex);
+            projectName = projectFolderName;
             
             string filePath = (string)docType.InvokeMember("Path", flags,
                 null, doc, null);
 
             // The document path is cut right after the first folder named as the project, and a
             // backslash is added. For example, "C:\Shopping\Shop\Pages\Default.aspx" gives
-            // "C:\Shopping\Shop\". If there is none, the cut falls at soln.Length - 1.
-            int folderIndex = filePath.IndexOf(pathCharacter + soln + pathCharacter);
-            pathIndex = (folderIndex < 0 ? -1 : folderIndex + 1) + soln.Length;
+            // "C:\Shopping\Shop\". If there is none, the cut falls at projectFolderName.Length - 1.
+            int folderIndex = filePath.IndexOf(pathCharacter + projectFolderName + pathCharacter);
+            pathIndex = (folderIndex < 0 ? -1 : folderIndex + 1) + projectFolderName.Length;
             return filePath.Remove(pathIndex, filePath.Length - pathIndex) + "\\";
         }
 
@@ -861,8 +860,7 @@ namespace Infragistics.WebUI.Design
                             // empty string, which callers test with Length.
                             if ( "6.3" == version.ToString(CultureInfo.InvariantCulture))
                             {
-                                string dir = (string)aspnetKey.OpenSubKey(subkey + "\\InstallDir").GetValue(null);
-                                return dir;
+                                return (string)aspnetKey.OpenSubKey(subkey + "\\InstallDir").GetValue(null);
                             }
                         }
                     }

@@ -82,14 +82,14 @@ namespace Infragistics.WebUI.Design
 		private System.Windows.Forms.PictureBox pictureBox5;
 		private Infragistics.Win.UltraWinTabControl.UltraTabPageControl tabPageBasicSettings;
 		private Infragistics.Win.UltraWinTabControl.UltraTabPageControl tabPagePropertyGrid;
-		private Infragistics.Win.UltraWinTabControl.UltraTabPageControl tabPagePresets;
+		private Infragistics.Win.UltraWinTabControl.UltraTabPageControl tabPageManagePresets;
 		private Infragistics.Win.Misc.UltraLabelEx lblPresetsPreviewTitle;
 		private System.Windows.Forms.Panel pnlPresetsLeft;
 		private System.Windows.Forms.OpenFileDialog openFileDialog1;
 		protected System.Windows.Forms.Panel pnlBasicSettings;
 		private System.Windows.Forms.ImageList imageListPresets;
 		private System.Windows.Forms.Splitter splitter3;
-		private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl1;
+		private Infragistics.Win.UltraWinTabControl.UltraTabPageControl tabPagePresets;
 		private System.Windows.Forms.Panel pnlPresets;
 		private System.Windows.Forms.PictureBox pictureBox32;
 		private System.Windows.Forms.Label label73;

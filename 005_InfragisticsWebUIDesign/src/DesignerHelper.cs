@@ -80,21 +80,21 @@ namespace Infragistics.WebUI.Design
 			{
 				Type dteType = envdte.GetType("EnvDTE.DTE");
 
-				object ad = null;
+				object activeDocument = null;
 				if (dteType != null)
 				{
 					// Each step checks its object for null and quietly stops the chain when the
 					// environment does not supply it.
-					ad = dteType.InvokeMember("ActiveDocument", getProperty, null, dte, new object[] { });
+					activeDocument = dteType.InvokeMember("ActiveDocument", getProperty, null, dte, new object[] { });
 				}
 
-				if (ad != null)
+				if (activeDocument != null)
 				{
 					dteType = envdte.GetType("EnvDTE.Document");
 					object window = null;
 					if (dteType != null)
 					{
-						window = dteType.InvokeMember("ActiveWindow", getProperty, null, ad, new object[] { });
+						window = dteType.InvokeMember("ActiveWindow", getProperty, null, activeDocument, new object[] { });
 					}
 
 					if (window != null)
@@ -109,13 +109,13 @@ namespace Infragistics.WebUI.Design
 						if (windowObject != null)
 						{
 							dteType = envdte.GetType("EnvDTE.vsHTMLTabs");
-							Enum enumType = null;
+							Enum tabsValue = null;
 							if (dteType != null)
 							{
-								enumType = envdte.CreateInstance("EnvDTE.vsHTMLTabs", false) as Enum;
+								tabsValue = envdte.CreateInstance("EnvDTE.vsHTMLTabs", false) as Enum;
 							}
 
-							if (enumType == null)
+							if (tabsValue == null)
 							{
 								return;
 							}
@@ -132,7 +132,7 @@ namespace Infragistics.WebUI.Design
 
 							dteType = envdte.GetType("EnvDTE.Document");
 							// Here dteType is not checked for null, unlike the earlier steps.
-							object o = dteType.GetProperty("Selection").GetValue(ad, new object[] {});
+							object o = dteType.GetProperty("Selection").GetValue(activeDocument, new object[] {});
 
 							if (o != null)
 							{
@@ -241,10 +241,10 @@ namespace Infragistics.WebUI.Design
 			if (null != this.designer && null != this.designer.Component
 				&& null != this.designer.Component.Site)
 			{
-				IDesignerHost dService = this.designer.Component.Site.GetService(typeof(IDesignerHost)) as IDesignerHost;
-				if (null != dService && null != dService.RootComponent)
+				IDesignerHost host = this.designer.Component.Site.GetService(typeof(IDesignerHost)) as IDesignerHost;
+				if (null != host && null != host.RootComponent)
 				{
-					return dService.GetDesigner(dService.RootComponent) as WebFormsRootDesigner;
+					return host.GetDesigner(host.RootComponent) as WebFormsRootDesigner;
 				}
 			}
 			return null;
@@ -281,11 +281,11 @@ namespace Infragistics.WebUI.Design
 				object dte = provider.GetService(dteType);
 				if (null != dte)
 				{
-					object ad = dteType.InvokeMember("ActiveDocument", getProperty, null, dte, new object[] { });
+					object activeDocument = dteType.InvokeMember("ActiveDocument", getProperty, null, dte, new object[] { });
 
-					if (null != ad)
+					if (null != activeDocument)
 					{
-						object path = ad.GetType().InvokeMember("Path", getProperty, null, ad, new object[] { });
+						object path = activeDocument.GetType().InvokeMember("Path", getProperty, null, activeDocument, new object[] { });
 						return path as string;
 					}
 				}
@@ -320,16 +320,16 @@ namespace Infragistics.WebUI.Design
 			set { this.clientScriptItemCollection = value; }
 		}
 
-		internal static ScriptNodeCollection CreateScriptNodeCollectionFromClientScriptItemCollection(ClientScriptItemCollection nodeCollection, WebFormsRootDesigner root)
+		internal static ScriptNodeCollection CreateScriptNodeCollectionFromClientScriptItemCollection(ClientScriptItemCollection clientScriptItems, WebFormsRootDesigner root)
 		{
-			if (null == nodeCollection || null == root)
+			if (null == clientScriptItems || null == root)
 			{
 				return null;
 			}
 
-			ScriptNodeCollection scriptNodeCollection = new ScriptNodeCollection(nodeCollection, root);
+			ScriptNodeCollection scriptNodeCollection = new ScriptNodeCollection(clientScriptItems, root);
 
-			foreach (ClientScriptItem scriptItem in nodeCollection)
+			foreach (ClientScriptItem scriptItem in clientScriptItems)
 			{
 				scriptNodeCollection.Add(ScriptNode.CreateScriptNodeFromClientScriptItem(scriptItem));
 			}
@@ -367,7 +367,7 @@ namespace Infragistics.WebUI.Design
 	#region ScriptNode Class
 	internal class ScriptNode
 	{
-		private ClientScriptItem scriptNode;
+		private ClientScriptItem clientScriptItem;
 		private string language;
 		private string text;
 		private string src;
@@ -382,7 +382,7 @@ namespace Infragistics.WebUI.Design
 
 		internal ClientScriptItem Node
 		{
-			get { return this.scriptNode; }
+			get { return this.clientScriptItem; }
 		}
 
 		internal string Language
@@ -425,7 +425,7 @@ namespace Infragistics.WebUI.Design
 
 		protected internal ScriptNode(ClientScriptItem node, string text)
 		{
-			this.scriptNode = node;
+			this.clientScriptItem = node;
 			this.text = text;
 		}
 

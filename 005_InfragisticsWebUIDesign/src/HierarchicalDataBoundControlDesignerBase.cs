@@ -76,10 +76,10 @@ namespace Infragistics.WebUI.Design
 		{
 			// Components that are not licensed components get no dialog; the About verb silently
 			// does nothing for them.
-			IUltraLicensedComponent osc = this.Component as IUltraLicensedComponent;
-			if (osc != null)
+			IUltraLicensedComponent licensedComponent = this.Component as IUltraLicensedComponent;
+			if (licensedComponent != null)
 			{
-				AboutDialog d = new AboutDialog(osc);
+				AboutDialog d = new AboutDialog(licensedComponent);
 				d.ShowDialog();
 				// Disposed right after the modal dialog returns, so each click builds a fresh
 				// dialog.

@@ -9,7 +9,7 @@ namespace Infragistics.WebUI.Design
 	InterfaceType(ComInterfaceType.InterfaceIsIDispatch), ComVisible(true)]
 	interface IHTMLDOMNode
 	{
-		#region IDispDOMNode -- Begin
+		#region IHTMLDOMNode -- Begin
 
 		/// <summary>
 		/// This interface is IDispatch-only with no DispId attributes, so members are resolved

@@ -57,7 +57,7 @@ namespace Infragistics.WebUI.Design
                     case Infragistics.WebUI.PresetType.Behavior:
                         opPresetType.CheckedIndex = 1;
                         break;
-                    case (Infragistics.WebUI.PresetType)(-1):
+                    case Infragistics.WebUI.PresetType.Both:
                         opPresetType.CheckedIndex = 2;
                         break;
                 }
@@ -396,7 +396,7 @@ namespace Infragistics.WebUI.Design
                     // The value -1 stands for "Both" here and in the constructor. It is also the
                     // fallback if the checked index matches no case, although the save button
                     // stays disabled while nothing is checked.
-                    PresetType presetType = (PresetType)(-1);
+                    PresetType presetType = PresetType.Both;
 
 
                     // Indexes 0, 1 and 2 follow the order the items are added in
@@ -413,7 +413,7 @@ namespace Infragistics.WebUI.Design
                             break;
 
                         case 2: // Both
-                            presetType = (PresetType)(-1);
+                            presetType = PresetType.Both;
                             break;
                     }
                     // The name and description typed here are stored in the preset, separately

@@ -17,9 +17,7 @@ namespace Infragistics.WebUI.Design
 		/// </summary>
 		private SR() 
 		{
-			string sResourceBaseName = "Infragistics.WebUI.Design.strings";
-		
-			this.resources = new ResourceManager(sResourceBaseName, this.GetType().Assembly);
+			this.resources = new ResourceManager("Infragistics.WebUI.Design.strings", this.GetType().Assembly);
 		}
 
 		/// <summary>
@@ -80,14 +78,14 @@ namespace Infragistics.WebUI.Design
 		/// </summary>
 		public static string GetString(CultureInfo culture, string name, params object[] args) 
 		{
-			SR sys = SR.GetLoader();
-			if (sys == null) 
+			SR loader = SR.GetLoader();
+			if (loader == null) 
 			{
 				return null;
 			}
 
 			// Null when no resource has this name.
-			string res = sys.resources.GetString(name, culture);
+			string res = loader.resources.GetString(name, culture);
 			// Formats only when arguments are given; "{0} items" with 3 gives "3 items".
 			if (args != null && args.Length > 0) 
 			{

@@ -46,7 +46,7 @@ namespace Infragistics.WebUI.Design
 		protected override void OnQuickDesignClick(object o, System.EventArgs e)
 		{
 			// the designer form
-			SmartControlDesignerForm cws = null;
+			SmartControlDesignerForm designerForm = null;
 
 			// the designer transaction
 			System.ComponentModel.Design.DesignerTransaction t=null;
@@ -61,17 +61,17 @@ namespace Infragistics.WebUI.Design
 				}
 
 				// we need to have a valid Control This will be implemented by the concrete Control and Designer
-				cws = this.CreateQuickDesigner();
+				designerForm = this.CreateQuickDesigner();
 
 				// show the dialog parented on the IDE
 				IUIService uiService = this.GetService(typeof (IUIService)) as IUIService;
 				if(uiService != null)
 				{
-					uiService.ShowDialog(cws);
+					uiService.ShowDialog(designerForm);
 				}
 				else
 				{
-					cws.ShowDialog();
+					designerForm.ShowDialog();
 				}
 			}
 			finally
@@ -82,12 +82,12 @@ namespace Infragistics.WebUI.Design
 					t.Commit();
 				}
 
-				if(cws!=null)
+				if(designerForm!=null)
 				{
-					cws.Dispose();
+					designerForm.Dispose();
 				}
 
-				cws = null;
+				designerForm = null;
 			}		
 
 		}

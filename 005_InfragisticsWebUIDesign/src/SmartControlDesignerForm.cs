@@ -68,12 +68,12 @@ namespace Infragistics.WebUI.Design
 			this.PageList.Add( name, page );
 
 			// create a new tab
-			Infragistics.Win.UltraWinTabControl.UltraTabPageControl tpToolbars = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
-			tpToolbars.Controls.Add(page);
+			Infragistics.Win.UltraWinTabControl.UltraTabPageControl tabPage = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
+			tabPage.Controls.Add(page);
 
-			Infragistics.Win.UltraWinTabControl.UltraTab temp = this.tabMain.Tabs.Add( name, text );
-			temp.TabPage = tpToolbars;
-			this.tabMain.Controls.Add(tpToolbars);
+			Infragistics.Win.UltraWinTabControl.UltraTab tab = this.tabMain.Tabs.Add( name, text );
+			tab.TabPage = tabPage;
+			this.tabMain.Controls.Add(tabPage);
             
 			if (page is SmartFeaturePicker)
 			{

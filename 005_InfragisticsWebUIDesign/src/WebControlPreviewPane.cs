@@ -118,37 +118,37 @@ namespace Infragistics.WebUI.Design
 					return string.Empty;
 				
 				// to get here, must be from a non-project scenario (ex: control built .cc)
-				string activeDoc = DesignerHelper.GetActiveDocumentPath( this.control.Site );
+				string documentFolder = DesignerHelper.GetActiveDocumentPath( this.control.Site );
 
 				// The blank page is copied only when the document folder exists and lacks one, and
 				// the presets folder has one. With overwrite false, an existing file is never
 				// replaced.
-				if ( null != activeDoc && activeDoc.Length > 0 && false == System.IO.File.Exists( activeDoc + "igblank.htm" ) 
-					&& System.IO.Directory.Exists( activeDoc )
+				if ( null != documentFolder && documentFolder.Length > 0 && false == System.IO.File.Exists( documentFolder + "igblank.htm" ) 
+					&& System.IO.Directory.Exists( documentFolder )
 					&& System.IO.File.Exists( this.PresetsManager.WebPresetsFolder.FullName + "\\igblank.htm" ) )
 				{
-					_igBlank = activeDoc + "igblank.htm";
+					_igBlank = documentFolder + "igblank.htm";
 					System.IO.File.Copy( this.PresetsManager.WebPresetsFolder.FullName + "\\igblank.htm", this._igBlank, false );
 				}
 				
 				// Use the document service when there is no project info
-				string activeDocument = string.Empty;
+				string documentUrl = string.Empty;
 				IWebFormsDocumentService service = control.Site.GetService( typeof(IWebFormsDocumentService) ) as IWebFormsDocumentService;
 
 				// Grab the URL, not the text content, and get the path from it.
 				// The URL has the full page uri.
 				if (service != null)
-					activeDocument = service.DocumentUrl;
+					documentUrl = service.DocumentUrl;
 
 				// An empty URL returns without caching, so the next call tries again.
-				if ( activeDocument.Length > 0 )
+				if ( documentUrl.Length > 0 )
 				{
 					// Start using the URL path
 					// It should be in the format http://server/path/Default.aspx
-					int ndx = activeDocument.LastIndexOf( "/" );
+					int ndx = documentUrl.LastIndexOf( "/" );
 					if ( ndx >= 0 )
 					{
-						relativePath = activeDocument.Substring( 0,  ndx );	
+						relativePath = documentUrl.Substring( 0,  ndx );	
 					}
 				}
 				else
@@ -173,7 +173,7 @@ namespace Infragistics.WebUI.Design
 			// belongs to that page.
 			this.InitializeBrowser();
 			
-			// convert the browser.Document as mshtml.IDispHtmlDocument2 object
+			// convert the browser.Document as mshtml.IHTMLDocument2 object
 			object mshtmlDocument = browser.GetDocument();
 			
 			// load the mshtml component dynamically to avoid runtime dependencies on the component
