@@ -742,25 +742,25 @@ namespace Infragistics.WebUI.Misc
 			if(context != null)
 			{
 				string[]	list = trgs.ToLower(CultureInfo.InvariantCulture).Split(',');
-				string[] tl = context.Items[CurrentTriggers] as string[];
+				string[] registeredTriggers = context.Items[CurrentTriggers] as string[];
 				string[]	newList;
-				if(tl == null || tl.Length < 1)
+				if(registeredTriggers == null || registeredTriggers.Length < 1)
 					newList = list;
 				else
 				{
 					int	length = list.Length;
-					newList = new string[length + tl.Length];
+					newList = new string[length + registeredTriggers.Length];
 					for (int i = 0; i < length; i++)
 					{
 						newList[i] = list[i];
-						for (int j = 0; j < tl.Length; j++)
+						for (int j = 0; j < registeredTriggers.Length; j++)
 						{
-							if(list[i].Equals(tl[j]))
+							if(list[i].Equals(registeredTriggers[j]))
 								throw new ArgumentException("Same trigger '" + list[i] 
 									+ "' can not be used for different WebAsyncRefreshPanels. Please use "
 									+ "LinkedRefreshControlID property instead.", trgs);
 							if(i == 0)
-								newList[length + j] = tl[j];
+								newList[length + j] = registeredTriggers[j];
 						}
 					}
 				}
