@@ -106,9 +106,7 @@ namespace Infragistics.WebUI.Misc.Design
 			// Width scales with the longest item text; for example, a 13-pixel font and 40
 			// characters give 13*40*4/9+35 = 266 pixels. maxLength is never reset, so the width
 			// only grows across edits.
-			int listWidth = checkedList.Font.Height * maxLength * 4/9 + 35;
-
-			checkedList.Width = listWidth;
+			checkedList.Width = checkedList.Font.Height * maxLength * 4/9 + 35;
 			service.DropDownControl(checkedList);
 
 			return value;

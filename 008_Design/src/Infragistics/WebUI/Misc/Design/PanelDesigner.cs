@@ -216,16 +216,13 @@ namespace Infragistics.WebUI.Misc.Design
 			Infragistics.WebUI.WebControls.WebPanelBase panel = Component as Infragistics.WebUI.WebControls.WebPanelBase;
 			// The template region is always added; the header and image-button regions are added
 			// only for WebPanel, since the plain panel has no header.
-			EditableDesignerRegion r1 = new EditableDesignerRegion(this, "TemplateArea", false);
-			regions.Add(r1);
+			regions.Add(new EditableDesignerRegion(this, "TemplateArea", false));
 				
 			if (panel is WebPanel)
 			{
-				EditableDesignerRegion r2 = new EditableDesignerRegion(this, "HeaderText", false);
-				regions.Add(r2);
+				regions.Add(new EditableDesignerRegion(this, "HeaderText", false));
 
-				DesignerRegion r3 = new DesignerRegion(this,"ImageButton");
-				regions.Add(r3);
+				regions.Add(new DesignerRegion(this,"ImageButton"));
 			}
 			
 
