@@ -408,10 +408,10 @@ namespace Infragistics.UltraChart.Design
             // or an absolute path to the web application if the chart is placed
             // via drag/drop on the web form designer
 
-            System.Guid iid_SVsSolution = new Guid("04a72314-32e9-48e2-9b87-a63603454f3e");
+            System.Guid sidDte = new Guid("04a72314-32e9-48e2-9b87-a63603454f3e");
             // Passing false returns null instead of throwing when the type is not registered, and
             // the working directory is used then.
-            Type type = Type.GetTypeFromCLSID(iid_SVsSolution, false);
+            Type type = Type.GetTypeFromCLSID(sidDte, false);
             object path = null;
 
             if (type != null)

@@ -97,36 +97,36 @@ namespace Infragistics.UltraChart.Design {
 		/// ItemHeight plus HSpacing, which is also 20.
 		/// </summary>
 		private void paintNode(TreeNode node, Graphics g,int x, int y, int depth) {
-			int next_x = x, busy;
+			int next_x = x, textLeft;
 			// A node whose text is "Root" is not drawn, and its children are not indented.
 			if (node.Text != "Root") {
 				// A node with children gets an elbow line down into its child column.
 				if (node.Nodes.Count>0) {
-					Point[] busy_pts =  new Point[]{
+					Point[] elbowPoints =  new Point[]{
 													   new Point(x+_ItemHeight/2,y-_VSpacing/2),
 													   new Point(x+_ItemHeight/2,y+_ItemHeight/2),
 													   new Point(x+(3*_ItemHeight/2),y+_ItemHeight/2),
 													   new Point(x+(3*_ItemHeight/2),y+_ItemHeight+_VSpacing/2),
 													   new Point(x+(3*_ItemHeight/2)+_HSpacing,y+_ItemHeight+_VSpacing/2)
 												   };
-					GraphicsPath busy_path = new GraphicsPath ();
-					busy_path.AddLines(busy_pts);
-					g.DrawPath(pen,busy_path);
-					busy_path.Dispose();
-					busy = (x+((3*_ItemHeight)/2));
+					GraphicsPath elbowPath = new GraphicsPath ();
+					elbowPath.AddLines(elbowPoints);
+					g.DrawPath(pen,elbowPath);
+					elbowPath.Dispose();
+					textLeft = (x+((3*_ItemHeight)/2));
 				} else if (prevdepth>depth) {
-					Point[] busy_pts =  new Point[]{
+					Point[] elbowPoints =  new Point[]{
 													   new Point(x+_ItemHeight/2,y+_ItemHeight+_VSpacing/2),
 													   new Point(x+_ItemHeight/2,y+_ItemHeight/2),
 													   new Point(x+(3*_ItemHeight/2),y+_ItemHeight/2),
 													   new Point(x+(3*_ItemHeight/2),y-_VSpacing/2),
 													   new Point(x+(3*_ItemHeight/2)+_HSpacing,y-_VSpacing/2)
 												   };
-					GraphicsPath busy_path = new GraphicsPath ();
-					busy_path.AddLines(busy_pts);
-					g.DrawPath(pen,busy_path);
-					busy = (x+((3*_ItemHeight)/2));
-					busy_path.Dispose ();
+					GraphicsPath elbowPath = new GraphicsPath ();
+					elbowPath.AddLines(elbowPoints);
+					g.DrawPath(pen,elbowPath);
+					textLeft = (x+((3*_ItemHeight)/2));
+					elbowPath.Dispose ();
 				} else {
 					Point[] pts = new Point[]{
 												 new Point(x+(_ItemHeight/2),y-_VSpacing/2),
@@ -135,13 +135,13 @@ namespace Infragistics.UltraChart.Design {
 					GraphicsPath path = new GraphicsPath();
 					path.AddLines(pts);
 					g.DrawPath(pen,path);
-					busy = (x+((3*_ItemHeight)/2));
+					textLeft = (x+((3*_ItemHeight)/2));
 					path.Dispose ();
 					// A leaf's text starts one square width in. The value set two lines above is
 					// replaced.
-					busy = (x+(_ItemHeight));
+					textLeft = (x+(_ItemHeight));
 				}
-				Rectangle bounds = new Rectangle(busy,y,this.Width-busy-_LineThickness,_ItemHeight);
+				Rectangle bounds = new Rectangle(textLeft,y,this.Width-textLeft-_LineThickness,_ItemHeight);
 				StringFormat sf = new StringFormat();
 				sf.FormatFlags |= StringFormatFlags.NoWrap | 
 					StringFormatFlags.NoClip;
