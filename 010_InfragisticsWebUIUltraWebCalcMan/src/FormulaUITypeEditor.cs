@@ -77,8 +77,7 @@ namespace Infragistics.WebUI.UltraWebCalcManager.Design
 			{
 				string relRefName;
 				relRefName = GetRelativeReferenceName(formulaProvider.Reference, refNode.Reference);
-				ReferenceTreeNode dataNode = new ReferenceTreeNode(refNode.DisplayNameResolved, refNode.Reference, relRefName);
-				newNode = dataNode;
+				newNode = new ReferenceTreeNode(refNode.DisplayNameResolved, refNode.Reference, relRefName);
 				tree.Nodes.Add(newNode);
 			}
 			else
@@ -120,8 +119,7 @@ namespace Infragistics.WebUI.UltraWebCalcManager.Design
 			{
 				string relRefName;
 				relRefName = GetRelativeReferenceName(formulaProvider.Reference, refNode.Reference);
-				ReferenceTreeNode dataNode = new ReferenceTreeNode(refNode.DisplayNameResolved, refNode.Reference, relRefName);
-				newNode = dataNode;
+				newNode = new ReferenceTreeNode(refNode.DisplayNameResolved, refNode.Reference, relRefName);
 				parentNode.Nodes.Add(newNode);
 			}
 			else
@@ -232,8 +230,7 @@ namespace Infragistics.WebUI.UltraWebCalcManager.Design
 					if(refNode.Reference==null || refNode.Reference.Context == null)
 						return null;
 					
-					Image img = FormulaUITypeEditor.GetToolboxBitmap(refNode.Reference.Context.GetType());
-					return img;
+					return FormulaUITypeEditor.GetToolboxBitmap(refNode.Reference.Context.GetType());
 				case ReferenceNodeType.GridColumn:
 					return (int)DesignerImages.Column;
 				case ReferenceNodeType.GridRowCollection:

@@ -977,8 +977,7 @@ namespace Infragistics.WebUI.UltraWebCalcManager.Design
 			Infragistics.Win.UltraWinGrid.UltraGridRow row = this.functionArgsGrid.Rows[index];
 			// The value is trimmed, so whitespace-only input counts as empty. The row at this
 			// index must exist.
-			string str = row.Cells["Value"].Value.ToString().Trim();
-			return str;
+			return row.Cells["Value"].Value.ToString().Trim();
 		}
 		
 		private bool IgnoreLastArg

@@ -133,14 +133,12 @@ namespace Infragistics.WebUI.UltraWebCalcManager.Design
 
 			// Call valid only from Rich TextBox on Win98+ and Win XP+(4.1)
 			//
-			gtlparam.flags 	 = (int)GTL_DEFAULT; 
+			gtlparam.flags 	 = GTL_DEFAULT; 
 			// The codepage must match the buffer encoding: CP_ACP for 1-byte characters, UTF-16
 			// (1200) for 2-byte.
-			gtlparam.codepage = Marshal.SystemDefaultCharSize == 1? CP_ACP : (int)CP_WINUNICODE; 
+			gtlparam.codepage = Marshal.SystemDefaultCharSize == 1? CP_ACP : CP_WINUNICODE; 
 
-			int iL = SendMessage( rtf.Handle, EM_GETTEXTLENGTHEX, ref gtlparam, 0);
-
-			return iL;
+			return SendMessage( rtf.Handle, EM_GETTEXTLENGTHEX, ref gtlparam, 0);
 		}
 
 		private static string GetTextUnsafe( System.Windows.Forms.RichTextBox rtf )
