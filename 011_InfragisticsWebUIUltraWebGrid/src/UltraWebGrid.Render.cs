@@ -174,8 +174,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				UltraGridCell cell = row.Cells[column.Index];
 				if (cell != null)
 				{
-					GridItemStyle cellStyle = Merge(cell.Style, column.CellStyle);
-					AddStyle(writer, cellStyle);
+					AddStyle(writer, Merge(cell.Style, column.CellStyle));
 					if (cell.ColSpan > 1)
 						writer.AddAttribute(HtmlTextWriterAttribute.Colspan, cell.ColSpan.ToString(CultureInfo.InvariantCulture));
 				}
