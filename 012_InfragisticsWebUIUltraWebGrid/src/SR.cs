@@ -17,9 +17,8 @@ namespace Infragistics.WebUI.UltraWebGrid.Design {
         private ResourceManager resources;
         
         private SR() {
-           string resName = AssemblyRef.BaseResourceName;
             resources = new ResourceManager(
-                resName, GetType().Assembly);
+                AssemblyRef.BaseResourceName, GetType().Assembly);
         }
         
         private static SR GetLoader() {

@@ -561,14 +561,12 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 
 		private void CheckNode(FeatureType feature)
 		{
-			Infragistics.Win.UltraWinTree.UltraTreeNode node = GetNodeFromFeatureType(feature);
-			CheckNode(node);
+			CheckNode(GetNodeFromFeatureType(feature));
 		}
 
 		private void CheckNode(FeatureType feature, bool check)
 		{
-			Infragistics.Win.UltraWinTree.UltraTreeNode node = GetNodeFromFeatureType(feature);
-			CheckNode(node, check);
+			CheckNode(GetNodeFromFeatureType(feature), check);
 		}
 
 		private Infragistics.Win.UltraWinTree.UltraTreeNode GetNodeFromFeatureType(FeatureType feature)
@@ -974,12 +972,12 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 			{
 				selectedNode = e.NewSelections[0];
 
-				Object nodeKeyOrd = Enum.Parse(typeof(FeatureType), selectedNode.Key, false);
+				Object feature = Enum.Parse(typeof(FeatureType), selectedNode.Key, false);
 
-				if (nodeKeyOrd == null)
+				if (feature == null)
 					return;
 
-				lblAppearanceDescription.Text = GetDescriptionForFeature((FeatureType)nodeKeyOrd);
+				lblAppearanceDescription.Text = GetDescriptionForFeature((FeatureType)feature);
 
 				lblFeatureDescriptionTitle.Text = selectedNode.Text;
 			}
@@ -995,12 +993,12 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 			if (WebGrid == null || e.TreeNode.Key == null)
 				return;
 
-			Object nodeKeyOrd = Enum.Parse(typeof(FeatureType), e.TreeNode.Key, false);
+			Object feature = Enum.Parse(typeof(FeatureType), e.TreeNode.Key, false);
 
-			if (nodeKeyOrd == null)
+			if (feature == null)
 				return;
 
-			switch ((FeatureType)nodeKeyOrd)
+			switch ((FeatureType)feature)
 			{
 				case FeatureType.ColumnMoving_None:
 					WebGrid.DisplayLayout.AllowColumnMovingDefault = AllowColumnMoving.None;

@@ -84,18 +84,18 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
                     }
 
                     //Clip the image urls serialization out of the serialized content
-                    int iurlsExtStart = serializedContent.IndexOf("<ImageUrls");
+                    int imageUrlsStart = serializedContent.IndexOf("<ImageUrls");
                     // Length is computed before the start is checked, so a missing start tag gives
                     // a meaningless length that is never used because of the guard below.
-                    int iurlsExtLength = serializedContent.IndexOf("</ImageUrls>") - iurlsExtStart + "</ImageUrls>".Length;
-                    string iurlsExtSerialized;
+                    int imageUrlsLength = serializedContent.IndexOf("</ImageUrls>") - imageUrlsStart + "</ImageUrls>".Length;
+                    string imageUrlsBlock;
                     // Any ImageUrls block found in the full serialization is stripped from the
                     // saved markup by exact text match; if the two serializations differ in
                     // formatting, Replace finds nothing and the markup stays.
-                    if (iurlsExtStart >= 0)
+                    if (imageUrlsStart >= 0)
                     {
-                        iurlsExtSerialized = serializedContent.Substring(iurlsExtStart, iurlsExtLength);
-                        normalContent = normalContent.Replace(iurlsExtSerialized, string.Empty);
+                        imageUrlsBlock = serializedContent.Substring(imageUrlsStart, imageUrlsLength);
+                        normalContent = normalContent.Replace(imageUrlsBlock, string.Empty);
                     }
 
 
@@ -352,8 +352,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
             sb = sb.Replace("xmlns:__designer=\"urn:designer\"", "");
             // XmlWriter emits an XML declaration from WriteStartDocument, which must not appear
             // inside page markup.
-            string result = this.RemoveXmlDecl(sb.ToString());
-            return result;
+            return this.RemoveXmlDecl(sb.ToString());
 
         }
 
@@ -375,14 +374,14 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
         {
             string designTimeHtml = null;
             UltraWebGrid grid = this.Component as UltraWebGrid;
-            bool noGrid = false;
+            bool isNewGrid = false;
             if (grid != null && grid.DisplayLayout != null)
             {
                 // An empty layout Version marks a freshly dropped grid; after rendering, the
                 // preset and setup dialog are opened for it.
                 if (grid.DisplayLayout.Version == null || grid.DisplayLayout.Version.Length == 0)
                 {
-                    noGrid = true;
+                    isNewGrid = true;
                 }
 
             }
@@ -399,7 +398,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 
             // Five sample rows by default, or one page when paging is on.
             int rows = 5;
-            string designTimeValueKey = grid.DataKeyField;
+            string savedDataKeyField = grid.DataKeyField;
 
             if (grid.DisplayLayout.Pager.AllowPaging)
                 rows = grid.DisplayLayout.Pager.PageSize;
@@ -430,19 +429,19 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 
             if (isDataKeyField && !string.IsNullOrEmpty(grid.DataKeyField))
             {
-                designTimeValueKey = grid.DataKeyField;
+                savedDataKeyField = grid.DataKeyField;
             }
 
-            bool savedBandsState = false;
-            bool savedColumnsState = false;
+            bool hadRows = false;
+            bool hadColumns = false;
 
             try
             {
                 // Set the DataSource property for the designer's View Control. 
                 if ((grid.BoundDataSourceID.Length == 0 || grid.BoundDataSourceID == noDataSourceID) && grid.DataSourceID.Length == 0)
                 {
-                    savedBandsState = grid.Rows.Count > 0;
-                    savedColumnsState = grid.Columns.Count > 0;
+                    hadRows = grid.Rows.Count > 0;
+                    hadColumns = grid.Columns.Count > 0;
                 }
 
                 if ((grid.BoundDataSourceID.Length != 0 && grid.BoundDataSourceID != noDataSourceID) && grid.DataSourceID.Length == 0)
@@ -455,8 +454,8 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
                             grid.Columns.RemoveAt(i);
                         }
                     }
-                    savedColumnsState = grid.Columns.Count > 0;
-                    savedBandsState = grid.Rows.Count > 0;
+                    hadColumns = grid.Columns.Count > 0;
+                    hadRows = grid.Rows.Count > 0;
                 }
 
                 grid.DataSource = dataSource;
@@ -474,7 +473,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 
                 // Binding runs only when no columns exist, so user-defined columns are not
                 // overwritten.
-                if (savedColumnsState == false)
+                if (hadColumns == false)
                     grid.DataBind();
 
                 designTimeHtml = base.GetDesignTimeHtml();
@@ -488,7 +487,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
                 // Restores the persisted state so sample data and the temporary ID swap are never
                 // saved into the page.
                 grid.DataSource = null;
-                grid.DataKeyField = designTimeValueKey;
+                grid.DataKeyField = savedDataKeyField;
 
                 if (grid.DesignDataSourceID == noDataSourceID)
                 {
@@ -500,7 +499,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
                 }
                 grid.DesignDataSourceID = string.Empty;
 
-                if (savedColumnsState == false || savedBandsState == false)
+                if (hadColumns == false || hadRows == false)
                 {
                     grid.Rows.Clear();
                     if (grid.Columns.Count == 3 && grid.Columns[0].Header.Caption == "Column0")
@@ -511,9 +510,9 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
             }
             // Opens the preset and optional wizard once for a new grid, then renders again to
             // reflect it.
-            if (noGrid == true)
+            if (isNewGrid == true)
             {
-                OpenDesigner(noGrid);
+                OpenDesigner(isNewGrid);
                 designTimeHtml = base.GetDesignTimeHtml();
             }
 
@@ -626,11 +625,11 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
                     Type type = this.Component.GetType();
                     PresetsManager mgr = new PresetsManager();
                     string strPath = mgr.GetPresetsFolderForType(type.Name, PresetsPlatform.Web, false).FullName;
-                    MemberInfo[] defaultPresetMemebers = type.GetMember("defaultPreset");
+                    MemberInfo[] defaultPresetMembers = type.GetMember("defaultPreset");
                     FieldInfo fld = null;
-                    if (defaultPresetMemebers != null && defaultPresetMemebers.Length > 0)
+                    if (defaultPresetMembers != null && defaultPresetMembers.Length > 0)
                     {
-                        fld = defaultPresetMemebers.GetValue(0) as FieldInfo;
+                        fld = defaultPresetMembers.GetValue(0) as FieldInfo;
                     }
                     if (fld != null)
                     {
@@ -840,7 +839,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
                     for (int j = 0; j < grid.DisplayLayout.Bands[i].Columns.Count; j++)
                         if (grid.DisplayLayout.Bands[i].Columns[j] is TemplatedColumn)
                         {
-                            string kcol = ((UltraGridColumn)grid.DisplayLayout.Bands[i].Columns[j]).Key;
+                            string kcol = grid.DisplayLayout.Bands[i].Columns[j].Key;
                             if (kcol.Length == 0)
                                 kcol = SR.GetString("Column") + " " + j.ToString();
                             this._templateEditingVerbs[num] = new ColumnsTemplateEditingVerb(key + "." + kcol, 0, this);
@@ -885,8 +884,8 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
                                 SR.GetString("FooterTemplateTitle")}, 
                                 grid.DisplayLayout.FrameStyle,
                                 new System.Web.UI.WebControls.Style[]{
-                                ((UltraGridColumn)verbCol.column).HeaderStyle, ((UltraGridColumn)verbCol.column).CellStyle,
-                                ((UltraGridColumn)verbCol.column).FooterStyle});
+                                verbCol.column.HeaderStyle, verbCol.column.CellStyle,
+                                verbCol.column.FooterStyle});
 
                         }
                         else
@@ -980,39 +979,37 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 
 
 
-                string special = "";
+                string starterInputsMarkup = "";
                 // An optional starter template gets one labelled input per visible column; the id
                 // pattern igtbl_CheckBox_ or igtbl_TextBox_ with band and column index, plus
                 // columnKey, ties each input to its column.
                 if (MessageBox.Show(SR.GetString("RowTemplateAutoCreate"), SR.GetString("MBUltraWebGrid"),
                                             MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    special = "<P align=right>";
+                    starterInputsMarkup = "<P align=right>";
                    
 
                     for (int i = 0; i < band.Columns.Count; i++)
                     {
                         if (!band.Columns[i].Hidden)
                         {
-                            special += band.Columns[i].HeaderText + "&nbsp;";
+                            starterInputsMarkup += band.Columns[i].HeaderText + "&nbsp;";
                             if (band.Columns[i].Type == ColumnType.CheckBox)
                             {
-                                special += "<INPUT type=\"checkbox\" id='igtbl_CheckBox_" + band.Index.ToString() + "_" + i.ToString() + "' columnKey='" + band.Columns[i].Key + "' style='width:150px;'><BR>";
+                                starterInputsMarkup += "<INPUT type=\"checkbox\" id='igtbl_CheckBox_" + band.Index.ToString() + "_" + i.ToString() + "' columnKey='" + band.Columns[i].Key + "' style='width:150px;'><BR>";
                             }
                             else
-                                special += "<INPUT type=\"text\" id='igtbl_TextBox_" + band.Index.ToString() + "_" + i.ToString() + "' columnKey='" + band.Columns[i].Key + "' style='width:150px;'><BR>";
+                                starterInputsMarkup += "<INPUT type=\"text\" id='igtbl_TextBox_" + band.Index.ToString() + "_" + i.ToString() + "' columnKey='" + band.Columns[i].Key + "' style='width:150px;'><BR>";
                         }
                     }
-                    special += "</P>";
+                    starterInputsMarkup += "</P>";
                 }
 
-                content = special + "" + defaultContent;
-
-                ITemplate template = this.GetTemplateFromText(content);
+                content = starterInputsMarkup + "" + defaultContent;
 
                 // The generated template is stored right away, so opening the editor on an empty
                 // row template persists content.
-                band.RowEditTemplate = template;
+                band.RowEditTemplate = this.GetTemplateFromText(content);
 
                 // Unset style parts get visible defaults so the template shows with a background
                 // and a 3px ridge border; explicit settings are kept.

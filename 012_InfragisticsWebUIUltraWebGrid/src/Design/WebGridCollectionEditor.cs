@@ -56,25 +56,25 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 			this.bands = bands;
 
 			// set tooltips and customize popup menus for add button and choose content
-			PopupMenuTool ptool;
-			ButtonTool btool;
+			PopupMenuTool addMenu;
+			ButtonTool addTool;
 			// Each new tool is added to the toolbars manager before the popup menu. Both tools
 			// share OnAddItemClick, which tells them apart by key.
-			ptool = this.collectionEditorToolbar1.Buttons["Add"] as PopupMenuTool;
+			addMenu = this.collectionEditorToolbar1.Buttons["Add"] as PopupMenuTool;
 
-			if ( ptool != null )
+			if ( addMenu != null )
 			{
-				btool = new ButtonTool( "Add New Band");
-				btool.SharedProps.Caption = SR.GetString("WebGridCollectionEditor_Button_AddNewBand");
-				ptool.Settings.PopupStyle = PopupStyle.Popup;
-				ptool.ToolbarsManager.Tools.Add( btool );
-				ptool.Tools.Add( btool );
-				btool.ToolClick += new ToolClickEventHandler(OnAddItemClick);
-				btool = new ButtonTool( "Add New Column");
-				btool.SharedProps.Caption = SR.GetString("WebGridCollectionEditor_Button_AddNewColumn");
-				ptool.ToolbarsManager.Tools.Add( btool );
-				ptool.Tools.Add( btool );
-				btool.ToolClick += new ToolClickEventHandler(OnAddItemClick);
+				addTool = new ButtonTool( "Add New Band");
+				addTool.SharedProps.Caption = SR.GetString("WebGridCollectionEditor_Button_AddNewBand");
+				addMenu.Settings.PopupStyle = PopupStyle.Popup;
+				addMenu.ToolbarsManager.Tools.Add( addTool );
+				addMenu.Tools.Add( addTool );
+				addTool.ToolClick += new ToolClickEventHandler(OnAddItemClick);
+				addTool = new ButtonTool( "Add New Column");
+				addTool.SharedProps.Caption = SR.GetString("WebGridCollectionEditor_Button_AddNewColumn");
+				addMenu.ToolbarsManager.Tools.Add( addTool );
+				addMenu.Tools.Add( addTool );
+				addTool.ToolClick += new ToolClickEventHandler(OnAddItemClick);
 			}
 
 			InitializeNodes();
@@ -758,16 +758,14 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 
 				foreach ( UltraGridBand band in this.Bands )
 				{
-					string text = this.FormatBandDisplayName( band );
-					UltraTreeNode bandNode = this.treeViewCollectionEditor.Nodes.Add( "Band_" + band.Index, text );
+					UltraTreeNode bandNode = this.treeViewCollectionEditor.Nodes.Add( "Band_" + band.Index, this.FormatBandDisplayName( band ) );
 					bandNode.Override.NodeAppearance.Image = 6;
 					bandNode.Override.SelectedNodeAppearance.Image = 6;
 
 					// band columns
 					foreach ( UltraGridColumn column in band.Columns )
 					{
-						string colText = this.FormatColumnDisplayName( column );
-						UltraTreeNode colNode = bandNode.Nodes.Add( "Column_" + band.Index + "_" + column.Index, colText );
+						UltraTreeNode colNode = bandNode.Nodes.Add( "Column_" + band.Index + "_" + column.Index, this.FormatColumnDisplayName( column ) );
 						colNode.Override.NodeAppearance.Image = 14;
 						colNode.Override.SelectedNodeAppearance.Image = 14;
 					}

@@ -441,7 +441,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 			PropertyDescriptorCollection props = TypeDescriptor.GetProperties(component);
 			if (props != null && props.Count > 0)
 			{
-				pd = (PropertyDescriptor) props[propName];
+				pd = props[propName];
 			}
 
 			// An absent property, or one with a null or empty description, yields String.Empty and
@@ -658,7 +658,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
             }
 
 			// flag the entire grid as changed
-			IComponentChangeService changeService = ((IComponent)this.grid).Site.GetService(typeof(IComponentChangeService)) as IComponentChangeService;
+			IComponentChangeService changeService = this.grid.Site.GetService(typeof(IComponentChangeService)) as IComponentChangeService;
 			// Raising changing then changed on DisplayLayout marks the whole grid as modified for
 			// the designer host, so the reverted state is persisted. When the site has no change
 			// service this step is skipped silently.
@@ -666,11 +666,11 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 			{
 				changeService.OnComponentChanging(
 					this.grid,
-					(MemberDescriptor)TypeDescriptor.GetProperties(grid)["DisplayLayout"]);
+					TypeDescriptor.GetProperties(grid)["DisplayLayout"]);
 
 				changeService.OnComponentChanged(
 					this.grid,
-					(MemberDescriptor)TypeDescriptor.GetProperties(grid)["DisplayLayout"],
+					TypeDescriptor.GetProperties(grid)["DisplayLayout"],
 					null, null);
 			}
         }

@@ -117,8 +117,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 
 			public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
 			{
-				CustomTypeDesciptorContext customContext = new CustomTypeDesciptorContext(context);
-				return base.GetStandardValues(customContext);
+				return base.GetStandardValues(new CustomTypeDescriptorContext(context));
 			}
 		}
 
@@ -128,8 +127,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 
 			public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
 			{
-				CustomTypeDesciptorContext customContext = new CustomTypeDesciptorContext(context);
-				return base.GetStandardValues(customContext);
+				return base.GetStandardValues(new CustomTypeDescriptorContext(context));
 			}
 		}
 
@@ -144,14 +142,12 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 
 			public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
 			{
-				CustomTypeDesciptorContext customContext = new CustomTypeDesciptorContext(context);
-				return base.GetStandardValues(customContext);
+				return base.GetStandardValues(new CustomTypeDescriptorContext(context));
 			}
 
 			public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
 			{
-				CustomTypeDesciptorContext customContext = new CustomTypeDesciptorContext(context);
-				return base.GetStandardValuesSupported(customContext);
+				return base.GetStandardValuesSupported(new CustomTypeDescriptorContext(context));
 			}
 		}
 
@@ -162,11 +158,11 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 		/// grid rather than the surrogate. Every other member passes straight through to the
 		/// wrapped context.
 		/// </summary>
-		private class CustomTypeDesciptorContext : ITypeDescriptorContext
+		private class CustomTypeDescriptorContext : ITypeDescriptorContext
 		{
 			private ITypeDescriptorContext baseContext;
 
-			public CustomTypeDesciptorContext(ITypeDescriptorContext context)
+			public CustomTypeDescriptorContext(ITypeDescriptorContext context)
 			{
 				this.baseContext = context;
 			}
@@ -299,7 +295,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 				{
 					this.pgDataProps = new Infragistics.Shared.UltraPropPagePropertyGrid();
 
-					this.ultraTabPageControl12.Controls.Add(this.pgDataProps);
+					this.tabPageInitDataSource.Controls.Add(this.pgDataProps);
 					this.pgDataProps.CommandsVisibleIfAvailable = true;
 					this.pgDataProps.HelpVisible = false;
 					this.pgDataProps.LargeButtons = false;
@@ -344,7 +340,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 			}
 		}
 
-		private void cmdUnbindFromDataSource2_Click(object sender, System.EventArgs e)
+		private void cmdUnbindFromDataSource_Click(object sender, System.EventArgs e)
 		{
 			// Only DataSourceID is cleared on the designer; the grid and the surrogate have both
 			// properties reset to empty strings.

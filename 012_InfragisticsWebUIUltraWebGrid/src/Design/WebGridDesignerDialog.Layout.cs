@@ -75,11 +75,11 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 			this.pictureBox28 = NewPicture(8, 8);
 			this.label20 = NewLabel("Unbind", 44, 8, 400, 16, true);
 			this.label22 = NewLabel("Clears the grid's DataSourceID and DataMember.", 44, 26, 400, 16, false);
-			this.cmdUnbindFromDataSource2 = NewButton("Unbind", 44, 46);
-			this.pnlInitDataStructureUnbind = NewPanel(this.pictureBox28, this.label20, this.label22, this.cmdUnbindFromDataSource2);
+			this.cmdUnbindFromDataSource = NewButton("Unbind", 44, 46);
+			this.pnlInitDataStructureUnbind = NewPanel(this.pictureBox28, this.label20, this.label22, this.cmdUnbindFromDataSource);
 			this.pnlInitDataStructureUnbind.Dock = DockStyle.Bottom;
 			this.pnlInitDataStructureUnbind.Height = 80;
-			this.ultraTabPageControl12 = NewTabPage(this.pnlInitDataStructureUnbind, this.label61, this.pictureBox15, this.label9, this.pictureBox25, this.label17,
+			this.tabPageInitDataSource = NewTabPage(this.pnlInitDataStructureUnbind, this.label61, this.pictureBox15, this.label9, this.pictureBox25, this.label17,
 				this.pictureBox26, this.label12, this.label60, this.cmdInitDataStructureFromDataSource);
 
 			// EDITDATA: the ways into the bands and columns editor and the rows editor.
@@ -98,7 +98,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 			this.pictureBox18 = NewPicture(80, 202);
 			this.pnlBandColumnSettingsOK = NewPanel(this.label26, this.pictureBox8, this.label27, this.label28, this.cmdEditBandsAndColumns,
 				this.pictureBox10, this.label32, this.label1, this.cmdEditRows, this.pictureBox16, this.pictureBox17, this.pictureBox18);
-			this.ultraTabPageControl2 = NewTabPage(this.pnlBandColumnSettingsOK);
+			this.tabPageEditDataStructure = NewTabPage(this.pnlBandColumnSettingsOK);
 
 			// BANDS and ROWS: the collection editor and the rows editor.
 			this.webGridCollectionEditor1 = new WebGridCollectionEditor { Dock = DockStyle.Fill, Name = "webGridCollectionEditor1" };
@@ -119,15 +119,15 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 
 			// FEATUREPICKER
 			this.featurePicker1 = new FeaturePicker { Dock = DockStyle.Fill, Name = "featurePicker1" };
-			this.ultraTabPageControl3 = NewTabPage(this.featurePicker1);
+			this.tabPageFeaturePicker = NewTabPage(this.featurePicker1);
 
 			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_DATA, Text = SR.GetString("Node_DataStructure_Text"), TabPage = this.tabPageDataStructure });
 			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_BANDSANDCOLUMNS, Text = SR.GetString("Node_BandsAndColumns_Text"), TabPage = this.tabPageBandsEditor });
 			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_ROWS, Text = SR.GetString("Node_Rows_Text"), TabPage = this.tabPageRowsEditor });
-			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_EDITDATASTRUCTURE, Text = SR.GetString("Node_EditDataStructure_Text"), TabPage = this.ultraTabPageControl2 });
-			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_INITDATASOURCE, Text = SR.GetString("Node_InitializeDataStructure_Text"), TabPage = this.ultraTabPageControl12 });
+			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_EDITDATASTRUCTURE, Text = SR.GetString("Node_EditDataStructure_Text"), TabPage = this.tabPageEditDataStructure });
+			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_INITDATASOURCE, Text = SR.GetString("Node_InitializeDataStructure_Text"), TabPage = this.tabPageInitDataSource });
 			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_APPEARANCEBROWSER, Text = SR.GetString("Node_AppearanceBrowser_Text"), TabPage = this.tabPageAppearanceBrowser });
-			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_FEATUREPICKER, Text = SR.GetString("Node_FeaturePicker_Text"), TabPage = this.ultraTabPageControl3 });
+			this.tabMain.Tabs.Add(new UltraTab { Key = TABPAGE_FEATUREPICKER, Text = SR.GetString("Node_FeaturePicker_Text"), TabPage = this.tabPageFeaturePicker });
 
 			this.Load += new EventHandler(this.WebGridDesignerDialog_Load);
 			this.cmdPresets.Click += new EventHandler(this.cmdPresets_Click);
@@ -135,7 +135,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 			this.cmdEditBandsAndColumns.Click += new EventHandler(this.cmdEditBandsAndColumns_Click);
 			this.cmdEditRows.Click += new EventHandler(this.cmdEditRows_Click);
 			this.cmdInitDataStructureFromDataSource.Click += new EventHandler(this.cmdInitDataStructureFromDataSource_Click);
-			this.cmdUnbindFromDataSource2.Click += new EventHandler(this.cmdUnbindFromDataSource2_Click);
+			this.cmdUnbindFromDataSource.Click += new EventHandler(this.cmdUnbindFromDataSource_Click);
 			this.cmdInitDataStructure.Click += new EventHandler(this.cmdInitDataStructure_Click);
 			this.cmdEditDataStructure.Click += new EventHandler(this.cmdEditDataStructure_Click);
 		}

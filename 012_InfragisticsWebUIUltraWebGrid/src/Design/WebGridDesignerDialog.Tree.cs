@@ -123,8 +123,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 				if (ni is ExtendedNodeInfo) 
 				{
 					ExtendedNodeInfo eni = ((ExtendedNodeInfo)ni);
-					ExtendedNodeType t = eni.ExtendedNodeType;
-					switch (t) 
+					switch (eni.ExtendedNodeType) 
 					{
 						case ExtendedNodeType.BandsAndColumns:
 							// Instantiating bands and columns editor						

@@ -38,7 +38,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 		private DataPropertiesSurrogate dataPropertiesSurrogate;
 		private System.ComponentModel.IContainer components;
 		private Infragistics.Shared.UltraPropPagePropertyGrid pgDataProps;
-		private UltraTabPageControl ultraTabPageControl2;
+		private UltraTabPageControl tabPageEditDataStructure;
 		private Panel pnlBandColumnSettingsOK;
 		private Label label26;
 		private PictureBox pictureBox8;
@@ -70,10 +70,10 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 		private Label label4;
 		private UltraButton cmdInitDataStructure;
 		private Label label31;
-		private UltraTabPageControl ultraTabPageControl12;
+		private UltraTabPageControl tabPageInitDataSource;
 		private Panel pnlInitDataStructureUnbind;
 		private PictureBox pictureBox28;
-		private UltraButton cmdUnbindFromDataSource2;
+		private UltraButton cmdUnbindFromDataSource;
 		private Label label20;
 		private Label label22;
 		private Label label61;
@@ -90,7 +90,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 		private Panel pnlAppearanceBrowserDescription;
 		private Label lblAppearanceBrowserDescription;
 		private PictureBox pictureBox4;
-		private UltraTabPageControl ultraTabPageControl3;
+		private UltraTabPageControl tabPageFeaturePicker;
 		private WebGridCollectionEditor webGridCollectionEditor1;
 		private object[] oldRowEditTemplates;
 		private object[][][] oldColumnTemplates;

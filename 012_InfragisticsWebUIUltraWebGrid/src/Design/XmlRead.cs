@@ -53,8 +53,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
             // appended.
             dlg.DefaultExt = "xml";
             dlg.Filter = "(*.xml)|*.xml";
-            string layoutsDir = installDir + "\\Layouts";
-            dlg.InitialDirectory = layoutsDir;
+            dlg.InitialDirectory = installDir + "\\Layouts";
 
             if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 openFileName = dlg.FileName;
@@ -1250,13 +1249,9 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 			value = tr.GetAttribute("Font-Names");
 			if (value != null)
 			{
-				string[] fontArray;
-
 				// The list is split on commas with no trimming, so "Arial, Verdana" gives "Arial"
 				// and " Verdana", with a leading space.
-				fontArray = value.Split(new Char[] {','});
-
-				font.Names = fontArray;
+				font.Names = value.Split(new Char[] {','});
 			}
 
 			value = tr.GetAttribute("Font-Size");
@@ -2418,7 +2413,7 @@ namespace Infragistics.WebUI.UltraWebGrid.Design
 							// bands[bandLevel].
 							int colNoInt = System.Xml.XmlConvert.ToInt32(colNo);
 
-							rows.Add( (UltraGridRow)currGBRow, true, false );
+							rows.Add( currGBRow, true, false );
 
 							// The column is assigned after the row is added, so the row is already
 							// in the collection when its group column is set.
