@@ -409,7 +409,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				"Infragistics.WebUI.UltraWebListbar.js.ig_weblistbar2_2.js",  
 				rp.UltraWebListbar.JavaScriptFilename, 
 				"ig_weblistbar2_2.js", 
-				(System.Web.UI.Control)rp.UltraWebListbar, 
+				rp.UltraWebListbar, 
 				"IGLBAR",
 				typeof(Infragistics.WebUI.UltraWebListbar.UltraWebListbar));
 
@@ -429,7 +429,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 					"Infragistics.WebUI.UltraWebListbar.js.ig_weblistbarASC.js", 
 					lbarJS, 
 					"ig_weblistbarASC.js", 
-					(System.Web.UI.Control)rp.UltraWebListbar, 
+					rp.UltraWebListbar, 
 					"IGLBARS",
 					typeof(Infragistics.WebUI.UltraWebListbar.UltraWebListbar));                                
 			}
@@ -441,8 +441,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 			if (url == null || url.Length == 0)
 				return url;
 
-			string newValue	= url.Replace("\\", "/").Substring(0,url.Replace("\\", "/").LastIndexOf('/')+1);                       
-			return newValue;
+			return url.Replace("\\", "/").Substring(0,url.Replace("\\", "/").LastIndexOf('/')+1);                       
 		}
 
 		protected string GetWebResourceUrl(string resourceName)
@@ -916,12 +915,12 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 		internal string ResolveHeaderStyleClassName(Group group, StyleType st)
 		{
-			int iG = this.rp.Groups.index(group);
-			string p = "";
+			int groupIndex = this.rp.Groups.index(group);
+			string classPrefix = "";
 
 			if (this.LBarID != null && this.LBarID.Length > 0)
 			{
-				p = this.LBarID.Replace("_", "");
+				classPrefix = this.LBarID.Replace("_", "");
 			}
 
 			switch (st)
@@ -934,14 +933,14 @@ namespace Infragistics.WebUI.UltraWebListbar
 							if (HasCssClass(group.HeaderAppearance.CollapsedAppearance.Style))
 								return group.HeaderAppearance.CollapsedAppearance.Style.CssClass;
 							else
-								return p + iG + "clps";
+								return classPrefix + groupIndex + "clps";
 						}
 					}
 
 					if (HasCssClass(this.rp.UltraWebListbar.DefaultGroupHeaderAppearance.CollapsedAppearance.Style))
 						return this.rp.UltraWebListbar.DefaultGroupHeaderAppearance.CollapsedAppearance.Style.CssClass;
 					else
-						return p + "clpsGroup";
+						return classPrefix + "clpsGroup";
 
 
 				case StyleType.Hover :
@@ -952,14 +951,14 @@ namespace Infragistics.WebUI.UltraWebListbar
 							if (HasCssClass(group.HeaderAppearance.HoverAppearance.Style))
 								return group.HeaderAppearance.HoverAppearance.Style.CssClass;
 							else
-								return p + iG + "hov";
+								return classPrefix + groupIndex + "hov";
 						}
 					}
 					
 					if (HasCssClass(this.rp.DefaultGroupHeaderAppearance.HoverAppearance.Style))
 						return this.rp.DefaultGroupHeaderAppearance.HoverAppearance.Style.CssClass;
 					else
-						return p + "hovGroup";
+						return classPrefix + "hovGroup";
 
 				case StyleType.Expanded :
 					if (group != null && group.HeaderAppearance.ExpandedAppearance.HasStyle())
@@ -967,13 +966,13 @@ namespace Infragistics.WebUI.UltraWebListbar
 						if (HasCssClass(group.HeaderAppearance.ExpandedAppearance.Style))
 							return group.HeaderAppearance.ExpandedAppearance.Style.CssClass;
 						else
-							return p + iG + "xpnd";
+							return classPrefix + groupIndex + "xpnd";
 					}
 
 					if (HasCssClass(this.rp.DefaultGroupHeaderAppearance.ExpandedAppearance.Style))
 						return this.rp.DefaultGroupHeaderAppearance.ExpandedAppearance.Style.CssClass;
 					else
-						return p + "xpndGroup";
+						return classPrefix + "xpndGroup";
 				
 				default :
 					break;
@@ -1006,7 +1005,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 			}
 		}
 
-		internal string ResolveGroupButtonStyleClassName(int grp, StyleType st)
+		internal string ResolveGroupButtonStyleClassName(int groupIndex, StyleType st)
 		{
 			string p = "";
 			if (this.LBarID != null && this.LBarID.Length > 0)
@@ -1014,7 +1013,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				p = this.LBarID.Replace("_", "");
 			}
 
-			Group g = rp.UltraWebListbar.Groups[grp];
+			Group g = rp.UltraWebListbar.Groups[groupIndex];
 
 			switch(st)
 			{
@@ -1024,7 +1023,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 						if (HasCssClass(g.ButtonStyle))
 							return g.ButtonStyle.CssClass;
 						else
-							return p + grp + "def";
+							return p + groupIndex + "def";
 					}
 					else
 					{
@@ -1039,7 +1038,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 						if (HasCssClass(g.ButtonHoverStyle))
 							return g.ButtonHoverStyle.CssClass;
 						else
-							return p + grp + "hov";
+							return p + groupIndex + "hov";
 					}
 					else
 					{
@@ -1055,7 +1054,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 						if (HasCssClass(g.ButtonSelectedStyle))
 							return g.ButtonSelectedStyle.CssClass;
 						else
-							return p + grp + "sel";
+							return p + groupIndex + "sel";
 					}
 					else
 					{
@@ -1071,7 +1070,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 			return "";
 		}
 
-		internal string ResolveItemStyleClassName(int grp, int itm, StyleType st)
+		internal string ResolveItemStyleClassName(int groupIndex, int itemIndex, StyleType st)
 		{
 			string p = "";
 			if (this.LBarID != null && this.LBarID.Length > 0)
@@ -1079,11 +1078,11 @@ namespace Infragistics.WebUI.UltraWebListbar
 				p = this.LBarID.Replace("_", "");
 			}
 
-			Group g = rp.UltraWebListbar.Groups[grp];
+			Group g = rp.UltraWebListbar.Groups[groupIndex];
 			Item item = null;
 			if (g != null)
 			{
-				item = g.Items[itm];
+				item = g.Items[itemIndex];
 			}
 
 			switch (st)
@@ -1094,14 +1093,14 @@ namespace Infragistics.WebUI.UltraWebListbar
 						if (HasCssClass(item.DefaultStyle))
 							return item.DefaultStyle.CssClass;
 						else
-							return p + grp.ToString() + "_" + itm.ToString() + "def";
+							return p + groupIndex.ToString() + "_" + itemIndex.ToString() + "def";
 					}
 					else if (g != null && g.HasDefaultItemStyle())
 					{
 						if (HasCssClass(g.DefaultItemStyle))
 							return g.DefaultItemStyle.CssClass;
 						else
-							return p + grp.ToString() + "defItem";
+							return p + groupIndex.ToString() + "defItem";
 					}
 					else
 					{
@@ -1116,14 +1115,14 @@ namespace Infragistics.WebUI.UltraWebListbar
 						if (HasCssClass(item.HoverStyle))
 							return item.HoverStyle.CssClass;
 						else
-							return p + grp.ToString() + "_" + itm.ToString() + "hov";
+							return p + groupIndex.ToString() + "_" + itemIndex.ToString() + "hov";
 					}
 					else if (g != null && (g.HasDefaultItemHoverStyle() || (rp.MergeStyles && g.HasDefaultItemStyle())))
 					{
 						if (HasCssClass(g.DefaultItemHoverStyle))
 							return g.DefaultItemHoverStyle.CssClass;
 						else
-							return p + grp.ToString() + "hovItem";
+							return p + groupIndex.ToString() + "hovItem";
 					}
 					else
 					{
@@ -1139,14 +1138,14 @@ namespace Infragistics.WebUI.UltraWebListbar
 						if (HasCssClass(item.SelectedStyle))
 							return item.SelectedStyle.CssClass;
 						else
-							return p + grp.ToString() + "_" + itm.ToString() + "sel";
+							return p + groupIndex.ToString() + "_" + itemIndex.ToString() + "sel";
 					}
 					else if (g != null && (g.HasDefaultItemSelectedStyle() || (rp.MergeStyles && g.HasDefaultItemStyle())))
 					{
 						if (HasCssClass(g.DefaultItemSelectedStyle))
 							return g.DefaultItemSelectedStyle.CssClass;
 						else
-							return p + grp.ToString() + "selItem";
+							return p + groupIndex.ToString() + "selItem";
 					}
 					else
 					{
@@ -1243,22 +1242,22 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 		internal protected virtual string writeItemImage(Item item)
 		{
-			string	strImageItem = "";
-			string	strItemImage;
+			string	srcAttribute = "";
+			string	imageUrl;
 
-			strItemImage = item.Image;
+			imageUrl = item.Image;
 
 			if ((rp.SelectedItem == item)
 				&& (item.SelectedImage != null && item.SelectedImage.Length > 0))
 			{
-				strItemImage = item.SelectedImage;
+				imageUrl = item.SelectedImage;
 			}
 			
-			if (item != null && strItemImage != null && strItemImage.Length > 0)
+			if (item != null && imageUrl != null && imageUrl.Length > 0)
 			{
-				strImageItem = strImageItem + "src=\"" + getRelativePath( strItemImage ) + "\"";
+				srcAttribute = srcAttribute + "src=\"" + getRelativePath( imageUrl ) + "\"";
 			}
-			return strImageItem;
+			return srcAttribute;
 		}
 
 		protected override string getRelativePath(string imageUrl) 
@@ -1271,7 +1270,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 			if (imageUrl.Length > 0 && !imageUrl.StartsWith(".")  && !imageUrl.StartsWith("/") && !imageUrl.StartsWith("\\") && !imageUrl.StartsWith("~"))
 			{
 				// add the directory
-				return Infragistics.WebUI.Shared.Util.ClientScript.ResolveImageDirectory(rp.ImageDirectory, (System.Web.UI.Control)rp.UltraWebListbar) + imageUrl;
+				return Infragistics.WebUI.Shared.Util.ClientScript.ResolveImageDirectory(rp.ImageDirectory, rp.UltraWebListbar) + imageUrl;
 			}
 			else 
 			{
@@ -1279,16 +1278,16 @@ namespace Infragistics.WebUI.UltraWebListbar
 			}
 		}
 
-		internal string writeItemStyles(int grp)
+		internal string writeItemStyles(int groupIndex)
 		{
 			StringBuilder strStyles	= new StringBuilder();
 
-			for (int itm = 0; itm < rp.Groups[grp].Items.Count; itm++)
+			for (int itm = 0; itm < rp.Groups[groupIndex].Items.Count; itm++)
 			{
-				Item item = rp.Groups[grp].Items[itm];
+				Item item = rp.Groups[groupIndex].Items[itm];
 
-				Infragistics.WebUI.Shared.Style style = ResolveItemStyle(rp.Groups[grp], item, LbarRendererBase.StyleType.Default);
-				string strName = ResolveItemStyleClassName(grp, itm, LbarRendererBase.StyleType.Default);
+				Infragistics.WebUI.Shared.Style style = ResolveItemStyle(rp.Groups[groupIndex], item, LbarRendererBase.StyleType.Default);
+				string strName = ResolveItemStyleClassName(groupIndex, itm, LbarRendererBase.StyleType.Default);
 				if (item.HasDefaultStyle())
 				{
 					if (!HasCssClass(item.DefaultStyle))
@@ -1299,8 +1298,8 @@ namespace Infragistics.WebUI.UltraWebListbar
 					}
 				}
 
-				style = ResolveItemStyle(rp.Groups[grp], item, LbarRendererBase.StyleType.Hover);
-				strName = ResolveItemStyleClassName(grp, itm, LbarRendererBase.StyleType.Hover);
+				style = ResolveItemStyle(rp.Groups[groupIndex], item, LbarRendererBase.StyleType.Hover);
+				strName = ResolveItemStyleClassName(groupIndex, itm, LbarRendererBase.StyleType.Hover);
 				if ((item.HasHoverStyle() && !HasCssClass(item.HoverStyle)) || (rp.MergeStyles && item.HasDefaultStyle() && !HasCssClass(item.DefaultStyle)))
 				{
 					strStyles.Append("\r\n\t." + strName);
@@ -1308,8 +1307,8 @@ namespace Infragistics.WebUI.UltraWebListbar
 					strStyles.Append("}");
 				}
 
-				style = ResolveItemStyle(rp.Groups[grp], item, LbarRendererBase.StyleType.Selected);
-				strName = ResolveItemStyleClassName(grp, itm, LbarRendererBase.StyleType.Selected);
+				style = ResolveItemStyle(rp.Groups[groupIndex], item, LbarRendererBase.StyleType.Selected);
+				strName = ResolveItemStyleClassName(groupIndex, itm, LbarRendererBase.StyleType.Selected);
 				if ((item.HasSelectedStyle() && !HasCssClass(item.SelectedStyle)) || (rp.MergeStyles && item.HasDefaultStyle() && !HasCssClass(item.DefaultStyle)))
 				{
 					strStyles.Append("\r\n\t." + strName);
@@ -1421,15 +1420,15 @@ namespace Infragistics.WebUI.UltraWebListbar
 			}
 			
 			// Write out group specific stuff
-			for (int g = 0; g < this.rp.Groups.Count; g++)
+			for (int groupIndex = 0; groupIndex < this.rp.Groups.Count; groupIndex++)
 			{
-				Group grp = this.rp.Groups[g];
+				Group group = this.rp.Groups[groupIndex];
 			
 				// Item Default 
-				Infragistics.WebUI.Shared.Style style = grp.DefaultItemStyle;
-				if (grp.HasDefaultItemStyle() && !HasCssClass(grp.DefaultItemStyle))
+				Infragistics.WebUI.Shared.Style style = group.DefaultItemStyle;
+				if (group.HasDefaultItemStyle() && !HasCssClass(group.DefaultItemStyle))
 				{
-					sb.Append("\r\n\t." + p + g + "defItem");
+					sb.Append("\r\n\t." + p + groupIndex + "defItem");
 					if (rp.MergeStyles)
 					{
 						sb.Append("{" + writeStyles(MergeStyles(style,rp.DefaultItemStyle),""));
@@ -1444,13 +1443,13 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 
 				// Item hover
-				style = grp.DefaultItemHoverStyle;
-				if ((grp.HasDefaultItemHoverStyle() && !HasCssClass(grp.DefaultItemHoverStyle)) || (rp.MergeStyles && grp.HasDefaultItemStyle() && !HasCssClass(grp.DefaultItemStyle)))
+				style = group.DefaultItemHoverStyle;
+				if ((group.HasDefaultItemHoverStyle() && !HasCssClass(group.DefaultItemHoverStyle)) || (rp.MergeStyles && group.HasDefaultItemStyle() && !HasCssClass(group.DefaultItemStyle)))
 				{
-					sb.Append("\r\n\t." + p + g + "hovItem");
+					sb.Append("\r\n\t." + p + groupIndex + "hovItem");
 					if (rp.MergeStyles)
 					{
-						sb.Append("{" + writeStyles(MergeStyles(MergeStyles(MergeStyles(style,rp.DefaultItemHoverStyle),grp.DefaultItemStyle),rp.DefaultItemStyle),""));
+						sb.Append("{" + writeStyles(MergeStyles(MergeStyles(MergeStyles(style,rp.DefaultItemHoverStyle),group.DefaultItemStyle),rp.DefaultItemStyle),""));
 					}
 					else
 					{
@@ -1460,13 +1459,13 @@ namespace Infragistics.WebUI.UltraWebListbar
 				}
 
 				// Item selected
-				style = grp.DefaultItemSelectedStyle;
-				if ((grp.HasDefaultItemSelectedStyle() && !HasCssClass(grp.DefaultItemSelectedStyle)) || (rp.MergeStyles && grp.HasDefaultItemStyle() && !HasCssClass(grp.DefaultItemStyle)))
+				style = group.DefaultItemSelectedStyle;
+				if ((group.HasDefaultItemSelectedStyle() && !HasCssClass(group.DefaultItemSelectedStyle)) || (rp.MergeStyles && group.HasDefaultItemStyle() && !HasCssClass(group.DefaultItemStyle)))
 				{
-					sb.Append("\r\n\t." + p + g + "selItem");
+					sb.Append("\r\n\t." + p + groupIndex + "selItem");
 					if (rp.MergeStyles)
 					{
-						sb.Append("{" + writeStyles(MergeStyles(MergeStyles(MergeStyles(style,rp.DefaultItemSelectedStyle),grp.DefaultItemStyle), rp.DefaultItemStyle),""));
+						sb.Append("{" + writeStyles(MergeStyles(MergeStyles(MergeStyles(style,rp.DefaultItemSelectedStyle),group.DefaultItemStyle), rp.DefaultItemStyle),""));
 					}
 					else
 					{
@@ -1476,11 +1475,11 @@ namespace Infragistics.WebUI.UltraWebListbar
 				}
 
 				// Group
-				style = this.ResolveGroupStyle(grp);
-				this.ResolveGroupStyleClassName(grp);
-				if (grp.HasGroupStyle())
+				style = this.ResolveGroupStyle(group);
+				this.ResolveGroupStyleClassName(group);
+				if (group.HasGroupStyle())
 				{
-					sb.Append("\r\n\t." + p + g + "grp");
+					sb.Append("\r\n\t." + p + groupIndex + "grp");
 					if (rp.MergeStyles)
 					{
 						sb.Append("{" + writeStyles(MergeStyles(style,rp.DefaultGroupStyle),""));
@@ -1498,16 +1497,16 @@ namespace Infragistics.WebUI.UltraWebListbar
 					//Group Header
 
 					// Group Header Appearance Collapsed
-					style = grp.HeaderAppearance.CollapsedAppearance.Style;
-					this.ResolveHeaderStyleClassName(grp, StyleType.Collapsed);
-					if ((grp.HeaderAppearance.CollapsedAppearance.HasStyle() || grp.HeaderAppearance.ExpandedAppearance.HasStyle()))
+					style = group.HeaderAppearance.CollapsedAppearance.Style;
+					this.ResolveHeaderStyleClassName(group, StyleType.Collapsed);
+					if ((group.HeaderAppearance.CollapsedAppearance.HasStyle() || group.HeaderAppearance.ExpandedAppearance.HasStyle()))
 					{
-						if (!HasCssClass(grp.HeaderAppearance.CollapsedAppearance.Style))
+						if (!HasCssClass(group.HeaderAppearance.CollapsedAppearance.Style))
 						{
-							sb.Append("\r\n\t." + p + g + "clps");
+							sb.Append("\r\n\t." + p + groupIndex + "clps");
 							if (rp.MergeStyles)
 							{
-								sb.Append("{" + writeStyles(this.ResolveGroupHeaderStyle(grp, StyleType.Collapsed), "") ); 
+								sb.Append("{" + writeStyles(this.ResolveGroupHeaderStyle(group, StyleType.Collapsed), "") ); 
 							}
 							else
 							{
@@ -1518,16 +1517,16 @@ namespace Infragistics.WebUI.UltraWebListbar
 					}
 					
 					// Group Header Appearance Hover
-					style = grp.HeaderAppearance.HoverAppearance.Style;
-					this.ResolveHeaderStyleClassName(grp, StyleType.Hover);
-					if ((grp.HeaderAppearance.HoverAppearance.HasStyle() || grp.HeaderAppearance.ExpandedAppearance.HasStyle()))
+					style = group.HeaderAppearance.HoverAppearance.Style;
+					this.ResolveHeaderStyleClassName(group, StyleType.Hover);
+					if ((group.HeaderAppearance.HoverAppearance.HasStyle() || group.HeaderAppearance.ExpandedAppearance.HasStyle()))
 					{
-						if (!HasCssClass(grp.HeaderAppearance.HoverAppearance.Style))
+						if (!HasCssClass(group.HeaderAppearance.HoverAppearance.Style))
 						{
-							sb.Append("\r\n\t." + p + g + "hov");
+							sb.Append("\r\n\t." + p + groupIndex + "hov");
 							if (rp.MergeStyles)
 							{
-								sb.Append("{" + writeStyles(this.ResolveGroupHeaderStyle(grp, StyleType.Hover), "") ); 
+								sb.Append("{" + writeStyles(this.ResolveGroupHeaderStyle(group, StyleType.Hover), "") ); 
 							}
 							else
 							{
@@ -1538,14 +1537,14 @@ namespace Infragistics.WebUI.UltraWebListbar
 					}
 					
 					// Group Header Appearance Expanded
-					style = rp.Groups[g].HeaderAppearance.ExpandedAppearance.Style;
-					this.ResolveHeaderStyleClassName(grp, StyleType.Expanded);
-					if (grp.HeaderAppearance.ExpandedAppearance.HasStyle() && !HasCssClass(grp.HeaderAppearance.ExpandedAppearance.Style))
+					style = rp.Groups[groupIndex].HeaderAppearance.ExpandedAppearance.Style;
+					this.ResolveHeaderStyleClassName(group, StyleType.Expanded);
+					if (group.HeaderAppearance.ExpandedAppearance.HasStyle() && !HasCssClass(group.HeaderAppearance.ExpandedAppearance.Style))
 					{
-						sb.Append("\r\n\t." + p + g + "xpnd");
+						sb.Append("\r\n\t." + p + groupIndex + "xpnd");
 						if (rp.MergeStyles)
 						{
-							sb.Append("{" + writeStyles(this.ResolveGroupHeaderStyle(grp, StyleType.Expanded), "") ); 
+							sb.Append("{" + writeStyles(this.ResolveGroupHeaderStyle(group, StyleType.Expanded), "") ); 
 						}
 						else
 						{
@@ -1559,16 +1558,16 @@ namespace Infragistics.WebUI.UltraWebListbar
 					// Group Button
 
 					// Group Button Selected
-					style = grp.ButtonSelectedStyle;
-					this.ResolveGroupButtonStyleClassName(g, StyleType.Selected);
-					if (grp.HasButtonSelectedStyle() || grp.HasButtonStyle())
+					style = group.ButtonSelectedStyle;
+					this.ResolveGroupButtonStyleClassName(groupIndex, StyleType.Selected);
+					if (group.HasButtonSelectedStyle() || group.HasButtonStyle())
 					{
-						if (!HasCssClass(grp.ButtonSelectedStyle))
+						if (!HasCssClass(group.ButtonSelectedStyle))
 						{
-							sb.Append("\r\n\t." + p + g + "sel");
+							sb.Append("\r\n\t." + p + groupIndex + "sel");
 							if (rp.MergeStyles)
 							{
-								sb.Append("{" + writeStyles(this.ResolveGroupButtonStyle(grp, StyleType.Selected), "") ); 
+								sb.Append("{" + writeStyles(this.ResolveGroupButtonStyle(group, StyleType.Selected), "") ); 
 							}
 							else
 							{
@@ -1579,16 +1578,16 @@ namespace Infragistics.WebUI.UltraWebListbar
 					}
 					
 					// Group Button Hover
-					style = grp.ButtonHoverStyle;
-					this.ResolveGroupButtonStyleClassName(g, StyleType.Hover);
-					if (grp.HasButtonHoverStyle() || grp.HasButtonStyle())
+					style = group.ButtonHoverStyle;
+					this.ResolveGroupButtonStyleClassName(groupIndex, StyleType.Hover);
+					if (group.HasButtonHoverStyle() || group.HasButtonStyle())
 					{
-						if (!HasCssClass(grp.ButtonHoverStyle))
+						if (!HasCssClass(group.ButtonHoverStyle))
 						{
-							sb.Append("\r\n\t." + p + g + "hov");
+							sb.Append("\r\n\t." + p + groupIndex + "hov");
 							if (rp.MergeStyles)
 							{
-								sb.Append("{" + writeStyles(this.ResolveGroupButtonStyle(grp, StyleType.Hover), "") ); 
+								sb.Append("{" + writeStyles(this.ResolveGroupButtonStyle(group, StyleType.Hover), "") ); 
 							}
 							else
 							{
@@ -1599,14 +1598,14 @@ namespace Infragistics.WebUI.UltraWebListbar
 					}
 					
 					// Group Button Default
-					style = grp.ButtonStyle;
-					this.ResolveGroupButtonStyleClassName(g, StyleType.Default);
-					if (grp.HasButtonStyle() && !HasCssClass(grp.ButtonStyle))
+					style = group.ButtonStyle;
+					this.ResolveGroupButtonStyleClassName(groupIndex, StyleType.Default);
+					if (group.HasButtonStyle() && !HasCssClass(group.ButtonStyle))
 					{
-						sb.Append("\r\n\t." + p + g + "def");
+						sb.Append("\r\n\t." + p + groupIndex + "def");
 						if (rp.MergeStyles)
 						{
-							sb.Append("{" + writeStyles(this.ResolveGroupButtonStyle(grp, StyleType.Default), "") ); 
+							sb.Append("{" + writeStyles(this.ResolveGroupButtonStyle(group, StyleType.Default), "") ); 
 						}
 						else
 						{
@@ -1615,7 +1614,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 						sb.Append("}");
 					}
 				}
-				sb.Append(	this.writeItemStyles(g) );
+				sb.Append(	this.writeItemStyles(groupIndex) );
 			}
 
 			sb.Append("\r\n\t." + p + "grp");
@@ -1654,9 +1653,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 				int nIndex = sJavaScriptFileName.LastIndexOf( "/" );
 
-				string sRet = sJavaScriptFileName.Substring( 0, nIndex + 1 );
-				
-				return sRet;
+				return sJavaScriptFileName.Substring( 0, nIndex + 1 );
 			}
 		}              
 	}

@@ -915,39 +915,39 @@ namespace Infragistics.WebUI.UltraWebListbar
 				if ( selectedIndex.Length < 2 )
 					return;
 
-				int group = -1;
-				int item  = -1;
+				int groupIndex = -1;
+				int itemIndex  = -1;
 
 				try 
 				{
-					group = Convert.ToInt16( selectedIndex[0] );
+					groupIndex = Convert.ToInt16( selectedIndex[0] );
 				}
 				catch(ArgumentException) {}
 				catch(FormatException) {}
 
 				try 
 				{
-					item = Convert.ToInt16( selectedIndex[1] );
+					itemIndex = Convert.ToInt16( selectedIndex[1] );
 				}
 				catch(ArgumentException) {}
 				catch(FormatException) {}
 
-				if ( group < 0 || group >= Groups.Count || item < 0 )
+				if ( groupIndex < 0 || groupIndex >= Groups.Count || itemIndex < 0 )
 					return;
 
-				Group grp = Groups[group];
+				Group group = Groups[groupIndex];
 
-				if ( item >= grp.Items.Count ) 
+				if ( itemIndex >= group.Items.Count ) 
 					return;
 
 				//if the postback triggered a group selection event, then we should skip it
 				//since we have no way of pasing event args out, we'll just have to set the
 				//appropiate group
 				if ( postChangeSelectedGroup == default(PostChange) )
-					SelectedGroup      = group;
+					SelectedGroup      = groupIndex;
 					
 				// now select the item
-				SelectedItem = grp.Items[item];
+				SelectedItem = group.Items[itemIndex];
 			}
 		}
 
@@ -1328,11 +1328,11 @@ namespace Infragistics.WebUI.UltraWebListbar
 		/// <summary>
 		/// Retrieves the <see cref="Group"/> instance specified by the specified address string.
 		/// </summary>
-		/// <param name="grp"></param>
+		/// <param name="address"></param>
 		/// <returns></returns>
-		private Group GroupFromAddress( string grp )
+		private Group GroupFromAddress( string address )
 		{
-			string[] args = grp.Split(new Char[]{'_'});
+			string[] args = address.Split(new Char[]{'_'});
 			return this.Groups[short.Parse(args[1])];
 		}
 
@@ -1350,11 +1350,11 @@ namespace Infragistics.WebUI.UltraWebListbar
 		/// <summary>
 		/// Retrieves the <see cref="Item"/> instance specified by the specified address string.
 		/// </summary>
-		/// <param name="itm"></param>
+		/// <param name="address"></param>
 		/// <returns></returns>
-		private Item ItemFromAddress( string itm )
+		private Item ItemFromAddress( string address )
 		{
-			string[] args = itm.Split(new Char[]{'_'});
+			string[] args = address.Split(new Char[]{'_'});
 			Group grp = this.Groups[short.Parse(args[1])];
 			return grp.Items[short.Parse(args[3])];
 		}
@@ -1982,23 +1982,23 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 			if (group.Template != null)
 			{
-				TemplateGroup allgroup = new TemplateGroup(group);
-				group.Template.InstantiateIn(allgroup);
+				TemplateGroup templateContainer = new TemplateGroup(group);
+				group.Template.InstantiateIn(templateContainer);
 
 				try
 				{
-					this.Controls.Add(allgroup);
+					this.Controls.Add(templateContainer);
 				}
 				catch(HttpException)
 				{
-					this.Controls.Add(allgroup);		
+					this.Controls.Add(templateContainer);		
 				}
 
 				group.needCreateChildControl = false;
 
-				if (isUserControl && allgroup.Controls.Count > 0)
+				if (isUserControl && templateContainer.Controls.Count > 0)
 				{
-					foreach (Control child in allgroup.Controls)
+					foreach (Control child in templateContainer.Controls)
 					{
 						if (child is UserControl)
 						{
@@ -2031,15 +2031,15 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 				if (this.Groups[i].Template != null)
 				{
-					TemplateGroup group = new TemplateGroup(this.Groups[i]);
-					this.Groups[i].Template.InstantiateIn(group);
+					TemplateGroup container = new TemplateGroup(this.Groups[i]);
+					this.Groups[i].Template.InstantiateIn(container);
 				
-					this.Controls.Add(group);
+					this.Controls.Add(container);
 					this.Groups[i].needCreateChildControl = false;
 				
-					if (isUserControl && group.Controls.Count > 0)
+					if (isUserControl && container.Controls.Count > 0)
 					{
-						foreach (Control child in group.Controls)
+						foreach (Control child in container.Controls)
 						{
 							if (child is UserControl)
 							{
