@@ -115,8 +115,7 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 		// Methods
 		private SR()
 		{
-			string baseResourceName = AssemblyRef.BaseResourceName;
-			this.resources = new ResourceManager(baseResourceName, base.GetType().Assembly);;
+			this.resources = new ResourceManager(AssemblyRef.BaseResourceName, base.GetType().Assembly);;
 		}
 
 		/// <summary>
@@ -166,17 +165,17 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 		/// </summary>
 		public static string GetString(CultureInfo culture, string name, params object[] args)
 		{
-			SR text1 = SR.GetLoader();
-			if (text1 == null)
+			SR loader = SR.GetLoader();
+			if (loader == null)
 			{
 				return null;
 			}
-			string text2 = text1.resources.GetString(name, culture);
+			string text = loader.resources.GetString(name, culture);
 			if ((args != null) && (args.Length > 0))
 			{
-				text2 = string.Format(text2, args);
+				text = string.Format(text, args);
 			}
-			return text2;
+			return text;
 		}
 	}
 
@@ -247,7 +246,7 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 		/// width, height, site name and background image URL. The start-here cell holds designer
 		/// region 0, which GetDesignTimeHtml(regions) turns into the QuickDesign region.
 		/// </summary>
-		private string initDesighTimeListbarHTML = "<div style='top:{0}; left:{1}; position:{2};'><table ><tr><td>" 
+		private string initDesignTimeListbarHtml = "<div style='top:{0}; left:{1}; position:{2};'><table ><tr><td>" 
 			+"\r\n\t\t\t<div Style=\"padding-left:5px;overflow:auto; font-family:Tahoma;font-size:8pt;color:buttontext;\r\n\t\t\tbackground-color:buttonface;border: solid 1px;border-top-color:buttonhighlight;border-left-color:buttonhighlight;\r\n\t\t\tborder-bottom-color:buttonshadow;border-right-color:buttonshadow;width:{3}; height:{4}; cursor:hand;\">\r\n\t\t\t<nobr><div style=\"font-weight:bold; text-align:center;\">{5}</div></nobr></div></td></tr>\r\n\t\t\t<tr style=\"width:100%;height:100%;\" valign=bottom><td align='center' valign='bottom' "
 			+DesignerRegion.DesignerRegionAttributeName
 			+"='0' > <span style='padding:3px;border:2px outset;background-image:url({6});height:23px;width:100%;color:white;font-family:tahoma;font-size:8pt;font-weight:bold;' ><nobr>"
@@ -475,7 +474,6 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 		{
 			if (Component != null && Component is UltraWebListbar)
 			{
-				UltraWebListbar wb = (UltraWebListbar)Component;
 				UpdateDesignTimeHtml();
 			}
 		}
@@ -791,7 +789,7 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 
 			string backgroundUrl = WebListbar.Page.ClientScript.GetWebResourceUrl(typeof(UltraWebListbarDesigner), "Infragistics.WebUI.UltraWebListbar.Design.Office2003BlueBG.png");
 
-			return string.Format(initDesighTimeListbarHTML, top, left, position, wb.Width.ToString(), wb.Height.ToString(), name, backgroundUrl);
+			return string.Format(initDesignTimeListbarHtml, top, left, position, wb.Width.ToString(), wb.Height.ToString(), name, backgroundUrl);
 		}
 
 		#endregion event methods

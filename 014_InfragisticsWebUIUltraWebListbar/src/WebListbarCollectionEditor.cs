@@ -36,18 +36,18 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 			{
 				// Each tool is registered with the toolbars manager before it is placed on the Add
 				// popup.
-				ButtonTool AddItem = new ButtonTool("Add New Group");
-				AddItem.SharedProps.Caption = SR.GetString("CollectionEditor_AddNewGroup");
+				ButtonTool addTool = new ButtonTool("Add New Group");
+				addTool.SharedProps.Caption = SR.GetString("CollectionEditor_AddNewGroup");
 				AddToolButton.Settings.PopupStyle = PopupStyle.Toolbar;
-				AddToolButton.ToolbarsManager.Tools.Add(AddItem);
-				AddToolButton.Tools.Add(AddItem);
-				AddItem.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(OnAddItemClick);
+				AddToolButton.ToolbarsManager.Tools.Add(addTool);
+				AddToolButton.Tools.Add(addTool);
+				addTool.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(OnAddItemClick);
 
-				AddItem = new ButtonTool("Add New Item");
-				AddItem.SharedProps.Caption = SR.GetString("CollectionEditor_AddNewItem");
-				AddToolButton.ToolbarsManager.Tools.Add(AddItem);
-				AddToolButton.Tools.Add(AddItem);
-				AddItem.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(OnAddItemClick);
+				addTool = new ButtonTool("Add New Item");
+				addTool.SharedProps.Caption = SR.GetString("CollectionEditor_AddNewItem");
+				AddToolButton.ToolbarsManager.Tools.Add(addTool);
+				AddToolButton.Tools.Add(addTool);
+				addTool.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(OnAddItemClick);
 			}
 
 			// The grid is initialized only when groups belong to a control. The parameterless
@@ -136,9 +136,9 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 			{
 				Group move = this.CurrentGroup;
 				// The index is read before Remove, while the group still sits at its old position.
-				int newIdx = move.Index;
+				int oldIndex = move.Index;
 				this.Groups.Remove( move );
-				this.Groups.Insert( newIdx - 1, move );
+				this.Groups.Insert( oldIndex - 1, move );
 
 				// move its node up as well
 				UltraTreeNode moveNode = this.CurrentNode;
@@ -146,7 +146,7 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 				// stay equal.
 				TreeNodesCollection nodeCollection = this.CurrentNode.ParentNodesCollection;
 				nodeCollection.Remove( this.CurrentNode );
-				nodeCollection.Insert( newIdx - 1, moveNode );
+				nodeCollection.Insert( oldIndex - 1, moveNode );
 
 				moveNode.Selected = true;
 				moveNode.BringIntoView();
@@ -164,15 +164,15 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 			Group group =  this.CurrentGroup;
 			Item move = this.CurrentItem;
 			// The index is read before Remove, while the item still sits at its old position.
-			int newIdx = move.Index;
+			int oldIndex = move.Index;
 			group.Items.Remove( this.CurrentItem );
-			group.Items.Insert( newIdx - 1, move );
+			group.Items.Insert( oldIndex - 1, move );
 
 			// move its node up as well
 			UltraTreeNode moveNode = this.CurrentNode;
 			TreeNodesCollection nodeCollection = this.CurrentNode.ParentNodesCollection;
 			nodeCollection.Remove( this.CurrentNode );
-			nodeCollection.Insert( newIdx - 1, moveNode );
+			nodeCollection.Insert( oldIndex - 1, moveNode );
 
 			moveNode.Selected = true;
 			moveNode.BringIntoView();
@@ -188,15 +188,15 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 			{
 				Group group =  this.CurrentGroup;
 				Item move = this.CurrentItem;
-				int newIdx = move.Index;
+				int oldIndex = move.Index;
 				group.Items.Remove( move );
-				group.Items.Insert( newIdx + 1, move );
+				group.Items.Insert( oldIndex + 1, move );
 
 				// move its node down as well
 				UltraTreeNode moveNode = this.CurrentNode;
 				TreeNodesCollection nodeCollection = this.CurrentNode.ParentNodesCollection;
 				nodeCollection.Remove( this.CurrentNode );
-				nodeCollection.Insert( newIdx + 1, moveNode );
+				nodeCollection.Insert( oldIndex + 1, moveNode );
 
 				moveNode.Selected = true;
 				moveNode.BringIntoView();
@@ -211,15 +211,15 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 		{
 			if ( this.CurrentGroup != null && this.CurrentGroup.Index < this.Groups.Count - 1 )
 			{
-				int newIdx = this.CurrentGroup.Index;
+				int oldIndex = this.CurrentGroup.Index;
 				Group move = this.CurrentGroup;
 				this.Groups.Remove( move );
-				this.Groups.Insert( newIdx + 1, move );
+				this.Groups.Insert( oldIndex + 1, move );
 
 				// move its node down as well
 				UltraTreeNode moveNode = this.CurrentNode;
 				this.treeViewCollectionEditor.Nodes.Remove( moveNode );
-				this.treeViewCollectionEditor.Nodes.Insert( newIdx + 1, moveNode );
+				this.treeViewCollectionEditor.Nodes.Insert( oldIndex + 1, moveNode );
 
 				moveNode.Selected = true;
 				moveNode.BringIntoView();

@@ -122,8 +122,7 @@ namespace Infragistics.WebUI.UltraWebListbar.Design
 			nodeGroupsAndItems.Override.NodeSpacingBefore = 8;
 			nodeGroupsAndItems.Override.NodeAppearance.FontData.Bold = Infragistics.Win.DefaultableBoolean.True;
 
-			WebListbarDesignerDialog.ExtendedNodeInfo gnfo = new WebListbarDesignerDialog.ExtendedNodeInfo( ExtendedNodeType.GroupsAndItems, null);
-			nodeGroupsAndItems.Tag = gnfo;
+			nodeGroupsAndItems.Tag = new WebListbarDesignerDialog.ExtendedNodeInfo( ExtendedNodeType.GroupsAndItems, null);
 			basicSettingsNode.Nodes.Add(nodeGroupsAndItems);
 		}
 
