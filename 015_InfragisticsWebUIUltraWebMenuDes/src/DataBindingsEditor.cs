@@ -246,8 +246,8 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
         /// </summary>
         private bool IsDirty
         {
-            get { return this.MenuDesignerDialog is WebMenuDesignerDialog && ((WebMenuDesignerDialog)this.MenuDesignerDialog).InternalIsDirty; }
-            set { if (this.MenuDesignerDialog is WebMenuDesignerDialog) ((WebMenuDesignerDialog)this.MenuDesignerDialog).InternalIsDirty = value; }
+            get { return this.MenuDesignerDialog != null && this.MenuDesignerDialog.InternalIsDirty; }
+            set { if (this.MenuDesignerDialog != null) this.MenuDesignerDialog.InternalIsDirty = value; }
         } 
         #endregion //IsDirty
 

@@ -17,9 +17,8 @@ namespace Infragistics.WebUI.UltraWebMenu.Design {
         private ResourceManager resources;
         
         private SR() {
-           string resName = AssemblyRef.BaseResourceName;
             resources = new ResourceManager(
-                resName, GetType().Assembly);
+                AssemblyRef.BaseResourceName, GetType().Assembly);
         }
         
         private static SR GetLoader() {
@@ -54,10 +53,10 @@ namespace Infragistics.WebUI.UltraWebMenu.Design {
         /// given, so text without arguments keeps any literal braces.
         /// </summary>
         public static string GetString(CultureInfo culture, string name, params object[] args) {
-            SR sys = GetLoader();
-            if (sys == null)
+            SR loader = GetLoader();
+            if (loader == null)
                 return null;
-            string res = sys.resources.GetString(name, culture);            
+            string res = loader.resources.GetString(name, culture);            
             if (args != null && args.Length > 0) {
                 return String.Format(res, args);
             }

@@ -174,11 +174,9 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
 					return verbs;
 				this.verbsAdded = true;
 
-				DesignerVerb designerVerb = new DesignerVerb(SR.GetString("EditItemStructure"), new EventHandler(OnEditItemStructure));
-				verbs.Add(designerVerb);
+				verbs.Add(new DesignerVerb(SR.GetString("EditItemStructure"), new EventHandler(OnEditItemStructure)));
 
-				DesignerVerb designerVerb2 = new DesignerVerb(SR.GetString("EditItemBindings"), new EventHandler(OnEditItemBindings));
-				verbs.Add(designerVerb2);
+				verbs.Add(new DesignerVerb(SR.GetString("EditItemBindings"), new EventHandler(OnEditItemBindings)));
 
 				return verbs;
 			}
@@ -303,9 +301,7 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
 				RaiseComponentChanged(null, "", "SeparatorClass");
 			}
 
-			string str = base.GetDesignTimeHtml();
-
-			return str;
+			return base.GetDesignTimeHtml();
 
 		}//end GetDesignTimeHtml
 		#endregion //end GetDesignTimeHtml

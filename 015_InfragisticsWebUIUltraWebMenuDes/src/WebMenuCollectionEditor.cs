@@ -321,8 +321,7 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
         {
             get
             {
-                WebMenuDesignerDialog form = this.ParentForm as WebMenuDesignerDialog;
-                return form;
+                return this.ParentForm as WebMenuDesignerDialog;
             }
         }
 
@@ -554,11 +553,11 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
             
             if (webItem.Level > 0)
             {	
-                webItem.Owner.Items.Remove(webItem as Infragistics.WebUI.UltraWebNavigator.Item);
+                webItem.Owner.Items.Remove(webItem);
             }
             else
             {
-                this.WebItems.Remove(webItem as Infragistics.WebUI.UltraWebNavigator.Item);
+                this.WebItems.Remove(webItem);
             }
             
             UltraTreeNode nextNode = this.NextNode(node);
@@ -802,8 +801,6 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
 
 			if ( this.webItems != null && this.webItems.Count > 0 )
 			{
-				Infragistics.WebUI.UltraWebNavigator.Item fi = this.webItems[0];
-				
 				// recursively initialize tree nodes
 				this.InitializeChildNodes( this.webItems, this.treeViewCollectionEditor.Nodes );
 			}
@@ -853,8 +850,7 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
 		{
 			for ( int iNode = 0; iNode < treeNodes.Count; iNode++ )
 			{
-				string displayText = this.FormatNodeDisplayName( webItems[iNode] ); 
-				treeNodes[iNode].Text = displayText;
+				treeNodes[iNode].Text = this.FormatNodeDisplayName( webItems[iNode] );
 
 				if ( webItems[iNode].Items.Count > 0 )
 					this.UpdateChildNodes( webItems[iNode].Items, treeNodes[iNode].Nodes );

@@ -410,8 +410,6 @@ namespace Infragistics.WebUI.UltraWebMenu.Design
 
 			if( null != this.WebStyles && this.WebStyles.Count > 0 )
 			{
-				Infragistics.WebUI.Shared.Style root = this.WebStyles[ 0 ];
-				
 				this.InitializeChildNodes( this.webStyles, this.treeViewCollectionEditor.Nodes );
 			}
 		}
