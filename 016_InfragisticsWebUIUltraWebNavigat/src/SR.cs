@@ -21,9 +21,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// </summary>
 		private SR()
 		{
-			string resourceNamespace = "Infragistics.WebUI.UltraWebNavigator.Strings";
-
-			this.resources = new ResourceManager( resourceNamespace, this.GetType().Assembly );
+			this.resources = new ResourceManager( "Infragistics.WebUI.UltraWebNavigator.Strings", this.GetType().Assembly );
 		}
 
 		#endregion // Constructor
