@@ -120,7 +120,7 @@ namespace Infragistics.WebUI.UltraWebTab
 
 				// Both the tab and the local field are updated, so the value stays right after a
 				// later detach.
-				this.targetUrl = StyleHelper.String0( value );
+				this.targetUrl = StyleHelper.EmptyIfNull( value );
 			}
 		}
 
@@ -142,7 +142,7 @@ namespace Infragistics.WebUI.UltraWebTab
 				if ( this.owner != null )
 					this.owner.UserControlUrl = value;
 
-				this.userControlUrl = StyleHelper.String0( value );
+				this.userControlUrl = StyleHelper.EmptyIfNull( value );
 			}
 		}
 
@@ -298,7 +298,7 @@ namespace Infragistics.WebUI.UltraWebTab
 				if ( this.owner != null )
 					this.owner.FrameTitle = value;
 
-				this.frameTitle = StyleHelper.String0( value );
+				this.frameTitle = StyleHelper.EmptyIfNull( value );
 			}
 		}
 
@@ -407,13 +407,13 @@ namespace Infragistics.WebUI.UltraWebTab
 		internal string HasData()
 		{
 			string url = this.TargetUrl;
-			if ( StyleHelper.String0( url ).Length > 0 )
+			if ( StyleHelper.EmptyIfNull( url ).Length > 0 )
 					return url;
 
 			url = this.UserControlUrl;
 			// The user control URL counts only when it is longer than four characters; shorter
 			// values fall through to the other checks.
-			if ( StyleHelper.String0( url ).Length > 4 )
+			if ( StyleHelper.EmptyIfNull( url ).Length > 4 )
 					return url;
 
 			// Any non-default border, scroll setting or child marks the pane as having data

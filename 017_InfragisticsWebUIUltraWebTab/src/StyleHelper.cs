@@ -8,7 +8,7 @@ namespace Infragistics.WebUI.UltraWebTab
 	internal static class StyleHelper
 	{
 		/// <summary>The string, or "" for null.</summary>
-		internal static string String0(string value)
+		internal static string EmptyIfNull(string value)
 		{
 			return value == null ? string.Empty : value;
 		}
