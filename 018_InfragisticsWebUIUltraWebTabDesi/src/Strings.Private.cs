@@ -24,8 +24,7 @@ namespace Infragistics.WebUI.UltraWebTab.Design
 
 		private SR()
 		{
-			string resourceFileName = AssemblyRef.BaseResourceName;
-			this.resources = new ResourceManager(resourceFileName, this.GetType().Assembly);
+			this.resources = new ResourceManager(AssemblyRef.BaseResourceName, this.GetType().Assembly);
 		}
 
 		static private SR GetLoader()

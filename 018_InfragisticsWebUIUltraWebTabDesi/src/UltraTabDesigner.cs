@@ -207,10 +207,8 @@ namespace Infragistics.WebUI.UltraWebTab.Design
 				return;
 			}
 
-			ITemplate editedTemplate = ControlParser.ParseTemplate(host, content);
-
 			// set the contentTemplate of existing tab
-			selectedTab.ContentTemplate = editedTemplate;
+			selectedTab.ContentTemplate = ControlParser.ParseTemplate(host, content);
 			
 		}
 
