@@ -20,11 +20,8 @@ namespace Infragistics.WebUI.UltraWebToolbar.Design
 		
 		private SR()
         {
-            // Must match the embedded resource name; AssemblyRef.BaseResourceName holds the same
-            // text.
-            string baseResourceName = "Infragistics.WebUI.UltraWebToolbar.Design.Strings";
-			
-			this.resources = new ResourceManager(baseResourceName, this.GetType().Assembly );
+            // Must match the embedded resource name.
+			this.resources = new ResourceManager(AssemblyRef.BaseResourceName, this.GetType().Assembly );
         }
 
 		#endregion // Construction
@@ -84,14 +81,14 @@ namespace Infragistics.WebUI.UltraWebToolbar.Design
 			{
                 return null;
             }
-            string @string = sr.resources.GetString(name, culture);
+            string text = sr.resources.GetString(name, culture);
             // Formatting only runs when arguments are given, so text with braces but no arguments
             // is returned unchanged.
             if (((args != null) && (args.Length > 0)))
 			{
-                @string = string.Format(@string, args);
+                text = string.Format(text, args);
             }
-            return @string;
+            return text;
         }
     }
 }
