@@ -277,10 +277,10 @@ namespace Infragistics.WebUI.UltraWebTree.Design
             base.OnInitialActivated(e);
             // Builds the schema tree from the designer's data source view; a missing host,
             // designer or view leaves the tree empty.
-            IDesignerHost service = (IDesignerHost) this.ServiceProvider.GetService(typeof(IDesignerHost));
-            if (service != null)
+            IDesignerHost host = (IDesignerHost) this.ServiceProvider.GetService(typeof(IDesignerHost));
+            if (host != null)
             {
-                HierarchicalDataBoundControlDesigner designer = service.GetDesigner(this._webTree) as HierarchicalDataBoundControlDesigner;
+                HierarchicalDataBoundControlDesigner designer = host.GetDesigner(this._webTree) as HierarchicalDataBoundControlDesigner;
                 if (designer != null)
                 {
                     DesignerHierarchicalDataSourceView designerView = designer.DesignerView;
@@ -295,11 +295,11 @@ namespace Infragistics.WebUI.UltraWebTree.Design
                         {
                             // A schema that throws is reported through the debug service, and the
                             // editor continues with no schema instead of failing.
-                            IComponentDesignerDebugService service2 = (IComponentDesignerDebugService) this.ServiceProvider.GetService(typeof(IComponentDesignerDebugService));
-                            if (service2 != null)
+                            IComponentDesignerDebugService debugService = (IComponentDesignerDebugService) this.ServiceProvider.GetService(typeof(IComponentDesignerDebugService));
+                            if (debugService != null)
                             {
                                 object[] args = new object[] { "DesignerHierarchicalDataSourceView.Schema", exception.Message };
-                                service2.Fail(SR.GetString("WebTreeBindingsEditor_FailedCall", args));
+                                debugService.Fail(SR.GetString("WebTreeBindingsEditor_FailedCall", args));
                             }
                         }
                         IDataSourceViewSchema[] views = (schema != null) ? schema.GetViews() : null;
@@ -370,8 +370,8 @@ namespace Infragistics.WebUI.UltraWebTree.Design
             {
                 SchemaTreeNode node = new SchemaTreeNode(viewSchema);
                 nodes.Add(node);
-                SchemaTreeNode node2 = (SchemaTreeNode) duplicates[viewSchema.Name];
-                if (node2 != null)
+                SchemaTreeNode duplicateNode = (SchemaTreeNode) duplicates[viewSchema.Name];
+                if (duplicateNode != null)
                 {
                     node.Duplicate = true;
                 }

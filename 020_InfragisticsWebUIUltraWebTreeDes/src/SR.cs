@@ -17,8 +17,7 @@ namespace Infragistics.WebUI.UltraWebTree.Design
 
         private SR()
         {
-            string baseName = "Infragistics.WebUI.UltraWebTree.Design.Strings";
-            this.resources = new ResourceManager(baseName, base.GetType().Assembly);
+            this.resources = new ResourceManager(AssemblyRef.BaseResourceName, base.GetType().Assembly);
         }
 
         public static string GetString(string name)

@@ -80,11 +80,9 @@ namespace Infragistics.WebUI.UltraWebTree.Design
 					return verbs;
 				this.verbsAdded = true;
 				
-				System.ComponentModel.Design.DesignerVerb v = new System.ComponentModel.Design.DesignerVerb(SR.GetString("EditNodeStructure"), new EventHandler(OnEditNodeStructure));
-				verbs.Add(v);
+				verbs.Add(new System.ComponentModel.Design.DesignerVerb(SR.GetString("EditNodeStructure"), new EventHandler(OnEditNodeStructure)));
 				
-				System.ComponentModel.Design.DesignerVerb v2 = new System.ComponentModel.Design.DesignerVerb(SR.GetString("EditNodeBindings"), new EventHandler(OnEditNodeBindings));
-				verbs.Add(v2);
+				verbs.Add(new System.ComponentModel.Design.DesignerVerb(SR.GetString("EditNodeBindings"), new EventHandler(OnEditNodeBindings)));
 				
 				return verbs;
 			}
@@ -120,7 +118,7 @@ namespace Infragistics.WebUI.UltraWebTree.Design
 			finally
 			{
 				if(dialog != null)
-					((System.ComponentModel.Component)dialog).Dispose();
+					dialog.Dispose();
 			
 				dialog= null;
 			}
@@ -227,9 +225,7 @@ namespace Infragistics.WebUI.UltraWebTree.Design
 		/// <returns>design time HTML string</returns>
 		public override string GetDesignTimeHtml()
 		{
-			string bbb = null;
-			bbb = base.GetDesignTimeHtml();
-			return bbb;
+			return base.GetDesignTimeHtml();
 		}
 
 		/// <summary>

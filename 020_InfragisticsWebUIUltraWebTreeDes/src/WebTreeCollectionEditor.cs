@@ -681,37 +681,37 @@ namespace Infragistics.WebUI.UltraWebTree.Design
 				}
 			}		
 
-			String label = e.ChangedItem.PropertyDescriptor.Name;
+			String propertyName = e.ChangedItem.PropertyDescriptor.Name;
 
-			if ( label == "CheckBox" ) webNode.CheckBox = extendedWebNode.CheckBox;
-			if ( label == "Checked" ) webNode.Checked = extendedWebNode.Checked;
-			if ( label == "CssClass" ) webNode.CssClass = extendedWebNode.CssClass;
-			if ( label == "DataKey" ) webNode.DataKey = extendedWebNode.DataKey;
-			if ( label == "Enabled" ) webNode.Enabled = extendedWebNode.Enabled;
-			if ( label == "Hidden" ) webNode.Hidden = extendedWebNode.Hidden;
-			if ( label == "HiliteClass" ) webNode.HiliteClass = extendedWebNode.HiliteClass;
-			if ( label == "HoverClass" ) webNode.HoverClass = extendedWebNode.HoverClass;
-			if ( label == "ImageUrl" ) webNode.ImageUrl = extendedWebNode.ImageUrl;
-			if ( label == "IslandClass" ) webNode.IslandClass = extendedWebNode.IslandClass;
-			if ( label == "Tag" ) webNode.Tag = extendedWebNode.Tag;
-			if ( label == "TargetFrame" ) webNode.TargetFrame = extendedWebNode.TargetFrame;
-			if ( label == "TargetUrl" ) webNode.TargetUrl = extendedWebNode.TargetUrl;
-			if ( label == "Text" ) webNode.Text = extendedWebNode.Text;
+			if ( propertyName == "CheckBox" ) webNode.CheckBox = extendedWebNode.CheckBox;
+			if ( propertyName == "Checked" ) webNode.Checked = extendedWebNode.Checked;
+			if ( propertyName == "CssClass" ) webNode.CssClass = extendedWebNode.CssClass;
+			if ( propertyName == "DataKey" ) webNode.DataKey = extendedWebNode.DataKey;
+			if ( propertyName == "Enabled" ) webNode.Enabled = extendedWebNode.Enabled;
+			if ( propertyName == "Hidden" ) webNode.Hidden = extendedWebNode.Hidden;
+			if ( propertyName == "HiliteClass" ) webNode.HiliteClass = extendedWebNode.HiliteClass;
+			if ( propertyName == "HoverClass" ) webNode.HoverClass = extendedWebNode.HoverClass;
+			if ( propertyName == "ImageUrl" ) webNode.ImageUrl = extendedWebNode.ImageUrl;
+			if ( propertyName == "IslandClass" ) webNode.IslandClass = extendedWebNode.IslandClass;
+			if ( propertyName == "Tag" ) webNode.Tag = extendedWebNode.Tag;
+			if ( propertyName == "TargetFrame" ) webNode.TargetFrame = extendedWebNode.TargetFrame;
+			if ( propertyName == "TargetUrl" ) webNode.TargetUrl = extendedWebNode.TargetUrl;
+			if ( propertyName == "Text" ) webNode.Text = extendedWebNode.Text;
 			// Level properties are written to WebTree.Levels at the selected node's depth, so the
 			// change applies to every node at that level, not just the selected one.
-			if ( label == "LevelCheckBoxes" ) this.WebTree.Levels[CurrentNode.Level].LevelCheckBoxes = extendedWebNode.LevelCheckBoxes;
-			if ( label == "LevelClass" ) this.WebTree.Levels[CurrentNode.Level].LevelClass = extendedWebNode.LevelClass;
-			if ( label == "LevelImage" ) this.WebTree.Levels[CurrentNode.Level].LevelImage = extendedWebNode.LevelImage;
-			if ( label == "LevelHoverClass" ) this.WebTree.Levels[CurrentNode.Level].LevelHoverClass = extendedWebNode.LevelHoverClass;
-			if ( label == "LevelHiliteClass" ) this.WebTree.Levels[CurrentNode.Level].LevelHiliteClass = extendedWebNode.LevelHiliteClass;
-			if ( label == "LevelIslandClass" ) this.WebTree.Levels[CurrentNode.Level].LevelIslandClass = extendedWebNode.LevelIslandClass;
-			if ( label == "Expanded" ) webNode.Expanded = extendedWebNode.Expanded;
-			if ( label == "SelectedImageUrl" ) webNode.SelectedImageUrl = extendedWebNode.SelectedImageUrl;
-			if ( label == "ShowExpand" ) webNode.ShowExpand = extendedWebNode.ShowExpand;
-			if ( label == "ToolTip" ) webNode.ToolTip = extendedWebNode.ToolTip;
+			if ( propertyName == "LevelCheckBoxes" ) this.WebTree.Levels[CurrentNode.Level].LevelCheckBoxes = extendedWebNode.LevelCheckBoxes;
+			if ( propertyName == "LevelClass" ) this.WebTree.Levels[CurrentNode.Level].LevelClass = extendedWebNode.LevelClass;
+			if ( propertyName == "LevelImage" ) this.WebTree.Levels[CurrentNode.Level].LevelImage = extendedWebNode.LevelImage;
+			if ( propertyName == "LevelHoverClass" ) this.WebTree.Levels[CurrentNode.Level].LevelHoverClass = extendedWebNode.LevelHoverClass;
+			if ( propertyName == "LevelHiliteClass" ) this.WebTree.Levels[CurrentNode.Level].LevelHiliteClass = extendedWebNode.LevelHiliteClass;
+			if ( propertyName == "LevelIslandClass" ) this.WebTree.Levels[CurrentNode.Level].LevelIslandClass = extendedWebNode.LevelIslandClass;
+			if ( propertyName == "Expanded" ) webNode.Expanded = extendedWebNode.Expanded;
+			if ( propertyName == "SelectedImageUrl" ) webNode.SelectedImageUrl = extendedWebNode.SelectedImageUrl;
+			if ( propertyName == "ShowExpand" ) webNode.ShowExpand = extendedWebNode.ShowExpand;
+			if ( propertyName == "ToolTip" ) webNode.ToolTip = extendedWebNode.ToolTip;
 			// Only Text changes the caption in the designer tree, so only a Text edit needs the
 			// captions refreshed.
-			if ( label == "Text") UpdateNodes();
+			if ( propertyName == "Text") UpdateNodes();
 
 			IsDirty = true;
 		}
@@ -746,7 +746,6 @@ namespace Infragistics.WebUI.UltraWebTree.Design
 
 			if ( (this.WebNodes != null ) && (this.WebNodes.Count > 0) )
 			{
-				Node webNode = this.WebNodes[0];
 				InitializeChildNodes( this.WebNodes, this.treeViewCollectionEditor.Nodes );
 			}
 		}

@@ -40,9 +40,9 @@ namespace Infragistics.WebUI.UltraWebTree.Design
             this.webStyles = webStyles;
 
             ///Toolbar code
-            PopupMenuTool newTool = this.collectionEditorToolbar1.Buttons[ "Add" ] as PopupMenuTool;
-            UltraToolbar toolbar = newTool.ToolbarsManager.Toolbars[0];
-            UltraToolbarsManager manager = newTool.ToolbarsManager ;
+            PopupMenuTool addPopupTool = this.collectionEditorToolbar1.Buttons[ "Add" ] as PopupMenuTool;
+            UltraToolbar toolbar = addPopupTool.ToolbarsManager.Toolbars[0];
+            UltraToolbarsManager manager = addPopupTool.ToolbarsManager ;
             
             /// remove Other tool buttons such as separators in the toolbar
             manager.Toolbars[0].Tools.RemoveAt(2);
@@ -54,17 +54,17 @@ namespace Infragistics.WebUI.UltraWebTree.Design
             /// remove the tool from the toolbar
             manager.Toolbars[0].Tools.RemoveAt(0);
             /// create a button tool
-            ButtonTool newTool2 = new ButtonTool("Add Style");
-            newTool2.SharedProps.Caption = SR.GetString( "AddStyle" );
+            ButtonTool addStyleButton = new ButtonTool("Add Style");
+            addStyleButton.SharedProps.Caption = SR.GetString( "AddStyle" );
             /// add click event handler to the button
-            newTool2.ToolClick += new ToolClickEventHandler(this.OnAddItemClick);
+            addStyleButton.ToolClick += new ToolClickEventHandler(this.OnAddItemClick);
             /// insert the new tool into the tools collection
-            manager.Tools.Add(newTool2);
+            manager.Tools.Add(addStyleButton);
             /// set the image for the new tool
-            newTool2.SharedProps.AppearancesSmall.Appearance.Image=image;
+            addStyleButton.SharedProps.AppearancesSmall.Appearance.Image=image;
             
             /// insert the tool into the toolbar
-            toolbar.Tools.InsertTool(0,newTool2.Key);
+            toolbar.Tools.InsertTool(0,addStyleButton.Key);
             InitializeNodes();
             if (this.treeViewCollectionEditor.Nodes.Count > 0)
             {
