@@ -150,7 +150,7 @@ namespace Infragistics.WebUI.WebCombo.Design
             UltraTreeNode node = this.CurrentNode;
             TreeNodesCollection nodeCollection = CurrentNode.ParentNodesCollection;
             nodeCollection.Remove( CurrentNode );
-            nodeCollection.Insert( (int) currentIndex - 1, node );
+            nodeCollection.Insert( currentIndex - 1, node );
 
             node.Selected = true;
             node.BringIntoView();
@@ -176,7 +176,7 @@ namespace Infragistics.WebUI.WebCombo.Design
                 UltraTreeNode node = this.CurrentNode;
                 TreeNodesCollection nodeCollection = CurrentNode.ParentNodesCollection;
                 nodeCollection.Remove( CurrentNode );
-                nodeCollection.Insert( (int) currentIndex + 1, node );
+                nodeCollection.Insert( currentIndex + 1, node );
 
                 node.Selected = true;
                 node.BringIntoView();

@@ -247,7 +247,7 @@ namespace Infragistics.WebUI.WebCombo.Design
 		{
 			base.OnComponentChanged(sender, e);
 
-			if ((this.Combo as WebCombo) != null && e.Member != null)
+			if (this.Combo != null && e.Member != null)
 			{
 				string prop = e.Member.Name;
 
