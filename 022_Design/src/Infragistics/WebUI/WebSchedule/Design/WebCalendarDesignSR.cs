@@ -20,8 +20,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
 
 		private SR() 
 		{
-			String resourceFileName = StringResourcesBaseName;
-			this.resources = new ResourceManager(resourceFileName, GetType().Assembly);
+			this.resources = new ResourceManager(StringResourcesBaseName, GetType().Assembly);
 		}
 		
 		const string StringResourcesBaseName = AssemblyRef.BaseResourceName;
