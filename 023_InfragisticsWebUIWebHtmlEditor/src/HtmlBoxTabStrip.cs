@@ -343,7 +343,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 
 			// The click script and pointer cursor are written only when both the editor and this
 			// strip are enabled, so a disabled strip renders plain tabs.
-			if ( editor.Enabled0 && this.Enabled)
+			if ( editor.IsEditorEnabled && this.Enabled)
 			{
 				// The false argument to iged_act selects the design view; the HTML tab below
 				// passes true.
@@ -425,7 +425,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			writer.RenderEndTag();
 
             // writing the Html Tab
-			if ( editor.Enabled0 && this.Enabled)
+			if ( editor.IsEditorEnabled && this.Enabled)
 			{
 				HtmlBoxTabStrip.WriteScript( writer, editor, String.Format( CultureInfo.InvariantCulture, "iged_act('{0}',true)", ActionType.ChangeView ), false );
 					

@@ -116,7 +116,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 		}
 
 		/// <summary>True when the editor and every control it stands in are enabled.</summary>
-		internal bool Enabled0
+		internal bool IsEditorEnabled
 		{
 			get { return this.IsEnabled; }
 		}
