@@ -72,8 +72,7 @@ namespace Infragistics.WebUI.WebHtmlEditor.Design
 				{
 					// The quick-design item of the smart tag calls OnQuickDesignClick, which opens
 					// the PropertyBuilder.
-					WebHtmlEditorDesigner.WebHtmlEditorActionList actionList = new WebHtmlEditorDesigner.WebHtmlEditorActionList(this.Component, new EventHandler(this.OnQuickDesignClick));
-					this.actionLists = new DesignerActionListCollection(new DesignerActionList[] {actionList});
+					this.actionLists = new DesignerActionListCollection(new DesignerActionList[] {new WebHtmlEditorDesigner.WebHtmlEditorActionList(this.Component, new EventHandler(this.OnQuickDesignClick))});
 				}
 				return actionLists;
 			}
