@@ -615,8 +615,8 @@ namespace Infragistics.WebUI.WebNavBar
 			//	The ViewState must be Tracking in order for the modified changes to be saved... but when are changes to the ViewState significant?
 			//		When they are different from the value saved in the ViewState.
 			// 
-			//		When you get a StateBagItem, and you know that you are about to change it's value, you must set it dirty explicitely... and this will only work if the 
-			//		ViewState is being tracked. This is the only way to set IsDirty to true in the StateBagItem.
+			//		When you get a StateItem, and you know that you are about to change it's value, you must set it dirty explicitely... and this will only work if the 
+			//		ViewState is being tracked. This is the only way to set IsDirty to true in the StateItem.
 
 			if (_viewState!=null)
 			{
@@ -656,7 +656,7 @@ namespace Infragistics.WebUI.WebNavBar
 			if (savedState != null)
 			{
 				// This will call the method the very generally implemented by StateBag... which is simply a wrapper for
-				// LoadViewStateRecurse
+				// LoadViewStateRecursive
 				((IStateManager)ViewState).LoadViewState(savedState);
 			}
 		}

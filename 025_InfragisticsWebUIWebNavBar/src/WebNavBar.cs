@@ -1178,7 +1178,7 @@ namespace Infragistics.WebUI.WebNavBar
 			{
 				// Default images are assigned after view state is saved. This keeps theme-derived
 				// URLs out of the saved state.
-				Page.SaveStateComplete += new EventHandler(this.PreRenderNavBar2);
+				Page.SaveStateComplete += new EventHandler(this.OnPageSaveStateComplete);
 			}
 
 			base.OnLoad(args);
@@ -1942,7 +1942,6 @@ namespace Infragistics.WebUI.WebNavBar
 				// A page of -1 means no page change was requested.
 				if (page >= 0)
 				{
-					int newPage = pager.CurrentPageIndex;
 					gridObj.DisplayLayout.Pager.CurrentPageIndex = page;
 				}
 				// selRowSet is never set to true here, so this block runs whenever the index is
@@ -2270,7 +2269,7 @@ namespace Infragistics.WebUI.WebNavBar
 						cancel = bira.Cancel;
 						// A BeforeInsertRow handler may change both the anchor row and the insert
 						// location, and the insert uses the values it returns.
-						row = bira.Current as UltraGridRow;
+						row = bira.Current;
 						location = bira.Location;
 					}
 
@@ -2349,7 +2348,7 @@ namespace Infragistics.WebUI.WebNavBar
 					int selRows = srs.Count;
 					bool deleteActiveRow = false;
 					bool allowDelete = (mGrid.DisplayLayout.AllowDeleteDefault == AllowDelete.Yes);
-					bool allowDeleteFalse = (mGrid.DisplayLayout.AllowDeleteDefault == AllowDelete.NotSet);
+					bool bandsAllowDelete = (mGrid.DisplayLayout.AllowDeleteDefault == AllowDelete.NotSet);
 
 					UltraGridRow[] rows;
 					if (0 != selRows)
@@ -2362,10 +2361,10 @@ namespace Infragistics.WebUI.WebNavBar
 							if (null != srs[r].Band)//Row-Band Specific Settings for AllowDelete Property
 							{
 								// Deletion is allowed by default unless any affected band says No.
-								// allowDeleteFalse is only true when the grid default is NotSet
+								// bandsAllowDelete is only true when the grid default is NotSet
 								// and every affected band says Yes.
 								allowDelete &= !(srs[r].Band.AllowDelete == AllowDelete.No);
-								allowDeleteFalse &= srs[r].Band.AllowDelete == AllowDelete.Yes;
+								bandsAllowDelete &= srs[r].Band.AllowDelete == AllowDelete.Yes;
 							}
 						}
 					}
@@ -2377,7 +2376,7 @@ namespace Infragistics.WebUI.WebNavBar
 						if (null != activeRow.Band)
 						{
 							allowDelete &= !(activeRow.Band.AllowDelete == AllowDelete.No);
-							allowDeleteFalse &= activeRow.Band.AllowDelete == AllowDelete.Yes;
+							bandsAllowDelete &= activeRow.Band.AllowDelete == AllowDelete.Yes;
 						}
 					}
 					else
@@ -2387,7 +2386,7 @@ namespace Infragistics.WebUI.WebNavBar
 
 					// Deletion is refused only when neither the grid default nor the band settings
 					// allow it.
-					if (!allowDelete && !allowDeleteFalse)
+					if (!allowDelete && !bandsAllowDelete)
 					{
 						throw new ReadOnlyException(SR.GetString("LE_DeleteNotAllowed"));
 					}
@@ -2400,7 +2399,7 @@ namespace Infragistics.WebUI.WebNavBar
 						cancel = bdra.Cancel;
 						// A BeforeDeleteRow handler may replace the row set, so the count is taken
 						// again from the returned array.
-						rows = (UltraGridRow[])bdra.Rows;
+						rows = bdra.Rows;
 						selRows = rows.Length;
 					}
 
@@ -2408,7 +2407,7 @@ namespace Infragistics.WebUI.WebNavBar
 					if (!cancel)
 					{
 						XmlDocument pendDels = new XmlDocument();
-						XmlElement pendingDeletions = (XmlElement)pendDels.CreateElement("DeletedRows");
+						XmlElement pendingDeletions = pendDels.CreateElement("DeletedRows");
 
 						// Process "delet-able" rows...
 						for (int r = 0, l = selRows; r < l; r++)
@@ -2418,7 +2417,7 @@ namespace Infragistics.WebUI.WebNavBar
 							{
 								string page = CalculateRowPage(row);
 								string path = CalculateRowPath(row);
-								XmlElement newPendDel = (XmlElement)pendDels.CreateElement(path);
+								XmlElement newPendDel = pendDels.CreateElement(path);
 
 								// for speed on the client side we cache some additional data
 								if (null != page)
@@ -2470,7 +2469,7 @@ namespace Infragistics.WebUI.WebNavBar
 						// do it
 						for (int r = 0, l = rows.Length; r < l; r++)
 						{
-							UltraWebGrid.UltraGridRow row = (UltraWebGrid.UltraGridRow)rows[r];
+							UltraWebGrid.UltraGridRow row = rows[r];
 							if (null != row)
 							{
 								grid.ApplyPendingDeletion(row);
@@ -2524,8 +2523,7 @@ namespace Infragistics.WebUI.WebNavBar
 		private string CalculateRowPage(UltraGridRow row)
 		{
 			// This always returns null, so no level attribute is added to pending deletions.
-			string level = null;
-			return level;
+			return null;
 		}
 
 		private string CalculateRowPath(UltraGridRow row)
@@ -2716,12 +2714,12 @@ namespace Infragistics.WebUI.WebNavBar
 			OutputStream.Seek(0, SeekOrigin.Begin);
 			sr = new StreamReader(OutputStream);
 
-			String dtState = sr.ReadToEnd();
+			String designTimeHtml = sr.ReadToEnd();
 
 			htmlWriter.Close();
 			OutputStream.Close();
 
-			return dtState;
+			return designTimeHtml;
 		}
 
 		#endregion //IProvideDesignTimeHtml
@@ -2803,7 +2801,7 @@ namespace Infragistics.WebUI.WebNavBar
 				{
 					EnsureGridID(gridID, mGrid);
 					if (null != mGrid)
-						RefreshNavBar((object)mGrid, false);
+						RefreshNavBar(mGrid, false);
 				}
 
 				// Make the buttons post back to the server if a server-side event is handled.
@@ -2969,7 +2967,7 @@ namespace Infragistics.WebUI.WebNavBar
 		private bool IsThemeEmbeddable(NavBarTheme themeToCheck)
 		{
 			// Themes whose value is 64 or higher take their images from embedded resources.
-			return (int)themeToCheck >= 64;
+			return (int)themeToCheck >= (int)NavBarTheme.CorporateSilver_Embedded;
 		}
 
 		/// <summary>
@@ -2981,7 +2979,7 @@ namespace Infragistics.WebUI.WebNavBar
 		private void InitializeDefaultImagesOnButton(TBarButton button, string themeDir, bool createBipp)
 		{
 			string defaultImage;
-			bool embraced = false;
+			bool defaultImageAssigned = false;
 
 			// Use the key and not the id since the id may be too short (e.g. "prev" as opposed to "gridprev").
 			string buttonID = button.Key;
@@ -3007,7 +3005,7 @@ namespace Infragistics.WebUI.WebNavBar
 					// and _gray for the other states. Images set by the user are kept and recorded
 					// in dontResetButtons.
 					button.Image = string.Format("{0}/{1}_up.gif", themeDir, buttonID);
-					embraced = true;
+					defaultImageAssigned = true;
 				}
 			}
 			else
@@ -3019,7 +3017,7 @@ namespace Infragistics.WebUI.WebNavBar
 				if (null == defaultImage || 0 == defaultImage.Length)
 				{
 					button.SelectedImage = string.Format("{0}/{1}_down.gif", themeDir, buttonID);
-					embraced = true;
+					defaultImageAssigned = true;
 				}
 			}
 			else
@@ -3031,7 +3029,7 @@ namespace Infragistics.WebUI.WebNavBar
 				if (null == defaultImage || 0 == defaultImage.Length)
 				{
 					button.HoverImage = string.Format("{0}/{1}_hover.gif", themeDir, buttonID);
-					embraced = true;
+					defaultImageAssigned = true;
 				}
 			}
 			else
@@ -3043,14 +3041,14 @@ namespace Infragistics.WebUI.WebNavBar
 				if (null == defaultImage || 0 == defaultImage.Length)
 				{
 					button.DisabledImage = string.Format("{0}/{1}_gray.gif", themeDir, buttonID);
-					embraced = true;
+					defaultImageAssigned = true;
 				}
 			}
 			else
 				dontResetButtons.Add(new WebNavBar.DontResetRecord(button, 3));
 
 			// If no default image was filled in, the resource image provider is dropped again.
-			if (createBipp && false == embraced)
+			if (createBipp && false == defaultImageAssigned)
 				button.bippImpl = null;
 		}
 
@@ -3064,7 +3062,7 @@ namespace Infragistics.WebUI.WebNavBar
 		{
 			if (false == IsThemeCustom(themeInEffect))
 			{
-				bool embrace = false;
+				bool useEmbeddedImages = false;
 				string themeDir = themeInEffect.ToString();
 				if (IsThemeEmbeddable(themeInEffect))
 				{
@@ -3074,7 +3072,7 @@ namespace Infragistics.WebUI.WebNavBar
 					themeDir = themeDir.Substring(0, themeDir.IndexOf('_')) + "$res";
 					// Resource-based images are only set up when there is a page to resolve them
 					// against.
-					embrace = (null != Page);
+					useEmbeddedImages = (null != Page);
 				}
 
 				// The list is rebuilt on every call. The clean-up pass removes its entries as it
@@ -3084,20 +3082,20 @@ namespace Infragistics.WebUI.WebNavBar
 				if (updateNavButtons)
 				{
 					// initialize nav buttons
-					InitializeDefaultImagesOnButton(mNavButtons.Start, themeDir, embrace);
-					InitializeDefaultImagesOnButton(mNavButtons.Rewind, themeDir, embrace);
-					InitializeDefaultImagesOnButton(mNavButtons.Prev, themeDir, embrace);
-					InitializeDefaultImagesOnButton(mNavButtons.Next, themeDir, embrace);
-					InitializeDefaultImagesOnButton(mNavButtons.FastForward, themeDir, embrace);
-					InitializeDefaultImagesOnButton(mNavButtons.End, themeDir, embrace);
+					InitializeDefaultImagesOnButton(mNavButtons.Start, themeDir, useEmbeddedImages);
+					InitializeDefaultImagesOnButton(mNavButtons.Rewind, themeDir, useEmbeddedImages);
+					InitializeDefaultImagesOnButton(mNavButtons.Prev, themeDir, useEmbeddedImages);
+					InitializeDefaultImagesOnButton(mNavButtons.Next, themeDir, useEmbeddedImages);
+					InitializeDefaultImagesOnButton(mNavButtons.FastForward, themeDir, useEmbeddedImages);
+					InitializeDefaultImagesOnButton(mNavButtons.End, themeDir, useEmbeddedImages);
 				}
 
 				if (updateExtButtons)
 				{
 					// initialize ext buttons
-					InitializeDefaultImagesOnButton(mExtButtons.Insert, themeDir, embrace);
-					InitializeDefaultImagesOnButton(mExtButtons.Delete, themeDir, embrace);
-					InitializeDefaultImagesOnButton(mExtButtons.Submit, themeDir, embrace);
+					InitializeDefaultImagesOnButton(mExtButtons.Insert, themeDir, useEmbeddedImages);
+					InitializeDefaultImagesOnButton(mExtButtons.Delete, themeDir, useEmbeddedImages);
+					InitializeDefaultImagesOnButton(mExtButtons.Submit, themeDir, useEmbeddedImages);
 				}
 			}
 		}
@@ -3172,7 +3170,7 @@ namespace Infragistics.WebUI.WebNavBar
 
 		internal static string defaultThemeFolder = NavBarTheme.CorporateSilver.ToString();
 
-		private void PreRenderNavBar2(object sender, EventArgs args)
+		private void OnPageSaveStateComplete(object sender, EventArgs args)
 		{
 			this.EnsureChildControls();
 
