@@ -15,7 +15,7 @@ namespace Infragistics.WebUI.WebNavBar.Design
 		}
 
 		/// <summary>
-		/// An IControlEditorConsumer_for UltraWebGrid
+		/// An IControlIDEditorConsumer for UltraWebGrid
 		/// </summary>
 		protected class ConsumerImpl : IControlIDEditorConsumer
 		{

@@ -13,8 +13,7 @@ namespace Infragistics.WebUI.WebNavBar.Design
         private ResourceManager resources;
         private SR() 
 		{
-            string name = AssemblyRef.BaseResourceName;
-            resources = new ResourceManager(name, this.GetType().Assembly);
+            resources = new ResourceManager(AssemblyRef.BaseResourceName, this.GetType().Assembly);
         }
 
         /// <summary>

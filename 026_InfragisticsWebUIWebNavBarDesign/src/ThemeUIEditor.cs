@@ -22,7 +22,7 @@ namespace Infragistics.WebUI.WebNavBar.Design
 	public class ThemeUIEditor : UITypeEditor
 	{		         	
 		ListBox			themeNames;
-		ToolTip			tt;
+		ToolTip			themeToolTip;
 		
 		IWindowsFormsEditorService		edSvc;
 
@@ -32,7 +32,7 @@ namespace Infragistics.WebUI.WebNavBar.Design
 		{
 			themeNames = new System.Windows.Forms.ListBox();
 			themeNames.BorderStyle = System.Windows.Forms.BorderStyle.None;
-			tt = new ToolTip();
+			themeToolTip = new ToolTip();
 		}
 
 		
@@ -115,7 +115,7 @@ namespace Infragistics.WebUI.WebNavBar.Design
 			if (edSvc != null)
 			{
 				// Clears the tooltip so it does not linger after the dropdown closes.
-				tt.SetToolTip(this.themeNames, string.Empty);
+				themeToolTip.SetToolTip(this.themeNames, string.Empty);
 				edSvc.CloseDropDown();
 			}
 		}
@@ -126,7 +126,7 @@ namespace Infragistics.WebUI.WebNavBar.Design
 			// tooltip is then left as it was.
 			int index = themeNames.IndexFromPoint(new Point(e.X, e.Y));
 			if (index >=0 )
-				tt.SetToolTip(themeNames, themeNames.Items[index].ToString());
+				themeToolTip.SetToolTip(themeNames, themeNames.Items[index].ToString());
 		}
 	}
 
