@@ -40,7 +40,7 @@ namespace Infragistics.WebUI.WebSchedule
 		/// <summary>
 		/// Thirty minutes, used while no Duration has been set.
 		/// </summary>
-		private	static	TimeSpan	defaultDuration				=  new TimeSpan((long)TimeSpan.TicksPerMinute * 30);
+		private	static	TimeSpan	defaultDuration				=  new TimeSpan(TimeSpan.TicksPerMinute * 30);
 		private		const	bool					enableReminderDefault	=  true;
 		private		const	bool					lockedDefault					= false;
 		private		const	ActivityStatus	defaultStatus					=  ActivityStatus.Normal;
@@ -89,7 +89,7 @@ namespace Infragistics.WebUI.WebSchedule
 			this.scheduleInfo = scheduleInfo;
 			// A null key is stored as "-999" so that the entry counts as unassigned.
 			if (resourceKey == null)
-				ResourceKey = "-999";  // no key implies unassigned resource
+				ResourceKey = Resource.UnassignedResourceKey;  // no key implies unassigned resource
 			else
 				ResourceKey = resourceKey;
 			this.StartDateTimeUtc = startDateTimeUtc;
@@ -136,7 +136,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get 
 			{ 
-				return (ActivityStatus)this.GetValue ( StatusId, defaultStatus ) ;
+				return this.GetValue ( StatusId, defaultStatus ) ;
 			}
 			set 
 			{
@@ -153,7 +153,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get 
 			{ 
-				return (TimeSpan)this.GetValue ( DurationId, defaultDuration );
+				return this.GetValue ( DurationId, defaultDuration );
 			}
 			set 
 			{
@@ -175,24 +175,24 @@ namespace Infragistics.WebUI.WebSchedule
 			get { return this.StartDateTimeUtc + this.Duration; }
 			set 
 			{
-				SmartDate info = WebScheduleInfo.RemoveSeconds(value);
+				SmartDate endUtc = WebScheduleInfo.RemoveSeconds(value);
 				// Remembers the requested end so that a later StartDateTimeUtc set can reapply it.
 				// This lets the end be assigned before the start, as in a load that sets fields in
 				// any order.
 				if (this.GetValue(StartDateTimeId, (SmartDate)null) == null)
-					this.internalEndDateUtc = info;
+					this.internalEndDateUtc = endUtc;
 				// Compared against the end derived from the current start and Duration. Equal
 				// values leave Duration untouched.
-				if (info != this.EndDateTimeUtc) 
+				if (endUtc != this.EndDateTimeUtc) 
 				{
-					if (info < this.StartDateTimeUtc)
+					if (endUtc < this.StartDateTimeUtc)
 					{
-						this.StartDateTimeUtc = info;
+						this.StartDateTimeUtc = endUtc;
 					}
                     // Writes Duration through SetValue rather than the Duration setter, so
                     // ScheduleInfo.Version is not bumped here. When the start was moved, the span
                     // is zero.
-                    this.SetValue(DurationId, info - this.StartDateTimeUtc);
+                    this.SetValue(DurationId, endUtc - this.StartDateTimeUtc);
 				}
 			}
 		}
@@ -207,26 +207,24 @@ namespace Infragistics.WebUI.WebSchedule
 			get { return this.StartDateTime + this.Duration; }
 			set 
 			{
-				SmartDate info = value;
+				SmartDate endUtc = value;
 				
 				if ( this.ScheduleInfo != null )
 				{
-					info = this.scheduleInfo.ConvertTimeZoneTimeToUtc(info);
+					endUtc = this.scheduleInfo.ConvertTimeZoneTimeToUtc(endUtc);
 				}
 
 				if (this.GetValue(StartDateTimeId, (SmartDate)null) == null)
-					this.internalEndDateUtc = info;
+					this.internalEndDateUtc = endUtc;
 				// A negative span is never stored: an end before the start moves the start back to
 				// it instead, and Duration keeps its old value.
-				if (info >= this.StartDateTimeUtc) 
+				if (endUtc >= this.StartDateTimeUtc) 
 				{
-					TimeSpan span = info - this.StartDateTimeUtc;
-
-					this.SetValue(DurationId,  span);
+					this.SetValue(DurationId,  endUtc - this.StartDateTimeUtc);
 				}
 				else
 				{
-					this.StartDateTimeUtc = info;
+					this.StartDateTimeUtc = endUtc;
 				}
 			}
 		}
@@ -234,7 +232,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void ResetEndDateTime() 
 		{
-			this.EndDateTime = WebScheduleInfo.RemoveSeconds(StartDateTime.AddMinutes(30));
+			this.EndDateTime = WebScheduleInfo.RemoveSeconds(StartDateTime.Add(defaultDuration));
 		}
 
 		protected SmartDate EndDateTimeResolved
@@ -244,10 +242,10 @@ namespace Infragistics.WebUI.WebSchedule
 				SmartDate startDateTime = this.StartDateTime;
 				SmartDate endDateTime = this.EndDateTime;
 				// Picks the later of start and end so a timed entry never ends before it starts.
-				SmartDate endOfDay  = startDateTime > endDateTime ? startDateTime : endDateTime;				
+				SmartDate laterOfStartAndEnd  = startDateTime > endDateTime ? startDateTime : endDateTime;				
 				if (!this.AllDayEvent) 
 				{
-					return endOfDay;
+					return laterOfStartAndEnd;
 				}
 				// An all-day entry ends at midnight after its end date. For example, an end of 3
 				// May 14:00 resolves to 4 May 00:00.
@@ -266,19 +264,19 @@ namespace Infragistics.WebUI.WebSchedule
 			{ 
 				if (this.scheduleInfo != null) 
 				{
-					return (SmartDate)this.GetValue(StartDateTimeId, this.scheduleInfo.UtcToday);
+					return this.GetValue(StartDateTimeId, this.scheduleInfo.UtcToday);
 				} 
 				else 
 				{
-					return (SmartDate)this.GetValue(StartDateTimeId, SmartDate.Today.ToUniversalTime().Date);
+					return this.GetValue(StartDateTimeId, SmartDate.Today.ToUniversalTime().Date);
 				}
 			}
 			set 
 			{
                 // Seconds are dropped before storing, so every derived end and duration stays
                 // whole minutes.
-                SmartDate info = WebScheduleInfo.RemoveSeconds(value);             
-                this.SetValue(StartDateTimeId, info);
+                SmartDate startUtc = WebScheduleInfo.RemoveSeconds(value);             
+                this.SetValue(StartDateTimeId, startUtc);
                 // Reapplies a pending end once the start is known, then clears it so it applies
                 // only once. For example, end 10:30 set first and then start 10:00 gives a 30
                 // minute Duration instead of the default.
@@ -328,9 +326,9 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			// Moves the start to 09:00 on the schedule's current UTC date. The end is reset only
 			// when it would fall before the new start.
-			if (this.StartDateTime != this.SetDefaultAppointmentTime(this.scheduleInfo.UtcToday))
+			if (this.StartDateTime != this.GetDefaultAppointmentStart(this.scheduleInfo.UtcToday))
 			{
-				this.StartDateTime = this.SetDefaultAppointmentTime(this.scheduleInfo.UtcToday);
+				this.StartDateTime = this.GetDefaultAppointmentStart(this.scheduleInfo.UtcToday);
 				if(this.StartDateTime > this.EndDateTime)
 				{
 					this.ResetEndDateTime();
@@ -344,13 +342,13 @@ namespace Infragistics.WebUI.WebSchedule
 			{
 				SmartDate startDateTime = this.StartDateTime;
 				SmartDate endDateTime = this.EndDateTime;
-				SmartDate startOfDay  = startDateTime < endDateTime ? startDateTime : endDateTime;				
+				SmartDate earlierOfStartAndEnd  = startDateTime < endDateTime ? startDateTime : endDateTime;				
 				if (!this.AllDayEvent) 
 				{
-					return startOfDay;
+					return earlierOfStartAndEnd;
 				}
 				// An all-day entry starts at midnight of the earlier of its start and end.
-				return startOfDay.Date;
+				return earlierOfStartAndEnd.Date;
 			}
 		}
 
@@ -426,10 +424,9 @@ namespace Infragistics.WebUI.WebSchedule
 
 		#region Internal Methods & Properties
 
-		private SmartDate SetDefaultAppointmentTime(SmartDate dateTime)
+		private SmartDate GetDefaultAppointmentStart(SmartDate dateTime)
 		{
-			SmartDate workDateTime = new SmartDate(dateTime.Year, dateTime.Month, dateTime.Day, 9, 0, 0);
-			return workDateTime;
+			return new SmartDate(dateTime.Year, dateTime.Month, dateTime.Day, 9, 0, 0);
 		}
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
@@ -450,7 +447,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get 
 			{ 
-				return (bool)this.GetValue(VisibleId, visibleDefault);
+				return this.GetValue(VisibleId, visibleDefault);
 			}
 			set 
 			{
@@ -486,7 +483,7 @@ namespace Infragistics.WebUI.WebSchedule
 	    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public string RecurrenceKey
 		{
-			get { return (string)this.GetValue(RecurrenceKeyId, (string)null); }
+			get { return this.GetValue(RecurrenceKeyId, (string)null); }
 			set 
 			{
 				// Clearing the key first keeps the previous key under OldRecurrenceKey, stored as
@@ -567,7 +564,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get 
 			{ 
-				return (ActivityKind)base.GetValue(KindId, ActivityKind.StandAlone) ==  ActivityKind.StandAlone;
+				return base.GetValue(KindId, ActivityKind.StandAlone) ==  ActivityKind.StandAlone;
 			}
 		}
 
@@ -576,7 +573,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get 
 			{ 
-				return (ActivityKind)base.GetValue(KindId, ActivityKind.StandAlone) ==  ActivityKind.RecurrenceRoot;
+				return base.GetValue(KindId, ActivityKind.StandAlone) ==  ActivityKind.RecurrenceRoot;
 			}
 		}	
 
@@ -585,20 +582,20 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get 
 			{ 
-				return (ActivityKind)base.GetValue(KindId, ActivityKind.StandAlone) ==  ActivityKind.Variance;
+				return base.GetValue(KindId, ActivityKind.StandAlone) ==  ActivityKind.Variance;
 			}
 		}			
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public bool IsOccurrence
 		{
-			get { return (ActivityKind)base.GetValue(KindId, ActivityKind.StandAlone) ==  ActivityKind.Occurrence; }
+			get { return base.GetValue(KindId, ActivityKind.StandAlone) ==  ActivityKind.Occurrence; }
 		}
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]		
 		protected internal ActivityKind Kind
 		{
-			get { return (ActivityKind)base.GetValue(KindId, ActivityKind.StandAlone); }
+			get { return base.GetValue(KindId, ActivityKind.StandAlone); }
 			set { base.SetValue(KindId, value);}
 		}
 
@@ -672,7 +669,7 @@ namespace Infragistics.WebUI.WebSchedule
 
 		public string ResourceKey
 		{
-		    get { return (string)this.GetValue(ResourceKeyId, (string)null); }
+		    get { return this.GetValue(ResourceKeyId, (string)null); }
 		    set{ this.SetValue(ResourceKeyId, value); }
 		}
 
@@ -772,7 +769,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get 
 			{ 
-				return (bool)this.GetValue(EnableReminderId, enableReminderDefault);
+				return this.GetValue(EnableReminderId, enableReminderDefault);
 			}
 			set 
 			{
@@ -791,7 +788,7 @@ namespace Infragistics.WebUI.WebSchedule
 			{ 
 				// The default comes from ScheduleInfo, so this getter needs ScheduleInfo to be
 				// set.
-				return (TimeSpan)this.GetValue(ReminderIntervalId,  this.ScheduleInfo.DefaultReminderInterval);
+				return this.GetValue(ReminderIntervalId,  this.ScheduleInfo.DefaultReminderInterval);
 			}
 			set 
 			{
@@ -809,7 +806,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get 
 			{ 
-				return (Importance)this.GetValue(ImportanceId, defaultImportance);
+				return this.GetValue(ImportanceId, defaultImportance);
 			}
 			set 
 			{
@@ -827,7 +824,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get 
 			{ 
-				return (ShowTimeAs)this.GetValue(ShowTimeAsId,  defaultShowTimeAs);
+				return this.GetValue(ShowTimeAsId,  defaultShowTimeAs);
 			}
 			set 
 			{

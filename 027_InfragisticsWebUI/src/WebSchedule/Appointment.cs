@@ -66,9 +66,8 @@ namespace Infragistics.WebUI.WebSchedule
 		/// </summary>
 		public override Activity CreateOccurrence(SmartDate startDateTime)
 		{
-			AppointmentOccurrence occurrence = new AppointmentOccurrence(this.Recurrence, 
+			return new AppointmentOccurrence(this.Recurrence, 
 				startDateTime);
-			return occurrence;
 		}
 
 		public override Activity CreateVariance(SmartDate originalStartDateTimeUtc, SmartDate newStartDateTimeUtc)
@@ -118,7 +117,7 @@ namespace Infragistics.WebUI.WebSchedule
 		]
 		public virtual string Subject
 		{
-			get { return (string)this.GetValue(SubjectId, DefaultSubject); }
+			get { return this.GetValue(SubjectId, DefaultSubject); }
 			set { this.SetValue(SubjectId, value);}
 		}
 
@@ -129,7 +128,7 @@ namespace Infragistics.WebUI.WebSchedule
 		]
 		public virtual string Location
 		{
-			get { return (string)this.GetValue(LocationId, defaultLocation); }
+			get { return this.GetValue(LocationId, defaultLocation); }
 			set { this.SetValue(LocationId, value);}
 		}
 
@@ -140,7 +139,7 @@ namespace Infragistics.WebUI.WebSchedule
 		]
 		public virtual string Description
 		{
-			get { return (string)this.GetValue(DescriptionId, defaultDescription); }
+			get { return this.GetValue(DescriptionId, defaultDescription); }
 			set { this.SetValue(DescriptionId, value);}
 		}
 		#endregion

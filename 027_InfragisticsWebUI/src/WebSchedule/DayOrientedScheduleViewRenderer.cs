@@ -46,20 +46,20 @@ namespace Infragistics.WebUI.WebSchedule
 		/// </summary>
 		protected override void InitializeStyles(StyleRepository styles)
 		{
-			Control context = this.smartWebControl;
+			Control control = this.smartWebControl;
 			// The number is a priority passed to the repository; active-day styles get 99, above
 			// today (15) and selected appointment (20), while caption header gets 0.
-			styles.AddStyle( context, this.View.ActiveDayStyle,					99 );
-			styles.AddStyle( context, this.View.ActiveDayHeaderStyle,				99 );
-			styles.AddStyle( context, this.View.AppointmentStyle );
-			styles.AddStyle( context, this.View.AllDayEventStyle );	
-			styles.AddStyle( context, this.View.CaptionHeaderStyle, 0 );
-			styles.AddStyle( context, this.View.DayStyle );
-			styles.AddStyle( context, this.View.DayHeaderStyle );
-			styles.AddStyle( context, this.View.SelectedAppointmentStyle, 20 );
-			styles.AddStyle( context, this.View.NavigationButtonStyle );
-			styles.AddStyle( context, this.View.TodayStyle, 				15 );
-			styles.AddStyle( context, this.View.TodayHeaderStyle,			15 );
+			styles.AddStyle( control, this.View.ActiveDayStyle,					99 );
+			styles.AddStyle( control, this.View.ActiveDayHeaderStyle,				99 );
+			styles.AddStyle( control, this.View.AppointmentStyle );
+			styles.AddStyle( control, this.View.AllDayEventStyle );	
+			styles.AddStyle( control, this.View.CaptionHeaderStyle, 0 );
+			styles.AddStyle( control, this.View.DayStyle );
+			styles.AddStyle( control, this.View.DayHeaderStyle );
+			styles.AddStyle( control, this.View.SelectedAppointmentStyle, 20 );
+			styles.AddStyle( control, this.View.NavigationButtonStyle );
+			styles.AddStyle( control, this.View.TodayStyle, 				15 );
+			styles.AddStyle( control, this.View.TodayHeaderStyle,			15 );
 			
 			// Month views get extra layout styles for the scrolling day area and the day header
 			// divs.
@@ -89,8 +89,8 @@ namespace Infragistics.WebUI.WebSchedule
 				// One below Int32.MaxValue, so these layout styles rank above every other priority
 				// registered here.
 				int maxPriorityLevel = Int32.MaxValue - 1;
-				styles.AddStyle( context, dayHeaderDiv, maxPriorityLevel );
-				styles.AddStyle( context, scrollerTable, maxPriorityLevel );
+				styles.AddStyle( control, dayHeaderDiv, maxPriorityLevel );
+				styles.AddStyle( control, scrollerTable, maxPriorityLevel );
 
 				// The same header div style is registered under both AllDayDiv and DayHeaderDiv,
 				// so changing it affects both structures.

@@ -104,13 +104,13 @@ namespace Infragistics.WebUI.WebSchedule
 			propertyList.Add(webControl.LastActiveDate.Value);
 
 			//Property20
-			propertyList.Add( (bool) webControl.EnableSmartCallbacks );
+			propertyList.Add( webControl.EnableSmartCallbacks );
 			//Property21
-			propertyList.Add( (bool) webControl.EnableRecurringActivities );
+			propertyList.Add( webControl.EnableRecurringActivities );
 			//Property22 to ScheduleEngine version
 			propertyList.Add( 20062 );
 			//Property23
-			propertyList.Add( (bool) webControl.EnableProgressIndicator ) ;
+			propertyList.Add( webControl.EnableProgressIndicator ) ;
 			//Property24
 			propertyList.Add( (int) webControl.snoozePersistenceType);
 
@@ -123,8 +123,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected override void RenderObjectProperties(ArrayList propertyObjectList, StringBuilder buffer)
 		{
 			//this array list is used for further extension of control it self
-			ArrayList list = new ArrayList(5);
-			propertyObjectList.Add(list);
+			propertyObjectList.Add(new ArrayList(5));
 			base.RenderObjectProperties(propertyObjectList, buffer);
 		}
         #endregion RenderObjectProperties

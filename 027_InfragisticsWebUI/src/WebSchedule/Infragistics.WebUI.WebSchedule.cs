@@ -211,53 +211,53 @@ using Infragistics.WebUI.WebControls;
 			// area styles use -10 or -5. State styles such as hover, selected and the
 			// busy/tentative/out-of-office/free edges use 10 to 20. If a style is added or moved,
 			// keep it in the band of the styles it sits with.
-			WebDayView day = this.View;
+			WebDayView view = this.View;
 
-			styles.AddStyle(day, day.CaptionHeaderStyle, -10);
-			styles.AddStyle(day, day.DayHeaderStyle, -10);
+			styles.AddStyle(view, view.CaptionHeaderStyle, -10);
+			styles.AddStyle(view, view.DayHeaderStyle, -10);
 
 			// Working slots get -5 and non-working slots get -10, so the two are registered with
 			// different values even though both are slot backgrounds.
-			styles.AddStyle(day, day.WorkingTimeSlotStyle, -5);
-			styles.AddStyle(day, day.NonWorkingTimeSlotStyle, -10);
+			styles.AddStyle(view, view.WorkingTimeSlotStyle, -5);
+			styles.AddStyle(view, view.NonWorkingTimeSlotStyle, -10);
 
 			// The today header gets 10 while the plain day header gets -10, which keeps the two
 			// apart.
-			styles.AddStyle(day, day.TodayHeaderStyle, 10);
+			styles.AddStyle(view, view.TodayHeaderStyle, 10);
 
-			styles.AddStyle(day, day.TimeSlotLabelStyle, -10);
-			styles.AddStyle(day, day.TimeSlotLabelMinutesStyle, 10);
+			styles.AddStyle(view, view.TimeSlotLabelStyle, -10);
+			styles.AddStyle(view, view.TimeSlotLabelMinutesStyle, 10);
 
 			// Selected variants of the all-day area and all-day event get 10, above their plain
 			// forms at 5.
-			styles.AddStyle(day, day.AllDayEventAreaStyle, 5);
-			styles.AddStyle(day, day.AllDayEventAreaSelectedStyle, 10);
+			styles.AddStyle(view, view.AllDayEventAreaStyle, 5);
+			styles.AddStyle(view, view.AllDayEventAreaSelectedStyle, 10);
 
-			styles.AddStyle(day, day.AllDayEventStyle, 5);
-			styles.AddStyle(day, day.AllDayEventSelectedStyle, 10);
+			styles.AddStyle(view, view.AllDayEventStyle, 5);
+			styles.AddStyle(view, view.AllDayEventSelectedStyle, 10);
 
-			styles.AddStyle(day, day.AppointmentStyle, 5);
+			styles.AddStyle(view, view.AppointmentStyle, 5);
 
 			// The edge styles share 5 with the appointment style. The busy, tentative,
 			// out-of-office and free edges below use 15.
-			styles.AddStyle(day, day.ActivityEdgeStyle, 5);
-			styles.AddStyle(day, day.ActivityEdgeStyle, 5);
-			styles.AddStyle(day, day.ActivityEdgeLeftStyle, 5);
+			styles.AddStyle(view, view.ActivityEdgeStyle, 5);
+			styles.AddStyle(view, view.ActivityEdgeStyle, 5);
+			styles.AddStyle(view, view.ActivityEdgeLeftStyle, 5);
 
-			styles.AddStyle(day, day.ActivityHoverStyle, 10);
+			styles.AddStyle(view, view.ActivityHoverStyle, 10);
 
 			// The selected appointment gets 20, the highest value registered here.
-			styles.AddStyle(day, day.SelectedAppointmentStyle, 20);
+			styles.AddStyle(view, view.SelectedAppointmentStyle, 20);
 
-			styles.AddStyle(day, day.ActivityEdgeBusyStyle, 15);
+			styles.AddStyle(view, view.ActivityEdgeBusyStyle, 15);
 
-			styles.AddStyle(day, day.ActivityEdgeTentativeStyle, 15);
+			styles.AddStyle(view, view.ActivityEdgeTentativeStyle, 15);
 
-			styles.AddStyle(day, day.ActivityEdgeOutofOfficeStyle, 15);
+			styles.AddStyle(view, view.ActivityEdgeOutofOfficeStyle, 15);
 
-			styles.AddStyle(day, day.ActivityEdgeFreeStyle, 15);
+			styles.AddStyle(view, view.ActivityEdgeFreeStyle, 15);
 
-			styles.AddStyle(day, day.NavigationButtonStyle, 15);
+			styles.AddStyle(view, view.NavigationButtonStyle, 15);
 
 			// The base call comes last, so the day view's own styles are in the repository before
 			// anything the base class adds.
@@ -275,10 +275,10 @@ using Infragistics.WebUI.WebControls;
 			// Every Add below is a positional argument for the client component. The client reads
 			// them by index, so adding, removing or reordering an entry here has to be matched in
 			// the script.
-			WebDayView day = this.View;
+			WebDayView view = this.View;
 
 			// Render Control Info
-			propertyList.Add(day.WebScheduleInfo.ClientID);
+			propertyList.Add(view.WebScheduleInfo.ClientID);
 
 			// Render Visible Days
 			StringBuilder visibleDays = new StringBuilder();
@@ -302,10 +302,10 @@ using Infragistics.WebUI.WebControls;
 			propertyList.Add(visibleDays.ToString());
 
 			// Render Time Slot Settings
-			propertyList.Add(day.ActivityHeightMinimum);
-			propertyList.Add(day.ActivityWidthMinimum);
+			propertyList.Add(view.ActivityHeightMinimum);
+			propertyList.Add(view.ActivityWidthMinimum);
 			// The interval is cast to int so the enum is rendered as its number, not its name.
-			propertyList.Add((int)day.TimeSlotInterval);
+			propertyList.Add((int)view.TimeSlotInterval);
 			// Each of these reads of Context goes through the getter, so after a reset each one
 			// can build a new context.
 			propertyList.Add(this.Context.ChildSlots);
@@ -321,24 +321,24 @@ using Infragistics.WebUI.WebControls;
 			propertyList.Add(slotEnd);
 			
 			// Render Feature Settings
-			propertyList.Add(day.EnableActivityMoving);
-			propertyList.Add(day.EnableActivityResizing);
-			propertyList.Add(day.EnableAutoActivityDialog);
-			propertyList.Add(day.EnableInPlaceActivityEditing);
-			propertyList.Add(day.Enabled);
+			propertyList.Add(view.EnableActivityMoving);
+			propertyList.Add(view.EnableActivityResizing);
+			propertyList.Add(view.EnableAutoActivityDialog);
+			propertyList.Add(view.EnableInPlaceActivityEditing);
+			propertyList.Add(view.Enabled);
 
 			// Render Style Info
-			propertyList.Add(day.ActivityHoverStyle);
-			propertyList.Add(day.AllDayEventAreaSelectedStyle);
-			propertyList.Add(day.AllDayEventSelectedStyle);
-			propertyList.Add(day.ActivityEdgeBusyStyle);
-			propertyList.Add(day.ActivityEdgeTentativeStyle);
-			propertyList.Add(day.ActivityEdgeOutofOfficeStyle);
-			propertyList.Add(day.ActivityEdgeFreeStyle);
-			propertyList.Add(day.SelectedAppointmentStyle);
+			propertyList.Add(view.ActivityHoverStyle);
+			propertyList.Add(view.AllDayEventAreaSelectedStyle);
+			propertyList.Add(view.AllDayEventSelectedStyle);
+			propertyList.Add(view.ActivityEdgeBusyStyle);
+			propertyList.Add(view.ActivityEdgeTentativeStyle);
+			propertyList.Add(view.ActivityEdgeOutofOfficeStyle);
+			propertyList.Add(view.ActivityEdgeFreeStyle);
+			propertyList.Add(view.SelectedAppointmentStyle);
 			// The caption visibility and the animation setting come after the styles. The
 			// animation enum is cast to int for the same reason as the slot interval.
-			propertyList.Add(day.CaptionHeaderVisible);
+			propertyList.Add(view.CaptionHeaderVisible);
 			propertyList.Add((int)this.View.NavigationAnimation);
 
 			// The base call comes last. Its arguments follow the day view's own, and the list is
@@ -899,14 +899,13 @@ namespace Infragistics.WebUI.WebDialog
 		{
 			get
 			{
-				// The default is boxed so the object overload of GetValue is used. The result is
-				// cast back to the enum.
-				return (DialogModality)base.GetValue(ModalityId, (object)this.defaultModality);
+				// The stored enum, or the default when none is set.
+				return base.GetValue(ModalityId, this.defaultModality);
 			}
 			set
 			{
-				// The stored value is the enum itself, which the getter's cast expects.
-				base.SetValue(ModalityId, (DialogModality)value);
+				// The stored value is the enum itself, which the getter reads back.
+				base.SetValue(ModalityId, value);
 			}
 		}
 
@@ -1411,14 +1410,13 @@ namespace Infragistics.WebUI.WebDialog
 		{
 			get
 			{
-				// The default is boxed to pick GetValue's object overload, and the result is cast
-				// back to the enum.
-				return (DialogModality)base.GetValue(ModalityId, (object)this.defaultModality);
+				// The stored enum, or the default when none is set.
+				return base.GetValue(ModalityId, this.defaultModality);
 			}
 			set
 			{
-				// The stored value is the enum, which the getter's cast expects.
-				base.SetValue(ModalityId, (DialogModality)value);
+				// The stored value is the enum, which the getter reads back.
+				base.SetValue(ModalityId, value);
 			}
 		}
 

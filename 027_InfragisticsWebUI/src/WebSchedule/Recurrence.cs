@@ -120,7 +120,7 @@ namespace Infragistics.WebUI.WebSchedule {
 		{
 			get
 			{
-				return (RecurrenceDayOfWeekMask)GetValue(DayOfWeekMaskId, Recurrence.defaultDayOfWeekMask);
+				return GetValue(DayOfWeekMaskId, Recurrence.defaultDayOfWeekMask);
 			}
 			set
 			{
@@ -265,7 +265,7 @@ namespace Infragistics.WebUI.WebSchedule {
 		{ 
 			get
 			{
-				return (RecurrencePeriod)GetValue(Recurrence.PeriodId, Recurrence.defaultPeriod);
+				return GetValue(Recurrence.PeriodId, Recurrence.defaultPeriod);
 			}
 			set
 			{
@@ -752,7 +752,7 @@ namespace Infragistics.WebUI.WebSchedule {
 		{
 			get
 			{
-				return (RecurrenceEditType)GetValue(EditTypeId, Recurrence.defaultEditType);
+				return GetValue(EditTypeId, Recurrence.defaultEditType);
 			}
 
 			set
@@ -1114,7 +1114,7 @@ namespace Infragistics.WebUI.WebSchedule {
 
 			    // The end date is used with the start's UTC hour and minute, giving the end of the
 			    // last occurrence.
-			    Infragistics.WebUI.Shared.SmartDate localDateTime = new Infragistics.WebUI.Shared.SmartDate(
+			    Infragistics.WebUI.Shared.SmartDate lastOccurrenceStartUtc = new Infragistics.WebUI.Shared.SmartDate(
                     EndDateUtc.Year,
                     EndDateUtc.Month,
                     EndDateUtc.Day,
@@ -1122,7 +1122,7 @@ namespace Infragistics.WebUI.WebSchedule {
                     rootActivity.StartDateTimeUtc.Minute,
                     0);
 
-			    return localDateTime.Add(rootActivity.Duration);
+			    return lastOccurrenceStartUtc.Add(rootActivity.Duration);
 			}
 		}
 
@@ -1199,7 +1199,6 @@ namespace Infragistics.WebUI.WebSchedule {
 			double totalDays	= System.Math.Abs(timeSpan.TotalDays);
 			double totalWeeks	= System.Math.Abs(totalDays / 7d);
 			double totalMonths	= System.Math.Abs(totalDays / 30d);
-			string nds			= System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
 
 			// This is checked first because IsFormattable rejects values below 1 in every unit.
 			if (totalMinutes == 0)
@@ -1257,9 +1256,8 @@ namespace Infragistics.WebUI.WebSchedule {
         }
 		internal static System.DayOfWeek GetDayOfWeekFromRecurrencePatternDaysOfWeek(RecurrenceDayOfWeekMask dayOfWeek)
 		{
-			RecurrenceDayOfWeekMask rcDayOfWeek = dayOfWeek;
 			// Only a single-day mask maps to a day; combined masks and None fall back to Sunday.
-			switch (rcDayOfWeek)
+			switch (dayOfWeek)
 			{
 				case RecurrenceDayOfWeekMask.Sunday:
 					return System.DayOfWeek.Sunday;
@@ -1436,7 +1434,7 @@ namespace Infragistics.WebUI.WebSchedule {
 			int     lowestEnum   = 0;
 
 			// Find the maximum and minimum values.
-			for (int i = 1 ; i <= 64 ; i*= 2)
+			for (int i = 1 ; i <= (int)RecurrenceDayOfWeekMask.Saturday ; i*= 2)
 			{
 				if ((daysOfWeekMask & (RecurrenceDayOfWeekMask)i) == (RecurrenceDayOfWeekMask)i)
 				{
@@ -1455,7 +1453,7 @@ namespace Infragistics.WebUI.WebSchedule {
 			int      currentDayOfWeek = 0;
 
 			// Concatenate the list.
-			for (int i = 1 ; i <= 64; i*= 2)
+			for (int i = 1 ; i <= (int)RecurrenceDayOfWeekMask.Saturday; i*= 2)
 			{
 				if((daysOfWeekMask & (RecurrenceDayOfWeekMask)i) == (RecurrenceDayOfWeekMask)i)
 				{

@@ -274,7 +274,7 @@ namespace Infragistics.WebUI.WebSchedule
 			frame.Attr("style", compressed ? "height:50%;" : "height:100%;");
 			new DayHeadingUIElement(frame, HtmlTextWriterTag.Div, day, WebScheduleInfo.ToInnerText(day.Value.ToString(format, view.CultureInfoResolved), false),
 				styles.GetStyle(typeof(DayHeadingUIElement), state == "Day" ? "DayHeader" : state + "Header"),
-				compressed ? WebMonthView.ClientComprressedDayHeader : WebMonthView.ClientDayHeader);
+				compressed ? WebMonthView.ClientCompressedDayHeader : WebMonthView.ClientDayHeader);
 			TagUIElement area = new TagUIElement(frame, HtmlTextWriterTag.Div, null);
 			area.Attr(WebMonthView.ClientAttrID, WebMonthView.ApptArea);
 			foreach (Activity activity in builder.Activities(day))

@@ -217,15 +217,15 @@ namespace Infragistics.WebUI.WebSchedule
 
 		protected override bool SetFrameInterval(FrameInterval frameInterval)
 		{
-			DateTime srcDay = GetValidatedDay();
-			DateTime tDay = new DateTime(srcDay.Year, srcDay.Month, 1);
+			DateTime day = GetValidatedDay();
+			DateTime monthStart = new DateTime(day.Year, day.Month, 1);
 
 			// we always want the previous week to be visible
-			frameInterval.StartDate = new SmartDate(tDay.AddDays(-7));
+			frameInterval.StartDate = new SmartDate(monthStart.AddDays(-7));
 			// The grid spans one week before the first of the month through 42 days after it, so a
 			// six-week month view plus the preceding week is always covered. For a month starting
 			// on the 1st of March, the interval runs from 22 February to 12 April.
-			frameInterval.EndDate = new SmartDate(tDay.AddDays(42));
+			frameInterval.EndDate = new SmartDate(monthStart.AddDays(42));
 
 			return true;
 		}
@@ -239,31 +239,31 @@ namespace Infragistics.WebUI.WebSchedule
 			// activeDay is first set to the active day converted from UTC into the schedule's time
 			// zone; it is reset to DateTime.MinValue below whenever clamping moves the day, so the
 			// renderer can tell that the stored active day lies outside the allowed range.
-			DateTime sDay = this.activeDay =
+			DateTime day = this.activeDay =
 				this.WebScheduleInfo.ConvertUtcToTimeZoneTime(this.WebScheduleInfo.ActiveDayUtc).Value;
 
-			DateTime tDay = this.MinDate;
+			DateTime limit = this.MinDate;
 			// DateTime.MinValue means no lower limit was set, because the MinDate getter returns
 			// it when nothing is stored in view state.
-			if (!tDay.Equals(DateTime.MinValue))
-				if (sDay.CompareTo(tDay) < 0) 
+			if (!limit.Equals(DateTime.MinValue))
+				if (day.CompareTo(limit) < 0) 
 				{
-					sDay = tDay;
+					day = limit;
 					this.activeDay = DateTime.MinValue;
 				}
-			tDay = this.MaxDate;
+			limit = this.MaxDate;
 			// For the upper limit, both DateTime.MinValue (the unset value returned by the getter)
 			// and DateTime.MaxValue are treated as no limit.
-			if (!tDay.Equals(DateTime.MinValue) && !tDay.Equals(DateTime.MaxValue))
-				if (sDay.CompareTo(tDay) > 0) 
+			if (!limit.Equals(DateTime.MinValue) && !limit.Equals(DateTime.MaxValue))
+				if (day.CompareTo(limit) > 0) 
 				{
-					sDay = tDay;
+					day = limit;
 					this.activeDay = DateTime.MinValue;
 				}
 			
 			// The returned day is always within MinDate and MaxDate when those are set, even when
 			// activeDay has been cleared.
-			return sDay;
+			return day;
 		}
 
 		#endregion GetValidatedDay
@@ -1582,8 +1582,7 @@ namespace Infragistics.WebUI.WebSchedule
 			}
 			// The text is converted for output as inner text after formatting, so the formatted
 			// date is processed the same way as literal text.
-			customText = WebScheduleInfo.ToInnerText( customText, false );
-			return customText;
+			return WebScheduleInfo.ToInnerText( customText, false );
 		}
 
 		#endregion GetInternalFooterText

@@ -425,8 +425,8 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{									
-				// Only the getter casts. The setter stores whatever enum value it receives.
-				return (TimeSlotInterval)this.GetValue(TimeSlotIntervalId, WebDayView.DefaultTimeSlotInterval);
+				// The setter stores whatever enum value it receives.
+				return this.GetValue(TimeSlotIntervalId, WebDayView.DefaultTimeSlotInterval);
 			}
 			set
 			{
@@ -575,7 +575,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-				return (TimeSlotLabelType)this.GetValue(TimeSlotLabelTypeId, WebDayView.DefaultTimeSlotLabelType);
+				return this.GetValue(TimeSlotLabelTypeId, WebDayView.DefaultTimeSlotLabelType);
 			}
 			set
 			{
@@ -598,9 +598,7 @@ namespace Infragistics.WebUI.WebSchedule
 			{
 				// -1 is the value when nothing has been set. Any integer, including negative ones,
 				// is stored unchanged.
-				int position = this.GetValue(ScrollPositionId, -1);
-				
-				return position;
+				return this.GetValue(ScrollPositionId, -1);
 			}
 			set
 			{                
@@ -717,10 +715,8 @@ namespace Infragistics.WebUI.WebSchedule
 			{
 				// This is hidden from the designer and editor, but it is still stored and read
 				// like the other flags.
-				bool enabled = this.GetValue(EnableInPlaceActivityEditingId,
+				return this.GetValue(EnableInPlaceActivityEditingId,
 					WebDayView.DefaultEnableInPlaceActivityEditing);
-
-				return enabled;				
 			}
 			set
 			{
@@ -741,11 +737,8 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-				bool enabled = this.GetValue(EnableActivityResizingId,
+				return this.GetValue(EnableActivityResizingId,
 					WebDayView.DefaultEnableActivityResizing);
-
-				return enabled;
-				
 			}
 			set
 			{
@@ -766,11 +759,8 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-				bool enabled = this.GetValue(EnableActivityMovingId,
+				return this.GetValue(EnableActivityMovingId,
 					WebDayView.DefaultEnableActivityMoving);
-
-				return enabled;
-				
 			}
 			set
 			{
@@ -792,10 +782,8 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-				bool visible = this.GetValue(TimeSlotLabelAreaVisibleId,
+				return this.GetValue(TimeSlotLabelAreaVisibleId,
 					WebDayView.DefaultTimeSlotLabelAreaVisible);
-
-				return visible;				
 			}
 			set
 			{

@@ -258,9 +258,8 @@ namespace Infragistics.WebUI.WebSchedule
 				// The attribute is URL-decoded with UTF-7 before it is split.
 				string value = HttpUtility.UrlDecode( currentMonthAttribute.Value, System.Text.Encoding.UTF7 );
 
-				string dateString = value;
 					// parse the strings.
-				string[] arr = dateString.Split(':' );
+				string[] arr = value.Split(':' );
 
 				this._currentMonth = new SmartDate( int.Parse( arr[0] ), int.Parse( arr[1] ), int.Parse( arr[2] ) );
 				// This flag allows CalculateCurrentMonth to run during a postback before the
@@ -374,7 +373,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-                return (System.Web.UI.WebControls.DayNameFormat)GetValue(WebMonthView.DayOfWeekHeaderFormatId, defaultDayOfWeekHeaderFormat);
+                return GetValue(WebMonthView.DayOfWeekHeaderFormatId, defaultDayOfWeekHeaderFormat);
 			}
 			set
 			{
@@ -444,13 +443,13 @@ namespace Infragistics.WebUI.WebSchedule
 			{
 				// A stored first visible day takes precedence. When none is stored, it is computed
 				// from CurrentMonth each time and is not saved.
-				Infragistics.WebUI.Shared.SmartDate SmartDate = GetValue( WebMonthView.FirstVisibleDayId, Infragistics.WebUI.Shared.SmartDate.Empty );
-				if ( SmartDate == Infragistics.WebUI.Shared.SmartDate.Empty )
+				Infragistics.WebUI.Shared.SmartDate firstVisibleDay = GetValue( WebMonthView.FirstVisibleDayId, Infragistics.WebUI.Shared.SmartDate.Empty );
+				if ( firstVisibleDay == Infragistics.WebUI.Shared.SmartDate.Empty )
 				{
-					SmartDate = CalculateFirstVisibleDay( this.CurrentMonth );
+					firstVisibleDay = CalculateFirstVisibleDay( this.CurrentMonth );
 				}
 
-				return SmartDate;
+				return firstVisibleDay;
 			}
 			set
 			{
@@ -513,9 +512,9 @@ namespace Infragistics.WebUI.WebSchedule
 		#region Month
 		int GetVisibleMonth( )
 		{
-			Infragistics.WebUI.Shared.SmartDate SmartDate = this.FirstVisibleDay;
+			Infragistics.WebUI.Shared.SmartDate firstVisibleDay = this.FirstVisibleDay;
 
-			return (SmartDate.Month + 1) % 12 + 1;
+			return (firstVisibleDay.Month + 1) % 12 + 1;
 		}
 
 		#endregion Month
@@ -534,7 +533,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-				return (WeekendDisplayFormat)GetValue(WebMonthView.WeekendDisplayFormatId, defaultWeekendDisplayFormat);
+				return GetValue(WebMonthView.WeekendDisplayFormatId, defaultWeekendDisplayFormat);
 			}
 			set
 			{
@@ -603,7 +602,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-				return (DocType)GetValue(WebMonthView.DocTypeId, defaultDocType);
+				return GetValue(WebMonthView.DocTypeId, defaultDocType);
 			}
 			set
 			{
@@ -1141,7 +1140,7 @@ namespace Infragistics.WebUI.WebSchedule
 		internal const string ClientDay = "DAY";
 		internal const string ClientCompressedDay = "COMPDAY";
 		internal const string ClientDayHeader = "DAYHEADER";
-		internal const string ClientComprressedDayHeader = "COMPDAYHEADER";
+		internal const string ClientCompressedDayHeader = "COMPDAYHEADER";
 		internal const string ClientDayHeaders = "DAYHEADERS";
 		internal const string ApptArea = "APPTAREA";
 
@@ -1374,16 +1373,16 @@ namespace Infragistics.WebUI.WebSchedule
 						// MonthFrameUIElement and XHTML builds a WebMonthViewFrame.
 						if (this.ResolveDocType() == DocType.HTML)
 						{
-							Render.IUIHierarchyNode lastKnownNode = null;
+							Render.IUIHierarchyNode rootNode = null;
                             MonthRenderContext context2 = new MonthRenderContext(this, this.WebScheduleInfo, renderer, renderer.styleContext);
-							MonthFrameUIElement p_MF = new MonthFrameUIElement(context2, this.FirstVisibleDay, out lastKnownNode);
-							p_MF.Render(writer);	
+							MonthFrameUIElement monthFrame = new MonthFrameUIElement(context2, this.FirstVisibleDay, out rootNode);
+							monthFrame.Render(writer);	
 						}
 						else if (this.ResolveDocType() == DocType.XHTML)
 						{
                             MonthRenderContext context2 = new MonthRenderContext(this, this.WebScheduleInfo, renderer, renderer.styleContext);
-							WebMonthViewFrame p_MVF = new WebMonthViewFrame(context2, null);
-							p_MVF.Render(writer);
+							WebMonthViewFrame monthViewFrame = new WebMonthViewFrame(context2, null);
+							monthViewFrame.Render(writer);
 						}
 					}else if (requestType == "json") {
 						this.EnsureRenderer();

@@ -34,7 +34,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{ 
 			// An unset handler reads back as an empty string, matching the DefaultValue of "" so
 			// the designer does not persist it.
-			get { return  (string)GetValue( clientNames[(int)EventIndexes.Initialize], string.Empty ); } 
+			get { return  GetValue( clientNames[(int)EventIndexes.Initialize], string.Empty ); } 
 			// The key comes from clientNames by enum position, so the EventIndexes order must
 			// match the array order exactly.
 			set { SetValue( clientNames[(int)EventIndexes.Initialize], value );  }
@@ -53,7 +53,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{ 
 			// Handlers receive the month view, the event object and the number of months moved, as
 			// declared in ClientSideEventArguments.
-			get { return  (string)GetValue( clientNames[(int)EventIndexes.NavigateNext], string.Empty ); } 
+			get { return  GetValue( clientNames[(int)EventIndexes.NavigateNext], string.Empty ); } 
 			set { SetValue( clientNames[(int)EventIndexes.NavigateNext], value );  }
 		}
 
@@ -69,7 +69,7 @@ namespace Infragistics.WebUI.WebSchedule
 		public string NavigatePrevious 
 		{ 
 			// Same arguments as NavigateNext; only the client key differs.
-			get { return  (string)GetValue( clientNames[(int)EventIndexes.NavigatePrevious], string.Empty ); } 
+			get { return  GetValue( clientNames[(int)EventIndexes.NavigatePrevious], string.Empty ); } 
 			set { SetValue( clientNames[(int)EventIndexes.NavigatePrevious], value );  }
 		}
 
@@ -86,7 +86,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{ 
 			// Click, DblClick, MouseDown and MouseUp all pass the element under the pointer as the
 			// third argument.
-			get { return  (string)GetValue( clientNames[(int)EventIndexes.Click], string.Empty ); } 
+			get { return  GetValue( clientNames[(int)EventIndexes.Click], string.Empty ); } 
 			set { SetValue( clientNames[(int)EventIndexes.Click], value );  }
 		}
 
@@ -101,7 +101,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[ NotifyParentProperty(true), DefaultValue("") ]
 		public string DblClick 
 		{ 
-			get { return  (string)GetValue( clientNames[(int)EventIndexes.DblClick], string.Empty ); } 
+			get { return  GetValue( clientNames[(int)EventIndexes.DblClick], string.Empty ); } 
 			set { SetValue( clientNames[(int)EventIndexes.DblClick], value );  }
 		}
 
@@ -116,7 +116,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[ NotifyParentProperty(true), DefaultValue("") ]
 		public string MouseDown 
 		{ 
-			get { return  (string)GetValue( clientNames[(int)EventIndexes.MouseDown], string.Empty ); } 
+			get { return  GetValue( clientNames[(int)EventIndexes.MouseDown], string.Empty ); } 
 			set { SetValue( clientNames[(int)EventIndexes.MouseDown], value );  }
 		}
 
@@ -131,7 +131,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[ NotifyParentProperty(true), DefaultValue("") ]
 		public string MouseUp 
 		{ 
-			get { return  (string)GetValue( clientNames[(int)EventIndexes.MouseUp], string.Empty ); } 
+			get { return  GetValue( clientNames[(int)EventIndexes.MouseUp], string.Empty ); } 
 			set { SetValue( clientNames[(int)EventIndexes.MouseUp], value );  }
 		}
 

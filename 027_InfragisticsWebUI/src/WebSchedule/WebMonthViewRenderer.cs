@@ -56,7 +56,7 @@ namespace Infragistics.WebUI.WebSchedule
 		/// <param name="styles">The Style Repository for the current renderer.</param>
 		protected override void InitializeStyles( StyleRepository styles )
 		{
-			Control smartWebControl = this.smartWebControl as Control;
+			Control smartWebControl = this.smartWebControl;
 
 			// Add the different CSS of the rendering elements to the style repository.
 			styles.AddStyle( smartWebControl, View.MonthStyle );
@@ -70,15 +70,15 @@ namespace Infragistics.WebUI.WebSchedule
 			styles.AddStyle( smartWebControl, View.OtherCompressedDayStyle, 10 );
 
 			// Initialize the structures of the UI Elements.
-			Infragistics.WebUI.Shared.Style cStyle = new Infragistics.WebUI.Shared.Style( false );
+			Infragistics.WebUI.Shared.Style compressedItemStyle = new Infragistics.WebUI.Shared.Style( false );
 			// The compressed item is 16% wide; the full day item below is 14%, about one seventh
 			// of the row for a seven-day week.
-			cStyle.Width = Unit.Percentage( 16 );
-			cStyle.Height = Unit.Percentage( 16 );
+			compressedItemStyle.Width = Unit.Percentage( 16 );
+			compressedItemStyle.Height = Unit.Percentage( 16 );
 
-			Infragistics.WebUI.Shared.Style fStyle = new Infragistics.WebUI.Shared.Style( false );
-			fStyle.Width = Unit.Percentage( 14 );
-			fStyle.Height = Unit.Percentage( 16 );
+			Infragistics.WebUI.Shared.Style fullItemStyle = new Infragistics.WebUI.Shared.Style( false );
+			fullItemStyle.Width = Unit.Percentage( 14 );
+			fullItemStyle.Height = Unit.Percentage( 16 );
 
 			// Use the remove order since it is added to the 
 			// style that is used to allow overriding the border.
@@ -87,13 +87,13 @@ namespace Infragistics.WebUI.WebSchedule
 
 			// Both structure styles share the near-maximum remove order so they stay below the
 			// border style and a border set there can still override them.
-			styles.AddStyle( smartWebControl, cStyle, removeOrder );
-			styles.AddStyle( smartWebControl, fStyle, removeOrder );
+			styles.AddStyle( smartWebControl, compressedItemStyle, removeOrder );
+			styles.AddStyle( smartWebControl, fullItemStyle, removeOrder );
 
 			// The renderer looks these structures up later by the keys "MonthCItem" and
 			// "MonthFItem".
-			base.Structures.Add( "MonthCItem", cStyle );
-			base.Structures.Add( "MonthFItem", fStyle );
+			base.Structures.Add( "MonthCItem", compressedItemStyle );
+			base.Structures.Add( "MonthFItem", fullItemStyle );
 
 			// Call the Base Class to do generic initizlization.
 			base.InitializeStyles( styles );
@@ -191,25 +191,25 @@ namespace Infragistics.WebUI.WebSchedule
 			IUIHierarchyNode root = null;
 
 			// create a month UIElement context.
-			MonthRenderContext context = new MonthRenderContext( view as WebMonthView, ( view as WebMonthView ).WebScheduleInfo as WebScheduleInfo, this, this.styleContext );
+			MonthRenderContext context = new MonthRenderContext( view, view.WebScheduleInfo as WebScheduleInfo, this, this.styleContext );
 
 			UIElement monthViewContainer = null;
 			// Only HTML and XHTML build a container; for any other doc type monthViewContainer
 			// stays null and the Render call below throws.
 			if ( docType == DocType.HTML )
-				monthViewContainer = new MonthFrameUIElement( context, ( view as WebMonthView ).FirstVisibleDay, out root );
+				monthViewContainer = new MonthFrameUIElement( context, view.FirstVisibleDay, out root );
 			else if ( docType == DocType.XHTML )
 				monthViewContainer = new WebMonthViewFrame( context, null );
 
-			Unit imgSize = View.Width;
+			Unit size = View.Width;
 			// An unset width becomes 500px, so the outer div never renders without a size.
-			if ( imgSize.IsEmpty ) imgSize = Unit.Pixel( WebMonthViewRenderer.DefaultWidth );
-			writer.AddStyleAttribute( "width", imgSize.ToString( ) );
+			if ( size.IsEmpty ) size = Unit.Pixel( WebMonthViewRenderer.DefaultWidth );
+			writer.AddStyleAttribute( "width", size.ToString( ) );
 
-			imgSize = View.Height;
+			size = View.Height;
 			// An unset height falls back to 500px in the same way.
-			if ( imgSize.IsEmpty ) imgSize = Unit.Pixel( WebMonthViewRenderer.DefaultHeight );
-			writer.AddStyleAttribute ( "height", imgSize.ToString( ) );
+			if ( size.IsEmpty ) size = Unit.Pixel( WebMonthViewRenderer.DefaultHeight );
+			writer.AddStyleAttribute ( "height", size.ToString( ) );
 
 			System.Web.UI.AttributeCollection attrs = this.View.Attributes;
 
@@ -256,7 +256,7 @@ namespace Infragistics.WebUI.WebSchedule
 
 			// Section 508 Compliance
 			if ( ( view).EnableKeyboardNavigation || ( view).Section508Compliant )
-				writer.AddAttribute( HtmlTextWriterAttribute.Tabindex, ((WebControl)view).TabIndex.ToString() );
+				writer.AddAttribute( HtmlTextWriterAttribute.Tabindex, view.TabIndex.ToString() );
 			// Every attribute queued on the writer since the last tag is emitted on this div.
 			writer.RenderBeginTag( HtmlTextWriterTag.Div );
 

@@ -172,7 +172,7 @@ namespace Infragistics.WebUI.WebSchedule
 
         internal void SetupFixedImageNames()
         {
-            fixedImageNames = new string[5];
+            fixedImageNames = new string[(int)ImageTypes.CountOfImages];
         }
 		#endregion // OnInit/OnPreRender
         
@@ -862,7 +862,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-				AnimationRate ret = (AnimationRate)GetValue(WebScheduleViewBase.NavigationAnimationId, AnimationRate.None);
+				AnimationRate ret = GetValue(WebScheduleViewBase.NavigationAnimationId, AnimationRate.None);
 
 				// In Firefox animation is always reported as None. The stored value is kept, so
 				// other browsers still get the configured rate.

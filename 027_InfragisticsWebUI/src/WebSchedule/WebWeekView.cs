@@ -193,7 +193,7 @@ namespace Infragistics.WebUI.WebSchedule
 			Style style = GetSubObject(WeekViewDayAreaStyleId) as Style;
 			if (style != null)
 			{
-				((System.Web.UI.WebControls.Style)style).Reset();
+				style.Reset();
 				UpdateDesigner(WeekViewDayAreaStyleId);
 			}
 		}
