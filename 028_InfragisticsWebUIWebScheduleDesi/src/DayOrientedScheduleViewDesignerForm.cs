@@ -16,7 +16,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
 	public class DayOrientedScheduleViewDesignerForm : SmartControlDesignerForm
 	{
 		private DayOrientedScheduleView dayorientedscheduleview;
-		private UltraTreeNode featurePicker;
+		private UltraTreeNode featurePickerNode;
 
 		/// <summary>
 		/// Initializes a new instance of the DayOrientedScheduleViewDesignerForm class.
@@ -63,19 +63,19 @@ namespace Infragistics.WebUI.WebSchedule.Design
 			basicSettingsNode = TreeView.Nodes["Basic Settings"];
 			
 			//Add featurePicker
-			featurePicker = new UltraTreeNode("FeaturePicker", SR.GetString("FeaturePicker"));
+			featurePickerNode = new UltraTreeNode("FeaturePicker", SR.GetString("FeaturePicker"));
 			// Image index 3 refers to the tree's image list; the selected appearance reuses it so
 			// the icon does not change on selection.
-			featurePicker.Override.NodeAppearance.Image = 3;
-			featurePicker.Override.SelectedNodeAppearance.Image = featurePicker.Override.NodeAppearance.Image;
-			featurePicker.Override.NodeSpacingBefore = 8;
-			featurePicker.Override.NodeAppearance.FontData.Bold = DefaultableBoolean.True;
-			featurePicker.Tag = new ExtendedNodeInfo(ExtendedNodeType.FeaturePicker, null);
+			featurePickerNode.Override.NodeAppearance.Image = 3;
+			featurePickerNode.Override.SelectedNodeAppearance.Image = featurePickerNode.Override.NodeAppearance.Image;
+			featurePickerNode.Override.NodeSpacingBefore = 8;
+			featurePickerNode.Override.NodeAppearance.FontData.Bold = DefaultableBoolean.True;
+			featurePickerNode.Tag = new ExtendedNodeInfo(ExtendedNodeType.FeaturePicker, null);
 			// Inserting at index 0 puts the feature picker first under Basic Settings, so it is
 			// the page shown when the dialog opens.
-			basicSettingsNode.Nodes.Insert(0, featurePicker);
+			basicSettingsNode.Nodes.Insert(0, featurePickerNode);
 
-			featurePicker.Selected = true;
+			featurePickerNode.Selected = true;
 
 			TreeView.ExpandAll();
 		}

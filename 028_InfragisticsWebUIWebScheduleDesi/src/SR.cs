@@ -14,8 +14,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
 
 		private SR()
 		{
-			string resNameSpace = AssemblyRef.BaseResourceName;
-			this.resources = new System.Resources.ResourceManager( resNameSpace, GetType().Assembly );
+			this.resources = new System.Resources.ResourceManager( AssemblyRef.BaseResourceName, GetType().Assembly );
 		}
 
 		/// <summary>

@@ -39,7 +39,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
             {
                 get
                 {
-                    return ((WebScheduleViewBase)(WebCalendarView)Component).WebScheduleInfoID;
+                    return ((WebCalendarView)Component).WebScheduleInfoID;
                 }
                 set
                 {
@@ -59,7 +59,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
             {
                 get
                 {
-                    return ((WebScheduleViewBase)this.Calendar).NavigationButtonsVisible;
+                    return this.Calendar.NavigationButtonsVisible;
                 }
 
                 set
@@ -87,7 +87,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
             {
                 get
                 {
-                    return ((WebScheduleViewBase)this.Calendar).CaptionHeaderVisible;
+                    return this.Calendar.CaptionHeaderVisible;
                 }
 
                 set
@@ -191,7 +191,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
             {
                 if (this.actionList != null)
                 {
-                    this.actionList.webScheduleInfoID = ((WebScheduleViewBase)(WebCalendarView)this.Component).WebScheduleInfoID;
+                    this.actionList.webScheduleInfoID = ((WebCalendarView)this.Component).WebScheduleInfoID;
                 }
                 return;
             }            

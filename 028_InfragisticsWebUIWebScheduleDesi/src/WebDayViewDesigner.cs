@@ -53,7 +53,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
                 // nothing.
                 if (actionList != null)
                 {
-                    actionList.webScheduleInfoID = ((WebScheduleViewBase)(WebDayView)this.Component).WebScheduleInfoID;
+                    actionList.webScheduleInfoID = ((WebDayView)this.Component).WebScheduleInfoID;
                 }
             }
             else
@@ -147,7 +147,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
                 // ShowButtons reads and writes NavigationButtonsVisible, and ShowHeader reads and
                 // writes CaptionHeaderVisible. The names differ, so renaming either side breaks
                 // the mapping.
-                get { return ((WebScheduleViewBase)this.Day).NavigationButtonsVisible; }
+                get { return this.Day.NavigationButtonsVisible; }
                 set { TypeDescriptor.GetProperties(this.Day)["NavigationButtonsVisible"].SetValue(
                     this.Day, value); }
             }
@@ -156,7 +156,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
             #region ShowHeader Property
             public bool ShowHeader
             {
-                get { return ((WebScheduleViewBase)this.Day).CaptionHeaderVisible; }
+                get { return this.Day.CaptionHeaderVisible; }
                 set { TypeDescriptor.GetProperties(this.Day)["CaptionHeaderVisible"].SetValue(
                     this.Day, value); }
             }

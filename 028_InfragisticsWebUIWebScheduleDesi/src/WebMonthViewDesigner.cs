@@ -96,7 +96,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
             {
                 get
                 {
-                    return ((WebScheduleViewBase)(WebMonthView)this.Component).WebScheduleInfoID;
+                    return ((WebMonthView)this.Component).WebScheduleInfoID;
                 }
                 set
                 {
@@ -124,7 +124,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
             {
                 get
                 {
-                    return ((WebScheduleViewBase)this.Month).NavigationButtonsVisible;
+                    return this.Month.NavigationButtonsVisible;
                 }
                 set
                 {
@@ -139,7 +139,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
             {
                 get
                 {
-                    return ((WebScheduleViewBase)this.Month).CaptionHeaderVisible;
+                    return this.Month.CaptionHeaderVisible;
                 }
                 set
                 {
@@ -154,7 +154,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
             {
                 get
                 {
-                    return ((WebScheduleViewBase)this.Month).CaptionFormatString;
+                    return this.Month.CaptionFormatString;
                 }
                 set
                 {
@@ -170,7 +170,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
             {
                 get
                 {
-                    return ((DayOrientedScheduleView)this.Month).DayHeaderFormatString;
+                    return this.Month.DayHeaderFormatString;
                 }
                 set
                 {
@@ -186,7 +186,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
             {
                 get
                 {
-                    return ((DayOrientedScheduleView)this.Month).TimeLabelFormatString;
+                    return this.Month.TimeLabelFormatString;
                 }
                 set
                 {
@@ -232,7 +232,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
                 if ( this.actionList != null )
                 {
                     // remember the WebScheduleInfoID chosen in the quick designer so the action list setter applies it
-                    this.actionList.webScheduleInfoID = ((WebScheduleViewBase)(WebMonthView)this.Component).WebScheduleInfoID;
+                    this.actionList.webScheduleInfoID = ((WebMonthView)this.Component).WebScheduleInfoID;
 
                 }
                 return;

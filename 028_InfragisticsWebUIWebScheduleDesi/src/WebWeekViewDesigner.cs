@@ -153,7 +153,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
 			[	Editor( typeof( Infragistics.WebUI.WebSchedule.Design.WebScheduleInfoIDEditor ), typeof( System.Drawing.Design.UITypeEditor )	)]
 			public string WebScheduleInfoID
 			{
-				get	{	return ((WebScheduleViewBase)((WebWeekView)this.Component)).WebScheduleInfoID;		}
+				get	{	return ((WebWeekView)this.Component).WebScheduleInfoID;		}
 				set
 				{
 					// A pending ID from OnComponentChanged replaces the value passed in. It is
@@ -172,7 +172,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
 			public bool ShowButtons
 			{
 				// The smart-tag name ShowButtons maps to NavigationButtonsVisible on the control.
-				get	{	return ((WebScheduleViewBase)Week).NavigationButtonsVisible;	}
+				get	{	return Week.NavigationButtonsVisible;	}
 				set
 				{
 					TypeDescriptor.GetProperties ( Week )[ "NavigationButtonsVisible" ].SetValue( Week , value );
@@ -181,7 +181,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
 
 			public bool ShowHeader
 			{
-				get	{	return ((WebScheduleViewBase)Week).CaptionHeaderVisible;		}
+				get	{	return Week.CaptionHeaderVisible;		}
 				set
 				{
 					TypeDescriptor.GetProperties ( Week )[ "CaptionHeaderVisible" ].SetValue( Week , value );
@@ -190,7 +190,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
 
 			public string CaptionFormat
 			{
-				get	{	return ((WebScheduleViewBase)Week).CaptionFormatString;	}
+				get	{	return Week.CaptionFormatString;	}
 				set
 				{
 					TypeDescriptor.GetProperties ( Week )[ "CaptionFormatString" ].SetValue( Week , value );
@@ -201,7 +201,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
 			public string DayHeaderFormat
 			{
 				// This cast requires the week view to derive from DayOrientedScheduleView.
-				get	{	return ((DayOrientedScheduleView)Week).DayHeaderFormatString;	}
+				get	{	return Week.DayHeaderFormatString;	}
 				set
 				{
 					TypeDescriptor.GetProperties ( Week )[ "DayHeaderFormatString" ].SetValue( Week , value );
@@ -210,7 +210,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
 
 			public string TimeLabelFormat
 			{
-				get	{	return ((DayOrientedScheduleView)Week).TimeLabelFormatString;	}
+				get	{	return Week.TimeLabelFormatString;	}
 				set
 				{
 					TypeDescriptor.GetProperties ( Week )[ "TimeLabelFormatString" ].SetValue( Week , value );

@@ -242,19 +242,19 @@ namespace Infragistics.WebUI.WebSchedule.Design
 			// Boxes are only ever switched on here; a false property leaves the box at its
 			// resource default. Setting Checked to true on an unchecked box raises CheckedChanged,
 			// which writes the value back and sets IsDirty.
-			if (  ((WebScheduleViewBase)WebWeekView).CaptionHeaderVisible ) 
+			if (  WebWeekView.CaptionHeaderVisible ) 
 			{
 				CaptionHeaderVisible.Checked = true;
 				CaptionHeaderVisible.CheckState = System.Windows.Forms.CheckState.Checked;
 			}
 
-			if ( ((WebScheduleViewBase)WebWeekView).EnableAutoActivityDialog ) 
+			if ( WebWeekView.EnableAutoActivityDialog ) 
 			{
 				EnableAutoActivityDialog.Checked = true;
 				EnableAutoActivityDialog.CheckState = System.Windows.Forms.CheckState.Checked;
 			}
 			
-			if ( ((WebScheduleViewBase)WebWeekView).NavigationButtonsVisible ) 
+			if ( WebWeekView.NavigationButtonsVisible ) 
 			{
 				NavigationButtonsVisible.Checked = true;
 				NavigationButtonsVisible.CheckState = System.Windows.Forms.CheckState.Checked;
@@ -284,9 +284,9 @@ namespace Infragistics.WebUI.WebSchedule.Design
 			if ( !OnEditValues() ) 
 				return ;
 
-			((WebScheduleViewBase)WebWeekView).CaptionHeaderVisible = CaptionHeaderVisible.Checked;
-			((WebScheduleViewBase)WebWeekView).EnableAutoActivityDialog = EnableAutoActivityDialog.Checked;
-			((WebScheduleViewBase)WebWeekView).NavigationButtonsVisible = NavigationButtonsVisible.Checked;
+			WebWeekView.CaptionHeaderVisible = CaptionHeaderVisible.Checked;
+			WebWeekView.EnableAutoActivityDialog = EnableAutoActivityDialog.Checked;
+			WebWeekView.NavigationButtonsVisible = NavigationButtonsVisible.Checked;
 		}
 
 		#endregion //OnApplyChanges
@@ -308,7 +308,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
 		/// </summary>
 		private void CaptionHeaderVisible_CheckedChanged(object sender, System.EventArgs e)
 		{
-			((WebScheduleViewBase)WebWeekView).CaptionHeaderVisible = CaptionHeaderVisible.Checked;
+			WebWeekView.CaptionHeaderVisible = CaptionHeaderVisible.Checked;
 			IsDirty = true;
 		}
 
@@ -318,7 +318,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
 
 		private void EnableAutoActivityDialog_CheckedChanged(object sender, System.EventArgs e)
 		{
-			((WebScheduleViewBase)WebWeekView).EnableAutoActivityDialog = EnableAutoActivityDialog.Checked;
+			WebWeekView.EnableAutoActivityDialog = EnableAutoActivityDialog.Checked;
 			IsDirty = true;
 		}
 
@@ -328,7 +328,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
 
 		private void NavigationButtonsVisible_CheckedChanged(object sender, System.EventArgs e)
 		{
-			((WebScheduleViewBase)WebWeekView).NavigationButtonsVisible = NavigationButtonsVisible.Checked;
+			WebWeekView.NavigationButtonsVisible = NavigationButtonsVisible.Checked;
 			IsDirty = true;
 		}
 
