@@ -55,9 +55,7 @@ namespace Infragistics.WebUI.Data {
 			string rev = "20063".Substring(4, 1);
 			// The trailing backslash is required because the database file name is appended
 			// directly to this path.
-			string installpath = string.Format("C:\\Program Files\\Infragistics\\NetAdvantage {0} Volume {1} CLR 2.0\\ASP.NET\\Samples\\Data\\", v, rev);
-			
-			return installpath;
+			return string.Format("C:\\Program Files\\Infragistics\\NetAdvantage {0} Volume {1} CLR 2.0\\ASP.NET\\Samples\\Data\\", v, rev);
 		}
 		
 		private static string defaultConnectionString { 
