@@ -17,7 +17,7 @@ namespace Infragistics.WebUI.WebScheduleDataProvider.Design
         /// </summary>
         protected override string GetLocalizedString(string value)
         {
-            string local = Infragistics.WebUI.WebScheduleDataProvider.Design.SR.GetString((string)value);
+            string local = Infragistics.WebUI.WebScheduleDataProvider.Design.SR.GetString(value);
             return (local == null ? value : local);
         }
     }

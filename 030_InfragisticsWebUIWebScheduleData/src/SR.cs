@@ -21,8 +21,7 @@ namespace Infragistics.WebUI.WebScheduleDataProvider.Design
 
 		private SR() 
 		{
-			string resourceFile = AssemblyRef.BaseResourceName;
-			resources = new System.Resources.ResourceManager(resourceFile, GetType().Assembly);
+			resources = new System.Resources.ResourceManager(AssemblyRef.BaseResourceName, GetType().Assembly);
 		}
 
 		/// <summary>

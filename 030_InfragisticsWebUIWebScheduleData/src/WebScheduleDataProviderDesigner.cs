@@ -36,7 +36,7 @@ namespace Infragistics.WebUI.WebScheduleDataProvider.Design
         {
             return new WebScheduleDataProviderDesignerForm(
                 (SmartWebControl)this.Component,
-                (SmartControlDesigner)this,
+                this,
                 "WebScheduleDataProvider");
         }
 
