@@ -39,7 +39,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 		{
 			// Falls back to false when no value has been stored, matching the DefaultValue
 			// attribute so the designer does not persist an unchanged flag.
-			get { return (bool) GetValue( AutoPostBackFlags.SpellCheckCompleteId, false ); }
+			get { return GetValue( AutoPostBackFlags.SpellCheckCompleteId, false ); }
 			set { SetValue( AutoPostBackFlags.SpellCheckCompleteId, value ); }
 		}
 

@@ -63,7 +63,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 		/// </summary>
 		private string SpellCheckTextDefault		= "Spell Checking Document...";
 
-		private bool   ShowFinishedMessageDeafult	= true;
+		private bool   ShowFinishedMessageDefault	= true;
 
 		private bool   ShowNoErrorsMessageDefault	= false;
 
@@ -106,7 +106,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 		{
 			// An unset width reads as 360; values are not range-checked, so zero or negative sizes
 			// pass through unchanged.
-			get { return (int)GetValue( WindowWidthId, WindowWidthDefault ); }
+			get { return GetValue( WindowWidthId, WindowWidthDefault ); }
 			set { SetValue(WindowWidthId, value); }
 		}
 
@@ -120,7 +120,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 		]
 		public int WindowHeight
 		{
-			get { return (int)GetValue( WindowHeightId, WindowHeightDefault ); }
+			get { return GetValue( WindowHeightId, WindowHeightDefault ); }
 			set { SetValue(WindowHeightId, value); }
 		}
 
@@ -136,7 +136,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 		{
 			// Offsets are measured from the screen's left edge; the default places the dialog 100
 			// pixels in.
-			get { return (int)GetValue( WindowXId, WindowXDefault ); }
+			get { return GetValue( WindowXId, WindowXDefault ); }
 			set { SetValue(WindowXId, value); }
 		}
 
@@ -150,7 +150,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 		]
 		public int WindowY
 		{
-			get { return (int)GetValue( WindowYId, WindowYDefault ); }
+			get { return GetValue( WindowYId, WindowYDefault ); }
 			set { SetValue(WindowYId, value); }
 		}
 
@@ -164,13 +164,13 @@ namespace Infragistics.WebUI.WebSpellChecker
 		]
 		public bool Modal
 		{
-			get { return (bool)GetValue(ModalId, ModalDefault); }
+			get { return GetValue(ModalId, ModalDefault); }
 			set { SetValue(ModalId, value); }
 		}
 
 		/// <summary>
 		/// Gets or sets the string displayed when the spell checking process is running. The default value is "Spell Checking Document…"
-		/// <seealso cref="ShowFinishedMessageDeafult"/>
+		/// <seealso cref="ShowFinishedMessageDefault"/>
 		/// </summary>
 		[
         LocalizedDescription("LD_DialogOptions_P_SpellCheckText"),
@@ -179,7 +179,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 		]
 		public string SpellCheckText
 		{
-			get { return (string)GetValue(SpellCheckTextId, SpellCheckTextDefault); }
+			get { return GetValue(SpellCheckTextId, SpellCheckTextDefault); }
 			set { SetValue(SpellCheckTextId, value); }
 		}
 
@@ -193,7 +193,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 		]
 		public bool ShowFinishedMessage
 		{
-			get { return (bool)GetValue(ShowFinishedMessageId, ShowFinishedMessageDeafult); }
+			get { return GetValue(ShowFinishedMessageId, ShowFinishedMessageDefault); }
 			set { SetValue(ShowFinishedMessageId, value); }
 		}
 
@@ -207,7 +207,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 		]
 		public bool ShowNoErrorsMessage
 		{
-			get { return (bool)GetValue(ShowNoErrorsMessageId, ShowNoErrorsMessageDefault); }
+			get { return GetValue(ShowNoErrorsMessageId, ShowNoErrorsMessageDefault); }
 			set { SetValue(ShowNoErrorsMessageId, value); }
 		}
 
@@ -221,7 +221,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 		]
 		public bool AllowMultipleDialogs
 		{
-			get { return (bool)GetValue(AllowMultipleDialogsId,AllowMultipleDialogsDefault); }
+			get { return GetValue(AllowMultipleDialogsId,AllowMultipleDialogsDefault); }
 			set { SetValue(AllowMultipleDialogsId,value); }
 		}
 
@@ -238,7 +238,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 				// class must also be added here, or a change to it alone would not be serialized.
 				return this.AllowMultipleDialogs == this.AllowMultipleDialogsDefault
 					&& this.Modal				== this.ModalDefault
-					&& this.ShowFinishedMessage	== this.ShowFinishedMessageDeafult
+					&& this.ShowFinishedMessage	== this.ShowFinishedMessageDefault
 					&& this.ShowNoErrorsMessage	== this.ShowNoErrorsMessageDefault
 					&& this.SpellCheckText		== this.SpellCheckTextDefault
 					&& this.WindowHeight		== this.WindowHeightDefault

@@ -85,7 +85,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 		{
 			// No bounds check is made, so any integer, including negatives other than -1, is
 			// stored as given.
-			get { return (int)GetValue(ConsiderationRangeId, ConsiderationRangeDefault); }
+			get { return GetValue(ConsiderationRangeId, ConsiderationRangeDefault); }
 			set { SetValue(ConsiderationRangeId, value); }
 		}
 
@@ -99,7 +99,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 		]
 		public bool AllowCapitalizedWords
 		{
-			get { return (bool)GetValue(AllowCapitalizedWordsId, AllowCapitalizedWordsDefault); }
+			get { return GetValue(AllowCapitalizedWordsId, AllowCapitalizedWordsDefault); }
 			set { SetValue(AllowCapitalizedWordsId, value); }
 		}
 
@@ -113,7 +113,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 		]
 		public bool CheckCompoundWords
 		{
-			get { return (bool)GetValue(CheckCompoundWordsId, CheckCompoundWordsDefault ); }
+			get { return GetValue(CheckCompoundWordsId, CheckCompoundWordsDefault ); }
 			set { SetValue(CheckCompoundWordsId, value); }
 		}
 
@@ -127,7 +127,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 		]
 		public bool SuggestSplitWords
 		{
-			get { return (bool)GetValue(SuggestSplitWordsId, SuggestSplitWordsDefault ); }
+			get { return GetValue(SuggestSplitWordsId, SuggestSplitWordsDefault ); }
 			set { SetValue(SuggestSplitWordsId, value); }
 		}
 
@@ -141,7 +141,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 		]
 		public int SplitWordThreshold
 		{
-			get { return (int)GetValue(SplitWordThresholdId, SplitWordThresholdDefault); }
+			get { return GetValue(SplitWordThresholdId, SplitWordThresholdDefault); }
 			set { SetValue(SplitWordThresholdId, value); }
 		}
 

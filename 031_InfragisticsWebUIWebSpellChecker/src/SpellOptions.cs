@@ -174,7 +174,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 			{
 				// The cast back to SuggestionsMethod relies on the setter below being the only
 				// writer shown for this key.
-				return (SuggestionsMethod)GetValue(SuggestionsMethodId, SuggestionsMethodDefault);
+				return GetValue(SuggestionsMethodId, SuggestionsMethodDefault);
 			}
 
 			set
@@ -400,7 +400,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 			{
 				// The cast back to LanguageType relies on the setter below being the only writer
 				// shown for this key.
-				return (LanguageType)GetValue(LanguageParserId, LanguageParserDefault);
+				return GetValue(LanguageParserId, LanguageParserDefault);
 			}
 
 			set
@@ -489,7 +489,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 				// This is true only when every option equals its fallback field and the
 				// performance sub-object is empty. Reading PerformanceOptions here goes through
 				// the getter, so the first call creates and registers that sub-object.
-				bool isEmpty =	AllowCaseInsensitiveSuggestions == AllowCaseInsensitiveSuggestionsDefault &&
+				return			AllowCaseInsensitiveSuggestions == AllowCaseInsensitiveSuggestionsDefault &&
 								AllowMixedCase == AllowMixedCaseDefault &&
 								AllowWordsWithDigits == AllowMixedCaseDefault &&
 								AllowXML == AllowXMLDefault &&
@@ -499,8 +499,6 @@ namespace Infragistics.WebUI.WebSpellChecker
 								PerformanceOptions.IsEmpty &&
 								SeparateHyphenWords == SeparateHyphenWordsDefault &&
 								SuggestionsMethod == SuggestionsMethodDefault;
-
-				return isEmpty;
 			}
 		}
 

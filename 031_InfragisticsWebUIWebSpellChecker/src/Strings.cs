@@ -137,12 +137,12 @@ namespace Infragistics.WebUI.WebSpellChecker {
             string text1 = null;
             if (text1 == null)
             {
-                SR text2 = GetLoader();
-                if (text2 == null)
+                SR loader = GetLoader();
+                if (loader == null)
                 {
                     return string.Empty;
                 }
-                text1 = text2.GetString(name, culture);
+                text1 = loader.GetString(name, culture);
                 if (text1 == null)
                 {
                     text1 = string.Empty;
@@ -210,12 +210,12 @@ namespace Infragistics.WebUI.WebSpellChecker {
 
         public static object GetObject(CultureInfo culture, string name)
         {
-            SR text1 = GetLoader();
-            if (text1 == null)
+            SR loader = GetLoader();
+            if (loader == null)
             {
                 return null;
             }
-            return text1.GetObject(name, culture);
+            return loader.GetObject(name, culture);
 
         }
 

@@ -39,9 +39,9 @@ namespace Infragistics.WebUI.WebSpellChecker
 	{
 		private WebSpellChecker spellChecker;
 
-		public WebSpellCheckerRenderer(WebSpellChecker rswl) : base(rswl)
+		public WebSpellCheckerRenderer(WebSpellChecker spellChecker) : base(spellChecker)
 		{
-			this.spellChecker = rswl;
+			this.spellChecker = spellChecker;
 		}
 
 		protected WebSpellChecker SpellChecker { get { return this.spellChecker; } }

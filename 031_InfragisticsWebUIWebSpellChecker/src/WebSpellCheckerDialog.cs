@@ -704,7 +704,7 @@ namespace Infragistics.WebUI.WebSpellChecker
                   cssUrl = this.Page.ClientScript.GetWebResourceUrl(this.GetType(), "Infragistics.WebUI.WebSpellChecker.ResCss.ig_spellcheckerdialog.css");
             } 
             
-            System.Web.UI.Page parentPage = (System.Web.UI.Page)this.Page;
+            System.Web.UI.Page parentPage = this.Page;
 
             if (cssUrl != null && cssUrl.Length > 0) 
 			{

@@ -132,13 +132,13 @@ namespace Infragistics.WebUI.WebSpellChecker
 			collectionList.Add(badWordList);
 
 			buffer.Append("[");
-			foreach (ArrayList colleciton in collectionList)
+			foreach (ArrayList collection in collectionList)
 			{
 				buffer.Append("[");
-				int collectionCount = colleciton.Count;
+				int collectionCount = collection.Count;
 				for(int i = 0; i < collectionCount; i++)
 				{
-					ArrayList item = (ArrayList)colleciton[i];
+					ArrayList item = (ArrayList)collection[i];
 					RenderPropertyArray(item, buffer);
 					// Items are separated explicitly here, because a nested array rendered by
 					// RenderPropertyArray carries no trailing separator of its own.
@@ -261,8 +261,7 @@ namespace Infragistics.WebUI.WebSpellChecker
 		}
 		internal void InitializeStyles(StyleRepository styles)
 		{
-			System.Web.UI.Control o = this.dialog;
-			styles.AddStyle(o, dialog.BadWordStyle, 0);
+			styles.AddStyle(this.dialog, dialog.BadWordStyle, 0);
 		}
 		internal string GetStyleString(Style style)
 		{
