@@ -20,7 +20,7 @@ namespace Infragistics.WebUI.WebSpellChecker.Design
 
 		public WebSpellCheckerDialogDesigner() { }
 
-		bool _calledInterally = false;
+		bool _calledInternally = false;
 
 		// Override the OnQuickDesignClick method
 		protected override void OnQuickDesignClick(object o, EventArgs e)
@@ -129,15 +129,15 @@ namespace Infragistics.WebUI.WebSpellChecker.Design
 				if (host != null)
 				{
 					ITemplate template = null;
-					template = ((Infragistics.WebUI.WebControls.WebPanelBase)  this.Dialog ).Template; 
+					template = this.Dialog.Template; 
 
 					if (template != null)
 					{
 						WebSpellCheckerDialog dialog = (WebSpellCheckerDialog)this.Component;
 						string text = ControlPersister.PersistTemplate(template, host);
 						string s = dialog.GetStyleString(dialog.BadWordStyle);
-						const string badWordRCLE = "BadWordStyle";
-						string badWordTemplate = @"<span class='igspell_BadWord' contenteditable='false' style='height:1px; " + s + "'>" + badWordRCLE + "</span>";
+						const string badWordPlaceholderText = "BadWordStyle";
+						string badWordTemplate = @"<span class='igspell_BadWord' contenteditable='false' style='height:1px; " + s + "'>" + badWordPlaceholderText + "</span>";
 
 						int startIndex = text.IndexOf("documentTextPanel");
 						if (startIndex != -1)
@@ -167,7 +167,7 @@ namespace Infragistics.WebUI.WebSpellChecker.Design
 			{
 				if (content == null || content.Length == 0)
 				{
-					( ( Infragistics.WebUI.WebControls.WebPanelBase ) this.Dialog ).Template = null; 
+					this.Dialog.Template = null; 
 					return;
 				}
 
@@ -180,8 +180,8 @@ namespace Infragistics.WebUI.WebSpellChecker.Design
 					string edittedContent = content;
 					WebSpellCheckerDialog dialog = (WebSpellCheckerDialog)this.Component;
 					string s = dialog.GetStyleString(dialog.BadWordStyle);
-					const string badWordRCLE = "BadWordStyle";
-					string badWordTemplate = @"<span class='igspell_BadWord' contenteditable='false' style='height:1px; " + s + "'>" + badWordRCLE + "</span>";
+					const string badWordPlaceholderText = "BadWordStyle";
+					string badWordTemplate = @"<span class='igspell_BadWord' contenteditable='false' style='height:1px; " + s + "'>" + badWordPlaceholderText + "</span>";
 
 					// Remove the artificial BadWordStyle tag
 					int startIndex = edittedContent.IndexOf("documentTextPanel");
@@ -206,7 +206,7 @@ namespace Infragistics.WebUI.WebSpellChecker.Design
 					ITemplate template = ControlParser.ParseTemplate(host, edittedContent);
 					if (template != null)
 					{
-						( ( Infragistics.WebUI.WebControls.WebPanelBase ) this.Dialog ).Template = template;
+						this.Dialog.Template = template;
 					}
 				}
 			}
@@ -217,7 +217,7 @@ namespace Infragistics.WebUI.WebSpellChecker.Design
 		{
 			// The base GetDesignTimeHtml(regions) can call back into this overload; the flag sends
 			// that inner call to the base rendering, which avoids endless recursion.
-			if (this._calledInterally)
+			if (this._calledInternally)
                 return base.GetDesignTimeHtml();
 
 			return this.GetDesignTimeHtml(new DesignerRegionCollection());
@@ -234,9 +234,9 @@ namespace Infragistics.WebUI.WebSpellChecker.Design
 
             // The flag is not reset if the base call throws, so later calls would keep returning
             // base HTML.
-            this._calledInterally = true;
+            this._calledInternally = true;
 			string htmlText = base.GetDesignTimeHtml(regions);
-            this._calledInterally = false;
+            this._calledInternally = false;
 			
 			WebSpellCheckerDialog dialog = (WebSpellCheckerDialog) this.Component;
 			// The fields start as "a", so the first render always reloads the stylesheet. After
@@ -256,7 +256,7 @@ namespace Infragistics.WebUI.WebSpellChecker.Design
 			// With no template, the current child controls are persisted to markup, cleared and
 			// parsed back into the Template. Any failure is swallowed, so the preview still
 			// renders.
-			if (null == ((Infragistics.WebUI.WebControls.WebPanelBase)dialog).Template)
+			if (null == dialog.Template)
 			{
 				// This is a workaround until the method conversion works correctly
 				// we should rest the control tree, so we can parse the template correctly
@@ -286,7 +286,7 @@ namespace Infragistics.WebUI.WebSpellChecker.Design
 						oIndex1 = designTimeTemplate.IndexOf('"',(oIndex1 + 1));
 						designTimeTemplate = designTimeTemplate.Remove(oIndex, (oIndex1 - oIndex + 1));
 					}
-					((Infragistics.WebUI.WebControls.WebPanelBase)dialog).Template = ControlParser.ParseTemplate(host, designTimeTemplate);
+					dialog.Template = ControlParser.ParseTemplate(host, designTimeTemplate);
 				}
 				catch {}
 			}
@@ -336,9 +336,7 @@ namespace Infragistics.WebUI.WebSpellChecker.Design
 	
 			public override DesignerActionItemCollection GetSortedActionItems()
 			{
-				DesignerActionItemCollection actionItems = base.GetSortedActionItems();
-
-				return actionItems;
+				return base.GetSortedActionItems();
 			}
 		} // WebSpellCheckerDialogActionList
 	}
