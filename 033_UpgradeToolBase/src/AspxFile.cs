@@ -163,9 +163,7 @@ namespace UpgradeToolBase
 				}
 			}
 
-			string regtagsearch = Utility.RegisterTagPattern;
-
-			Regex regRegister = new Regex(regtagsearch, RegexOptions.IgnoreCase);
+			Regex regRegister = new Regex(Utility.RegisterTagPattern, RegexOptions.IgnoreCase);
 
 			// Only files that Utility.IsFileUpgradable accepts are parsed and saved; others keep
 			// their content untouched.
@@ -205,10 +203,9 @@ namespace UpgradeToolBase
 					
 					string OldName = mAssembly.Value.ToString().Substring(iAssemblyNameStart,iValueLength-iAssemblyNameStart);
 
-					string newnode = OldName.ToLower();
 					// The lookup key is lower-cased, so the registry data must hold lower-case
 					// assembly names.
-					XmlNode node = _rb.FindAssemblyNode(newnode);
+					XmlNode node = _rb.FindAssemblyNode(OldName.ToLower());
 
 					if(node == null)
 					{
@@ -257,7 +254,6 @@ namespace UpgradeToolBase
 		/// </summary>
 		private void Load()
 		{			
-			System.Xml.XmlDocument regtagsearch = _rb.Document;
 			try
 			{
 				fileEncoding = System.Text.Encoding.GetEncoding( System.Globalization.CultureInfo.CurrentCulture.TextInfo.ANSICodePage );
@@ -388,14 +384,14 @@ namespace UpgradeToolBase
 			return bChartConsolidation;
 		}
 
-		private void UpdateRegisterDirective(XmlNode node, Match mt, Match mn, string s, string oldName, string WebConfigName)
+		private void UpdateRegisterDirective(XmlNode node, Match tagPrefixMatch, Match namespaceMatch, string s, string oldName, string WebConfigName)
 		{
 			// The third child of the registry node holds the path of the new assembly file, whose
 			// version information supplies the name and version.
 			FileVersionInfo v = FileVersionInfo.GetVersionInfo(node.ChildNodes[2].InnerText);
 
 			// InternalName minus four characters drops a ".dll" suffix, so "X.dll" becomes "X".
-			string newReg = "<%@ Register " + mt.Value.ToString() + " " + mn.Value.ToString() + " Assembly=\"" + v.InternalName.Substring(0, v.InternalName.Length - 4 ) + ", Version=" + v.ProductVersion + ", Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb\" %>";
+			string newReg = "<%@ Register " + tagPrefixMatch.Value.ToString() + " " + namespaceMatch.Value.ToString() + " Assembly=\"" + v.InternalName.Substring(0, v.InternalName.Length - 4 ) + ", Version=" + v.ProductVersion + ", Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb\" %>";
 			if (!AddToConfig)
 			{
 				fileContent = Regex.Replace(fileContent, s, newReg, RegexOptions.IgnoreCase);
@@ -405,8 +401,8 @@ namespace UpgradeToolBase
 				// Substring(11) strips 'TagPrefix="' and 'Namespace="' (11 characters each), and
 				// the final character dropped is the closing quote.
 				wc.AddRegisterDirective(v.InternalName.Substring(0, v.InternalName.Length - 4), 
-					mt.Value.Substring(11).Substring(0, mt.Value.Substring(11).Length - 1), 
-					mn.Value.Substring(11).Substring(0, mn.Value.Substring(11).Length - 1));
+					tagPrefixMatch.Value.Substring(11).Substring(0, tagPrefixMatch.Value.Substring(11).Length - 1), 
+					namespaceMatch.Value.Substring(11).Substring(0, namespaceMatch.Value.Substring(11).Length - 1));
 				// When AddToConfig is set, the directive is moved into web.config, so it is
 				// removed from the page.
 				fileContent = Regex.Replace(fileContent, s, "", RegexOptions.IgnoreCase);
@@ -428,7 +424,7 @@ namespace UpgradeToolBase
 
 		private string BuildRegisterTag(string tagprefix, string nmspace, string assemblyname, string version)
 		{
-			String regtag = "<%@ Register " + 
+			return "<%@ Register " + 
 				tagprefix + 
 				" Namespace=\"" + 
 				nmspace + "\" Assembly=\"" +
@@ -436,7 +432,6 @@ namespace UpgradeToolBase
 				", Version=" + 
 				version + 
 				", Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb\" %>\r\n";
-			return regtag;
 		}
 
 		// this function might be useful later.

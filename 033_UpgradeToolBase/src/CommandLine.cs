@@ -64,7 +64,7 @@ namespace UpgradeToolBase
 			bool backup = args.Backup;
 			bool regtag = args.RegisterTag;
 			bool asmb = args.Assemblies;
-			bool wish = args.webuishared;
+			bool addWebUIShared = args.webuishared;
 			bool dontupdatehintpath = args.dontupdatehintpath;
 
 			if (args.WinDllDirectory == null || !System.IO.Directory.Exists( args.WinDllDirectory ))
@@ -121,10 +121,10 @@ namespace UpgradeToolBase
 			{
 			    // The options accidentally pass a '>' character at the beginning
 
-			    int slashIndex = path.LastIndexOf( ">" );
+			    int markerIndex = path.LastIndexOf( ">" );
 
                 // Keeps only the text after the last '>', so ">C:\a.csproj" becomes "C:\a.csproj".
-                string newpath = path.Substring( slashIndex + 1, path.Length - slashIndex - 1 );
+                string newpath = path.Substring( markerIndex + 1, path.Length - markerIndex - 1 );
                 
                 FileInfo fi = new FileInfo( newpath );
                 if (!fi.Exists)
@@ -155,7 +155,7 @@ namespace UpgradeToolBase
 			// With no project files found, the directory itself is upgraded as a single website.
 			if (_db.ProjFiles.Count > 0)
 			{
-				ConvertProjects(_db.ProjFiles, backup, regtag, asmb, wish, dontupdatehintpath);
+				ConvertProjects(_db.ProjFiles, backup, regtag, asmb, addWebUIShared, dontupdatehintpath);
 			}
 			else
 			{
@@ -166,7 +166,7 @@ namespace UpgradeToolBase
 					AspxFile aspx = new AspxFile();
 					aspx.ProjID = projectID++;
 					aspx.FileName = args.Directory;
-					aspx.UpgradeCLR2(backup, regtag, asmb, wish);
+					aspx.UpgradeCLR2(backup, regtag, asmb, addWebUIShared);
 				}
 				finally
 				{
@@ -176,7 +176,7 @@ namespace UpgradeToolBase
 			return 0;
 		}
 
-        private void ConvertProjects(System.Collections.ArrayList Proj, bool backup, bool regtag, bool asmb, bool wish, bool dontupdatehintpath)
+        private void ConvertProjects(System.Collections.ArrayList Proj, bool backup, bool regtag, bool asmb, bool addWebUIShared, bool dontupdatehintpath)
 		{
 			ProjectFile proj = null;
 			_logger.Open();
@@ -200,11 +200,11 @@ namespace UpgradeToolBase
 						AspxFile aspx = new AspxFile();
 						aspx.ProjID = i;
 						aspx.FileName = proj.FileName;
-						aspx.UpgradeCLR2(backup, regtag, asmb, wish);
+						aspx.UpgradeCLR2(backup, regtag, asmb, addWebUIShared);
 					}
 					else
 					{
-						proj.Upgrade(backup, regtag, asmb, wish, dontupdatehintpath);
+						proj.Upgrade(backup, regtag, asmb, addWebUIShared, dontupdatehintpath);
 					}
 					proj = null;
 				}

@@ -41,21 +41,21 @@ namespace UpgradeToolBase
 				obj.AddReportData(ProjID, FileName, "File does not exists", false,ReportDataType.Aspx);
 				return;
 			}
-			Encoding buffer = null;
+			Encoding encoding = null;
 			try
 			{
 				// Uses the culture's ANSI code page for both reading and writing, so the file
 				// keeps its encoding. Falls back to UTF8 if that code page is unsupported, and to
 				// ASCII on any other failure.
-				buffer = System.Text.Encoding.GetEncoding(System.Globalization.CultureInfo.CurrentCulture.TextInfo.ANSICodePage);
+				encoding = System.Text.Encoding.GetEncoding(System.Globalization.CultureInfo.CurrentCulture.TextInfo.ANSICodePage);
 			}
 			catch(NotSupportedException)
 			{
-				buffer = System.Text.Encoding.UTF8;
+				encoding = System.Text.Encoding.UTF8;
 			}
 			catch
 			{
-				buffer = System.Text.Encoding.ASCII;
+				encoding = System.Text.Encoding.ASCII;
 			}
 			try
 			{
@@ -109,7 +109,7 @@ namespace UpgradeToolBase
 					// rewrite fails.
 					Utility.Backup(FileName, backup ,_logger);
 
-					StreamReader file = new StreamReader(FileName, buffer);
+					StreamReader file = new StreamReader(FileName, encoding);
 					string line = file.ReadLine();
 					StringBuilder sb = new StringBuilder();
 					while(line != null)
@@ -127,7 +127,7 @@ namespace UpgradeToolBase
 
 					// Passing false truncates the file and rewrites it with the same encoding used
 					// for reading.
-					StreamWriter wrtFile = new StreamWriter(FileName, false, buffer);
+					StreamWriter wrtFile = new StreamWriter(FileName, false, encoding);
 					wrtFile.Write(sb.ToString());
 					wrtFile.Close();					
 					

@@ -177,9 +177,7 @@ namespace UpgradeToolBase
 		{
 			// Throws InvalidOperationException if the XML does not match this class's shape.
 			XmlSerializer sz = new XmlSerializer(typeof(Override));
-			Override ov = null;
-			ov = (Override)sz.Deserialize(reader);
-			return ov;
+			return (Override)sz.Deserialize(reader);
 		}
 
 		//Serializes data into XML to be stored.

@@ -221,9 +221,9 @@ namespace UpgradeToolBase
 
 				if (projecttype == ProjectType.VS2002 || projecttype == ProjectType.VS2003)
 				{
-					if(((XmlNode)OldNode.Attributes["Name"]).Value.ToLower().IndexOf("infragistics") > -1)
+					if(OldNode.Attributes["Name"].Value.ToLower().IndexOf("infragistics") > -1)
 					{
-						assemblyname=((XmlNode)OldNode.Attributes["Name"]).Value.ToString();
+						assemblyname=OldNode.Attributes["Name"].Value.ToString();
 						newNode = _rb.FindAssemblyNode(assemblyname.ToLower());
 						// A chart assembly merged into another one is removed from the document
 						// instead of upgraded. The loop does not adjust i, so for the VS2005 list
@@ -237,8 +237,7 @@ namespace UpgradeToolBase
 					//for .net framework2
 				else if (projecttype == ProjectType.VS2005)
 				{
-					string oldassemblyversion = ((XmlNode)OldNode.Attributes["Include"]).Value.ToString();
-					assemblyname = getAssemblyNameCLR2(oldassemblyversion);
+					assemblyname = getAssemblyNameCLR2(OldNode.Attributes["Include"].Value.ToString());
 					if(assemblyname != null)
 					{
 						newNode = _rb.FindAssemblyNode(assemblyname.ToLower());
@@ -257,11 +256,11 @@ namespace UpgradeToolBase
 			{
 				// This matches .aspx/.ascx pages but not their code-behind files such as
 				// "Page.aspx.cs".
-				References = ((XmlNode)_TempProject).SelectNodes("//File [(contains(@RelPath,'.aspx') and not(contains(@RelPath,'.aspx.'))) or" +
+				References = _TempProject.SelectNodes("//File [(contains(@RelPath,'.aspx') and not(contains(@RelPath,'.aspx.'))) or" +
 						"(contains(@RelPath,'.ascx') and not(contains(@RelPath,'.ascx.'))) ]");
 				foreach(XmlNode node in References)
 				{
-					string filename =((XmlNode)node.Attributes["RelPath"]).Value.ToString();
+					string filename =node.Attributes["RelPath"].Value.ToString();
 					aspxfiles.Add(filename);
 				}
 			}
@@ -280,7 +279,7 @@ namespace UpgradeToolBase
 							if (attr != null)
 							{
 
-								string filename =((XmlNode) attr).Value;
+								string filename =attr.Value;
                                 // Skipping names that contain ".aspx." or ".ascx." leaves out
                                 // code-behind and designer files. The .master and .skin files are
                                 // included without that check.
@@ -333,7 +332,7 @@ namespace UpgradeToolBase
 					if (node.Attributes["Include"] != null)
 					{
 
-						string value = ((XmlNode)node.Attributes["Include"]).Value;
+						string value = node.Attributes["Include"].Value;
 						if (value.IndexOf(".licx") != -1)
 						{
 							licxfile = fileinfo.Directory + "\\" + value;
@@ -413,8 +412,7 @@ namespace UpgradeToolBase
 			if(!(xmlDecl.Match(fileContent).Success))
 			{
 				StreamWriter fileOutStream = new StreamWriter(FileName, false, Encoding.Default);
-				string temp = "<?xml version=\"1.0\" encoding=\"Windows-1252\"?>" + fileContent;
-				fileContent = temp;
+				fileContent = "<?xml version=\"1.0\" encoding=\"Windows-1252\"?>" + fileContent;
 				fileOutStream.WriteLine(fileContent);
 				fileOutStream.Flush();
 				fileOutStream.Close();
@@ -506,7 +504,7 @@ namespace UpgradeToolBase
 			// matched text is reused as a regex pattern.
 			foreach(Match m in matches)
 			{
-				string invalid = ((Capture)m).Value.ToString();
+				string invalid = m.Value;
 				Match reg = validfilename.Match(invalid);
 				if(reg.Success)
 				{
@@ -564,12 +562,12 @@ namespace UpgradeToolBase
 							newreferencenode.Attributes.Append(attr1);
 						}
 
-						((XmlNode)_TempProject).SelectSingleNode("//References").AppendChild(((XmlNode)_TempProject).CreateWhitespace("\r\n"));
-						((XmlNode)_TempProject).SelectSingleNode("//References").AppendChild(((XmlNode)_TempProject).CreateWhitespace("\t\t"));
-						((XmlNode)_TempProject).SelectSingleNode("//References").AppendChild(newreferencenode);
+						_TempProject.SelectSingleNode("//References").AppendChild(_TempProject.CreateWhitespace("\r\n"));
+						_TempProject.SelectSingleNode("//References").AppendChild(_TempProject.CreateWhitespace("\t\t"));
+						_TempProject.SelectSingleNode("//References").AppendChild(newreferencenode);
 					}
-					((XmlNode)_TempProject).SelectSingleNode("//References").AppendChild(((XmlNode)_TempProject).CreateWhitespace("\r\n\t"));
-					References = ((XmlNode)_TempProject).SelectNodes("//Reference");
+					_TempProject.SelectSingleNode("//References").AppendChild(_TempProject.CreateWhitespace("\r\n\t"));
+					References = _TempProject.SelectNodes("//Reference");
 					break;
 				}
 				case ProjectType.VS2005:
@@ -579,7 +577,7 @@ namespace UpgradeToolBase
 
 					// Only references whose Include starts with Infragistics in either
 					// capitalization are selected.
-					References = ((XmlNode)_TempProject).SelectNodes("/n:Project/n:ItemGroup/n:Reference" 
+					References = _TempProject.SelectNodes("/n:Project/n:ItemGroup/n:Reference" 
 							+ "[(starts-with(@Include,'Infragistics') or starts-with(@Include,'infragistics'))]", _context);
 					break;
 				}
@@ -592,28 +590,28 @@ namespace UpgradeToolBase
 		{
 			if (newNode != null)
 			{
-				_logger.WriteLine(((XmlNode)node.Attributes["Name"]).InnerText, newNode.FirstChild.InnerText, true);
+				_logger.WriteLine(node.Attributes["Name"].InnerText, newNode.FirstChild.InnerText, true);
 
-				string oldassemblyname = ((XmlNode)node.Attributes["Name"]).InnerText;
+				string oldassemblyname = node.Attributes["Name"].InnerText;
 				// The registry node layout used here is: child 0 is the new assembly name, child 2
 				// is the hint path, and child 3 is the assembly folder key.
 				string newassemblyname = newNode.ChildNodes[0].InnerText;
 
-				((XmlNode)node.Attributes["Name"]).InnerText = newNode.ChildNodes[0].InnerText;
-				((XmlNode)node.Attributes["AssemblyName"]).InnerText = newNode.ChildNodes[0].InnerText;
+				node.Attributes["Name"].InnerText = newNode.ChildNodes[0].InnerText;
+				node.Attributes["AssemblyName"].InnerText = newNode.ChildNodes[0].InnerText;
 
 				if (!dontUpdateHintPath)
 				{
-					((XmlNode)node.Attributes["HintPath"]).InnerText = newNode.ChildNodes[2].InnerText;
+					node.Attributes["HintPath"].InnerText = newNode.ChildNodes[2].InnerText;
 				}
 				else
 				{
-					((XmlNode)node.Attributes["HintPath"]).InnerText = ((XmlNode)node.Attributes["HintPath"]).InnerText.Replace(oldassemblyname, newassemblyname);
+					node.Attributes["HintPath"].InnerText = node.Attributes["HintPath"].InnerText.Replace(oldassemblyname, newassemblyname);
 				}
 
 				if (node.Attributes["AssemblyFolderKey"] != null)
 				{
-					((XmlNode)node.Attributes["AssemblyFolderKey"]).InnerText = newNode.ChildNodes[3].InnerText;
+					node.Attributes["AssemblyFolderKey"].InnerText = newNode.ChildNodes[3].InnerText;
 				}
 				else
 				{
@@ -629,7 +627,7 @@ namespace UpgradeToolBase
 				{
 					if (node.Attributes["Private"] != null)
 					{
-						((XmlNode)node.Attributes["Private"]).InnerText = "False";
+						node.Attributes["Private"].InnerText = "False";
 					}
 					else
 					{
@@ -640,7 +638,7 @@ namespace UpgradeToolBase
 					}
 				}
 
-				report.AddReportData(ID, FileName, asmbname + " Assembly Upgraded to " + ((XmlNode)node.Attributes["AssemblyName"]).InnerText + " Successfully", true, ReportDataType.Assembly);
+				report.AddReportData(ID, FileName, asmbname + " Assembly Upgraded to " + node.Attributes["AssemblyName"].InnerText + " Successfully", true, ReportDataType.Assembly);
 			}
 			else
 				report.AddReportData(ID, FileName, asmbname + " No such assembly exists", false, ReportDataType.Assembly);
@@ -751,7 +749,7 @@ namespace UpgradeToolBase
 		{
 			try
 			{
-				XmlNode vsProject = ((XmlNode)_TempProject).SelectSingleNode("//VisualStudioProject");
+				XmlNode vsProject = _TempProject.SelectSingleNode("//VisualStudioProject");
 				nsmgr = new XmlNamespaceManager(_TempProject.NameTable);
 				nsmgr.AddNamespace("n", "http://schemas.microsoft.com/developer/msbuild/2003");
 				
@@ -859,11 +857,11 @@ namespace UpgradeToolBase
 					// Files and Folders are copied attribute by attribute into the skeleton's
 					// Include element, with whitespace so the spliced text stays indented.
 					files = _XmlDoc.GetElementsByTagName("File");
-					((XmlNode)_TempProject).SelectSingleNode("//Files").AppendChild(((XmlNode)_TempProject).CreateWhitespace("\r\n\t"));
+					_TempProject.SelectSingleNode("//Files").AppendChild(_TempProject.CreateWhitespace("\r\n\t"));
 
 					foreach(XmlNode oldnode in files)
 					{
-						((XmlNode)_TempProject).SelectSingleNode("//Include").AppendChild(((XmlNode)_TempProject).CreateWhitespace("\r\n\t\t"));//Adding newlines
+						_TempProject.SelectSingleNode("//Include").AppendChild(_TempProject.CreateWhitespace("\r\n\t\t"));//Adding newlines
 						XmlElement newnode = _TempProject.CreateElement("File");
 						
 						foreach(XmlAttribute attr in oldnode.Attributes)
@@ -873,9 +871,9 @@ namespace UpgradeToolBase
 							newnode.Attributes.Append(attr1);
 						}
 
-						((XmlNode)_TempProject).SelectSingleNode("//Include").AppendChild(newnode);
+						_TempProject.SelectSingleNode("//Include").AppendChild(newnode);
 					}
-					nodes = ((XmlNode)_TempProject).SelectNodes("//File");
+					nodes = _TempProject.SelectNodes("//File");
 
 					files = _XmlDoc.GetElementsByTagName("Folder");
 
@@ -890,9 +888,9 @@ namespace UpgradeToolBase
 							newnode.Attributes.Append(attr1);
 						}
 
-						((XmlNode)_TempProject).SelectSingleNode("//Include").AppendChild(newnode);
+						_TempProject.SelectSingleNode("//Include").AppendChild(newnode);
 					}
-					((XmlNode)_TempProject).SelectSingleNode("//Include").AppendChild(((XmlNode)_TempProject).CreateWhitespace("\r\n\t"));
+					_TempProject.SelectSingleNode("//Include").AppendChild(_TempProject.CreateWhitespace("\r\n\t"));
 					break;
 				}
 
@@ -964,7 +962,7 @@ namespace UpgradeToolBase
 						foreach(Match m in mc)
 						{
 							string res = m.Value.ToString();
-							fileContent = Regex.Replace(fileContent, @"<References>[\w\W]*</References>", ((XmlNode)_TempProject).SelectSingleNode("//References").OuterXml, RegexOptions.IgnoreCase);
+							fileContent = Regex.Replace(fileContent, @"<References>[\w\W]*</References>", _TempProject.SelectSingleNode("//References").OuterXml, RegexOptions.IgnoreCase);
 						}
 
 						Regex Includeregex = new Regex(@"<Include>[\w\W]*</Include>", RegexOptions.IgnoreCase);
@@ -972,7 +970,7 @@ namespace UpgradeToolBase
 						foreach(Match m in IncludeMatch)
 						{
 							string res = m.Value.ToString();
-							fileContent = Regex.Replace(fileContent, @"<Include>[\w\W]*</Include>", ((XmlNode)_TempProject).SelectSingleNode("//Include").OuterXml, RegexOptions.IgnoreCase);
+							fileContent = Regex.Replace(fileContent, @"<Include>[\w\W]*</Include>", _TempProject.SelectSingleNode("//Include").OuterXml, RegexOptions.IgnoreCase);
 						}
 
 						// The return value is discarded, so fileContent is left unchanged by this
@@ -995,7 +993,7 @@ namespace UpgradeToolBase
 						// file was read with.
 						XmlTextWriter wr = new XmlTextWriter(FileName, fileEncoding);
 						wr.Formatting = Formatting.Indented;
-						((XmlNode)_TempProject).WriteTo(wr);
+						_TempProject.WriteTo(wr);
 						wr.Flush();
 						wr.Close();
 						break;

@@ -134,7 +134,7 @@ namespace UpgradeToolBase
 			ArrayList winList = new ArrayList();
 			if(oKey!=null)
 			{
-				object[] additionalKeys;
+				object[] displayNameParts;
 				oKey = Registry.ClassesRoot.OpenSubKey(@"Infragistics\NetAdvantage\Net\Full");
 				if(oKey!=null)
 				{
@@ -157,8 +157,8 @@ namespace UpgradeToolBase
 								RegistryKey installDir = clrKeyKey.OpenSubKey(keyname + @"\InstallDir");
 								if(installDir != null)
 								{
-									string key = (string)installDir.GetValue(null);
-									winList.Add(CreateVersion(clrKeyKey.Name, keyname, key, installType));
+									string installPath = (string)installDir.GetValue(null);
+									winList.Add(CreateVersion(clrKeyKey.Name, keyname, installPath, installType));
 								}
 							}
 						}
@@ -182,15 +182,15 @@ namespace UpgradeToolBase
 								RegistryKey installDir = clrKeyKey.OpenSubKey(keyname + @"\InstallDir");
 								if(installDir != null)
 								{
-									string key = (string)installDir.GetValue(null);
+									string installPath = (string)installDir.GetValue(null);
 
 									bool found = false;
 
 									// Built the same way CreateVersion builds DisplayName; the
 									// merge below matches on this string, so the two must stay in
 									// step.
-									additionalKeys = new object[] { "200", keyname.Substring(7,1), " Volume ", keyname.Substring(9,1), " (", installType, ")" };
-									string displayName = string.Concat(additionalKeys);
+									displayNameParts = new object[] { "200", keyname.Substring(7,1), " Volume ", keyname.Substring(9,1), " (", installType, ")" };
+									string displayName = string.Concat(displayNameParts);
 									// When an ASP.NET version has the same display name, only its
 									// WinDir is repointed at the Winforms folder, so both "2005
 									// Volume 1 (CLR2.0)" entries become one Version.
@@ -198,13 +198,13 @@ namespace UpgradeToolBase
 									{
 										if(winVersion.DisplayName == displayName)
 										{
-											winVersion.WinDir = key + "windows forms\\bin";
+											winVersion.WinDir = installPath + "windows forms\\bin";
 											found = true;
 											break;
 										}
 									}
 									if(!found)
-										winList.Add(CreateVersion(clrKeyKey.Name, keyname, key, installType));
+										winList.Add(CreateVersion(clrKeyKey.Name, keyname, installPath, installType));
 								}
 							}
 						}
@@ -398,9 +398,9 @@ namespace UpgradeToolBase
 			XmlNamespaceManager mapping = new XmlNamespaceManager(doc.NameTable);
 			mapping.AddNamespace("ns1", "ns://devcenter.infragistics.com");
 
-			XmlNode newChild	= doc.SelectSingleNode("/ns1:" + UpgradeVersion.Namespace + "/ns1:Assemblies", mapping);
+			XmlNode assembliesNode	= doc.SelectSingleNode("/ns1:" + UpgradeVersion.Namespace + "/ns1:Assemblies", mapping);
 			XmlElement assemb	= doc.CreateElement("ns1", "Assembly", "ns://devcenter.infragistics.com");
-			newChild.AppendChild(assemb);
+			assembliesNode.AppendChild(assemb);
 
 			XmlElement name			= assemblyList.CreateElement("Name", "ns://devcenter.infragistics.com");
 			assemb.AppendChild(name);
@@ -491,7 +491,7 @@ namespace UpgradeToolBase
 			// Check if version needs to be stripped off because this is explicitly for the U/G to find
 			string[] parseForVersion = assemblyName.ToLower().Split(',')[0].Split('.');
 			string replacementVersion = "";
-			try{int blah = int.Parse(parseForVersion[parseForVersion.Length-1]);}
+			try{int versionNumber = int.Parse(parseForVersion[parseForVersion.Length-1]);}
 			catch{replacementVersion = parseForVersion[parseForVersion.Length-1];}
 
 
@@ -526,39 +526,39 @@ namespace UpgradeToolBase
 			}
 			xn = doc.SelectNodes(string.Format("/ns1:" + UpgradeVersion.Namespace + "/ns1:Assemblies/ns1:Assembly[starts-with(ns1:SearchName,'{0}') or starts-with(ns1:SearchName,'{1}')]", searchName, origSearchName), mapping);
 
-			XmlNode temp1 = null;
+			XmlNode matchingNode = null;
 			foreach(XmlNode child in xn)
 			{
-				string a = child.FirstChild.InnerText;
+				string candidateName = child.FirstChild.InnerText;
 				// Requiring iv to equal a base length rejects longer names sharing the prefix. A
 				// candidate without ".v" throws.
-				int iv = a.IndexOf(".v");
+				int iv = candidateName.IndexOf(".v");
 
-				string b = a.Substring(0, iv).ToLower();
+				string b = candidateName.Substring(0, iv).ToLower();
 				if(iv == length || iv == length2)
 				{
-					if(assemblyName.ToLower().IndexOf("design") < 0 && a.ToLower().IndexOf("design") < 0)
+					if(assemblyName.ToLower().IndexOf("design") < 0 && candidateName.ToLower().IndexOf("design") < 0)
 					{
 						if(b.ToLower() == searchName || b.ToLower() == origSearchName)
 						{
-							if(replacementVersion.Length > 0 && a.ToLower().IndexOf(replacementVersion) == -1)
+							if(replacementVersion.Length > 0 && candidateName.ToLower().IndexOf(replacementVersion) == -1)
 								continue;
-							temp1 = child;
+							matchingNode = child;
 							break;
 						}
 					}
-					else if(assemblyName.ToLower().IndexOf("design") > 0 && a.ToLower().IndexOf("design") > 0)
+					else if(assemblyName.ToLower().IndexOf("design") > 0 && candidateName.ToLower().IndexOf("design") > 0)
 					{
 						if(b.ToLower() == searchName || b.ToLower() == origSearchName)
 						{
-							temp1 = child;
+							matchingNode = child;
 							break;
 						}
 					}
 				}
 			}
 
-			return temp1;
+			return matchingNode;
 		}
 
 		public XmlDocument Document

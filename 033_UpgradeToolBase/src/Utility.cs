@@ -190,11 +190,8 @@ namespace UpgradeToolBase
                 || fileExtension == ".master" 
                 || fileExtension == ".skin")
             {
-                // Register Regular expression
-                string registerTagPattern = RegisterTagPattern;
-
                 // Register Regex Object
-                Regex registerRegex = new Regex(registerTagPattern, RegexOptions.IgnoreCase);
+                Regex registerRegex = new Regex(RegisterTagPattern, RegexOptions.IgnoreCase);
 
                 // Load the file content into 
                 string loadedFileContent = LoadFileContent(file.FullName);
@@ -251,7 +248,7 @@ namespace UpgradeToolBase
 			FileAttributes fileAttributes = System.IO.File.GetAttributes(filePath);
             // ReadOnly is the lowest attribute bit, so an odd value means it is set; for example,
             // ReadOnly|Archive is 33, which is odd.
-            if (((int)fileAttributes % 2) == 1)
+            if ((fileAttributes & FileAttributes.ReadOnly) != 0)
                 return true;
             else
                 return false;

@@ -312,11 +312,11 @@ namespace UpgradeToolBase
 				XmlNodeList nl = WebConfigXml.SelectNodes("/n:configuration/n:system.web/n:pages/n:controls/n:add[starts-with(@namespace,\"Infragistics\") or starts-with(@namespace,\"infragistics\")]", nsmgr);
 				foreach(XmlNode n2 in nl)
 				{
-					string asm = n2.Attributes["assembly"].Value.ToLower();
-					string tpre = n2.Attributes["tagPrefix"].Value.ToLower();
+					string entryAssembly = n2.Attributes["assembly"].Value.ToLower();
+					string entryTagPrefix = n2.Attributes["tagPrefix"].Value.ToLower();
 					// An entry with the same assembly and tag prefix, compared case-insensitively,
 					// blocks a new one.
-					if( asm == AssemblyName.ToLower() && tpre == TagPrefix.ToLower() )
+					if( entryAssembly == AssemblyName.ToLower() && entryTagPrefix == TagPrefix.ToLower() )
 						entryFound = true;
 				}
 				
@@ -355,9 +355,9 @@ namespace UpgradeToolBase
 				XmlNodeList nl = WebConfigXml.SelectNodes("//controls/add[starts-with(@namespace,\"Infragistics\") or starts-with(@namespace,\"infragistics\")]", nsmgr);
 				foreach(XmlNode n2 in nl)
 				{
-					string asm = n2.Attributes["assembly"].Value.ToLower();
-					string tpre = n2.Attributes["tagPrefix"].Value.ToLower();
-					if( asm == AssemblyName.ToLower() && tpre == TagPrefix.ToLower() )
+					string entryAssembly = n2.Attributes["assembly"].Value.ToLower();
+					string entryTagPrefix = n2.Attributes["tagPrefix"].Value.ToLower();
+					if( entryAssembly == AssemblyName.ToLower() && entryTagPrefix == TagPrefix.ToLower() )
 						entryFound = true;
 				}
 
@@ -440,31 +440,31 @@ namespace UpgradeToolBase
 
 			for(int i = 0; i < xnl.Count; i++)
 			{
-				string test = xnl[i].Attributes["assembly"].Value.ToLower();
-				string[] sp = test.Split(',');
+				string assemblyAttribute = xnl[i].Attributes["assembly"].Value.ToLower();
+				string[] sp = assemblyAttribute.Split(',');
 
 				for(int j=0; j<sp.Length;j++)
 				{
-					string test2 = InfraAsmName.ToLower();
-					string test3 = InfraAsmName.ToLower();
+					string classicName = InfraAsmName.ToLower();
+					string v2Name = InfraAsmName.ToLower();
 					if(InfraAsmName.ToLower().IndexOf("infragistics2") > -1)
 					{
-						// For a name like "infragistics2.web.v8.1" test3 becomes
-						// "infragistics2.web" and test2 becomes "infragistics.web"; Substring(13)
+						// For a name like "infragistics2.web.v8.1" v2Name becomes
+						// "infragistics2.web" and classicName becomes "infragistics.web"; Substring(13)
 						// skips "infragistics2".
-						test3 = test3.Substring(0,test3.IndexOf(".v"));
-						string wild = test2.Substring(13);
-						test2 = "infragistics" + wild.Substring(0, wild.IndexOf(".v"));
+						v2Name = v2Name.Substring(0,v2Name.IndexOf(".v"));
+						string nameAfterPrefix = classicName.Substring(13);
+						classicName = "infragistics" + nameAfterPrefix.Substring(0, nameAfterPrefix.IndexOf(".v"));
 					}
 					else
 					{
 						// For a name without the "2" prefix this builds the "infragistics2." form
 						// instead.
-						test3 = "infragistics2." + test2.Substring(13);
+						v2Name = "infragistics2." + classicName.Substring(13);
 					}
-					// An entry's name carries its ".vX.Y", which test2 and test3 of an infragistics2 name do not.
+					// An entry's name carries its ".vX.Y", which classicName and v2Name of an infragistics2 name do not.
 					string entry = sp[j].IndexOf(".v") > -1 ? sp[j].Substring(0, sp[j].IndexOf(".v")) : sp[j];
-					if(sp[j].ToLower() == test2 || sp[j].ToLower() == test3 || entry == test2 || entry == test3)
+					if(sp[j].ToLower() == classicName || sp[j].ToLower() == v2Name || entry == classicName || entry == v2Name)
 					{
 						return true;
 					}
