@@ -170,8 +170,7 @@ namespace UpgradeToolBase
 					//Process for CLR 2 Upgrade
 				else if (projecttype == ProjectType.VS2005)
 				{
-					string NodeValue = node.Attributes["Include"].Value.ToString();
-					assemblyname = getAssemblyNameCLR2(NodeValue);
+					assemblyname = getAssemblyNameCLR2(node.Attributes["Include"].Value.ToString());
 					// A null name means no comma-separated part of Include matched the assembly
 					// name pattern, so the reference is skipped.
 					if(assemblyname != null)
@@ -205,8 +204,8 @@ namespace UpgradeToolBase
 			{
 				// This assumes the document's first child is the XML declaration and the second is
 				// the Project root, whose ItemGroup children list the project items.
-				XmlNode ItemGroup = this._TempProject.FirstChild.NextSibling;
-				foreach (XmlNode e in ItemGroup.ChildNodes)
+				XmlNode projectNode = this._TempProject.FirstChild.NextSibling;
+				foreach (XmlNode e in projectNode.ChildNodes)
 				{
 					if (e.Name == "ItemGroup")
 					{
@@ -350,9 +349,7 @@ namespace UpgradeToolBase
 			if(!new Regex("<\\s*\\?\\s*xml",RegexOptions.IgnoreCase).Match(fileContent).Success)
 			{
 				StreamWriter myWriter = new StreamWriter(FileName,false,System.Text.Encoding.Default);
-				string fileString;
-				fileString = "<?xml version=\"1.0\" encoding=\"Windows-1252\"?>" + fileContent;
-				fileContent = fileString;
+				fileContent = "<?xml version=\"1.0\" encoding=\"Windows-1252\"?>" + fileContent;
 				myWriter.WriteLine(fileContent);
 				myWriter.Flush();
 				myWriter.Close();
@@ -452,17 +449,17 @@ namespace UpgradeToolBase
 		/// </summary>
 		public string RemoveCDataSection(string filecontent)
 		{
-			Regex StartCDataStr = new Regex("\\<!\\[CDATA\\[",RegexOptions.IgnoreCase); // Start Section
-			Regex EndCDataStr = new Regex("]]\\>",RegexOptions.IgnoreCase); // End Section
-			MatchCollection StartCDataatch = StartCDataStr.Matches(filecontent); // match the Start section
-			MatchCollection EndCDataatch = EndCDataStr.Matches(filecontent); // match the end section
+			Regex startCDataRegex = new Regex("\\<!\\[CDATA\\[",RegexOptions.IgnoreCase); // Start Section
+			Regex endCDataRegex = new Regex("]]\\>",RegexOptions.IgnoreCase); // End Section
+			MatchCollection startCDataMatches = startCDataRegex.Matches(filecontent); // match the Start section
+			MatchCollection endCDataMatches = endCDataRegex.Matches(filecontent); // match the end section
 			//When Found Remove the Section
-			foreach(Match matched in StartCDataatch)
+			foreach(Match matched in startCDataMatches)
 			{
 				string str = matched.ToString();
 				filecontent = Regex.Replace(filecontent,"\\<!\\[CDATA\\[","",RegexOptions.IgnoreCase);
 			}
-			foreach(Match matched in EndCDataatch)
+			foreach(Match matched in endCDataMatches)
 			{
 				string str = matched.ToString();
 				filecontent = Regex.Replace(filecontent,"]]\\>","",RegexOptions.IgnoreCase);
@@ -766,8 +763,7 @@ namespace UpgradeToolBase
 				// MSBuild projects carry it as an element in the MSBuild namespace, so both are
 				// read.
 				string versionattrib = (string) _ProjectNavigator.Evaluate("string(/VisualStudioProject/*/@ProductVersion)");
-				string expSorce = "string(/n:Project/n:PropertyGroup/n:ProductVersion)";
-				XPathExpression ex = _ProjectNavigator.Compile(expSorce);
+				XPathExpression ex = _ProjectNavigator.Compile("string(/n:Project/n:PropertyGroup/n:ProductVersion)");
 				XmlNamespaceManager nsmgrd = new XmlNamespaceManager(_ProjectNavigator.NameTable);
 				nsmgrd.AddNamespace("n","http://schemas.microsoft.com/developer/msbuild/2003");
 				ex.SetContext(nsmgrd);
@@ -847,17 +843,17 @@ namespace UpgradeToolBase
 		{
 			XmlElement FileNode = this._TempProject.CreateElement("File");
 			XmlAttribute relpathattrib = this._TempProject.CreateAttribute("RelPath");
-			XmlAttribute depnonattrib = this._TempProject.CreateAttribute("DependentUpon");
+			XmlAttribute dependentUponAttrib = this._TempProject.CreateAttribute("DependentUpon");
 			XmlAttribute buildaction = this._TempProject.CreateAttribute("BuildAction");
 			XmlAttribute subtype = this._TempProject.CreateAttribute("SubType");
 			XmlAttribute link = this._TempProject.CreateAttribute("Link");
 			relpathattrib.Value = nodes.Current.GetAttribute("RelPath",this._ProjectNavigator.NamespaceURI);
-			depnonattrib.Value = nodes.Current.GetAttribute("DependentUpon",this._ProjectNavigator.NamespaceURI);
+			dependentUponAttrib.Value = nodes.Current.GetAttribute("DependentUpon",this._ProjectNavigator.NamespaceURI);
 			buildaction.Value = nodes.Current.GetAttribute("BuildAction",this._ProjectNavigator.NamespaceURI);
 			subtype.Value = nodes.Current.GetAttribute("SubType",this._ProjectNavigator.NamespaceURI);
 			link.Value = nodes.Current.GetAttribute("Link",this._ProjectNavigator.NamespaceURI);
 			if(!relpathattrib.Value.Equals("")) FileNode.Attributes.Append(relpathattrib);
-			if(!depnonattrib.Value.Equals("")) FileNode.Attributes.Append(depnonattrib);
+			if(!dependentUponAttrib.Value.Equals("")) FileNode.Attributes.Append(dependentUponAttrib);
 			if(!buildaction.Value.Equals("")) FileNode.Attributes.Append(buildaction);
 			if(!subtype.Value.Equals("")) FileNode.Attributes.Append(subtype);
 			if(!link.Value.Equals("")) FileNode.Attributes.Append(link);
