@@ -19,7 +19,7 @@ using infragistics_ultrawingridv51=Infragistics.Win.UltraWinGrid;
 using infragistics_ultrawintoolbarsv51=Infragistics.Win.UltraWinToolbars;
 using infragistics_win=Infragistics.Win;
 using infragistics_winmisc=Infragistics.Win.Misc;
-using logics=UpgradeToolBase.Utility;
+using utility=UpgradeToolBase.Utility;
 using report_generator=ReportGenerator;
 using upgradetool=UpgradeTool;
 using upgrade_tool_base=UpgradeToolBase;
@@ -58,9 +58,9 @@ namespace UpgradeTool
          system_io::FileInfo fileInfo = new system_io::FileInfo(system_windows_forms::Application.ExecutablePath);
          // The log file sits next to the executable.
          system::String fileName = fileInfo.DirectoryName+"\\log.txt";
-         _logger = logics.GetLogger(fileName);
-         _rb = logics.GetRegBrowser();
-         _report = logics.GetReportObject();
+         _logger = utility.GetLogger(fileName);
+         _rb = utility.GetRegBrowser();
+         _report = utility.GetReportObject();
       
          ultraGrid1.DataSource = _projFileList;
          _db = new DirBrowser();
@@ -285,7 +285,7 @@ namespace UpgradeTool
       private system_Collections::ArrayList _ProjFileList = new system_Collections::ArrayList();
       private upgrade_tool_base::Override _properties = null;
       private system::Boolean _IsOverriding = false;
-      private static UpgradeForm sic = null;
+      private static UpgradeForm instance = null;
       private static system::Boolean instanceFlag = false;
       private delegate void ConvertProjDelegate(system::Int32 totalProjs);
       public static system::Boolean bSuccess = false;
@@ -328,16 +328,15 @@ namespace UpgradeTool
          }
          else
          {
-            ShowProgressHandler showProgressHandler = new ShowProgressHandler(ShowProgress);
-            Invoke(showProgressHandler, new object[]{sender, e});
+            Invoke(new ShowProgressHandler(ShowProgress), new object[]{sender, e});
          }
       }
       private void ConvertProjects(system::Int32 totalProjs)
       {
          Invoke((system::Action<system::Boolean>)EnableGUI, false);
-         system_threading::Thread csharpcie= system_threading::Thread.CurrentThread;
+         system_threading::Thread currentThread= system_threading::Thread.CurrentThread;
          var showProgressArgs = new ShowProgressArgs(totalProjs, 0, false);
-         ShowProgress(csharpcie, showProgressArgs);
+         ShowProgress(currentThread, showProgressArgs);
          _logger.Open();
          _report.CreateEmptyData();
          infragistics_ultrawingridv51::RowsCollection rows = ultraGrid1.Rows;
@@ -372,7 +371,7 @@ namespace UpgradeTool
                // Progress is reported only after the row's upgrade call returns, so the count
                // reaches the total only after the last row.
                showProgressArgs.ProjectsSoFar = i+1;
-               ShowProgress(csharpcie, showProgressArgs);
+               ShowProgress(currentThread, showProgressArgs);
                projFile = null;
             }
             catch (system::Exception e)
@@ -383,7 +382,7 @@ namespace UpgradeTool
                // GUI.
                showProgressArgs.ProjectsSoFar = i+1;
                showProgressArgs.ProjectUpgraded = false;
-               ShowProgress(csharpcie, showProgressArgs);
+               ShowProgress(currentThread, showProgressArgs);
             }
          }
          _logger.Close();
@@ -408,12 +407,12 @@ namespace UpgradeTool
       {
          if (instanceFlag==false)
          {
-            sic = new UpgradeForm();
+            instance = new UpgradeForm();
             instanceFlag = true;
-            return sic;
+            return instance;
          }
          else
-            return sic;
+            return instance;
       }
    
       protected void Finalize()
@@ -732,7 +731,7 @@ namespace UpgradeTool
          }
          setupUI();
          bSuccess = true;
-         logics.OverwriteReadOnly = upgrade_tool_base::OverwriteReadOnly.NotSet;
+         utility.OverwriteReadOnly = upgrade_tool_base::OverwriteReadOnly.NotSet;
          // Conversion starts only if the first row has a non-empty FilePath. An empty grid starts
          // nothing.
          if (ultraGrid1.Rows.Count>0&&system::Convert.ToString(ultraGrid1.Rows[0].Cells["FilePath"].Value).Length>0)
