@@ -242,7 +242,7 @@ namespace UpgradeUtility_PlugIn2
 		/// </summary>
 		private void ProcessProjectItem(EnvDTE.ProjectItem item, bool isWebProject, ref EnvDTE.Project containingProject)
 		{
-			string filePath = ((object)item.Properties.Item("FullPath").Value).ToString();
+			string filePath = item.Properties.Item("FullPath").Value.ToString();
 
 			if (System.IO.Directory.Exists(filePath))
 			{
@@ -294,12 +294,11 @@ namespace UpgradeUtility_PlugIn2
 		{
 			if (proj.Object is VSLangProj.VSProject)
 			{
-				string path = ((object)proj.Properties.Item("FullPath").Value).ToString();
-				string name = ((object)proj.Properties.Item("FileName").Value).ToString();
+				string path = proj.Properties.Item("FullPath").Value.ToString();
+				string name = proj.Properties.Item("FileName").Value.ToString();
 				// Joined by plain concatenation, so this relies on FullPath ending with a
 				// separator, e.g. "C:\\App\\" + "App.csproj".
-				string fileName = path + name;
-				filesRequiringUpdate.Add(fileName);
+				filesRequiringUpdate.Add(path + name);
 			}
 
 			foreach (EnvDTE.ProjectItem item in proj.ProjectItems)

@@ -132,7 +132,7 @@ namespace UpgradeUtility_PlugIn2
 		{
 			string[] nameParts = pItem.Name.Split('.');
 			string extension = nameParts[(nameParts.Length - 1)].ToLower();
-			string filePath = ((object)pItem.Properties.Item("FullPath").Value).ToString();
+			string filePath = pItem.Properties.Item("FullPath").Value.ToString();
 			DirectoryInfo di = new DirectoryInfo(filePath);
 			if (!di.Exists && UpgradeToolBase.Utility.IsFileUpgradable(filePath))
 			{
@@ -165,7 +165,7 @@ namespace UpgradeUtility_PlugIn2
 					XmlTextReader reader = null;
 					try
 					{
-						string filePath = ((object)pItem.Properties.Item("FullPath").Value).ToString();
+						string filePath = pItem.Properties.Item("FullPath").Value.ToString();
 						reader = new XmlTextReader(filePath);
 						// Both the reader and the document get a null resolver so loading does not
 						// fetch external resources such as a DTD.

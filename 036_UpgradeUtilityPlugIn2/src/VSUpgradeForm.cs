@@ -721,42 +721,42 @@ namespace UpgradeUtility_PlugIn2
 
 			//Create a DataGridTableStyle and pass the
 			//name of the DataTable as an argument.
-			DataGridTableStyle CustomerTable = new DataGridTableStyle();
-			CustomerTable.MappingName = this.dtProjects.TableName;
+			DataGridTableStyle projectsTableStyle = new DataGridTableStyle();
+			projectsTableStyle.MappingName = this.dtProjects.TableName;
 	
 			//Create the first DataGridColumn and set
 			// the MappingName to the name of a column in the
 			//table. Set the width of the column and the header text.
-			DataGridTextBoxColumn cstName = new DataGridTextBoxColumn();
-			cstName.MappingName = "Name";
+			DataGridTextBoxColumn nameColumnStyle = new DataGridTextBoxColumn();
+			nameColumnStyle.MappingName = "Name";
 			// The 25 pixels of the grid's width not given to the name column are shared with the
 			// 20-pixel Upgrade column.
-			cstName.Width = this.dgProjects.Width - 25;
-			cstName.HeaderText = this.m_ResourceManager.GetString("datatableNameColumn");
-			cstName.ReadOnly = true;
-			cstName.TextBox.WordWrap = true;
-			cstName.TextBox.Multiline = true;
+			nameColumnStyle.Width = this.dgProjects.Width - 25;
+			nameColumnStyle.HeaderText = this.m_ResourceManager.GetString("datatableNameColumn");
+			nameColumnStyle.ReadOnly = true;
+			nameColumnStyle.TextBox.WordWrap = true;
+			nameColumnStyle.TextBox.Multiline = true;
 			
 			// Add this DataGridColumn to the DataGridTableStyle.
-			CustomerTable.GridColumnStyles.Add(cstName);
+			projectsTableStyle.GridColumnStyles.Add(nameColumnStyle);
             
 			//Create the second DataGridColumn for the upgrade flag.
-			DataGridBoolColumn cstUpgrade = new DataGridBoolColumn();
-			cstUpgrade.Width = 20;
-			cstUpgrade.MappingName = "Upgrade";
-			cstUpgrade.AllowNull = false;
-			cstUpgrade.HeaderText = this.m_ResourceManager.GetString("datatableUpgradeColumn");
+			DataGridBoolColumn upgradeColumnStyle = new DataGridBoolColumn();
+			upgradeColumnStyle.Width = 20;
+			upgradeColumnStyle.MappingName = "Upgrade";
+			upgradeColumnStyle.AllowNull = false;
+			upgradeColumnStyle.HeaderText = this.m_ResourceManager.GetString("datatableUpgradeColumn");
 
 			// Add the second DataGridColumn to the
 			// DataGridTableStyle.
-			CustomerTable.GridColumnStyles.Add(cstUpgrade);
+			projectsTableStyle.GridColumnStyles.Add(upgradeColumnStyle);
 
-			CustomerTable.AlternatingBackColor = Color.FromArgb(0xf3, 0xf3, 0xf3);
-			CustomerTable.RowHeadersVisible = false;
+			projectsTableStyle.AlternatingBackColor = Color.FromArgb(0xf3, 0xf3, 0xf3);
+			projectsTableStyle.RowHeadersVisible = false;
 
 			// Add the DataGridTableStyle instances to the
 			// GridTableStylesCollection.
-			dgProjects.TableStyles.Add(CustomerTable);
+			dgProjects.TableStyles.Add(projectsTableStyle);
 
 			// set the height of the rows properly so they are only as big as they need to be			
 			this.AutoSizeGrid();
@@ -919,14 +919,14 @@ namespace UpgradeUtility_PlugIn2
 						// FullPath, and the dialog starts in that location.
 						if(sfd.FileName.IndexOf('\\') != -1 || sfd.FileName.IndexOf('/') != -1)
 						{
-							Uri junkVariable;
-							bool isUri = Uri.TryCreate(sfd.FileName, UriKind.RelativeOrAbsolute, out junkVariable);
+							Uri parsedUri;
+							bool isUri = Uri.TryCreate(sfd.FileName, UriKind.RelativeOrAbsolute, out parsedUri);
 							if(isUri)
 							{
-								string uniqueName = unsavedSolution.Projects.Item(1).Properties.Item("FullPath").Value.ToString();
-								FileInfo fiTemp = new FileInfo(uniqueName);
+								string projectPath = unsavedSolution.Projects.Item(1).Properties.Item("FullPath").Value.ToString();
+								FileInfo fiTemp = new FileInfo(projectPath);
 								sfd.FileName = fiTemp.Name;
-								fullSolutionPath = sfd.InitialDirectory = uniqueName;
+								fullSolutionPath = sfd.InitialDirectory = projectPath;
 							}
 						}
 
@@ -954,15 +954,15 @@ namespace UpgradeUtility_PlugIn2
 						// recorded first and re-added afterwards.
 						foreach(Project project in unsavedSolution.Projects)
 						{
-							string uniqueName = project.Properties.Item("FullPath").Value.ToString();
+							string projectPath = project.Properties.Item("FullPath").Value.ToString();
 							// An existing directory that is not a web site is replaced by the
 							// project file path. Only web sites are kept by directory, and the
 							// loop below reopens directories as web sites.
-							if(Directory.Exists(uniqueName) && !(project.Object is VsWebSite.VSWebSite) )
+							if(Directory.Exists(projectPath) && !(project.Object is VsWebSite.VSWebSite) )
 							{
-								uniqueName = project.FileName; 
+								projectPath = project.FileName; 
 							}
-							paths.Add(uniqueName);
+							paths.Add(projectPath);
 						}
 
 						// Add the path as the solution is created
@@ -989,15 +989,15 @@ namespace UpgradeUtility_PlugIn2
 						// readd all the projects
 						for(int i = 0; i < paths.Count; i++)
 						{
-							string xrr = paths[i].ToString();
-							if(System.IO.Directory.Exists(xrr))
+							string projectPath = paths[i].ToString();
+							if(System.IO.Directory.Exists(projectPath))
 							{
 								VsWebSite.VSWebPackage package = (VsWebSite.VSWebPackage)this.applicationObject.GetObject("WebPackage");
-								package.OpenWebSite(xrr, VsWebSite.OpenWebsiteOptions.OpenWebsiteOption_None, true);
+								package.OpenWebSite(projectPath, VsWebSite.OpenWebsiteOptions.OpenWebsiteOption_None, true);
 							}
 							else
 							{
-								unsavedSolution.AddFromFile(xrr, false);
+								unsavedSolution.AddFromFile(projectPath, false);
 							}
 						}
 						// and save it as is
@@ -1159,7 +1159,7 @@ namespace UpgradeUtility_PlugIn2
                 //
                 // == BEGIN: runs the huge set of commands that we need to run to run the upgrade tool
                 //
-                int result = 0;
+                int exitCode = 0;
                 bool succeeded = false;
                 bool cancelled = false;
                 string solutionName = String.Empty;
@@ -1276,10 +1276,10 @@ namespace UpgradeUtility_PlugIn2
                             }
 
                             // special treatment for website projects
-                            string uniqueProjectName = p.Properties.Item("FullPath").Value.ToString();
-                            if (solutionDirectory == string.Empty && System.IO.Directory.Exists(uniqueProjectName))
+                            string projectPath = p.Properties.Item("FullPath").Value.ToString();
+                            if (solutionDirectory == string.Empty && System.IO.Directory.Exists(projectPath))
                             {
-                                solutionDirectory = uniqueProjectName;
+                                solutionDirectory = projectPath;
                             }
 
                             if (solutionDirectory == string.Empty)
@@ -1310,11 +1310,11 @@ namespace UpgradeUtility_PlugIn2
                     {
                         CommandLine cl = new CommandLine(false, solutionDirectory);
                         cl.RequestInvalidDirectoryAction += new CommandLine.RequestInvalidDirectoryActionHandler(cl_RequestInvalidDirectoryAction);
-                        result = cl.processCommandLine(argsObject);
+                        exitCode = cl.processCommandLine(argsObject);
                     }
                     else
                     {
-                        result = (PerformIndividualUpgrades(solutionDirectory)) ? 0 : 1;
+                        exitCode = (PerformIndividualUpgrades(solutionDirectory)) ? 0 : 1;
                     }
                     #endregion
                 }
@@ -1373,7 +1373,7 @@ namespace UpgradeUtility_PlugIn2
                 // if we have a problem having to do with the upgrade itself, but we haven't thrown
                 // an exception (the result > 0 in the above code), then inform the user that there
                 // was a problem and abort.
-                if (result != 0)
+                if (exitCode != 0)
                 {
                     this.result = UpgradeResult.Failure;
 
