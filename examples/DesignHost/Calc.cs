@@ -12,7 +12,7 @@ using Infragistics.WebUI.UltraWebCalcManager.Design;
 namespace DesignHost
 {
 	/// <summary>
-	/// A page for the formula editor (010): a calc manager with a named reference and a library of
+	/// A page for the formula editor (Infragistics.WebUI.UltraWebCalcManager.Design): a calc manager with a named reference and a library of
 	/// its own, a grid-like participant with columns, bound to the manager, and a text box with a formula. The editor edits
 	/// the text box's formula through the editor its CalcSettings.Formula names, as the property grid would.
 	/// </summary>

@@ -7,7 +7,7 @@ using Infragistics.WebUI.UltraWebChart;
 
 namespace DesignHost
 {
-	/// <summary>The chart designer's panes (009) on a composite chart the host makes.</summary>
+	/// <summary>The chart designer's panes (Infragistics.UltraChart.Design) on a composite chart the host makes.</summary>
 	public static class Chart
 	{
 		/// <summary>

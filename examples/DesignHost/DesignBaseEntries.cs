@@ -12,7 +12,7 @@ using Infragistics.Win.UltraWinTree;
 namespace DesignHost
 {
 	/// <summary>
-	/// What the host opens of the design base (005): its editors on components the host can make,
+	/// What the host opens of the design base (Infragistics.WebUI.Design): its editors on components the host can make,
 	/// and its dialogs, panes and pages that need no designer.
 	/// </summary>
 	public static class DesignBaseEntries

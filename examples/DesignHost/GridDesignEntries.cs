@@ -10,7 +10,7 @@ using Infragistics.WebUI.UltraWebGrid.Design.Panes;
 namespace DesignHost
 {
 	/// <summary>
-	/// What the host opens of the grid's design parts (012), on a sited grid with two bands and a
+	/// What the host opens of the grid's design parts (Infragistics.WebUI.UltraWebGrid.Design), on a sited grid with two bands and a
 	/// few rows that the host makes (the grid carries no licence check).
 	/// </summary>
 	public static class GridDesignEntries

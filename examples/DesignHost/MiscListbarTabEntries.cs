@@ -10,7 +10,7 @@ using Infragistics.WebUI.UltraWebTab.Design;
 namespace DesignHost
 {
 	/// <summary>
-	/// What the host opens of the misc (008), listbar (014) and tab (018) design assemblies. Their
+	/// What the host opens of the misc (Infragistics.WebUI.Misc.Design), listbar (Infragistics.WebUI.UltraWebListbar.Design) and tab (Infragistics.WebUI.UltraWebTab.Design) design assemblies. Their
 	/// designer dialogs need a designer (DesignerBaseForm refuses a null one) and the listbar and the
 	/// refresh panel are licensed: those are followed through the code, not opened here.
 	/// </summary>

@@ -7,7 +7,7 @@ using TreeDesign = Infragistics.WebUI.UltraWebTree.Design;
 namespace DesignHost
 {
 	/// <summary>
-	/// What the host opens of the menu's and the tree's design parts (015, 020): their panes on a
+	/// What the host opens of the menu's and the tree's design parts (Infragistics.WebUI.UltraWebMenu.Design, Infragistics.WebUI.UltraWebTree.Design): their panes on a
 	/// menu or tree sited on the host, and their designer dialogs' layout (the dialogs proper need
 	/// the control's designer).
 	/// </summary>

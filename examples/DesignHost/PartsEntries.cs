@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace DesignHost
 {
 	/// <summary>
-	/// What the host opens of the small design assemblies on the design base: the combo's (021) and the HTML editor's (024).
+	/// What the host opens of the small design assemblies on the design base: the combo's (Infragistics.WebUI.WebCombo.Design) and the HTML editor's (Infragistics.WebUI.WebHtmlEditor.Design).
 	/// Their designers are ControlDesigners and licensed controls refuse to be made, so what
 	/// needs either stays out.
 	/// </summary>
@@ -12,10 +12,10 @@ namespace DesignHost
 	{
 		public static void AddTo(IDictionary<string, Action<Host>> entries)
 		{
-			// 021: the columns editor with no combo (a WebCombo can't be made: licence) and the dialog's layout.
+			// Infragistics.WebUI.WebCombo.Design: the columns editor with no combo (a WebCombo can't be made: licence) and the dialog's layout.
 			entries["combo-columns"] = host => host.ShowDialog(Program.Window("Edit Data Structure", new Infragistics.WebUI.WebCombo.Design.WebComboCollectionEditor()));
 			entries["combo-dialog"] = host => host.ShowDialog(new Infragistics.WebUI.WebCombo.Design.WebComboDesignerDialog());
-			// 024: the editor's Quick Design, the property builder, on a sited editor.
+			// Infragistics.WebUI.WebHtmlEditor.Design: the editor's Quick Design, the property builder, on a sited editor.
 			entries["htmleditor"] = host =>
 			{
 				Infragistics.WebUI.WebHtmlEditor.WebHtmlEditor editor = host.Add(new Infragistics.WebUI.WebHtmlEditor.WebHtmlEditor { ID = "WebHtmlEditor1" }, "WebHtmlEditor1");

@@ -15,9 +15,9 @@ namespace DesignHost
 		/// <summary>What the host opens, by name: each entry opens its dialog or editor on a new host.</summary>
 		public static readonly SortedDictionary<string, Action<Host>> Entries = new SortedDictionary<string, Action<Host>>(StringComparer.OrdinalIgnoreCase)
 		{
-			// 037: the About box of a component (no licensed component can be made: it shows unlicensed).
+			// Infragistics.WebUI.Shared: the About box of a component (no licensed component can be made: it shows unlicensed).
 			["about"] = host => host.ShowDialog(new Infragistics.WebUI.Shared.AboutDialog(null)),
-			// 037: the object tree and property grid of the designers' "All Objects" page, on a sited web control.
+			// Infragistics.WebUI.Shared: the object tree and property grid of the designers' "All Objects" page, on a sited web control.
 			["properties"] = host =>
 			{
 				System.Web.UI.WebControls.Panel panel = host.Add(new System.Web.UI.WebControls.Panel { ID = "Panel1" }, "Panel1");
@@ -25,10 +25,10 @@ namespace DesignHost
 			},
 			// The suite's controls (stubs/Infragistics.Win) together in one window.
 			["controls"] = host => host.ShowDialog(new ControlsWindow(host)),
-			// 009: the chart wizard's step tree, and the composite chart pane on a chart the host makes.
+			// Infragistics.UltraChart.Design: the chart wizard's step tree, and the composite chart pane on a chart the host makes.
 			["whereami"] = host => host.ShowDialog(Chart.Steps(host)),
 			["compositechart"] = host => host.ShowDialog(Chart.Pane(host)),
-			// 010: the formula editor that the Discount text box's CalcSettings.Formula names, and the function builder it opens.
+			// Infragistics.WebUI.UltraWebCalcManager.Design: the formula editor that the Discount text box's CalcSettings.Formula names, and the function builder it opens.
 			["formula"] = Calc.EditFormula,
 			["function"] = Calc.BuildFunction,
 		};

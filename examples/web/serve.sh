@@ -26,7 +26,7 @@ start() {
   find "$root" -path "$site" -prune -o -path '*/bin/Debug/net48/Pelvalio.WebUI.*.dll' -print \
     | grep -v '/tests/' | xargs -r cp -u -t "$site/bin"
   # The spell checker's engine loads these, which sit beside it.
-  cp -u "$root"/031_InfragisticsWebUIWebSpellChecker/bin/Debug/net48/{WeCantSpell.Hunspell,System.*}.dll "$site/bin"
+  cp -u "$root"/Infragistics.WebUI.WebSpellChecker/bin/Debug/net48/{WeCantSpell.Hunspell,System.*}.dll "$site/bin"
   cat > "$state/nginx.conf" <<CONF
 worker_processes 1;
 pid $state/nginx.pid;

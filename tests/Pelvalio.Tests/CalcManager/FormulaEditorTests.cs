@@ -17,7 +17,7 @@ using Xunit;
 
 namespace Pelvalio.Tests.CalcManager
 {
-	/// <summary>The formula editor, the formula builder and the function builder (010) on a page with a calc manager.</summary>
+	/// <summary>The formula editor, the formula builder and the function builder (Infragistics.WebUI.UltraWebCalcManager.Design) on a page with a calc manager.</summary>
 	public class FormulaEditorTests
 	{
 		/// <summary>The designer's services: the page's components, and a dialog service that lets the test act on the dialog.</summary>

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Pelvalio.Tests.DesignParts
 {
-	/// <summary>The toolbar's (019) and the navigation bar's (026) smart tags.</summary>
+	/// <summary>The toolbar's (Infragistics.WebUI.UltraWebToolbar.Design) and the navigation bar's (Infragistics.WebUI.WebNavBar.Design) smart tags.</summary>
 	public class SmartTagTests
 	{
 		[Fact]

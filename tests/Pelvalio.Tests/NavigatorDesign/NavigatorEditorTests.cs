@@ -11,7 +11,7 @@ using TreeDesign = Infragistics.WebUI.UltraWebTree.Design;
 
 namespace Pelvalio.Tests.NavigatorDesign
 {
-	/// <summary>The menu's and the tree's panes (015, 020): item and node structure, styles and bindings.</summary>
+	/// <summary>The menu's and the tree's panes (Infragistics.WebUI.UltraWebMenu.Design, Infragistics.WebUI.UltraWebTree.Design): item and node structure, styles and bindings.</summary>
 	public class NavigatorEditorTests
 	{
 		[Fact]

@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Pelvalio.Tests.UltraChartDesign
 {
-	/// <summary>The chart designer's composite chart pane, its step tree and its list helpers (009).</summary>
+	/// <summary>The chart designer's composite chart pane, its step tree and its list helpers (Infragistics.UltraChart.Design).</summary>
 	public class ChartDesignTests
 	{
 		private static T Field<T>(object owner, string name)

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Pelvalio.Tests.WebListbar
 {
-	/// <summary>The listbar's groups and items page (014) on free groups: no listbar can be made (licence).</summary>
+	/// <summary>The listbar's groups and items page (Infragistics.WebUI.UltraWebListbar.Design) on free groups: no listbar can be made (licence).</summary>
 	public class ListbarCollectionEditorTests
 	{
 		private static Groups MakeGroups()

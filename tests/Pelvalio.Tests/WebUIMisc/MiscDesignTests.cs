@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Pelvalio.Tests.WebUIMisc
 {
-	/// <summary>The misc design assembly (008): the refresh panel's ID editors and the panel's smart tag.</summary>
+	/// <summary>The misc design assembly (Infragistics.WebUI.Misc.Design): the refresh panel's ID editors and the panel's smart tag.</summary>
 	public class MiscDesignTests
 	{
 		// Plays the property grid: the edited instance, the drop-down service and the change service.

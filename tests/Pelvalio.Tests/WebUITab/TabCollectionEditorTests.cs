@@ -63,7 +63,7 @@ namespace Pelvalio.Tests.WebUITab
 		}
 	}
 
-	/// <summary>The tab control's collection editor (018) on a tab control: adding, moving, removing and clearing tabs.</summary>
+	/// <summary>The tab control's collection editor (Infragistics.WebUI.UltraWebTab.Design) on a tab control: adding, moving, removing and clearing tabs.</summary>
 	public class TabCollectionEditorTests
 	{
 		private static UltraWebTab Strip()

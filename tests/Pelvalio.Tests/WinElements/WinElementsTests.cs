@@ -13,7 +13,7 @@ using ColumnHeader = Infragistics.Win.UltraWinGrid.ColumnHeader;
 
 namespace Pelvalio.Tests.WinElements
 {
-	/// <summary>003's merged cell element and column drop order, 004's combo element, 006's binder, on the suite stand-in's element tree.</summary>
+	/// <summary>Infragistics.Win.UltraWinGrid's merged cell element and column drop order, Infragistics.Win's combo element, Infragistics.Win.UltraWinExplorerBar.Serialization's binder, on the suite stand-in's element tree.</summary>
 	public class WinElementsTests
 	{
 		/// <summary>A control the tests move the mouse over.</summary>
