@@ -1190,6 +1190,11 @@ namespace Infragistics.WebUI.WebCombo {
 					return;
 				}
 
+				// The criteria must parse as one expression of their own, so joined to the band's
+				// SelectWhere they can only narrow it.
+				try { new System.Data.DataColumn(null, typeof(bool), filterPair[1]); }
+				catch (System.Data.DataException) { return; }
+
 				string [] sortPair = sections[1].Split('\u0002');
 				if ( sortPair.Length != 2 )
 				{
