@@ -985,7 +985,14 @@ namespace Infragistics.WebUI.WebSpellChecker
          if(this.userDictionaryFile == null)
             userDictionaryFile = "";
          if(!this.UserDictionaryFile.Equals(""))
-            this.CheckerEngine.SetUserDictionary(this.UserDictionaryFile);
+         {
+            // The posted file is a virtual path, taken only where it maps inside the site.
+            string userFile = null;
+            try { userFile = System.IO.Path.GetFullPath(this.Page.MapPath(this.UserDictionaryFile)); }
+            catch (HttpException) { }
+            if (userFile != null && userFile.StartsWith(System.IO.Path.GetFullPath(this.Page.MapPath("~/")), StringComparison.Ordinal))
+               this.CheckerEngine.SetUserDictionary(userFile);
+         }
 
          if(this.UserDictionary != null && this.UserDictionary.IsValid())
             this.CheckerEngine.SetUserDictionary(this.UserDictionary);
@@ -1001,7 +1008,8 @@ namespace Infragistics.WebUI.WebSpellChecker
             this.userDictionaryFile = "";
          else
          if(!DictFile.Equals(""))
-            this.CheckerEngine.DictFile = new DictFile(DictFile);
+            // Only the file name is taken, so the dictionary comes from the dictionary directory.
+            this.CheckerEngine.DictFile = new DictFile(System.IO.Path.GetFileName(DictFile));
       }
 
       private void GetBadWords()
