@@ -1055,14 +1055,13 @@ namespace Infragistics.WebUI.WebCombo
 			if (null != clientSideEvents)
 				((IStateManager)clientSideEvents).TrackViewState();
 
-            // The style starts tracking only when the StateBag already exists; otherwise it starts
-            // when LoadViewState finds saved style state.
+            // The style tracks from here on, whether or not the StateBag exists yet.
             if (null != _viewState)
             {
                 ((IStateManager)_viewState).TrackViewState();
-                if (this.HasStyle)
-                    ((IStateManager)this.Style).TrackViewState();
             }
+            if (this.HasStyle)
+                ((IStateManager)this.Style).TrackViewState();
 		}
 
 		#endregion IStateManager Interface

@@ -98,6 +98,14 @@ namespace Pelvalio.Tests.WebCombo
 			Assert.Equal("img/combo/", after.ImageDirectory);
 			Assert.Equal(System.Drawing.Color.Red, after.Style.BackColor);
 			Assert.Throws<ArgumentException>(() => ((IStateManager)new RenderProps()).LoadViewState(new object[2]));
+
+			// Tracking that starts before any setting made the state bag still saves the style.
+			RenderProps bare = new RenderProps();
+			((IStateManager)bare).TrackViewState();
+			bare.Style.BackColor = System.Drawing.Color.Blue;
+			RenderProps back = new RenderProps();
+			((IStateManager)back).LoadViewState(((IStateManager)bare).SaveViewState());
+			Assert.Equal(System.Drawing.Color.Blue, back.Style.BackColor);
 		}
 
 		[Fact]
