@@ -264,7 +264,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 					}
 				
-					if (bSelected == true)
+					if (bSelected == false)
 					{
 						if (rp.Section508Compliant)
 							w(String.Format(" alt=\"{0}\" igAltSel=\"{1}\"",HttpUtility.HtmlAttributeEncode(strAltDefImage), HttpUtility.HtmlAttributeEncode((strAltSelImage == null)? strAltDefImage:strAltSelImage)));
