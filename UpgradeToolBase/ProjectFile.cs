@@ -341,6 +341,7 @@ namespace UpgradeToolBase
 				}
 			}
 			fileContent = myfile.ReadToEnd();
+			fileEncoding = myfile.CurrentEncoding;
 			myfile.Close();
 			FileInfo attrib = new FileInfo(FileName);
 			// The read-only attribute is cleared so that the file can be overwritten.

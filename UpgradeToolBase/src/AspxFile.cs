@@ -188,7 +188,7 @@ namespace UpgradeToolBase
 					Regex regNamespace;
 					Regex regTagPrefix;
 
-					regAssembly = new Regex(@"Assembly=""([^,\s]+)", _rb.UpgradeVersion.FXVariantRegexOptions);
+					regAssembly = new Regex(@"Assembly=""([^,\s""]+)", _rb.UpgradeVersion.FXVariantRegexOptions);
 					regNamespace = new Regex(@"Namespace=""([^""]+)""", _rb.UpgradeVersion.FXVariantRegexOptions);
 					regTagPrefix = new Regex(@"TagPrefix=""([^""]+)""", _rb.UpgradeVersion.FXVariantRegexOptions);
 
@@ -249,8 +249,8 @@ namespace UpgradeToolBase
 
 		/// <summary>
 		/// Reads the file with the current ANSI code page. If that code page is not supported it
-		/// falls back to UTF-8, and on any other error to ASCII. Save writes with the same
-		/// encoding.
+		/// falls back to UTF-8, and on any other error to ASCII; a byte-order mark overrides it.
+		/// Save writes with the encoding the file was read in.
 		/// </summary>
 		private void Load()
 		{			
@@ -269,6 +269,7 @@ namespace UpgradeToolBase
 
 			StreamReader sr = new StreamReader(FileName, fileEncoding);
 			fileContent = sr.ReadToEnd();
+			fileEncoding = sr.CurrentEncoding;
 			sr.Close();
 		}
 
@@ -507,9 +508,10 @@ namespace UpgradeToolBase
 
                 temp = sr.ReadLine();
             }
+            Encoding encoding = sr.CurrentEncoding;
             sr.Close();
             
-            StreamWriter sw = new StreamWriter(filename, false, Encoding.Default);
+            StreamWriter sw = new StreamWriter(filename, false, encoding);
             sw.Write(sb.ToString());
             sw.Close();
         }

@@ -123,6 +123,7 @@ namespace UpgradeToolBase
 						line = file.ReadLine();
 	
 					}
+					encoding = file.CurrentEncoding;
 					file.Close();	
 
 					// Passing false truncates the file and rewrites it with the same encoding used

@@ -262,7 +262,7 @@ namespace UpgradeToolBase
 					{
 						asm.AppendChild(asmElement);
 						report.AddReportData( _ProjID, _filename, fv.InternalName + ": Added to web.config ", true, ReportDataType.Assembly );
-						SharedDllExists = true;
+						SharedDllExists = SharedDllExists || shared;
 					}
 				}
 			}
@@ -285,7 +285,12 @@ namespace UpgradeToolBase
 
 			XmlElement regElement  = null;
 			XmlNode n = _rb.FindAssemblyNode( AssemblyName.ToLower() );
-			// Unlike AddAssembly, there is no null check on the lookup result here.
+			// As in FixRegisterDirective, an assembly that is not installed is reported, not added.
+			if( n == null )
+			{
+				report.AddReportData( _ProjID, _filename, AssemblyName + " No Infragistics Assemblies where found", false, ReportDataType.Assembly );
+				return;
+			}
 			FileVersionInfo fv = FileVersionInfo.GetVersionInfo( n.ChildNodes[2].InnerText);
 
 			if( HasNameSpace() )
@@ -554,6 +559,7 @@ namespace UpgradeToolBase
 
 			StreamReader sr = new StreamReader(FileName,fileEncoding);    					
 			string stCode = sr.ReadToEnd();
+			fileEncoding = sr.CurrentEncoding;
 			sr.Close();
 			WebConfigXml = new XmlDocument();
 			// With no resolver, external DTDs and entities are not fetched while parsing.

@@ -96,10 +96,10 @@ namespace ReportGenerator
 			sw.Close();
 		}
 		/// <summary>
-		/// Writes ProjectMaster only. Every value, the last one included, is followed by the token,
-		/// which is '@' for any other type.
+		/// Writes the rows of one table. Every value, the last one included, is followed by the
+		/// token, which is '@' for any other type.
 		/// </summary>
-		private	void WriteTextReport(UpgradeToolBase.ReportType t)
+		private	void WriteTextReport(UpgradeToolBase.ReportType t, DataTable dt)
 		{
 			if(shouldSuppressReports) return;
 		
@@ -111,7 +111,6 @@ namespace ReportGenerator
 
 			_ReportFile = Name + "_" + ID + ".txt";
 			StreamWriter sw = new StreamWriter(_ReportFile);
-			DataTable dt = _ReportData.Tables[0];
 			foreach(DataRow dr in dt.Rows)
 			{
 				object[] items = dr.ItemArray;
@@ -136,7 +135,7 @@ namespace ReportGenerator
 					break;
 				case UpgradeToolBase.ReportType.CommDelimitedText:
 				case UpgradeToolBase.ReportType.TabDelimitedText:
-					WriteTextReport(this.Type);
+					WriteTextReport(this.Type, dt);
 					break;
 			}
 			_ReportData.Tables.Remove(dt);
@@ -152,7 +151,7 @@ namespace ReportGenerator
 					break;
 				case UpgradeToolBase.ReportType.CommDelimitedText:
 				case UpgradeToolBase.ReportType.TabDelimitedText:
-					WriteTextReport(this.Type);
+					WriteTextReport(this.Type, _ReportData.Tables[0]);
 					break;
 			}
 		}

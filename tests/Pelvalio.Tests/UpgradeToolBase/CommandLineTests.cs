@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UpgradeToolBase;
 using Directory = System.IO.Directory;
 using File = System.IO.File;
@@ -108,6 +109,61 @@ namespace Pelvalio.Tests.Upgrade
 			Assert.Contains("AssemblyName=\"Infragistics2.Win.v6.3\"", legacyText);
 			Assert.Contains(Path.Combine(win, "Infragistics2.Win.v6.3.dll"), legacyText);
 			Assert.True(File.Exists(Path.Combine(root, "ProjectUpgradeLog.txt")));
+		}
+
+		[Fact]
+		public void PagesAndConfigKeepTheirEncodingAndADirectiveWithoutAVersionIsUpgraded()
+		{
+			System.Text.Encoding bom = new System.Text.UTF8Encoding(true);
+			string page = Path.Combine(root, "Site", "Default.aspx");
+			File.WriteAllText(page,
+				"<%@ Register TagPrefix=\"igtbl\" Namespace=\"Infragistics.WebUI.UltraWebGrid\" Assembly=\"Infragistics2.WebUI.UltraWebGrid.v5.1\" %>\r\n" +
+				"<html><body>Caf\u00e9 \u20ac</body></html>\r\n", bom);
+			string config = Path.Combine(root, "Site", "web.config");
+			File.WriteAllText(config, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<configuration><appSettings><add key=\"Owner\" value=\"Ren\u00e9e\" /></appSettings></configuration>\r\n", bom);
+
+			Assert.Equal(0, Run("/w:" + win, "/n:" + web, "/b-", "/d:" + root));
+
+			byte[] bytes = File.ReadAllBytes(page);
+			Assert.Equal(bom.GetPreamble(), bytes.Take(3));
+			string text = bom.GetString(bytes, 3, bytes.Length - 3);
+			Assert.Contains("Caf\u00e9 \u20ac", text);
+			Assert.Contains("Assembly=\"Infragistics2.WebUI.UltraWebGrid.v6.3, Version=6.3.20063.53, " + Token + "\"", text);
+			Assert.Contains("Ren\u00e9e", File.ReadAllText(config));
+			Assert.Equal(bom.GetPreamble(), File.ReadAllBytes(config).Take(3));
+		}
+
+		[Fact]
+		public void TheSharedAssemblyIsAddedAfterAnotherAndAMissingOneIsLeftOut()
+		{
+			string config = Write("Site/web.config", "<?xml version=\"1.0\"?>\r\n<configuration><system.web><compilation><assemblies /></compilation><pages><controls /></pages></system.web></configuration>\r\n");
+			Assert.Equal(0, Run("/w:" + win, "/n:" + web, "/b-", "/d:" + root));
+
+			WebConfig wc = new WebConfig(config, new ReportGenerator.QAReport { ShouldSuppressReports = true });
+			wc.UpdateConfig();
+			wc.AddAssembly("Infragistics2.WebUI.UltraWebGrid.v5.1");
+			wc.AddAssembly("Infragistics2.WebUI.Shared.v5.1");
+			wc.AddRegisterDirective("Infragistics2.WebUI.Missing.v6.3", "igm", "Infragistics.WebUI.Missing");
+			wc.SaveWebConfig(config);
+
+			string text = File.ReadAllText(config);
+			Assert.Contains("assembly=\"Infragistics2.WebUI.UltraWebGrid.v6.3, Version=6.3.20063.53", text);
+			Assert.Contains("assembly=\"Infragistics2.WebUI.Shared.v6.3, Version=6.3.20063.53", text);
+			Assert.DoesNotContain("Missing", text);
+		}
+
+		[Fact]
+		public void ATextReportWritesTheTableItIsGiven()
+		{
+			ReportGenerator.QAReport report = new ReportGenerator.QAReport(Path.Combine(root, "Report"), 1, ReportType.CommDelimitedText);
+			System.Data.DataTable table = new System.Data.DataTable("Extra");
+			table.Columns.Add("File");
+			table.Columns.Add("Note");
+			table.Rows.Add("Default.aspx", "kept");
+
+			report.Write(table);
+
+			Assert.Equal("Default.aspx,kept," + Environment.NewLine, File.ReadAllText(Path.Combine(root, "Report_1.txt")));
 		}
 
 		[Fact]
