@@ -53,6 +53,8 @@ namespace Infragistics.WebUI.Design
 
 			IDesignerHost host = (IDesignerHost)provider.GetService(typeof(System.ComponentModel.Design.IDesignerHost));
 
+			// Raised before the dialog edits the style in place, so undo keeps the style as it was.
+			context.OnComponentChanging();
 			DialogResult result;
 			if (edSvc != null)			
 				result = edSvc.ShowDialog(fm);
@@ -67,10 +69,9 @@ namespace Infragistics.WebUI.Design
 				curStyle.CopyFrom( savedStyle );
 			}
 
-			// Raised even after a cancel, so the host always hears of a change once the dialog
-			// closes.
-			context.OnComponentChanging();
-			context.OnComponentChanged();
+			// A cancelled dialog left the style as it was, so only an accepted edit is a change.
+			if (result != DialogResult.Cancel)
+				context.OnComponentChanged();
 			// The same instance is returned; edits were made in place on it.
 			return value;
 		}

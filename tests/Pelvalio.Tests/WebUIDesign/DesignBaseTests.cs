@@ -31,6 +31,7 @@ namespace Pelvalio.Tests.WebUIDesign
 		{
 			public Func<Form, DialogResult> OnDialog = form => DialogResult.OK;
 			public Action<System.Windows.Forms.Control> OnDropDown = control => { };
+			public int Changing;
 			public int Changed;
 			public object Instance { get; set; }
 			public PropertyDescriptor PropertyDescriptor { get; set; }
@@ -45,7 +46,7 @@ namespace Pelvalio.Tests.WebUIDesign
 			public void CloseDropDown() { }
 
 			public IContainer Container { get { return null; } }
-			public bool OnComponentChanging() { return true; }
+			public bool OnComponentChanging() { Changing++; return true; }
 			public void OnComponentChanged() { Changed++; }
 			public void OnComponentChanged(object component, MemberDescriptor member, object oldValue, object newValue) { Changed++; }
 			public void OnComponentChanging(object component, MemberDescriptor member) { }
@@ -82,6 +83,8 @@ namespace Pelvalio.Tests.WebUIDesign
 
 			services.OnDialog = form =>
 			{
+				// The host hears of the change before the style is edited, so undo can restore it.
+				Assert.Equal(1, services.Changing);
 				Assert.Same(style, FindGrid(form).SelectedObject);
 				style.BackColor = Color.Blue;
 				style.CssClass = "edited";
@@ -95,7 +98,8 @@ namespace Pelvalio.Tests.WebUIDesign
 			Assert.Equal(Color.Blue, style.BackColor);
 			Assert.Equal("edited", style.CssClass);
 			Assert.False(style.Font.Bold);
-			Assert.Equal(2, services.Changed);
+			// A cancelled dialog changed nothing.
+			Assert.Equal(1, services.Changed);
 		}
 
 		[Fact]
