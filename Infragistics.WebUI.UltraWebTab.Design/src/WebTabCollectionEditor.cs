@@ -739,6 +739,7 @@ namespace Infragistics.WebUI.UltraWebTab.Design
 			{
 				this.treeViewCollectionEditor.Nodes.Clear();				
 				this.CheckToolbarButtons( null );
+				IsDirty = true;
 
 				return;
 			}
@@ -759,8 +760,7 @@ namespace Infragistics.WebUI.UltraWebTab.Design
 
 			this.CheckToolbarButtons( null );
 
-			// Every path that reaches the end of this method marks the dialog modified. With a
-			// null or empty collection, the method returns earlier without setting the flag.
+			// Every path through this method marks the dialog modified, the early return too.
 			IsDirty = true;
 		} // end UpdateNodes
 

@@ -1,4 +1,7 @@
+using System;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Infragistics.WebUI.UltraWebTab;
 using Infragistics.WebUI.UltraWebTab.Design;
@@ -143,6 +146,20 @@ namespace Pelvalio.Tests.WebUITab
 			page.Click("Add");
 			Assert.IsType<Tab>(tab.Tabs[0]);
 			Assert.Equal(new[] { "Tab [0] - ''" }, page.Texts(page.Tree.Nodes));
+		}
+
+		[Fact]
+		public void Clear_in_the_designer_dialog_marks_the_dialog_changed()
+		{
+			UltraTabDesigner designer = (UltraTabDesigner)FormatterServices.GetUninitializedObject(typeof(UltraTabDesigner));
+			GC.SuppressFinalize(designer);
+			using (WebTabDesignerDialog dialog = new WebTabDesignerDialog(Strip(), designer, "t"))
+			{
+				PropertyInfo dirty = typeof(WebTabDesignerDialog).GetProperty("InternalIsDirty", BindingFlags.Instance | BindingFlags.NonPublic);
+				Assert.False((bool)dirty.GetValue(dialog));
+				new EditorPage(dialog).Click("Clear");
+				Assert.True((bool)dirty.GetValue(dialog));
+			}
 		}
 	}
 }
