@@ -906,9 +906,9 @@ namespace Infragistics.WebUI.WebNavBar
 					{
 						Unit width = oldWidth = Toolbar.Width;
 
-						// When floating, the width stored before docking is restored. If none was
-						// stored, the width falls back to 1%.
-						if (!width.IsEmpty)
+						// Docking left the width empty: floating restores the width stored before
+						// docking. If none was stored, the width falls back to 1%.
+						if (width.IsEmpty)
 						{
 							object tempWidth = ViewState["WidthOld"];
 							if (null != tempWidth)
@@ -1470,7 +1470,7 @@ namespace Infragistics.WebUI.WebNavBar
 				UltraGridRow row = null;
 				UltraWebGrid.Pager pager = gridObj.DisplayLayout.Pager;
 				int pageCount = pager.PageCount;
-				rowsPerPage = allowPaging ? pager.PageSize : rowCount;
+				rowsPerPage = allowPaging ? pager.PageSize : Math.Max(rowCount, 1);
 				bool customPaging = pager.AllowCustomPaging && allowPaging;
 
 				Infragistics.WebUI.UltraWebGrid.UltraGridRow currentRow = gridObj.DisplayLayout.ActiveRow;
