@@ -677,8 +677,12 @@ namespace TBUtility
 		{
 			Process[] processes = System.Diagnostics.Process.GetProcesses();
 			// The count is reset on every scan because the method calls itself again after a
-			// timed-out wait.
-			this.runningProcessCount = 0;
+			// timed-out wait; the copies an earlier scan counted no longer count.
+			lock (this.watchedProcesses)
+			{
+				this.watchedProcesses.Clear();
+				this.runningProcessCount = 0;
+			}
 
 			for(int index = 0; index < processes.Length; index++)
 			{
@@ -698,7 +702,11 @@ namespace TBUtility
 							throw new InvalidOperationException("The process can not continue.  You must shut down all instances of VisualStudio.NET, and try again." );
 						}
 
-						this.runningProcessCount++;
+						lock (this.watchedProcesses)
+						{
+							this.runningProcessCount++;
+							this.watchedProcesses.Add(process);
+						}
 						// EnableRaisingEvents must be set, or Exited never fires and the count
 						// never drops.
 						process.EnableRaisingEvents = true;
@@ -754,12 +762,18 @@ namespace TBUtility
 		}
 		
 		/// <summary>
-		/// Called from an Exited event, on a different thread from the waiting loop.
+		/// Called from an Exited event, on a different thread from the waiting loop. Only a copy
+		/// of the latest scan counts, once.
 		/// </summary>
 		private void OnProcessClosed(object sender, EventArgs e) 
 		{ 
-			runningProcessCount--;
-			LogMessage("Devenv.exe Process terminated, waiting for " +  runningProcessCount + " additional processes to terminate");
+			lock (this.watchedProcesses)
+			{
+				if (!this.watchedProcesses.Remove((Process)sender))
+					return;
+				runningProcessCount--;
+				LogMessage("Devenv.exe Process terminated, waiting for " +  runningProcessCount + " additional processes to terminate");
+			}
 		}
 
         /// <summary>
@@ -921,6 +935,7 @@ namespace TBUtility
 		private StringDictionary parameters;
 		private string[] targets = new string[] { "7", "7.1", "8.0" };
 		private int runningProcessCount = 0;
+		private System.Collections.Generic.List<Process> watchedProcesses = new System.Collections.Generic.List<Process>();
 
 		#endregion
 
