@@ -122,6 +122,12 @@ namespace UpgradeToolBase
 				return;
 			}
 			Load();
+			// A config loaded for an earlier page applies only to pages in its own folder or below it.
+			string pageFolder = Path.GetDirectoryName(Path.GetFullPath(FileName)) + Path.DirectorySeparatorChar;
+			if (wc.filename.Length > 0 && !pageFolder.ToLower().StartsWith((Path.GetDirectoryName(wc.filename) + Path.DirectorySeparatorChar).ToLower()))
+			{
+				wc = new WebConfig();
+			}
 			wc.report = report;
 			wc.AddRegTag = AddToConfig;
 			wc.ProjID = _ProjID;

@@ -134,6 +134,28 @@ namespace Pelvalio.Tests.Upgrade
 		}
 
 		[Fact]
+		public void AFolderWithoutItsOwnConfigKeepsItsDirectivesOutOfAnotherFoldersConfig()
+		{
+			Directory.CreateDirectory(Path.Combine(root, "Site", "A"));
+			Directory.CreateDirectory(Path.Combine(root, "Site", "B"));
+			Write("Site/Site.csproj",
+				"<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n" +
+				"<Project xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">\r\n" +
+				"  <PropertyGroup><ProductVersion>8.0.50727</ProductVersion></PropertyGroup>\r\n" +
+				"  <ItemGroup><Content Include=\"A\\a.aspx\" /><Content Include=\"B\\b.aspx\" /></ItemGroup>\r\n" +
+				"</Project>\r\n");
+			string directive = "<%@ Register TagPrefix=\"igtbl\" Namespace=\"Infragistics.WebUI.UltraWebGrid\" Assembly=\"Infragistics2.WebUI.UltraWebGrid.v5.1\" %>\r\n";
+			Write("Site/A/a.aspx", directive);
+			string page = Write("Site/B/b.aspx", directive);
+			string config = Write("Site/A/web.config", "<?xml version=\"1.0\"?>\r\n<configuration><system.web><pages><controls /></pages></system.web></configuration>\r\n");
+
+			Assert.Equal(0, Run("/w:" + win, "/n:" + web, "/b-", "/r", "/d:" + root));
+
+			Assert.Contains("tagPrefix=\"igtbl\"", File.ReadAllText(config));
+			Assert.Equal(directive, File.ReadAllText(page));
+		}
+
+		[Fact]
 		public void TheSharedAssemblyIsAddedAfterAnotherAndAMissingOneIsLeftOut()
 		{
 			string config = Write("Site/web.config", "<?xml version=\"1.0\"?>\r\n<configuration><system.web><compilation><assemblies /></compilation><pages><controls /></pages></system.web></configuration>\r\n");
