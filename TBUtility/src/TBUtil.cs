@@ -170,7 +170,13 @@ namespace TBUtility
 			}
 
 			// The en-US format makes "5.1" parse the same way whatever the machine's culture is.
-			double zenneNorVersion = double.Parse(this.parameters["zenneNor"], CultureInfo.CreateSpecificCulture("en-US").NumberFormat);
+			// A version that is not a number shows the usage text, as other bad arguments do.
+			double zenneNorVersion;
+			if( !double.TryParse(this.parameters["zenneNor"], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CreateSpecificCulture("en-US").NumberFormat, out zenneNorVersion) )
+			{
+				ToolboxUtilityManager.DisplayMenu();
+				return;
+			}
 			string passedVSVersion = this.parameters["t"];
 
 			// "/t" narrows the run to that one IDE version. Without it the default list "7", "7.1"

@@ -73,6 +73,7 @@ namespace Pelvalio.Tests.Toolbox
 		{
 			Assert.StartsWith("Adds all Assemblies", RunMain());
 			Assert.StartsWith("Adds all Assemblies", RunMain("/x", "6.3"));
+			Assert.StartsWith("Adds all Assemblies", RunMain("abc"));
 
 			// Mono cannot ask Windows for Visual Studio: the run ends in the program's own error path, which /q keeps silent.
 			Assert.Equal("Located the Registry Entry, searching for the specified version." + Environment.NewLine, RunMain("/q", "/v", "6.3"));
